@@ -1,0 +1,12 @@
+namespace ProtoBuf
+{
+	public struct SubItemToken
+	{
+		internal readonly int value;
+
+		internal SubItemToken(int value)
+		{
+			this.value = value;
+		}
+	}
+}
