@@ -1,7 +1,6 @@
 using bririlin.common;
 using bririlin.unity.analytics;
 using ext.util;
-using bririlin.unity;
 
 
 namespace analytics

@@ -1,8 +1,5 @@
-using System;
-using System.Text;
 using bririlin.common.cfg;
 using java.lang;
-using System.Runtime.CompilerServices;
 using ext.util;
 using bririlin.unity.io;
 using bririlin.unity.util;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using java.lang;
 using java.io;
-using com.shLib;
-using apsv;
-using UnityEngine.UI;
 
 
 namespace form

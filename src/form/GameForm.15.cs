@@ -1,13 +1,8 @@
 using bririlin.common.cfg;
-using bririlin.common.draw;
-using bririlin.common.grp;
 using bririlin.unity.util;
-using bririlin.unity;
 using main;
 using System;
 using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 namespace form
 {
 	public partial class GameForm : MyFormBase

@@ -1,15 +1,11 @@
 namespace form
 {
-    using System;
-    using common;
     using java.lang;
     using bririlin;
     using bririlin.common.cfg;
-    using bririlin.unity;
     using bririlin.unity.ui;
     using bririlin.unity.util;
     using main;
-    using share;
     using UnityEngine;
     public partial class GameForm : MyFormBase
     {

@@ -5,7 +5,7 @@ using bririlin.common.cfg;
 using bririlin.unity.util;
 namespace form
 {
-    public class GameForm : MyFormBase
+    public partial class GameForm : MyFormBase
     {
         public static void Deserialize(InputStream var_is)
         {

@@ -2,7 +2,6 @@ namespace form
 {
     using java.lang;
     using bririlin.unity.ui;
-    using System;
 
     public partial class GameForm : MyFormBase
     {

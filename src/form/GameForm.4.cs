@@ -5,7 +5,6 @@ namespace form {
     using bririlin.unity.util;
     using bririlin.common;
     using bririlin.common.cfg;
-    using bririlin.unity.label;
 
     public partial class GameForm : MyFormBase {
 

@@ -1,7 +1,6 @@
 namespace form
 {
     using UnityEngine;
-    using UnityEngine.SceneManagement;
 
     public partial class GameForm : MyFormBase
     {

@@ -1,8 +1,6 @@
 using System;
-using kairo.common;
-using kairo.common.cfg;
-using kairo.unity.util;
-using kairo.unity.framework;
+using bririlin.common.cfg;
+using bririlin.unity.util;
 
 using UnityEngine;
 

@@ -1,23 +1,13 @@
 using UnityEngine;
-using UnityEngine.UI;
-using bririlin.collection;
 using System;
-using Common.Logging;
-using bririlin.MediaPlay;
-using bririlin.audio;
-using bririlin.unity;
 using bririlin.unity.util;
-using bririlin.text;
-using UnityEngine.SceneManagement;
-using bririlin.InAppPurchase;
 using bririlin;
 using Random=bririlin.Random;
 
 namespace form
 {
-    public class GameForm : MyFormBase
+    public partial class GameForm : MyFormBase
     {
-        public const int PINCH_SACLE_PADDING = 40;
                 
         /// <summary>
         /// Places a facility (TMode 0), only checks whether one could be placed (TMode 2), or
@@ -733,19 +723,6 @@ namespace form
 
         #region データ
 
-        internal static int DebugCode;
-        public static int CameraX;
-        public static int CameraY;
-        internal static int PointerX;
-        internal static int PointerY;
-        public static int KenPlusMax;
-        internal static int BillMax;
-        internal static int BillIndex;
-        internal static int ObjecMax;
-        internal static int ObjecRefresh;
-        internal static int ObjecIndex;
-        internal static int GameWidth;
-        internal static int GameHeight;
         internal static int[] DM_On;
         internal static int PointerBill;
 

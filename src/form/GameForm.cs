@@ -1,5 +1,4 @@
 using java.util;
-using bririlin.unity;
 using bririlin.unity.graphics;
 using bririlin.unity.m3d4.util3d;
 using bririlin.unity.ui;
@@ -730,6 +729,428 @@ namespace form
 
         internal static int KeyRunOK;
 
+        /** * 音楽と画面モードの番号 */
+        public const int BGM_9_TITLE = 9;
+        public const int MOD_0_DEFAULT = 0;
+        public const int MOD_16_BATTLE = 16;
+        public const int MOD_33_CS_PLAYTELOP = 33;
+        public const int SMOD_0_NONE = 0;
+
+        /** * 各処理の通過点(エラー確認用) */
+        public static int errorFunc_ = 0;
+
+        /// <summary>
+        /// Soft key labels per state, as indexes into AppData.softLabels_. The only state,
+        /// STATE_MAIN, has none: its labels are SoftLabelTemp1/2, which the update sets each frame.
+        /// </summary>
+        private static readonly int[][] softLabels_ = new int[][] { null };
+
+        /// <summary>
+        /// Debug menu limits: music 1..DDBGM plays bgm 0..10 and sound 1..DDSE plays se 0..15; the
+        /// face and body viewer steps through DDFaceMax faces and DDBodyMax bodies, which follow
+        /// the registered face and body tables.
+        /// </summary>
+        public const int DDBGM = 11;
+        public const int DDSE = 16;
+        internal static int DDFaceMax;
+        internal static int DDBodyMax;
+
+        /// <summary>
+        /// Game state and tables used across the pieces. The arrays stay null until the game's
+        /// tables are set up, which allocates them.
+        /// </summary>
+        internal static int DebugHumanAlpha;
+        internal static int DebugHumanDirec;
+        internal static int DebugTitle;
+        internal static string EventCaption;
+        internal static int EventGraphic;
+        internal static int IndexImgFloorMain;
+        internal static int IndexImgGrass;
+        internal static int IndexImgRoad1;
+        internal static int IndexImgRoad2;
+        internal static int IndexImgRoad3;
+        internal static int IndexImgSeason;
+        internal static int KaiwaNextNews;
+        internal static int ModeFormZenkai;
+        internal static int PointerHuman;
+        internal static string SchoolName;
+        internal static int SchoolTeacherMax;
+        internal static int SeasonGraph;
+        internal static string SoftLabelTemp1;
+        internal static string SoftLabelTemp2;
+        internal static int TitleStringY;
+        internal static int VIEW_H;
+        internal static int VIEW_W;
+        internal static sbyte[] AroundX;
+        internal static sbyte[] AroundY;
+        internal static short[][] atantbl;
+        internal static short[] BillDayTeacher;
+        internal static short[] BillGoBack;
+        internal static sbyte[][] BillSenmon;
+        internal static sbyte[][] BodyFace;
+        internal static sbyte[] BodySeibetu;
+        internal static sbyte[] BodySyurui;
+        internal static sbyte[] CalenDay;
+        internal static sbyte[] CalenEnabled;
+        internal static int[] CalenGyouziPoint;
+        internal static int[] CalenList;
+        internal static sbyte[] CalenRest;
+        internal static int[] CallList;
+        internal static int[] ClearMax;
+        internal static int[] ClearPoint;
+        internal static short[] costbl;
+        internal static int[] DebugMode;
+        internal static sbyte[] DreamEnabled;
+        internal static sbyte[] DreamFavoriteKamoku;
+        internal static sbyte[] DreamFavoriteSiken;
+        internal static short[][] DreamHakkenPara;
+        internal static sbyte[] DreamHard;
+        internal static sbyte[] DreamHomeGraph;
+        internal static string[] DreamName;
+        internal static short[] DreamNenpo;
+        internal static short[] DreamOB;
+        internal static int[] DreamPoint;
+        internal static int[] DreamPointIndex;
+        internal static int[] DreamPointMax;
+        internal static sbyte[] DreamRank;
+        internal static short[] DreamSiken;
+        internal static sbyte[] DreamSyurui;
+        internal static short[] DreamTempOB;
+        internal static short[] DreamZyumin;
+        internal static sbyte[] EventDayCall;
+        internal static int[] EventGraphAnime;
+        internal static short[] EventMode;
+        internal static int[] EventTemp;
+        internal static int[] EventTemp2;
+        internal static sbyte[] EventYearCall;
+        internal static int[] FormBackX;
+        internal static int[] FormBackY;
+        internal static int[] FormPageBack;
+        internal static int[] FriendList;
+        internal static short[] FukiCX;
+        internal static short[] FukiCY;
+        internal static string[] fukiText;
+        internal static short[] FukiWX;
+        internal static short[] FukiWY;
+        internal static short[] FukiZWX;
+        internal static short[] FukiZX;
+        internal static short[] FukiZY;
+        internal static int[] GakuenKoumonBill;
+        internal static int[] GakuenMonth;
+        internal static int[] GyouziDay;
+        internal static string[] GyouziName;
+        internal static int[] GyouziPointIndex;
+        internal static int[] GyouziYusen;
+        internal static short[] HelpTalk;
+        internal static sbyte[] HumanAnime;
+        internal static short[] HumanBackTime;
+        internal static short[] HumanBenkyo;
+        internal static short[] HumanBillMax;
+        internal static sbyte[] HumanBillWaitCount;
+        internal static sbyte[][] HumanByte;
+        internal static int[] HumanChokin;
+        internal static short[][] HumanData;
+        internal static sbyte[][] HumanDayAction;
+        internal static short[] HumanDegree;
+        internal static sbyte[] HumanDream;
+        internal static sbyte[] HumanFace;
+        internal static sbyte[] HumanFireNow;
+        internal static sbyte[][] HumanFriend;
+        internal static sbyte[] HumanFriendMax;
+        internal static short[] HumanGoalLong;
+        internal static sbyte[] HumanGokakuDream;
+        internal static short[] HumanGoKentiku;
+        internal static short[] HumanGoMeet;
+        internal static sbyte[] HumanGoTime;
+        internal static sbyte[] HumanKigae;
+        internal static sbyte[] HumanMeetHost;
+        internal static short[] HumanMeetWait;
+        internal static sbyte[] HumanMode;
+        internal static sbyte[][] HumanMonthAction;
+        internal static sbyte[] HumanNarabuDirec;
+        internal static short[] HumanNarabuIndex;
+        internal static sbyte[] HumanNarabuLock;
+        internal static sbyte[] HumanNarabuNon;
+        internal static short[] HumanNextFuki;
+        internal static sbyte[] HumanNinki;
+        internal static short[] HumanObjec;
+        internal static sbyte[] HumanPMax;
+        internal static sbyte[] HumanPNow;
+        internal static int[][] HumanPX;
+        internal static int[][] HumanPY;
+        internal static int[] HumanRndm100;
+        internal static int[] HumanRoadCancel;
+        internal static int[] HumanSceneAnime;
+        internal static int[] HumanSceneDegree;
+        internal static int[] HumanSceneDirecAnime;
+        internal static sbyte[] HumanSisterDay;
+        internal static sbyte[] HumanSisterIndex;
+        internal static sbyte[] HumanStatus;
+        internal static short[] HumanStop;
+        internal static sbyte[] HumanStudyLock;
+        internal static int[] HumanTanka;
+        internal static sbyte[] HumanTempAnime;
+        internal static int[] HumanTime;
+        internal static sbyte[] HumanType;
+        internal static short[] HumanUndo;
+        internal static short[] HumanWalkLong;
+        internal static short[] HumanX;
+        internal static short[] HumanY;
+        internal static short[] HumanZatudanHuman;
+        internal static sbyte[] HumanZatudanMode;
+        internal static short[] HumanZatudanTime;
+        internal static sbyte[] HumanZenkaiDreamDay;
+        internal static sbyte[] HumanZisyuMode;
+        internal static short[] HumanZX;
+        internal static short[] HumanZY;
+        internal static sbyte[] HyogoEnabled;
+        internal static int[] HyogoHiyou;
+        internal static string[] HyogoName;
+        internal static int[] HyogoPoint;
+        internal static int[] HyogoPointIndex;
+        internal static Image[] imgAnimal;
+        internal static Image[] imgBill;
+        internal static Image[] imgBody;
+        internal static Image[] imgEvent;
+        internal static Image[] imgFace;
+        internal static Image[] imgRoad;
+        internal static int[] IndexImgEvent;
+        internal static sbyte[] KadaiEnabled;
+        internal static short[][][] KadaiKamoku;
+        internal static sbyte[] KadaiLevelMax;
+        internal static short[] KadaiLevelNow;
+        internal static string[] KadaiMemo;
+        internal static string[][] KadaiName;
+        internal static int[] KadaiPoint;
+        internal static int[] KadaiPointIndex;
+        internal static int[] KadaiSippaiIndex;
+        internal static int[][] KadaiUpGessya;
+        internal static short[][][] KadaiUpPara;
+        internal static string[] KamokuName;
+        internal static int[] KenkyuPoint;
+        internal static string[] KenkyuString;
+        internal static int[] KenkyuZenkaiPoint;
+        internal static short[] KenPlusCX;
+        internal static short[] KenPlusCY;
+        internal static short[] KenPlusSY;
+        internal static short[] KenPlusWX;
+        internal static short[] KenPlusWY;
+        internal static short[] KenPlusX;
+        internal static short[] KenPlusY;
+        internal static int[] KentikuActionMax;
+        internal static sbyte[] KentikuBarY;
+        internal static sbyte[] KentikuEnabled;
+        internal static int[][] KentikuFire;
+        internal static sbyte[] KentikuFormX;
+        internal static int[][] KentikuHanbai;
+        internal static int[] KentikuHiyou;
+        internal static int[] KentikuHX;
+        internal static int[] KentikuHY;
+        internal static int[] KentikuIzihi;
+        internal static sbyte[][][] KentikuKenkyu;
+        internal static sbyte[] KentikuKoumoku;
+        internal static int[][] KentikuLvUpRaikyaku;
+        internal static string[] KentikuMemo;
+        internal static sbyte[][] KentikuNinki;
+        internal static int[] KentikuPointMax;
+        internal static int[] KentikuRaikyaku;
+        internal static int[] KentikuRieki;
+        internal static short[][][] KentikuSeikaku;
+        internal static short[][] KentikuShort;
+        internal static int[] KentikuSY;
+        internal static int[] KentikuSyukaku;
+        internal static int[] KentikuUse;
+        internal static int[] KentikuZX;
+        internal static int[] KentikuZY;
+        internal static string[] KirokuName;
+        internal static long[] KirokuSuzi;
+        internal static sbyte[] KirokuTouroku;
+        internal static int[][] MapBoardIndex;
+        internal static short[][][] MapChip;
+        internal static int[][] MapEnabled;
+        internal static short[] MapFieldClear;
+        internal static sbyte[] MapFieldEnabled;
+        internal static string[] MapFieldMemo;
+        internal static string[] MapFieldName;
+        internal static int[] MapFieldPoint;
+        internal static int[] MapFieldPointIndex;
+        internal static sbyte[] MeetEnabled;
+        internal static int[] MeetFirstTime;
+        internal static int[] MeetHumanMax;
+        internal static short[][] MeetHumanMaxList;
+        internal static int[] MeetHumanNow;
+        internal static short[][] MeetHumanNowList;
+        internal static int[] MeetMode;
+        internal static int[] MeetNextKigae;
+        internal static int[] MeetPointX;
+        internal static int[] MeetPointY;
+        internal static int[] MeetTime;
+        internal static int[] MenuNew;
+        internal static int[] MenuTime;
+        internal static int[] MenuZenkaiY;
+        internal static int[] MessageAnime;
+        internal static int[] MessageColor;
+        internal static int[] MessageIcon;
+        internal static int[] MessageMode;
+        internal static int[] MessageNoSound;
+        internal static string[] MessageText;
+        internal static int[] MessageTime;
+        internal static short[] NewsTalk;
+        internal static int[][] NinkiHenka;
+        internal static short[] ObjecHuman;
+        internal static int[] ObjecSound;
+        internal static short[] ObjecTX;
+        internal static sbyte[] OfferEnabled;
+        internal static int[] OfferHousyu;
+        internal static int[] OfferKentikuPoint;
+        internal static short[] OfferKentikuUse;
+        internal static string[] OfferName;
+        internal static int[] OfferPoint;
+        internal static int[] OfferPointIndex;
+        internal static sbyte[] OfferSyurui;
+        internal static sbyte[] OfferYasumi;
+        internal static sbyte[] PlantEnabled;
+        internal static sbyte[] PlantGraph;
+        internal static string[] PlantName;
+        internal static int[] PlantNedan;
+        internal static int[] PlantOKList;
+        internal static int[] PlantPoint;
+        internal static int[] PlantPointIndex;
+        internal static short[] ReportMaxPoint;
+        internal static short[] ReportPoint;
+        internal static sbyte[] SchoolClassMax;
+        internal static int[] SchoolData;
+        internal static int[] SchoolHumanMax;
+        internal static short[][] SchoolKamokuTest;
+        internal static short[][] SchoolNinki;
+        internal static short[] SchoolRank;
+        internal static int[][] SchoolSeibetu;
+        internal static short[] SchoolSeiseki;
+        internal static sbyte[] SchoolSeitoMax;
+        internal static sbyte[][] SeifukuEnabled;
+        internal static sbyte[][] SeifukuGraph;
+        internal static sbyte[][] SeifukuKigae;
+        internal static string[] SeikakuName;
+        internal static int[] SeitoList;
+        internal static sbyte[] SenmonEnabled;
+        internal static int[][] SenmonKentikuP;
+        internal static int[] SenmonList;
+        internal static string[] SenmonName;
+        internal static int[] SenmonPoint;
+        internal static int[] SenmonPointIndex;
+        internal static short[] SenmonPointList;
+        internal static int[][] SenmonUpKenkyu;
+        internal static int[][] SenmonUpSeikaku;
+        internal static short[][] SenseiLevelUpKenkyu;
+        internal static int[] SenseiUpPoint;
+        internal static int[] SetSeifukuIndex;
+        internal static short[] sintbl;
+        internal static sbyte[] SisterEnabled;
+        internal static sbyte[] SisterFlag;
+        internal static sbyte[] SisterGraph;
+        internal static string[] SisterMemo;
+        internal static string[] SisterName;
+        internal static int[] SisterPoint;
+        internal static int[] SisterPointIndex;
+        internal static sbyte[] SisterRank;
+        internal static sbyte[] SisterStarMax;
+        internal static sbyte[] SisterStarNow;
+        internal static sbyte[] SisterSymHuman;
+        internal static string[] StarName;
+        internal static int[] StatusBackX;
+        internal static int[] StatusBackY;
+        internal static int[][][] SyusiList;
+        internal static int[] TClassList;
+        internal static int[][] TEv;
+        internal static int[] TitleBomb;
+        internal static int[][] TitleBombJumpY;
+        internal static int[][] TitleBombMoveX;
+        internal static int[][] TitleBombPower;
+        internal static int[][] TitleBombPowerY;
+        internal static int[][] TitleBombTime;
+        internal static int[][] TitleBombX;
+        internal static int[] TitleHumanAnime;
+        internal static int[] TitleHumanBody;
+        internal static int[] TitleHumanFace;
+        internal static int[] TitleHumanJumpY;
+        internal static int[] TitleHumanMode;
+        internal static int[] TitleHumanPower;
+        internal static int[] TitleHumanTime;
+        internal static int[] TitleHumanX;
+        internal static int[] TitleHumanY;
+        internal static int[] TitleSakuraOmote;
+        internal static int[] TitleSakuraPowerX;
+        internal static int[] TitleSakuraPowerY;
+        internal static int[] TitleSakuraTime;
+        internal static int[] TitleSakuraX;
+        internal static int[] TitleSakuraY;
+        internal static int[] TList;
+        internal static int[] TParaHumanList;
+        internal static int[] WalkAnime;
+        internal static sbyte[] ZyugyoAction;
+        internal static sbyte[] ZyugyoEnabled;
+        internal static int[] ZyugyoHiyou;
+        internal static int[] ZyugyoKaisai;
+        internal static short[][] ZyugyoKamokuLow;
+        internal static short[][] ZyugyoKamokuMax;
+        internal static short[][] ZyugyoKamokuUp;
+        internal static int[] ZyugyoKenkyuIndex;
+        internal static int[] ZyugyoKenkyuPoint;
+        internal static sbyte[] ZyugyoKigae;
+        internal static string[] ZyugyoMemo;
+        internal static string[] ZyugyoName;
+        internal static int[] ZyugyoPoint;
+        internal static int[] ZyugyoPointIndex;
+        internal static sbyte[] ZyugyoRank;
+        internal static sbyte[] ZyugyoSyurui;
+        internal static sbyte[] ZyuminBody;
+        internal static sbyte[] ZyuminFace;
+        internal static string[] ZyuminFrom;
+        internal static sbyte[] ZyuminHuman;
+        internal static int[][] ZyuminKamokuMax;
+        internal static int[][] ZyuminKamokuMoto;
+        internal static short[][] ZyuminKamokuNow;
+        internal static short[][] ZyuminKamokuUp;
+        internal static int[] ZyuminKyuyo;
+        internal static int[] ZyuminPointIndex;
+        internal static sbyte[][] ZyuminSeikakuLevel;
+        internal static int[][] ZyuminSeikakuMoto;
+        internal static short[][] ZyuminSeikakuNow;
+        internal static sbyte[][] ZyuminTestTen;
+        internal static sbyte[] ZyuminWalkLong;
+        internal static sbyte[][] ZyuminZenkaiZyuni;
+        internal static sbyte[] ZyuminZikkaDream;
+
+        /// <summary>
+        /// Per-form working state of the update and drawing code.
+        /// </summary>
+        internal int CameraZenkaiX;
+        internal int DisplayX;
+        internal int DisplayY;
+        internal int GakuenDayTimeMax;
+        internal int GameEndYear;
+        internal int HumanRange;
+        internal int HumanWidthDistan;
+        internal int MainModeZenkai;
+        internal string[] GakkiName;
+        internal short[] GakuenFukiTalk;
+        internal int[] GakuenTeacherTime;
+        internal int[] GakuenTime;
+        internal short[][] HumanAverageX;
+        internal short[][] HumanAverageY;
+        internal int[] HumanAyasiTime;
+        internal int[] HumanUndoTime;
+        internal short[] HumanZenkaiX;
+        internal short[] HumanZenkaiY;
+        internal int[] KenkyuRefPoint;
+        internal int[] MeetList;
+        internal int[][] MTakasaBox;
+        internal int[] ObjecUpDown;
+        internal long[] RefreshEvent;
+        internal int[] ReportMaxOn;
+        internal int[] TenkoList;
+        internal sbyte[][] TTakasa;
+
         /// <summary>
         /// This lock object belongs to each instance. Two GameForm instances therefore do not
         /// exclude each other when they use it, even though most of the state it may guard is
@@ -743,5 +1164,79 @@ namespace form
         /// overwritten.
         /// </summary>
         private int[] getScaleRange_tmp = new int[2];
+
+        #region methods
+
+        /// <summary>
+        /// Display name of a class code, grade index * 10 + class number; class number 0 is a
+        /// student of that grade not placed in a class. For example 11 is "1年1組", 20 "3年生".
+        /// </summary>
+        internal static string JClass(int TClass)
+        {
+            if (TClass % 10 == 0)
+            {
+                return LT("<0>年生", (TClass / 10 + 1).ToString());
+            }
+            return LT("<0>年<1>組", (TClass / 10 + 1) + "\t" + TClass % 10);
+        }
+
+        /// <summary>
+        /// Adds an event's effect on the applicants to NinkiHenka (read by mode 26, which clamps
+        /// it to 0..999 and applies it to SchoolNinki). Four groups of four, one per row of
+        /// SchoolNinki: the changes for columns 0 and 1, then a popularity level for each column
+        /// (0 in most negative groups, e.g. 10, 17, 80, 180 or -4, -3, 0, 0).
+        /// </summary>
+        internal static void CallNinkiUp(int TUp00, int TUp01, int TMax00, int TMax01, int TUp10, int TUp11, int TMax10, int TMax11, int TUp20, int TUp21, int TMax20, int TMax21, int TUp30, int TUp31, int TMax30, int TMax31)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// Sets the parameters of a new game after Backtitle has cleared the last one, before the
+        /// title form is shown again.
+        /// </summary>
+        public static void NewGamePara()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// Runs, once per MainProcess frame, the events that AddEvent queued (EventMode, EventTemp
+        /// and EventTemp2 slots; mode 0 is a free slot).
+        /// </summary>
+        internal void DoEvent()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// One frame of what human THuman does inside its building (HumanMode 2, HumanBill);
+        /// HumanTime counts the frames.
+        /// </summary>
+        internal void HumanAction(int THuman)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// Searches a road route for human THuman from map cell (TSX, TSY) to (TGX, TGY): its
+        /// length, or below 0 when there is none. TMode 1 also sets the route as the human's
+        /// walk points (HumanPX/HumanPY, HumanPMax).
+        /// </summary>
+        internal int SerchRoad(int THuman, int TSX, int TSY, int TGX, int TGY, int TMode, int TSub)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        /// <summary>
+        /// Recounts the departments (SenmonPointList, BillSenmon) after a building was added or
+        /// removed (SenmonMode 1).
+        /// </summary>
+        internal void SerchSenmon2()
+        {
+            throw new System.NotImplementedException();
+        }
+
+        #endregion
     }
 }

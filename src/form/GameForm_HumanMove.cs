@@ -1,4 +1,3 @@
-using Tornera;
 
 namespace form {
     public partial class GameForm : MyFormBase {

@@ -1,6 +1,5 @@
 namespace form
 {
-	using System;
 	using java.lang;
 	using bririlin.common.cfg;
 	using bririlin.unity.ui;

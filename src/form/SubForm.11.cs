@@ -14,8 +14,6 @@ using StringEx = java.lang.StringEx;
 using system.form;
 using bririlin.common.cfg;
 using bririlin.common.factory;
-using data;
-using jp.tapjoy;
 
 namespace form
 {
@@ -545,7 +543,7 @@ namespace form
 							GameForm.ZyuminSeibetu[0]+=1;
 							// Gender toggles between 0 and 1. The body then takes the first
 							// uniform of that gender's row in SeifukuKigae.
-							GameForm.ZyuminSeibetu[0] = GameForm.ZyuminSeibetu[0] % 2;
+							GameForm.ZyuminSeibetu[0] = (sbyte)( GameForm.ZyuminSeibetu[0] % 2 );
 							if ( GameForm.ZyuminSeibetu[0] == 0 )
 							{
 								GameForm.ZyuminBody[0] = GameForm.SeifukuKigae[0][0];
@@ -908,7 +906,7 @@ namespace form
 								// 50.
 								if ( GameForm.SchoolZenkaiGokakuPer >= 50 && (int)GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] < 50 )
 								{
-									GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] = ( (short)( GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] + 2 ) );
+									GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] = ( (sbyte)( GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] + 2 ) );
 									if ( (int)GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] > 50 )
 									{
 										GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] = 50;

@@ -1,4 +1,3 @@
-using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.form;
 

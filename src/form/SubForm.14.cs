@@ -1,6 +1,5 @@
 using bririlin.unity.ui;
 using Color = UnityEngine.Color;
-using bririlin.unity;
 
 namespace form
 {

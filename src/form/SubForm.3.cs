@@ -1,19 +1,7 @@
 using java.lang;
-using bririlin.attribute;
-using bririlin.common.app;
 using bririlin.common.cfg;
-using bririlin.common.swing;
-using bririlin.profiler;
-using bririlin.sound;
-using bririlin.unity.app;
-using bririlin.unity.device;
-using bririlin.unity.os;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
-using bririlin.unity.webkit;
-using bririlin.util;
-using bririlin.unity;
-using bririlin.unity.request;
 
 namespace form
 {

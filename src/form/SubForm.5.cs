@@ -1,4 +1,3 @@
-using bririlin.lib;
 
 using bririlin.unity.graphics;
 
@@ -438,7 +437,7 @@ namespace form
 							for (rY = 0; rY < GameForm.MapMaxY; rY++)
 							{
 								int mc;
-								mc = GameForm.MapChip[GameForm.MapIndex][rY][rX];
+								mc = GameForm.MapChip[GameForm.MapFieldIndex][rY][rX];
 								if ((mc >= 0))
 								{
 									c = 6;

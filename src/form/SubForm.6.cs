@@ -2,35 +2,27 @@ using java.lang;
 using java.util;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
-using bririlin.util;
 using main;
 using surface;
-using System;
+using static form.GameForm;
 
 namespace form
 {
 	/// <summary>
 	/// フォーム(GameFormよりちょい後ろ。DrawFormの最後でしか描画しない)
 	/// </summary>
-	public class SubForm : MyFormBase, JRunnable
+	public partial class SubForm : MyFormBase, JRunnable
 	{
-		public const int TYPE_TEST = 10;
 
-		public const int TYPE_TEST2 = 11;
 
-		public const int TYPE_SAVE_MENU = 12;
 
-		public const int TITLE_HEIGHT = 16;
 
 		//----------------------------------------------------------------------------
 
-		private AppData apdat_;
 
 		// スクロール値
-		private int scrollValue_;
 
 		// 選択値
-		private int select_;
 
 		private void _draw2(Graphics g)
 		{

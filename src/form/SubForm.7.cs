@@ -3,8 +3,8 @@ namespace form {
     using java.util;
     using bririlin.unity.ui;
     using bririlin.unity.surface;
-    using apdat_;
     using UnityEngine;
+    using GameView = surface.GameView;
 
     public partial class SubForm : MyFormBase, java.lang.JRunnable {
         /// <summary>

@@ -1,5 +1,6 @@
 using bririlin.unity.surface;
 using bririlin.unity.ui;
+using GameView = surface.GameView;
 namespace form
 {
 public partial class SubForm : MyFormBase, java.lang.JRunnable {

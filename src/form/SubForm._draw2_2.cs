@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 

@@ -1,21 +1,15 @@
 using System;
-using System.Collections.Generic;
 using system.form;
-using v049s;
 using main;
 using java.lang;
 using bririlin;
-using bririlin.unity;
 using bririlin.unity.ad;
-using bririlin.unity.m3d4;
 using bririlin.unity.m3d4.util3d;
-using bririlin.unity.map;
 using bririlin.unity.util;
 using bririlin.unity.form;
 using bririlin.unity.ui;
 using bririlin.unity.graphics;
 using surface;
-using data;
 using Object = System.Object;
 
 namespace form {

@@ -10,7 +10,6 @@ namespace form {
 	using bririlin.unity.util;
 	using main;
 	using surface;
-	using util;
 
 	public class TitleForm : MyFormBase {
 

@@ -1,11 +1,9 @@
-using System.IO;
 
 using java.lang;
 using bririlin.unity.ui;
 
 using main;
 
-using tool;
 
 namespace form
 {

@@ -12,7 +12,6 @@ namespace main {
 	using surface;
 	using form;
 	using cfg;
-	using data;
 	
 	public class AppData {
 		public static int errorFunc_ = 0;
