@@ -1122,34 +1122,37 @@ namespace form
         internal static sbyte[] ZyuminZikkaDream;
 
         /// <summary>
-        /// Per-form working state of the update and drawing code.
+        /// Per-form working state of the update and drawing code. A school day runs
+        /// GakuenDayTimeMax time units, split into 240 parts: teachers come at part
+        /// GakuenTeacherTime[0], students set off at GakuenTime[0], lessons run from GakuenTime[1]
+        /// to GakuenTime[2]; the game ends after spring of year GameEndYear + 1.
         /// </summary>
         internal int CameraZenkaiX;
         internal int DisplayX;
         internal int DisplayY;
-        internal int GakuenDayTimeMax;
-        internal int GameEndYear;
-        internal int HumanRange;
-        internal int HumanWidthDistan;
+        internal int GakuenDayTimeMax = 12000;
+        internal int GameEndYear = 10;
+        internal int HumanRange = 30;
+        internal int HumanWidthDistan = PINCH_SACLE_PADDING;	// one step: snaps onto a route point
         internal int MainModeZenkai;
-        internal string[] GakkiName;
-        internal short[] GakuenFukiTalk;
-        internal int[] GakuenTeacherTime;
-        internal int[] GakuenTime;
-        internal short[][] HumanAverageX;
-        internal short[][] HumanAverageY;
-        internal int[] HumanAyasiTime;
-        internal int[] HumanUndoTime;
-        internal short[] HumanZenkaiX;
-        internal short[] HumanZenkaiY;
-        internal int[] KenkyuRefPoint;
-        internal int[] MeetList;
-        internal int[][] MTakasaBox;
-        internal int[] ObjecUpDown;
-        internal long[] RefreshEvent;
-        internal int[] ReportMaxOn;
-        internal int[] TenkoList;
-        internal sbyte[][] TTakasa;
+        internal string[] GakkiName = { "一学期", "二学期", "三学期" };
+        internal short[] GakuenFukiTalk = new short[2];
+        internal int[] GakuenTeacherTime = { 72 };
+        internal int[] GakuenTime = { 80, 100, 150 };
+        internal short[][] HumanAverageX = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, 4 });
+        internal short[][] HumanAverageY = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, 4 });
+        internal int[] HumanAyasiTime = new int[HUMAN_SIZE];
+        internal int[] HumanUndoTime = new int[HUMAN_SIZE];
+        internal short[] HumanZenkaiX = new short[HUMAN_SIZE];
+        internal short[] HumanZenkaiY = new short[HUMAN_SIZE];
+        internal int[] KenkyuRefPoint = new int[3];
+        internal int[] MeetList = new int[HUMAN_SIZE];
+        internal int[][] MTakasaBox = MakeTakasaBox();
+        internal int[] ObjecUpDown = new int[OBJEC_SIZE];
+        internal long[] RefreshEvent = new long[2];
+        internal int[] ReportMaxOn = new int[3];
+        internal int[] TenkoList = new int[8];
+        internal sbyte[][] TTakasa = JTool.MakeArray<sbyte[][]>(new int[] { MAP_SIZE, MAP_SIZE });
 
         /// <summary>
         /// This lock object belongs to each instance. Two GameForm instances therefore do not
@@ -1166,6 +1169,25 @@ namespace form
         private int[] getScaleRange_tmp = new int[2];
 
         #region methods
+
+        /// <summary>
+        /// Outline of a sloped tile for each slope shape (MapTakasa % 20), as the points left,
+        /// top, top, right, bottom, bottom (x, y + 10 each) of the four lines drawn. Shapes 1-4
+        /// raise a side, 5, 7, 8 and 12 a corner, 6 and 9-11 three corners (SimTakasa), by 15.
+        /// </summary>
+        private static int[][] MakeTakasaBox()
+        {
+            // raised corners: 1 top, 2 left, 4 right, 8 bottom
+            int[] up = { 0, 5, 3, 10, 12, 1, 7, 2, 4, 11, 13, 14, 8 };
+            int[][] box = new int[20][];
+            for (int i = 0; i < box.Length; i++)
+            {
+                int u = i < up.Length ? up[i] : 0;
+                int l = (u & 2) != 0 ? 10 : 25, t = (u & 1) != 0 ? -5 : 10, r = (u & 4) != 0 ? 10 : 25, b = (u & 8) != 0 ? 25 : 40;
+                box[i] = new int[] { 0, l, 30, t, 30, t, 60, r, 30, b, 30, b };
+            }
+            return box;
+        }
 
         /// <summary>
         /// Display name of a class code, grade index * 10 + class number; class number 0 is a

@@ -1,0 +1,99 @@
+using System;
+using form;
+using main;
+using Xunit;
+
+// J3: on a new school the weeks pass, people walk, and the month's end moves money as the tables say.
+public class GameTimeTest
+{
+    private static readonly main.Main game_ = Start();
+
+    // Boots the program and opens a school on the first site, as the site choice (mode 33) does.
+    private static main.Main Start()
+    {
+        Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
+        main.Main game = new main.Main();
+        game.Start();
+        game.Update();
+        AppData apdat = AppData.GetInstance();
+        GameForm.MapFieldIndex = 0;
+        apdat.NewGame(string.Empty);
+        GameForm.StartNewSchool();
+        FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
+        return game;
+    }
+
+    // Runs frames until the condition holds; every window the game opens (talks, scenes, the
+    // newspaper) is answered with the select key, as a player would.
+    private static void RunUntil(Func<bool> done, int frames)
+    {
+        for (int f = 0; f < frames && !done(); f++)
+        {
+            if (GameForm.ModeForm != 0 && f % 10 == 0)
+            {
+                bririlin.unity.ui.Canvas.GetInstance().KeyClick(bririlin.gtd.Canvas.KEY_BASE2);
+            }
+            game_.Update();
+        }
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void WeeksPassAndPeopleWalk()
+    {
+        RunUntil(() => GameForm.HumanMax > 1 && GameForm.ModeForm == 0, 2000);
+        int day = GameForm.TimeDay;
+        int x = GameForm.HumanX[1], y = GameForm.HumanY[1];
+        RunUntil(() => GameForm.TimeDay >= day + 2, 3000);
+        RunUntil(() => GameForm.HumanX[1] != x || GameForm.HumanY[1] != y, 1000);
+    }
+
+    [Fact]
+    public void MonthEndPaysUpkeepAndWagesAndTakesTuition()
+    {
+        // the last week of a month, before its upkeep (part 156 of the day), wages (168), tuition (180)
+        RunUntil(() => GameForm.TimeDay % 4 == 3 && GameForm.EventMonthCall[3] == 0, 5000);
+        long money = GameForm.Shikin - Others();
+        RunUntil(() => GameForm.EventMonthCall[2] == 1, 2000);
+        int upkeep = 0, wages = 0, students = 0;
+        for (int b = 0; b < GameForm.BillMax; b++)
+        {
+            if (GameForm.BillEnabled[b] == 1)
+            {
+                upkeep += GameForm.KentikuIzihi[GameForm.BillKentiku[b]];
+            }
+        }
+        for (int h = 0; h < GameForm.HumanMax; h++)
+        {
+            if (GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == 1)
+            {
+                wages += GameForm.ZyuminKyuyo[GameForm.HumanZyumin[h]];
+            }
+            if (GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == 0)
+            {
+                students++;
+            }
+        }
+        int tuition = students * GameForm.SchoolGessya();
+        Assert.True(upkeep > 0 && wages > 0 && tuition > 0);
+        // the week's accounts, SyusiList[kind][in, out][year, month, week], and the funds
+        Assert.Equal(upkeep, GameForm.SyusiList[4][1][2]);
+        Assert.Equal(wages, GameForm.SyusiList[5][1][2]);
+        Assert.Equal(tuition, GameForm.SyusiList[0][0][2]);
+        Assert.Equal(money + tuition - upkeep - wages, GameForm.Shikin - Others());
+    }
+
+    // This week's money of every other kind (sales, events, building).
+    private static long Others()
+    {
+        long net = 0;
+        for (int k = 0; k < GameForm.SyusiList.Length; k++)
+        {
+            if (k != 0 && k != 4 && k != 5)
+            {
+                net += GameForm.SyusiList[k][0][2] - GameForm.SyusiList[k][1][2];
+            }
+        }
+        return net;
+    }
+}
