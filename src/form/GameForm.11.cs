@@ -1119,6 +1119,7 @@ namespace form
 
 								if ( TimeDay % 4 + 1 == 1 && GakuenDayTimeNow >= GakuenDayTimeMax * 90 / 240 && EventMonthCall[6] == 0 ) {
 									EventMonthCall[6]	= 1;
+									AddEvent( 1, 0, 0 );
 
 									for ( int i = 0; i < CalenListMax; i ++ ) {
 										if ( CalenGyouziPoint[CalenList[i]] == 15 && CalenDay[CalenList[i]] == TimeDay % 48 ) {

@@ -92,6 +92,9 @@ namespace form
             EventMax--;
             switch (mode)
             {
+                case 1:		// 月の始まり : 学期の行事の開催
+                    CallGyouziKaisai();
+                    break;
                 case 2:		// 定期試験 (t: 学期、休みに入っていれば 10 春 11 夏 12 冬)
                     CallSiken();
                     AddKaiwa(LT("<0>の定期試験が終わりました!!|さっそく結果を見てみましょう。", LT(GakkiName[t < 3 ? t : (t + 1) % 3])), 22);
@@ -112,7 +115,9 @@ namespace form
                             CheckSchool();
                             SoundPlay(1, 6);
                             AddMessage(0, 0, LT("転校生 <0>が入学", ZyuminName[HumanZyumin[h]]));
-                            HumanTalk(h, LT("はじめまして!!|今日から<0>でお世話になります。/よろしくお願いします!!", SchoolName));
+                            // then the transfer student's page (mode 10, FormX 1): its confirmation takes the fee
+                            HumanIndex = h;
+                            EventPicture(LT("<0>に|転校生がやって来ました!!", SchoolName), 0, 2);
                         }
                     }
                     break;
@@ -123,7 +128,7 @@ namespace form
                         EventStringCenter = 1;
                     }
                     break;
-                case 5:		// 研究完了
+                case 5:		// 研究完了 : 完了の画面 (32 の 1 ページ)。閉じると SchoolKenMax が増える
                     if (KenkyuIndex >= 0 && KenkyuIndex < KentikuMax)
                     {
                         if (KentikuEnabled[KenkyuIndex] < 3)
@@ -133,7 +138,10 @@ namespace form
                         MenuNew[0] = 1;
                         SoundPlay(1, 6);
                         AddMessage(0, 0, LT("『<0>』の研究完了", KentikuName[KenkyuIndex]));
-                        EventPicture(LT("『<0>』の研究が|完了しました!!|建設できるようになりました。", KentikuName[KenkyuIndex]), 0, 0);
+                        KentikuIndex = KenkyuIndex;
+                        FormTime = 0;
+                        FormPageNow = 1;
+                        ModeForm = 32;
                     }
                     break;
                 case 6:		// 遊び方の説明
@@ -177,9 +185,12 @@ namespace form
                         EventPicture(LT("学校の規模が拡大して|『<0>』に|なりました!!", LT(StarName[SchoolStar - 1])), 0, 5);
                     }
                     break;
-                case 15:	// エンディング
+                case 15:	// エンディング : クリアポイントの計算 (48) へ
                     SoundPlay(1, 6);
-                    AddKaiwa(LT("<0>年間の学園運営、本当におつかれさまでした!!/<1>は立派な学校に育ちました。ここまでの最高資金とｸﾘｱﾎﾟｲﾝﾄはハイスコアに記録されます。/このあとも学園の運営はずっと続けることができます。これからもよろしくお願いしますね!!", (TimeDay / 48) + "\t" + SchoolName), 0);
+                    CallClearPoint();
+                    FormX = 0;
+                    FormUnload = 0;
+                    AddKaiwa(LT("<0>年間の学園運営、本当におつかれさまでした!!/<1>は立派な学校に育ちました。ここまでの成果をｸﾘｱﾎﾟｲﾝﾄにしてみましょう!!", (TimeDay / 48) + "\t" + SchoolName), 48);
                     break;
                 case 16:	// 出演からの帰還
                     if (SisterGoHuman >= 0 && SisterGoHuman < HumanMax && HumanEnabled[SisterGoHuman] > 0 && HumanData[SisterGoHuman][1] == 0 && SisterGoDayNow > 0)

@@ -95,7 +95,7 @@ namespace form
 			{
 				// The forms listed here handle key 0x400000 themselves. Every other form above 0
 				// closes on that key with this shared reset.
-				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == TYPE_TEST || GameForm.ModeForm == TYPE_TEST2 || GameForm.ModeForm == TYPE_SAVE_MENU || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == TITLE_HEIGHT || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
+				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == TYPE_TEST || GameForm.ModeForm == TYPE_TEST2 || GameForm.ModeForm == TYPE_SAVE_MENU || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == TITLE_HEIGHT || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
 				{
 				}
 				else if (canvas_.CheckKeyPulse(0x400000))
@@ -410,6 +410,10 @@ namespace form
 				if (canvas_.CheckKeyPulse(0x100000))
 				{
 					Canvas.OpenBrowser(cfg.MyConfig.GetHowtoURL());
+				}
+				if (canvas_.CheckKeyRepeat(0x10000) || canvas_.CheckKeyRepeat(0x40000))
+				{
+					return Push(new SubForm(TYPE_MANUAL));
 				}
 				return true;
 			}

@@ -200,6 +200,8 @@ namespace form {
                 // Page arrows bob sideways with frame_ just like the dialog arrows.
                 apdat_.resCom_.seb[0].DrawFrame(g, 64 - frame_ % 20 / 5, 37, apdat_.resCom_.img, 3, -1);
                 apdat_.resCom_.seb[0].DrawFrame(g, 173 + frame_ % 20 / 5, 37, apdat_.resCom_.img, 1, -1);
+                GameView.AddTouch(g, 1, 64 - frame_ % 20 / 5, 37, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                GameView.AddTouch(g, 1, 173 + frame_ % 20 / 5, 37, apdat_.resCom_.seb[0], 1, 18);
                 apdat_.DrawBox(g, 37, 55, 203, 202);
                 // The last manual page is a fixed credits page; all others draw the prepared text
                 // layout.
@@ -676,6 +678,9 @@ namespace form {
                     GameForm.DrawWindow(g, 180, 180, 0, MyFormBase.LT("遊び方"));
                     GameForm.DrawBox(g, 37, 55, 203, 202);
                     GameView.AddTouch(2, TouchOption.Create(2));
+                    // The arrows open this project's manual pages (SubForm.TYPE_MANUAL).
+                    GameView.AddTouch(g, 1, 64 - GameForm.KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 173 + GameForm.KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 1, 18);
                     int i = 0;
                     if (GameForm.HelpX == 0) {
                         g.SetColor(159, 189, 255);

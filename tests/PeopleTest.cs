@@ -1,0 +1,237 @@
+using System;
+using System.Linq;
+using bririlin.unity.ui;
+using form;
+using main;
+using surface;
+using Xunit;
+
+// J7 teachers and J8 students, from a new school on the first site, by taps as the host gives
+// them (GameView.Touch, one frame down, one up); time runs on the game's own Update.
+public class PeopleTest : IDisposable
+{
+    private readonly main.Main game_;
+
+    // Boots the program and opens a school on the first site, as the site choice (mode 33) does.
+    public PeopleTest()
+    {
+        Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
+        FormManager.GetInstance().Destroy(true);
+        game_ = new main.Main();
+        game_.Start();
+        game_.Update();
+        AppData apdat = AppData.GetInstance();
+        GameForm.MapFieldIndex = 0;
+        apdat.NewGame(string.Empty);
+        GameForm.StartNewSchool();
+        FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
+        RunUntil(() => GameForm.ModeForm == 0 && GameForm.TimeDay > 12, 5000);
+    }
+
+    public void Dispose()
+    {
+        FormManager.GetInstance().Destroy(true);
+    }
+
+    private void Frames(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            game_.Update();
+        }
+    }
+
+    private void Tap(int x, int y)
+    {
+        GameView.GetInstance().Touch(true, x, y);
+        Frames(1);
+        GameView.GetInstance().Touch(false, x, y);
+        Frames(3);
+    }
+
+    // A first tap on an item chooses it, a tap on the chosen item acts.
+    private void Choose(int x, int y, Func<bool> done)
+    {
+        for (int i = 0; i < 2 && !done(); i++)
+        {
+            Tap(x, y);
+        }
+        Assert.True(done());
+    }
+
+    // Taps through a talk (14) until it closes.
+    private void Read()
+    {
+        for (int i = 0; i < 60 && GameForm.ModeForm == 14; i++)
+        {
+            Tap(120, 120);
+        }
+        Assert.NotEqual(14, GameForm.ModeForm);
+    }
+
+    // Taps the building of facility kind `point` where the map shows it.
+    private void TapBuilding(int point)
+    {
+        int b = Enumerable.Range(0, GameForm.BillMax).First(i => GameForm.BillEnabled[i] > 0 && GameForm.KentikuPoint[GameForm.BillKentiku[i]] == point);
+        int x = GameForm.BillPointX[b], y = GameForm.BillPointY[b];
+        int mapX = x * 30 - y * 30 + 30, mapY = x * 15 + y * 15 + 14 - GameForm.MapTakasa[x][y] / 20 * 15;
+        Tap((mapX - GameForm.CameraX) * GameForm.scale_ / 100, (mapY - GameForm.CameraY) * GameForm.scale_ / 100);
+    }
+
+    private static string Screen()
+    {
+        return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
+    }
+
+    private static int[] People(int kind)
+    {
+        return Enumerable.Range(0, GameForm.HumanMax).Where(h => GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == kind).ToArray();
+    }
+
+    // Runs until done; the windows the game opens meanwhile are answered as a player in a hurry
+    // would: the select key, but back on an event's choices (45, 10) and the career results (37).
+    private void RunUntil(Func<bool> done, int frames)
+    {
+        for (int f = 0; f < frames && !done(); f++)
+        {
+            int m = GameForm.ModeForm;
+            if (m != 0 && f % 10 == 0)
+            {
+                bool back = m == 45 || m == 37 || m == 10 && GameForm.FormX != 1;
+                Canvas.GetInstance().KeyClick(back ? bririlin.gtd.Canvas.KEY_BASE3 : bririlin.gtd.Canvas.KEY_BASE2);
+            }
+            game_.Update();
+        }
+        Assert.True(done());
+    }
+
+    // J7: the staff room's new-hire row shows the candidates; the one hired takes a seat and the
+    // teacher list shows him beside the first teacher.
+    [Fact]
+    public void ATeacherIsHiredFromTheStaffRoomAndListed()
+    {
+        TapBuilding(11);
+        Assert.Equal(11, GameForm.ModeForm);
+        Choose(160, 192, () => GameForm.ModeForm == 14);
+        Read();
+        Assert.Equal(28, GameForm.ModeForm);
+        Assert.Contains("採用する", Screen());
+        int candidate = GameForm.ZyuminIndex;
+        Choose(120, 217, () => GameForm.ModeForm == 14);
+        Read();
+        int hired = GameForm.ZyuminHuman[candidate];
+        Assert.Equal(2, People(1).Length);
+        Assert.Contains((short)hired, GameForm.BillHuman[GameForm.HumanHome[People(1)[0]]]);
+
+        // menu, 一覧, 教員一覧
+        Tap(180, 250);
+        Choose(40, 118, () => GameForm.ModeForm == 8);
+        Choose(120, 140, () => GameForm.ModeForm == 12);
+        Frames(1);
+        Assert.Equal(2, GameForm.ListMax);
+        Assert.Contains(GameForm.ZyuminName[candidate], Screen());
+    }
+
+    // The candidates are shown, but with every seat of the staff room taken nobody is hired.
+    [Fact]
+    public void HiringIsRefusedWhileTheStaffRoomIsFull()
+    {
+        int room = GameForm.HumanHome[People(1)[0]];
+        for (int i = 0; i < GameForm.BillInMax[room]; i++)
+        {
+            GameForm.BillHuman[room][i] = (short)People(1)[0];
+        }
+        TapBuilding(11);
+        Choose(160, 192, () => GameForm.ModeForm == 14);
+        Read();
+        Choose(120, 217, () => GameForm.ModeForm == 14);
+        Assert.Contains("職員室に空きがありません。", string.Concat(GameForm.KaiwaLine));
+        Assert.Single(People(1));
+    }
+
+    // A special lesson for a class in session: refused while its research points are short; then
+    // it spends them and raises the subject it teaches (国語, up to its cap) and no other.
+    [Fact]
+    public void ASpecialLessonSpendsItsPointsAndRaisesOnlyItsSubject()
+    {
+        int lesson = GameForm.ZyugyoPointIndex[1];
+        int cost = GameForm.ZyugyoKenkyuPoint[lesson], kind = GameForm.ZyugyoKenkyuIndex[lesson];
+        RunUntil(() => GameForm.ModeForm == 0 && GameForm.GakuenSeason < 10 && GameForm.GakuenMode < 4
+            && People(0).Any(h => GameForm.HumanStatus[h] >= 10 && GameForm.HumanStatus[h] < 60), 5000);
+        GameForm.KenkyuPoint[kind] = (short)(cost - 1);
+        TapBuilding(70);
+        Choose(120, 217, () => GameForm.ModeForm == 30);
+        Choose(120, 112, () => GameForm.ModeForm == 14);
+        Assert.Contains("ﾎﾟｲﾝﾄが足りません", string.Concat(GameForm.KaiwaLine));
+        Read();
+
+        // the school's time stands still while the windows are open
+        int[] students = People(0);
+        short[][] before = students.Select(h => (short[])GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[h]].Clone()).ToArray();
+
+        GameForm.KenkyuPoint[kind] = (short)(cost + 2);
+        Choose(120, 112, () => GameForm.ModeForm == 34);
+        RunUntil(() => GameForm.ModeForm == 30, 2000);
+        Assert.Equal(2, GameForm.KenkyuPoint[kind]);
+        int raised = 0;
+        for (int s = 0; s < students.Length; s++)
+        {
+            short[] now = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[students[s]]];
+            Assert.Equal(before[s].Skip(1), now.Skip(1));
+            Assert.InRange((int)now[0], before[s][0], Math.Max(before[s][0], (int)GameForm.ZyugyoKamokuMax[lesson][0]));
+            raised += now[0] > before[s][0] ? 1 : 0;
+        }
+        Assert.True(raised > 0);
+    }
+
+    // J8: the student list, a student's page, and the first career change from it (a help talk,
+    // then the careers found so far); the page then shows the new career.
+    [Fact]
+    public void AStudentsCareerIsChangedFromTheStudentsPage()
+    {
+        Tap(180, 250);
+        Choose(40, 118, () => GameForm.ModeForm == 8);
+        Choose(120, 114, () => GameForm.ModeForm == 12);
+        Choose(120, 112, () => GameForm.ModeForm == 10);
+        int student = GameForm.HumanIndex;
+        Assert.Contains("生徒の情報", Screen());
+        Assert.Contains(GameForm.ZyuminName[GameForm.HumanZyumin[student]], Screen());
+        Choose(160, 187, () => GameForm.ModeForm == 14);
+        Read();
+        Assert.Equal(49, GameForm.ModeForm);
+        Assert.Equal(new[] { "家業を継ぐ", "会社員" }, Enumerable.Range(0, GameForm.ListMax).Select(i => GameForm.DreamName[GameForm.List[i]]));
+        Choose(120, 112, () => GameForm.ModeForm == 14);
+        Read();
+        Assert.Equal(10, GameForm.ModeForm);
+        Assert.Equal((int)GameForm.DreamPointIndex[1], (int)GameForm.HumanDream[student]);
+        Frames(1);
+        Assert.Contains("家業を継ぐ", Screen());
+    }
+
+    // J8 over three school years: transfer students are taken in on their own page, each term's
+    // exam results are shown with the students' grown values, and on graduation day the third
+    // years alone take the career exams (the pass rate counts them) and leave at the ceremony.
+    [Fact]
+    public void TheYearsExamsAreShownAndOnlyTheThirdYearsGraduate()
+    {
+        int first = People(0)[0];
+        int start = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[first]].Sum(v => v);
+        RunUntil(() => GameForm.ModeForm == 22, 8000);
+        Assert.Contains("試験結果", Screen());
+        Assert.Contains(GameForm.SchoolKamokuTest, t => t[0] > 0);
+        Assert.NotEqual(start, GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[first]].Sum(v => v));
+
+        RunUntil(() => GameForm.ModeForm == 37, 60000);
+        int[] third = People(0).Where(h => GameForm.HumanClass[h] / 10 == 2).ToArray();
+        int[] others = People(0).Except(third).ToArray();
+        Assert.NotEmpty(third);
+        Assert.Equal(third, GameForm.List.Take(GameForm.ListMax).OrderBy(h => h));
+        Assert.Equal(third.Count(h => GameForm.HumanGokakuDream[h] == 1) * 100 / third.Length, GameForm.SchoolZenkaiGokakuPer);
+        Assert.All(third, h => Assert.NotEqual(0, GameForm.HumanGokakuDream[h]));
+        Assert.True(GameForm.SchoolData[0] > 0);
+
+        RunUntil(() => GameForm.ModeForm == 14 && string.Concat(GameForm.KaiwaLine).Contains("立派に成長"), 3000);
+        Assert.All(others, h => Assert.True(GameForm.HumanEnabled[h] > 0));
+        Assert.DoesNotContain(People(0), h => GameForm.HumanClass[h] / 10 == 2);
+    }
+}
