@@ -7,11 +7,6 @@ using Xunit;
 // Rules of AppData and GameForm that need no game tables.
 public class RulesTest
 {
-    static RulesTest()
-    {
-        System.Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
-    }
-
     [Fact]
     public void CommaSeparatePutsACommaBeforeEveryThirdDigitAndKeepsTheSign()
     {

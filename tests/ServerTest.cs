@@ -34,7 +34,7 @@ public class ServerTest
         }
         finally
         {
-            Environment.SetEnvironmentVariable("PROGRAM_SERVER_URL", null);
+            Environment.SetEnvironmentVariable("PROGRAM_SERVER_URL", Play.NO_SERVER);
             if (start)
             {
                 server.Stop();
@@ -70,7 +70,6 @@ public class ServerTest
     [Fact]
     public void RegisteredScoresAreRankedByTheServer()
     {
-        Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
         WithServer(true, server =>
         {
             AppData app = AppData.GetInstance();

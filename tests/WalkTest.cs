@@ -4,11 +4,6 @@ using Xunit;
 // J3: people walk along the roads between facilities (GameForm.HumanMove on SerchRoad's routes).
 public class WalkTest
 {
-    static WalkTest()
-    {
-        System.Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
-    }
-
     [Fact]
     public void TheTeacherWalksFromTheGateAlongTheRoadsToTheStaffRoom()
     {
