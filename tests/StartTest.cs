@@ -27,4 +27,12 @@ public class StartTest
         string output = Play.Run(Play.NewDataFolder(), "wait 60", "tap 120 170", "wait 10", "screen");
         Assert.Contains("\"戻る\"", output.Substring(output.LastIndexOf("== screen")));
     }
+
+    [Fact]
+    public void ClosingTheHighScoreWindowGivesTheTitleItsSoftKeysBack()
+    {
+        string output = Play.Run(Play.NewDataFolder(), "wait 60", "tap 120 191", "wait 5", "tap 120 191", "wait 10",
+            "tap 180 250", "wait 10", "screen");
+        Assert.Contains("\"ｻｲﾄ\"", output.Substring(output.LastIndexOf("== screen")));
+    }
 }

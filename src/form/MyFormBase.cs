@@ -86,9 +86,10 @@ namespace form {
 		}
 
 		/// <summary>
-		/// 上のフォームが取り除かれ、再び一番上になった
+		/// 上のフォームが取り除かれ、再び一番上になった : このフォームのソフトキー表示に戻す
 		/// </summary>
 		public virtual bool Resume() {
+			SetSoftLabel(softLabel_[0], softLabel_[1], null, null);
 			return true;
 		}
 
@@ -183,9 +184,16 @@ namespace form {
 		}
 
 		/// <summary>
+		/// このフォームのソフトキーのラベル(左・右)。一番上に戻ったとき Resume が表示し直す
+		/// </summary>
+		private readonly string[] softLabel_ = new string[2];
+
+		/// <summary>
 		/// ソフトキーのラベル : 左・右 (3つ目以降のキーは無いので null を渡す)
 		/// </summary>
 		public void SetSoftLabel(string left, string right, string left2, string right2) {
+			softLabel_[0] = left;
+			softLabel_[1] = right;
 			Canvas canvas = Canvas.GetInstance();
 			canvas.SetSoftLabel(0, left);
 			canvas.SetSoftLabel(1, right);
