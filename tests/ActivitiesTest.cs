@@ -8,88 +8,8 @@ using Xunit;
 
 // J9 assignments and school events, J10 school information, J13 the manual: each from a new
 // school on the map, by taps as the host gives them (GameView.Touch, one frame down, one up).
-public class ActivitiesTest : IDisposable
+public class ActivitiesTest : School
 {
-    private readonly main.Main game_;
-
-    // Boots the program and opens a school on the first site, as the site choice (mode 33) does.
-    public ActivitiesTest()
-    {
-        Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
-        FormManager.GetInstance().Destroy(true);
-        game_ = new main.Main();
-        game_.Start();
-        game_.Update();
-        AppData apdat = AppData.GetInstance();
-        GameForm.MapFieldIndex = 0;
-        apdat.NewGame(string.Empty);
-        GameForm.StartNewSchool();
-        FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
-        // the entrance ceremony and the secretary's welcome, answered as in GameTimeTest
-        RunUntil(() => GameForm.ModeForm == 0 && GameForm.TimeDay > 12, 5000);
-    }
-
-    public void Dispose()
-    {
-        FormManager.GetInstance().Destroy(true);
-    }
-
-    private void Frames(int n)
-    {
-        for (int i = 0; i < n; i++)
-        {
-            game_.Update();
-        }
-    }
-
-    private void Tap(int x, int y)
-    {
-        GameView.GetInstance().Touch(true, x, y);
-        Frames(1);
-        GameView.GetInstance().Touch(false, x, y);
-        Frames(3);
-    }
-
-    // A first tap on an item chooses it, a tap on the chosen item acts.
-    private void Choose(int x, int y, Func<bool> done)
-    {
-        for (int i = 0; i < 2 && !done(); i++)
-        {
-            Tap(x, y);
-        }
-        Assert.True(done());
-    }
-
-    // Taps through a talk (14) or an event picture (25) until it closes.
-    private void Read(int mode)
-    {
-        for (int i = 0; i < 60 && GameForm.ModeForm == mode; i++)
-        {
-            Tap(120, 120);
-            Frames(5);
-        }
-        Assert.NotEqual(mode, GameForm.ModeForm);
-    }
-
-    private static string Screen()
-    {
-        return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
-    }
-
-    // Runs until done; the windows the game opens meanwhile are answered with the select key.
-    private void RunUntil(Func<bool> done, int frames)
-    {
-        for (int f = 0; f < frames && !done(); f++)
-        {
-            if (GameForm.ModeForm != 0 && f % 10 == 0)
-            {
-                Canvas.GetInstance().KeyClick(bririlin.gtd.Canvas.KEY_BASE2);
-            }
-            game_.Update();
-        }
-        Assert.True(done());
-    }
-
     // The map's menu (right soft key) and its item: 0 建築, 1 運営, 2 校内, 3 一覧, 4 ﾏｯﾌﾟ, 5 ｼｽﾃﾑ.
     private void OpenMenu(int item, int mode)
     {

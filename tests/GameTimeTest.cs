@@ -1,43 +1,9 @@
-using System;
 using form;
-using main;
 using Xunit;
 
 // J3: on a new school the weeks pass, people walk, and the month's end moves money as the tables say.
-public class GameTimeTest
+public class GameTimeTest : School
 {
-    private static readonly main.Main game_ = Start();
-
-    // Boots the program and opens a school on the first site, as the site choice (mode 33) does.
-    private static main.Main Start()
-    {
-        Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
-        main.Main game = new main.Main();
-        game.Start();
-        game.Update();
-        AppData apdat = AppData.GetInstance();
-        GameForm.MapFieldIndex = 0;
-        apdat.NewGame(string.Empty);
-        GameForm.StartNewSchool();
-        FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
-        return game;
-    }
-
-    // Runs frames until the condition holds; every window the game opens (talks, scenes, the
-    // newspaper) is answered with the select key, as a player would.
-    private static void RunUntil(Func<bool> done, int frames)
-    {
-        for (int f = 0; f < frames && !done(); f++)
-        {
-            if (GameForm.ModeForm != 0 && f % 10 == 0)
-            {
-                bririlin.unity.ui.Canvas.GetInstance().KeyClick(bririlin.gtd.Canvas.KEY_BASE2);
-            }
-            game_.Update();
-        }
-        Assert.True(done());
-    }
-
     [Fact]
     public void WeeksPassAndPeopleWalk()
     {

@@ -8,67 +8,8 @@ using Xunit;
 
 // J7 teachers and J8 students, from a new school on the first site, by taps as the host gives
 // them (GameView.Touch, one frame down, one up); time runs on the game's own Update.
-public class PeopleTest : IDisposable
+public class PeopleTest : School
 {
-    private readonly main.Main game_;
-
-    // Boots the program and opens a school on the first site, as the site choice (mode 33) does.
-    public PeopleTest()
-    {
-        Environment.SetEnvironmentVariable("PROGRAM_DATA_DIR", Play.NewDataFolder());
-        FormManager.GetInstance().Destroy(true);
-        game_ = new main.Main();
-        game_.Start();
-        game_.Update();
-        AppData apdat = AppData.GetInstance();
-        GameForm.MapFieldIndex = 0;
-        apdat.NewGame(string.Empty);
-        GameForm.StartNewSchool();
-        FormManager.GetInstance().ChangeCurrentForm(apdat.frmGame_, false);
-        RunUntil(() => GameForm.ModeForm == 0 && GameForm.TimeDay > 12, 5000);
-    }
-
-    public void Dispose()
-    {
-        FormManager.GetInstance().Destroy(true);
-    }
-
-    private void Frames(int n)
-    {
-        for (int i = 0; i < n; i++)
-        {
-            game_.Update();
-        }
-    }
-
-    private void Tap(int x, int y)
-    {
-        GameView.GetInstance().Touch(true, x, y);
-        Frames(1);
-        GameView.GetInstance().Touch(false, x, y);
-        Frames(3);
-    }
-
-    // A first tap on an item chooses it, a tap on the chosen item acts.
-    private void Choose(int x, int y, Func<bool> done)
-    {
-        for (int i = 0; i < 2 && !done(); i++)
-        {
-            Tap(x, y);
-        }
-        Assert.True(done());
-    }
-
-    // Taps through a talk (14) until it closes.
-    private void Read()
-    {
-        for (int i = 0; i < 60 && GameForm.ModeForm == 14; i++)
-        {
-            Tap(120, 120);
-        }
-        Assert.NotEqual(14, GameForm.ModeForm);
-    }
-
     // Taps the building of facility kind `point` where the map shows it.
     private void TapBuilding(int point)
     {
@@ -78,31 +19,15 @@ public class PeopleTest : IDisposable
         Tap((mapX - GameForm.CameraX) * GameForm.scale_ / 100, (mapY - GameForm.CameraY) * GameForm.scale_ / 100);
     }
 
-    private static string Screen()
-    {
-        return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
-    }
-
     private static int[] People(int kind)
     {
         return Enumerable.Range(0, GameForm.HumanMax).Where(h => GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == kind).ToArray();
     }
 
-    // Runs until done; the windows the game opens meanwhile are answered as a player in a hurry
-    // would: the select key, but back on an event's choices (45, 10) and the career results (37).
-    private void RunUntil(Func<bool> done, int frames)
+    // An event's choices (45, 10) and the career results (37) are answered with back.
+    protected override bool Back(int m)
     {
-        for (int f = 0; f < frames && !done(); f++)
-        {
-            int m = GameForm.ModeForm;
-            if (m != 0 && f % 10 == 0)
-            {
-                bool back = m == 45 || m == 37 || m == 10 && GameForm.FormX != 1;
-                Canvas.GetInstance().KeyClick(back ? bririlin.gtd.Canvas.KEY_BASE3 : bririlin.gtd.Canvas.KEY_BASE2);
-            }
-            game_.Update();
-        }
-        Assert.True(done());
+        return m == 45 || m == 37 || m == 10 && GameForm.FormX != 1;
     }
 
     // J7: the staff room's new-hire row shows the candidates; the one hired takes a seat and the
