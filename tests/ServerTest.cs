@@ -48,7 +48,7 @@ public class ServerTest
         WithServer(true, server =>
         {
             string output = Play.Run(Play.NewDataFolder(), "wait 60", "screen", "tap 120 5", "wait 2");
-            Assert.Contains("\"ﾎﾟｹ学2をDL\"", output);
+            Assert.Contains("touch id=0 value=0x2 ", output);  // the start page's menu entry
             Assert.Contains("touch id=4 value=0x180001 rect=112,0,16,16", output);
             Assert.Contains("OPEN URL " + server.Url + "gm16/banner/android_ja.html", output);
         });
@@ -61,7 +61,7 @@ public class ServerTest
         {
             string output = Play.Run(Play.NewDataFolder(), "wait 60", "screen", "tap 60 250", "wait 2");
             Assert.Contains("\"スタート\"", output);
-            Assert.DoesNotContain("ﾎﾟｹ学2をDL", output);
+            Assert.DoesNotContain("touch id=0 value=0x2 ", output);
             Assert.DoesNotContain("0x180001", output);
             Assert.Contains("OPEN URL http://park.example/android/?pid=16&from=on50", output);
         });
