@@ -24,12 +24,6 @@ public class PeopleTest : School
         return Enumerable.Range(0, GameForm.HumanMax).Where(h => GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == kind).ToArray();
     }
 
-    // An event's choices (45, 10) and the career results (37) are answered with back.
-    protected override bool Back(int m)
-    {
-        return m == 45 || m == 37 || m == 10 && GameForm.FormX != 1;
-    }
-
     // J7: the staff room's new-hire row shows the candidates; the one hired takes a seat and the
     // teacher list shows him beside the first teacher.
     [Fact]

@@ -75,14 +75,9 @@ public abstract class School : IDisposable
         return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
     }
 
-    // The windows that RunUntil answers with the back key rather than select.
-    protected virtual bool Back(int mode)
-    {
-        return false;
-    }
-
-    // Runs until done; the windows the game opens meanwhile are answered with a key, as a player
-    // in a hurry would.
+    // Runs until done; the windows the game opens meanwhile are answered as a player in a hurry
+    // would: the select key, but back on an event's choices (45, 10) and the career results (37),
+    // where select can lead to a window that asks again.
     protected void RunUntil(Func<bool> done, int frames)
     {
         for (int f = 0; f < frames && !done(); f++)
@@ -90,7 +85,8 @@ public abstract class School : IDisposable
             int m = GameForm.ModeForm;
             if (m != 0 && f % 10 == 0)
             {
-                Canvas.GetInstance().KeyClick(Back(m) ? bririlin.gtd.Canvas.KEY_BASE3 : bririlin.gtd.Canvas.KEY_BASE2);
+                bool back = m == 45 || m == 37 || m == 10 && GameForm.FormX != 1;
+                Canvas.GetInstance().KeyClick(back ? bririlin.gtd.Canvas.KEY_BASE3 : bririlin.gtd.Canvas.KEY_BASE2);
             }
             game_.Update();
         }
