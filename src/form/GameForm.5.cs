@@ -98,6 +98,23 @@ namespace form
 			}
 		}
 		
+		//-------------------------------------------------------
+		// 概要...  この画面開始時に呼ばれるメソッド : 地図の表示幅(拡大率で変わる)と、
+		//          地図を描く画面外バッファ(毎フレーム RenderGameScreen が描く)を用意する
+		//-------------------------------------------------------
+		public override bool Init()
+		{
+			base.Init();
+			GetGameWidth();
+			GetGameHeight();
+			DisplayX = GameWidth;
+			DisplayY = GameHeight;
+			if (offGameScreen_ == null) {
+				offGameScreen_ = bririlin.unity.graphics.Offscreen.CreateOffscreen(null, g => RenderGameScreen(g, offGameScreen_), null, 0);
+			}
+			return true;
+		}
+
 		public override bool Resume()
 		{
 			return base.Resume();

@@ -1,6 +1,7 @@
 // Stand-in for the framework's offscreen buffer: a blank image of the view's size with its own
-// Graphics. The drawers given at creation are run on that Graphics (statics, then dynamics, then
-// overlay); RenderStatics runs the statics drawer again under the statics transform.
+// Graphics. The statics drawer runs at creation and again on RenderStatics (under the statics
+// transform); the engine renders the dynamics and the overlay every frame before the picture is
+// shown, so they run each time a form takes Image to draw it.
 using System;
 using bririlin.unity.form;
 using bririlin.unity.ui;
@@ -19,7 +20,17 @@ namespace bririlin.unity.graphics
         private int staticsX_, staticsY_, staticsRotation_;
         private float staticsScaleX_ = 1, staticsScaleY_ = 1;
 
-        public Image Image { get; }
+        private readonly Image image_;
+
+        public Image Image
+        {
+            get
+            {
+                dynamics_?.Invoke(graphics_);
+                overlay_?.Invoke(graphics_);
+                return image_;
+            }
+        }
 
         // True until something has been rendered into the buffer.
         public bool IsEmpty { get; private set; } = true;
@@ -27,7 +38,7 @@ namespace bririlin.unity.graphics
         private Offscreen(Action<Graphics> statics, Action<Graphics> dynamics, Action<Graphics> overlay, int flags)
         {
             IApplication app = IApplication.GetCurrentApp();
-            Image = new Image(app.GetWidth(), app.GetHeight());
+            image_ = new Image(app.GetWidth(), app.GetHeight());
             statics_ = statics;
             dynamics_ = dynamics;
             overlay_ = overlay;
@@ -39,8 +50,6 @@ namespace bririlin.unity.graphics
         {
             var offscreen = new Offscreen(statics, dynamics, overlay, flags);
             offscreen.RenderStatics();
-            offscreen.dynamics_?.Invoke(offscreen.graphics_);
-            offscreen.overlay_?.Invoke(offscreen.graphics_);
             return offscreen;
         }
 
