@@ -8,48 +8,13 @@ using Xunit;
 
 // J4 building from the map, J5 facility info and level up, J6 research, on the first site (school
 // gate at tile 11,23; the start view shows the classroom's tile at 49,151, the library's at 109,80).
-public class BuildTest
+public class BuildTest : School
 {
-    private readonly main.Main game_;
-
     public BuildTest()
     {
-        FormManager.GetInstance().Destroy(true);
-        game_ = new main.Main();
-        game_.Start();
-        game_.Update();
-        AppData.GetInstance().NewGame(string.Empty);
-        GameForm.MapFieldIndex = 0;
-        GameForm.StartNewSchool();
-        FormManager.GetInstance().ChangeCurrentForm(AppData.GetInstance().frmGame_, false);
-        // the entrance ceremony and the first talks, until the map is bare
+        TapFrames = 5;
+        // the first talks, until the map is bare
         RunUntil(() => GameForm.EventCall[12] == 1 && GameForm.ModeForm == 0 && GameForm.EventMode.All(m => m == 0), 3000);
-    }
-
-    private void Frames(int n)
-    {
-        for (int i = 0; i < n; i++)
-        {
-            game_.Update();
-        }
-    }
-
-    private void Tap(int x, int y)
-    {
-        GameView.GetInstance().Touch(true, x, y);
-        Frames(1);
-        GameView.GetInstance().Touch(false, x, y);
-        Frames(5);
-    }
-
-    // A menu row or list item: the first tap chooses it, a tap on the chosen one takes it.
-    private void Choose(int x, int y, Func<bool> done)
-    {
-        for (int i = 0; i < 2 && !done(); i++)
-        {
-            Tap(x, y);
-        }
-        Assert.True(done());
     }
 
     private void Key(int code)
@@ -58,29 +23,9 @@ public class BuildTest
         Frames(2);
     }
 
-    private static string Screen()
-    {
-        return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
-    }
-
     private static string Messages()
     {
         return string.Join("\n", GameForm.MessageText.Where((t, i) => GameForm.MessageTime[i] > 0));
-    }
-
-    // Runs until done; the windows the game opens meanwhile are answered with the select key, but
-    // the choice of a school event (45) is declined with the back key (then a yes).
-    private void RunUntil(Func<bool> done, int frames)
-    {
-        for (int f = 0; f < frames && !done(); f++)
-        {
-            if (GameForm.ModeForm != 0 && f % 10 == 0)
-            {
-                Canvas.GetInstance().KeyClick(GameForm.ModeForm == 45 ? bririlin.gtd.Canvas.KEY_BASE3 : bririlin.gtd.Canvas.KEY_BASE2);
-            }
-            game_.Update();
-        }
-        Assert.True(done());
     }
 
     // The build cursor of facility kind `point` put on tile (x, y) and the select key given, as

@@ -41,12 +41,15 @@ public abstract class School : IDisposable
         }
     }
 
+    // The frames a tap's release is given before the test looks.
+    protected int TapFrames = 3;
+
     protected void Tap(int x, int y)
     {
         GameView.GetInstance().Touch(true, x, y);
         Frames(1);
         GameView.GetInstance().Touch(false, x, y);
-        Frames(3);
+        Frames(TapFrames);
     }
 
     // A first tap on an item chooses it, a tap on the chosen item acts.
