@@ -153,4 +153,71 @@ public class PeopleTest : School
         Assert.All(others, h => Assert.True(GameForm.HumanEnabled[h] > 0));
         Assert.DoesNotContain(People(0), h => GameForm.HumanClass[h] / 10 == 2);
     }
+
+    // J8: a sister school's invitation opens the student page (FormX 2); the student chosen there
+    // is sent after a yes, stays away from school for its weeks and comes back with every subject
+    // raised (4 for a sister school of rank 0) and a star for the sister school.
+    [Fact]
+    public void AStudentStudiesAtASisterSchoolAndComesBack()
+    {
+        RunUntil(() => GameForm.ModeForm == 14 && string.Concat(GameForm.KaiwaLine).Contains("留学の案内"), 30000);
+        Read();
+        Assert.Equal(2, GameForm.FormX);
+        int sister = GameForm.SisterIndex;
+        for (int i = 0; i < 40 && GameForm.HumanStatus[GameForm.HumanIndex] <= 0; i++)
+        {
+            Tap(214, 74);
+        }
+        int student = GameForm.HumanIndex;
+        Choose(160, 187, () => GameForm.ModeForm == 14);
+        Read();
+        Frames(1);
+        Assert.Contains("留学させますか", Screen());
+        Tap(84, 175);
+        Read();
+        Assert.Equal(GameForm.SISTER_WEEKS, GameForm.HumanSisterDay[student]);
+
+        // the subjects as they stand while the student is away (a day's end may lower them)
+        short[] subjects = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[student]], away = null;
+        bool atSchool = false;
+        RunUntil(() =>
+        {
+            if (GameForm.HumanSisterDay[student] == 0)
+            {
+                return true;
+            }
+            atSchool |= GameForm.HumanStatus[student] > 0;
+            away = (short[])subjects.Clone();
+            return false;
+        }, 40000);
+        Assert.False(atSchool);
+        Assert.Equal(away.Select(v => Math.Min(100, v + 4)), subjects.Select(v => (int)v));
+        Assert.Equal(1, GameForm.SisterStarNow[sister]);
+    }
+
+    // J8: two students who talk at a meet become friends both ways (CallFriendUp, counted by
+    // CheckFriend), and a student's page shows the friend on its friends rows.
+    [Fact]
+    public void StudentsWhoMeetBecomeFriendsShownOnTheStudentsPage()
+    {
+        RunUntil(() => People(0).Any(h => GameForm.HumanFriendMax[h] > 0), 40000);
+        int a = People(0).First(h => GameForm.HumanFriendMax[h] > 0);
+        int b = People(0).First(h => GameForm.HumanFriend[a][h] > 0);
+        Assert.Equal(GameForm.HumanFriend[a][b], GameForm.HumanFriend[b][a]);
+        Assert.Equal(Enumerable.Range(0, GameForm.HumanMax).Count(h => GameForm.HumanEnabled[h] > 0 && GameForm.HumanFriend[a][h] > 0), GameForm.HumanFriendMax[a]);
+
+        // menu, 一覧, 生徒一覧, the first student, the arrows to the student with a friend, and the
+        // scroll bar's end (the friends rows)
+        Tap(180, 250);
+        Choose(40, 118, () => GameForm.ModeForm == 8);
+        Choose(120, 114, () => GameForm.ModeForm == 12);
+        Choose(120, 112, () => GameForm.ModeForm == 10);
+        for (int i = 0; i < 40 && GameForm.HumanIndex != a; i++)
+        {
+            Tap(214, 74);
+        }
+        Tap(220, 200);
+        Frames(1);
+        Assert.Contains(GameForm.ZyuminName[GameForm.HumanZyumin[b]], Screen());
+    }
 }

@@ -1096,6 +1096,7 @@ namespace form
 											}
 										}
 									}
+									CallSisterWeek();
 								}
 								DebugCode	= 102;
 
@@ -1861,6 +1862,7 @@ namespace form
 															int te				= Rndm( TListMax );
 															int tk				= TList[te];
 															int tu				= TList[1 - te];
+															CallFriendUp( tk, tu );
 
 															int sfk				= 0;
 															int ckm				= 5;

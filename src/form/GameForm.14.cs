@@ -1207,6 +1207,14 @@ namespace form
 
 		internal static void CallGoSister()
 		{
+			// The student chosen on the student page (FormX 2) goes home and stays away from school
+			// for SISTER_WEEKS weeks at the sister school SisterIndex; CallSisterWeek counts the
+			// weeks down and brings them back.
+			HumanSisterDay[HumanIndex] = SISTER_WEEKS;
+			HumanSisterIndex[HumanIndex] = (sbyte)SisterIndex;
+			BackToHome(HumanIndex);
+			AddMessage(0, 0, LT("<0>が<1>に留学", Seibetu(HumanZyumin[HumanIndex], ZyuminName[HumanZyumin[HumanIndex]]) + "\t" + SisterName[SisterIndex]));
+			AddKaiwa(LT("行ってきます!!|<0>でたくさんのことを学んできます。", SisterName[SisterIndex]), 0, 1, 14, 4, JClass(HumanClass[HumanIndex]) + " " + ZyuminName[HumanZyumin[HumanIndex]], HumanFace[HumanIndex], HumanBody(HumanIndex));
 		}
 	}
 }

@@ -249,6 +249,90 @@ namespace form
                         KaiwaNextAction = 11;
                     }
                     break;
+                case 21:	// 姉妹校 : t 0 は留学の案内 (t2 は姉妹校)、1 は留学からの帰還 (t2 は生徒)
+                    if (t == 0)
+                    {
+                        SisterIndex = t2;
+                        AddKaiwa(LT("姉妹校の<0>から留学の案内が届きました!!/<1>週間、生徒を一人あずかってくれるそうです。誰を送り出しましょうか。", SisterName[t2] + "\t" + SISTER_WEEKS), 0);
+                        KaiwaNextAction = 12;
+                    }
+                    else if (t2 >= 0 && t2 < HumanMax && HumanEnabled[t2] > 0)
+                    {
+                        HumanTalk(t2, LT("ただいま戻りました!!|留学先ではたくさんのことを学んできました。"));
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>Weeks a student spends at a sister school (CallGoSister).</summary>
+        internal const int SISTER_WEEKS = 4;
+
+        /// <summary>
+        /// Study at the sister schools, once a week (the weekly rules of GameForm.11). A student
+        /// abroad (HumanSisterDay, the weeks left) counts down; on coming back each subject rises
+        /// by 4 for each rank of the sister school (SisterRank + 1), up to 100, the school earns a
+        /// star (SisterStarNow, up to SisterStarMax) and the student tells of it (event 21, 1).
+        /// In the sixth week of every 16, while school is in session and nobody is abroad, one of
+        /// the open sister schools (state 2) of the school's rank or below that has stars left
+        /// sends its invitation (event 21, 0).
+        /// </summary>
+        internal static void CallSisterWeek()
+        {
+            bool abroad = false;
+            for (int i = 0; i < HumanMax; i++)
+            {
+                if (HumanEnabled[i] == 0 || HumanSisterDay[i] <= 0)
+                {
+                    continue;
+                }
+                abroad = true;
+                HumanSisterDay[i]--;
+                if (HumanSisterDay[i] == 0)
+                {
+                    int s = HumanSisterIndex[i];
+                    HumanSisterIndex[i] = 0;
+                    for (int k = 0; k < 5; k++)
+                    {
+                        ZyuminKamokuNow[HumanZyumin[i]][k] = (short)System.Math.Min(100, ZyuminKamokuNow[HumanZyumin[i]][k] + (SisterRank[s] + 1) * 4);
+                    }
+                    if (SisterStarNow[s] < SisterStarMax[s])
+                    {
+                        SisterStarNow[s]++;
+                    }
+                    AddMessage(0, 0, LT("<0>が留学から帰還", Seibetu(HumanZyumin[i], ZyuminName[HumanZyumin[i]])));
+                    AddEvent(21, 1, i);
+                }
+            }
+            if (abroad || GakuenSeason >= 10 || TimeDay % 16 != 6)
+            {
+                return;
+            }
+            TListMax = 0;
+            for (int s = 0; s < SisterMax; s++)
+            {
+                if (SisterEnabled[s] >= 2 && SisterRank[s] <= SchoolStar && SisterStarNow[s] < SisterStarMax[s])
+                {
+                    TList[TListMax++] = s;
+                }
+            }
+            if (TListMax > 0)
+            {
+                AddEvent(21, 0, TList[Rndm(TListMax)]);
+            }
+        }
+
+        /// <summary>
+        /// Two people talking at a meet (the meet rules of GameForm.11) become better friends:
+        /// their friendship (HumanFriend, both ways) rises by one up to 10, which the meets and the
+        /// friends page read, and the friend counts are taken again (CheckFriend).
+        /// </summary>
+        internal static void CallFriendUp(int a, int b)
+        {
+            if (HumanFriend[a][b] < 10)
+            {
+                HumanFriend[a][b]++;
+                HumanFriend[b][a] = HumanFriend[a][b];
+                CheckFriend();
             }
         }
 

@@ -992,7 +992,7 @@ namespace form
 							}
 						}
 					}
-					else if (GameForm.FormX == 3)
+					else if (GameForm.FormX == 3 || GameForm.FormX == 2)
 					{
 						if (canvas_.CheckKeyRepeat(0x40000))
 						{
@@ -1075,7 +1075,12 @@ namespace form
 								GameForm.FormY = 2 + (GameForm.FriendListMax - 1) / 6;
 							}
 						}
-						if (canvas_.CheckKeyPulse(0x400000))
+						if (canvas_.CheckKeyPulse(0x400000) && GameForm.FormX == 2)
+						{
+							// Nobody is sent: the sister school's invitation is declined.
+							GameForm.ModeForm = 0;
+						}
+						else if (canvas_.CheckKeyPulse(0x400000))
 						{
 							GameForm.ModeForm = 45;
 							GameForm.LoadForm(GameForm.ModeForm);
@@ -1091,6 +1096,12 @@ namespace form
 							else if (GameForm.HumanStatus[GameForm.HumanIndex] <= 0)
 							{
 								GameForm.AddKaiwa(MyFormBase.LT("<0>は現在登校していません。", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])), GameForm.ModeForm);
+							}
+							else if (GameForm.FormX == 2)
+							{
+								GameForm.AddKaiwa(MyFormBase.LT("<0>への留学ですか!?|<1>だと聞いています。ぜひ行ってみたいです!!", GameForm.SisterName[GameForm.SisterIndex] + "\x0009" + GameForm.SisterMemo[GameForm.SisterIndex]), 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+								// Action 3 then asks whether to send them (yes/no 202, CallGoSister).
+								GameForm.KaiwaNextAction = 3;
 							}
 							else
 							{
@@ -1909,7 +1920,9 @@ namespace form
 										GameForm.AddEvent(6, 2, 0);
 									}
 								}
-								if (action == 6)
+								// 6 opens the student page to choose the event's committee chair (FormX 3), 12 to
+								// choose who studies at the sister school SisterIndex (FormX 2).
+								if (action == 6 || action == 12)
 								{
 									GameForm.SeitoListMax = 0;
 									var i = 0;
@@ -1921,7 +1934,7 @@ namespace form
 										}
 										i++;
 									}
-									GameForm.FormX = 3;
+									GameForm.FormX = action == 6 ? 3 : 2;
 									GameForm.FormY = 0;
 									GameForm.StatusX = 0;
 									GameForm.StatusY = 0;

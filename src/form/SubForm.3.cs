@@ -496,6 +496,7 @@ namespace form
 						{
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
+							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
 							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u9001\u308a\u51fa\u3057\u307e\u3059"), 126f, 168f);
