@@ -24,8 +24,8 @@ public class PeopleTest : School
         return Enumerable.Range(0, GameForm.HumanMax).Where(h => GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == kind).ToArray();
     }
 
-    // J7: the staff room's new-hire row shows the candidates; the one hired takes a seat and the
-    // teacher list shows him beside the first teacher.
+    // J7: the staff room's new-hire row shows the candidates; the one hired takes a seat, is paid
+    // at the month's end, and the teacher list shows him beside the first teacher.
     [Fact]
     public void ATeacherIsHiredFromTheStaffRoomAndListed()
     {
@@ -41,6 +41,10 @@ public class PeopleTest : School
         int hired = GameForm.ZyuminHuman[candidate];
         Assert.Equal(2, People(1).Length);
         Assert.Contains((short)hired, GameForm.BillHuman[GameForm.HumanHome[People(1)[0]]]);
+
+        // the month's end pays the new teacher's salary with the first one's
+        string pay = "教員のお給料 -" + MyFormBase.YEN(People(1).Sum(h => (long)GameForm.ZyuminKyuyo[GameForm.HumanZyumin[h]]));
+        RunUntil(() => GameForm.MessageText.Contains(pay), 20000);
 
         // menu, 一覧, 教員一覧
         Tap(180, 250);
