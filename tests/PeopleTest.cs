@@ -72,6 +72,40 @@ public class PeopleTest : School
         Assert.Single(People(1));
     }
 
+    // J7: the teacher's page levels the teacher up for research points; the points that gives are
+    // allocated (50) to the first subject, up to 100, and raise the teacher's value in it alone.
+    [Fact]
+    public void ATeachersLevelUpRaisesTheSubjectItsPointsAreGivenTo()
+    {
+        GameForm.KenkyuPoint[0] = GameForm.KenkyuPoint[1] = GameForm.KenkyuPoint[2] = 500;
+        // menu, 一覧, 教員一覧, the first teacher, Lvｱｯﾌﾟする
+        Tap(180, 250);
+        Choose(40, 118, () => GameForm.ModeForm == 8);
+        Choose(120, 140, () => GameForm.ModeForm == 12);
+        Choose(120, 112, () => GameForm.ModeForm == 10);
+        int z = GameForm.ZyuminIndex, level = GameForm.ZyuminSeikakuLevel[z][0];
+        short[] before = (short[])GameForm.ZyuminKamokuNow[z].Clone();
+        Choose(168, 137, () => GameForm.ModeForm == 25);
+        Read(25);
+        Assert.Equal(50, GameForm.ModeForm);
+        Assert.Equal(level + 1, GameForm.ZyuminSeikakuLevel[z][0]);
+        Assert.Equal(500 - GameForm.SenseiLevelUpKenkyu[level - 1][0], GameForm.KenkyuPoint[0]);
+        int pool = GameForm.SenseiUpMax;
+        for (int i = 0; i < 60 && GameForm.SenseiUpMax > Math.Max(0, pool - (100 - before[0])); i++)
+        {
+            Tap(200, 105);
+        }
+        // 決定, then はい when points are left over
+        Choose(120, 219, () => GameForm.ModeForm != 50);
+        if (GameForm.ModeForm == 15)
+        {
+            Choose(84, 175, () => GameForm.ModeForm == 14);
+        }
+        Assert.Equal(14, GameForm.ModeForm);
+        Assert.Equal(Math.Min(100, before[0] + pool), GameForm.ZyuminKamokuNow[z][0]);
+        Assert.Equal(before.Skip(1), GameForm.ZyuminKamokuNow[z].Skip(1));
+    }
+
     // A special lesson for a class in session: refused while its research points are short; then
     // it spends them and raises the subject it teaches (国語, up to its cap) and no other.
     [Fact]
