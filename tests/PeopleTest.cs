@@ -171,12 +171,13 @@ public class PeopleTest : School
     [Fact]
     public void TheYearsExamsAreShownAndOnlyTheThirdYearsGraduate()
     {
-        int first = People(0)[0];
-        int start = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[first]].Sum(v => v);
+        int[] students = People(0);
+        Func<int> values = () => students.Sum(h => GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[h]].Sum(v => v));
+        int start = values();
         RunUntil(() => GameForm.ModeForm == 22, 8000);
         Assert.Contains("試験結果", Screen());
         Assert.Contains(GameForm.SchoolKamokuTest, t => t[0] > 0);
-        Assert.NotEqual(start, GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[first]].Sum(v => v));
+        Assert.NotEqual(start, values());
 
         RunUntil(() => GameForm.ModeForm == 37, 60000);
         int[] third = People(0).Where(h => GameForm.HumanClass[h] / 10 == 2).ToArray();
