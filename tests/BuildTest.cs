@@ -60,8 +60,8 @@ public class BuildTest : School
         string[] build =
         {
             // the entrance ceremony and the secretary's talk, a tap a page
-            "wait 300", "tap 120 120", "wait 20", "tap 120 120", "wait 20", "tap 120 120", "wait 20",
-            "tap 120 120", "wait 20", "tap 120 120", "wait 20",
+            "wait 300", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200", "wait 20",
+            "tap 5 200", "wait 20", "tap 5 200", "wait 20",
             // menu, 建築, 撤去 (chosen, then taken), the classroom, the cursor on it
             "tap 180 250", "wait 10", "tap 40 40", "wait 10", "tap 150 80", "wait 5", "tap 150 80",
             "wait 10", "tap 49 151", "wait 15", "tap 120 120", "wait 5", "screen",
