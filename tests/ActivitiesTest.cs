@@ -86,11 +86,7 @@ public class ActivitiesTest : School
         Choose(120, 112, () => GameForm.ModeForm != 45);
         Read(14);
         Assert.Contains("委員長に選出", Screen());
-        // a student at school (one not there is refused)
-        for (int i = 0; i < 40 && GameForm.HumanStatus[GameForm.HumanIndex] <= 0; i++)
-        {
-            Tap(214, 74);
-        }
+        ToAStudentAtSchool();
         Choose(156, 187, () => GameForm.ModeForm != 10);
         Assert.Equal(money - GameForm.ZyugyoHiyou[e], GameForm.Shikin);
         Assert.Equal(e, GameForm.ZyugyoZikkoIndex);

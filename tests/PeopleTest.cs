@@ -203,10 +203,7 @@ public class PeopleTest : School
         Read();
         Assert.Equal(2, GameForm.FormX);
         int sister = GameForm.SisterIndex;
-        for (int i = 0; i < 40 && GameForm.HumanStatus[GameForm.HumanIndex] <= 0; i++)
-        {
-            Tap(214, 74);
-        }
+        ToAStudentAtSchool();
         int student = GameForm.HumanIndex;
         Choose(160, 187, () => GameForm.ModeForm == 14);
         Read();

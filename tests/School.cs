@@ -73,6 +73,16 @@ public abstract class School : IDisposable
         Assert.NotEqual(mode, GameForm.ModeForm);
     }
 
+    // The student page's right arrow until it shows a student at school (the page refuses one who
+    // is not).
+    protected void ToAStudentAtSchool()
+    {
+        for (int i = 0; i < 40 && GameForm.HumanStatus[GameForm.HumanIndex] <= 0; i++)
+        {
+            Tap(214, 74);
+        }
+    }
+
     protected static string Screen()
     {
         return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
