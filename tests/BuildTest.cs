@@ -105,6 +105,25 @@ public class BuildTest : School
         Assert.Equal(bills + 1, GameForm.BillEnabled.Count(b => b > 0));
     }
 
+    // J5: the facility list's upkeep page adds up what the month's end charges, a second shop
+    // counted twice.
+    [Fact]
+    public void TheFacilityListsUpkeepTotalIsWhatTheMonthsEndCharges()
+    {
+        BuildKey(24, 6, 14);
+        Assert.Equal(2, GameForm.KaishaPListMax[24]);
+        // menu, 一覧, 施設一覧, the pages to the upkeep
+        Tap(180, 250);
+        Choose(40, 118, () => GameForm.ModeForm == 8);
+        Choose(120, 166, () => GameForm.ModeForm == 12);
+        for (int i = 0; i < 5 && !Screen().Contains("維持費合計"); i++)
+        {
+            Key(18);
+        }
+        int upkeep = Enumerable.Range(0, GameForm.BillMax).Where(b => GameForm.BillEnabled[b] == 1).Sum(b => GameForm.KentikuIzihi[GameForm.BillKentiku[b]]);
+        Assert.Contains("\n" + MyFormBase.YEN(upkeep) + "\n", Screen());
+    }
+
     // Tearing down the staff room warns that teachers cannot come; the gate is never torn down.
     [Fact]
     public void TheStaffRoomIsTornDownWithAWarningAndTheGateNotAtAll()

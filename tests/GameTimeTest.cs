@@ -49,6 +49,18 @@ public class GameTimeTest : School
         Assert.Equal(money + tuition - upkeep - wages, GameForm.Shikin - Others());
     }
 
+    // The month's end shows the coming months; the summer holiday stands over August.
+    [Fact]
+    public void TheMonthEndCalendarShowsTheSummerHolidayOverAugust()
+    {
+        RunUntil(() => GameForm.ReportMode == 1 && GameForm.ReportTime > 30 && GameForm.ModeForm == 0, 10000);
+        Frames(1);
+        string screen = Screen();
+        Assert.Contains("8月", screen);
+        Assert.Contains("夏休み", screen);
+        Assert.DoesNotContain("冬休み", screen);
+    }
+
     // This week's money of every other kind (sales, events, building).
     private static long Others()
     {

@@ -53,23 +53,33 @@ public class PeopleTest : School
         Frames(1);
         Assert.Equal(2, GameForm.ListMax);
         Assert.Contains(GameForm.ZyuminName[candidate], Screen());
+
+        // back to the map; the menu's 一覧 keeps 教員一覧 chosen, and 生徒一覧 is the row tapped
+        Choose(180, 250, () => GameForm.ModeForm == 0);
+        Tap(180, 250);
+        Choose(40, 118, () => GameForm.ModeForm == 8);
+        Choose(120, 114, () => GameForm.ModeForm == 12);
+        Frames(1);
+        Assert.Contains("生徒一覧", Screen());
     }
 
-    // The candidates are shown, but with every seat of the staff room taken nobody is hired.
+    // Teachers are hired until every seat of the staff room is taken; the next hire is refused.
     [Fact]
-    public void HiringIsRefusedWhileTheStaffRoomIsFull()
+    public void HiringIsRefusedOnceTheStaffRoomIsFull()
     {
         int room = GameForm.HumanHome[People(1)[0]];
-        for (int i = 0; i < GameForm.BillInMax[room]; i++)
+        bool refused = false;
+        for (int i = 0; i <= GameForm.BillInMax[room] && !refused; i++)
         {
-            GameForm.BillHuman[room][i] = (short)People(1)[0];
+            TapBuilding(11);
+            Choose(160, 192, () => GameForm.ModeForm == 14);
+            Read();
+            Choose(120, 217, () => GameForm.ModeForm == 14);
+            refused = string.Concat(GameForm.KaiwaLine).Contains("職員室に空きがありません。");
+            Read();
         }
-        TapBuilding(11);
-        Choose(160, 192, () => GameForm.ModeForm == 14);
-        Read();
-        Choose(120, 217, () => GameForm.ModeForm == 14);
-        Assert.Contains("職員室に空きがありません。", string.Concat(GameForm.KaiwaLine));
-        Assert.Single(People(1));
+        Assert.True(refused);
+        Assert.Equal(GameForm.BillInMax[room], People(1).Length);
     }
 
     // J7: the teacher's page levels the teacher up for research points; the points that gives are

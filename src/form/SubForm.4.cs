@@ -807,7 +807,7 @@ namespace form
 						int item = 0;
 						while (item < GameForm.ListMax)
 						{
-							total += GameForm.KentikuIzihi[GameForm.List[item]];
+							total += GameForm.KentikuIzihi[GameForm.List[item]] * GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[item]]];
 							item += 1;
 						}
 						g.SetColor(30, 30, 30);

@@ -343,6 +343,9 @@ namespace form {
                     GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>に特別授業", LT(GameForm.BillName_(GameForm.BillIndex))));
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 179);
+                // select_ follows the highlighted row of the page (the rows' values are 0-4).
+                scrollValue_ = 0;
+                select_ = GameForm.StatusY;
                 g.SetColor(159, 189, 255);
                 // The row highlight sits at 106 + TITLE_HEIGHT*row - 13. Rows and their touch
                 // areas below use the same base, so they line up.
@@ -603,6 +606,9 @@ namespace form {
             // Page 1 is map choice. Page 4 is school name and uniforms.
             if (GameForm.ModeForm == 33) {
                 GameForm.DrawWindow(g, 220, 170, 0, LT("新しい学校を建設"));
+                // select_ follows the highlighted row (scrolled by FormY on the map list only).
+                scrollValue_ = GameForm.FormPageNow == 1 ? GameForm.FormY : 0;
+                select_ = GameForm.StatusY + scrollValue_;
                 if (GameForm.FormPageNow == 0) {
                     GameForm.DrawBox(g, 17, 74, 219, 183);
                     g.SetColor(159, 189, 255);
@@ -687,9 +693,6 @@ namespace form {
                     g.DrawImage(GameForm.imgYorokobi, 118f, 71f, 155, 92, 14, 28);
                     GameForm.DrawHuman(g, 28, 70, 65, 47, 3);
                     GameForm.DrawBox(g, 17, 90, 219, 183);
-                    // Unlike the other lists, only the scroll offset is refreshed here, and
-                    // select_ is left unchanged.
-                    if( GameForm.StatusY != select_ - scrollValue_){ scrollValue_ = GameForm.FormY; }
                     GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 91, 3, 90, 262144,TouchOption.Create(1,6,131072));
                     // The map list is fixed at 5 entries on every draw. The loop below therefore
                     // always reads List[FormY+0..4].

@@ -24,6 +24,9 @@ namespace form
 			// Linear filtering is turned off for the scaled menu images and restored before the
 			// cursor image is drawn.
 			canvas_.SetLinearFilterEnable(false);
+			// select_ follows the highlighted row, so a tap on it opens it (the menus do not scroll).
+			select_ = TStatusY;
+			scrollValue_ = 0;
 			GameForm.MenuSubTime++;
 			if (GameForm.MenuSubTime > 3) {
 				GameForm.MenuSubTime = 3;

@@ -791,6 +791,9 @@ namespace form
 
 				GameForm.DrawBox(g, 17, 85, 219, 179);
 
+				// select_ follows the highlighted row of the page (scrollValue_ 0: the rows' values are 0-4).
+				scrollValue_ = 0;
+				select_ = GameForm.StatusY;
 				g.SetColor(159, 189, 255);
 				g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
 
