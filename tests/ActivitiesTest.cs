@@ -6,7 +6,7 @@ using main;
 using surface;
 using Xunit;
 
-// J9 assignments and school events, J10 school information, J13 the manual: each from a new
+// J9 assignments and school events, J10 school information, J13 how to play: each from a new
 // school on the map, by taps as the host gives them (GameView.Touch, one frame down, one up).
 public class ActivitiesTest : School
 {
@@ -18,29 +18,25 @@ public class ActivitiesTest : School
     }
 
     [Fact]
-    public void TheManualsPagesTurnFromHowToPlay()
+    public void HowToPlaysArrowsTurnTheHelpPages()
     {
         OpenMenu(5, 6);
         Choose(120, 170, () => GameForm.ModeForm == 7);
         Assert.Contains("遊び方はここをタッチ!!", Screen());
-        string[] pages = AppData.GetInstance().manualTexts_;
-        Tap(181, 58);
-        for (int p = 0; p < pages.Length; p++)
-        {
-            string screen = Screen();
-            Assert.Contains("遊び方" + (p + 1) + "/" + pages.Length, screen);
-            foreach (string line in p < pages.Length - 1 ? pages[p].Split('\n') : new[] { "このゲームについて" })
-            {
-                Assert.Contains(line, screen);
-            }
-            Tap(181, 58);
-        }
-        Assert.Contains("遊び方1/", Screen());
-        Tap(72, 58);
-        Assert.Contains("遊び方" + pages.Length + "/", Screen());
-        Tap(180, 250);
-        Assert.Equal(7, GameForm.ModeForm);
+        Tap(190, 58);
+        Tap(190, 58);
+        Assert.Contains("▼生徒のパラメータ 1", Screen());
+        Tap(60, 58);
+        Assert.Contains("▼ゲームの流れ", Screen());
+        Assert.Contains("挑戦します。人気学校にな", Screen());
+        Tap(60, 58);
+        Tap(60, 58);
+        Assert.Contains("▼その他", Screen());
+        Canvas.GetInstance().KeyClick(bririlin.gtd.Canvas.KEY_RIGHT);
+        Frames(3);
         Assert.Contains("遊び方はここをタッチ!!", Screen());
+        Tap(180, 250);
+        Assert.Equal(0, GameForm.ModeForm);
     }
 
     [Fact]

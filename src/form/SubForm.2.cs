@@ -200,8 +200,6 @@ namespace form {
                 // Page arrows bob sideways with frame_ just like the dialog arrows.
                 apdat_.resCom_.seb[0].DrawFrame(g, 64 - frame_ % 20 / 5, 37, apdat_.resCom_.img, 3, -1);
                 apdat_.resCom_.seb[0].DrawFrame(g, 173 + frame_ % 20 / 5, 37, apdat_.resCom_.img, 1, -1);
-                GameView.AddTouch(g, 1, 64 - frame_ % 20 / 5, 37, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
-                GameView.AddTouch(g, 1, 173 + frame_ % 20 / 5, 37, apdat_.resCom_.seb[0], 1, 18);
                 apdat_.DrawBox(g, 37, 55, 203, 202);
                 // The last manual page is a fixed credits page; all others draw the prepared text
                 // layout.
@@ -678,9 +676,11 @@ namespace form {
                     GameForm.DrawWindow(g, 180, 180, 0, MyFormBase.LT("遊び方"));
                     GameForm.DrawBox(g, 37, 55, 203, 202);
                     GameView.AddTouch(2, TouchOption.Create(2));
-                    // The arrows open this project's manual pages (SubForm.TYPE_MANUAL).
-                    GameView.AddTouch(g, 1, 64 - GameForm.KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
-                    GameView.AddTouch(g, 1, 173 + GameForm.KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 1, 18);
+                    // The arrows turn HelpX's pages (left and right keys), as on the high-score pages.
+                    g.DrawImage(GameForm.imgMain, 52 - GameForm.KeyAnimeT / 4 % 3, 34, 20, 0, 4, 8);
+                    g.DrawImage(GameForm.imgMain, 182 + GameForm.KeyAnimeT / 4 % 3, 34, 16, 0, 4, 8);
+                    GameView.AddTouch(g, 1, 52 - GameForm.KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 3, 16);
+                    GameView.AddTouch(g, 1, 182 + GameForm.KeyAnimeT / 4 % 3, 37, apdat_.resCom_.seb[0], 1, 18);
                     int i = 0;
                     if (GameForm.HelpX == 0) {
                         g.SetColor(159, 189, 255);
@@ -722,7 +722,36 @@ namespace form {
                         g.DrawString(MyFormBase.LT("\u540d\u9580\u30dd\u30b1\u30c3\u30c8\u5b66\u9662"), (120), (157), 2);
                         g.DrawString(MyFormBase.LT("(C)callelin"), (120), (175), 2);
                     } else {
-                        string[] helpTexts = new string[] {
+                        string[] helpTexts = HelpTexts();
+                        // Each help page is 7 lines; a page past the end shows a placeholder on
+                        // its first line only.
+                        for (int y = 0; y < 7; y++) {
+                            if (helpTexts.Length > GameForm.HelpX * 7 + y) {
+                                g.DrawString(helpTexts[GameForm.HelpX * 7 + y], 48, 79 + (18) * y - (TYPE_SAVE_MENU));
+                            } else if (y == 0) {
+                                g.DrawString(MyFormBase.LT("遊び方空欄"), 48, 79 + (18) * y - (TYPE_SAVE_MENU));
+                            }
+                        }
+                    }
+                }
+                // The remaining draw steps run after the menus, so their output is drawn over
+                // them.
+                _draw1_1(g);
+                _draw1_2(g);
+                _draw1_3(g);
+                _draw2(g);
+                _draw2_1(g);
+                _draw2_2(g);
+                _draw2_3(g);
+                _draw3(g);
+            }
+        }
+
+        // 遊び方(モード7)の文 : 7行で1ページ。HelpX 0 はタイトルのページなので、ページ n は
+        // 7n 行目から 7 行を描く。
+        private static string[] HelpTexts()
+        {
+            return new string[] {
                                 MyFormBase.LT("\u3000このゲームは学校経営の"), MyFormBase.LT("シミュレーションゲームで"), MyFormBase.LT("す。"),
                                 MyFormBase.LT("\u3000教室を配置して生徒を成"), MyFormBase.LT("長させて、行事や特別授業"), MyFormBase.LT("を行い立派な進路に導いて"), MyFormBase.LT("あげましょう。"),
                                 MyFormBase.LT("▼ゲームの流れ"), MyFormBase.LT("\u3000教室や施設を配置して生"), MyFormBase.LT("徒を増やしていきます。"), MyFormBase.LT("\u3000生徒は成長して学力や能"), MyFormBase.LT("力を高めて、課題や就職に"), MyFormBase.LT("挑戦します。人気学校にな"), MyFormBase.LT("ると多くの生徒が来ます。"),
@@ -750,28 +779,6 @@ namespace form {
                                 MyFormBase.LT("▼ゲームのコツ"), MyFormBase.LT("\u3000最初は無理をせずに資金"), MyFormBase.LT("や研究ポイントの使い道に"), MyFormBase.LT("注意をしましょう。"), MyFormBase.LT("\u3000生徒が増えてきたら施設"), MyFormBase.LT("や教員を増やして特別授業"), MyFormBase.LT("を行いましょう。"),
                                 MyFormBase.LT("▼エンディング"), MyFormBase.LT("\u3000ゲームが 11年4月目にな"), MyFormBase.LT("ると迎えます。ここまでの"), MyFormBase.LT("最高資金とｸﾘｱﾎﾟｲﾝﾄはハイ"), MyFormBase.LT("スコアに保存されます。"), MyFormBase.LT("\u3000その後もずっとゲームは"), MyFormBase.LT("続けることができます。"),
                                 MyFormBase.LT("▼その他"), MyFormBase.LT("\u3000エンディング時のパラメ"), MyFormBase.LT("ータの一部は次回プレイに"), MyFormBase.LT("も引き継がれます。"), MyFormBase.LT("\u3000ゲームを進めると秘密の"), MyFormBase.LT("特別キャラが教員として登"), MyFormBase.LT("場するかもしれません。") };
-                        // Each help page is 7 lines; a page past the end shows a placeholder on
-                        // its first line only.
-                        for (int y = 0; y < 7; y++) {
-                            if (helpTexts.Length > GameForm.HelpX * 7 + y) {
-                                g.DrawString(helpTexts[GameForm.HelpX * 7 + y], 48, 79 + (18) * y - (TYPE_SAVE_MENU));
-                            } else if (y == 0) {
-                                g.DrawString(MyFormBase.LT("遊び方空欄"), 48, 79 + (18) * y - (TYPE_SAVE_MENU));
-                            }
-                        }
-                    }
-                }
-                // The remaining draw steps run after the menus, so their output is drawn over
-                // them.
-                _draw1_1(g);
-                _draw1_2(g);
-                _draw1_3(g);
-                _draw2(g);
-                _draw2_1(g);
-                _draw2_2(g);
-                _draw2_3(g);
-                _draw3(g);
-            }
         }
     }
 }

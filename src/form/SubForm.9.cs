@@ -404,16 +404,6 @@ namespace form
 							}
 				}
 				return true;
-			} else if (type_ == TYPE_MANUAL) {
-				// The arrows turn the pages (wrapping at either end); back closes the manual.
-				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_BIT_RIGHT)) {
-					int n = apdat_.manualTexts_.Length;
-					page_ = (page_ + (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_RIGHT) ? 1 : n - 1)) % n;
-					textLay_.SetText(apdat_.manualTexts_[page_]);
-					textLay_.Flush();
-				} else if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_BACK_PAGE)) {
-					return Pop();
-				}
 			} else if (!(type_ == 0 || type_ == 5 || type_ == 6)) {
 				if (type_ == 7) {
 					// Saving waits one frame in state 1, so the form is drawn once before the save
