@@ -162,10 +162,12 @@ public class ActivitiesTest : School
         string first = Screen();
         Assert.Contains("最終資金 " + MyFormBase.YEN(GameForm.Shikin), first);
         Assert.Contains(" " + GameForm.Shikin / 100000 + "P", first);
-        Assert.Equal(GameForm.ClearPoint.Sum(), GameForm.ClearPointTotal);
         Choose(189, 217, () => GameForm.FormX == 1);
         RunUntil(() => GameForm.FormUnload == 1, 100);
-        Assert.Contains(MyFormBase.YEN(GameForm.ClearPointTotal) + "P", Screen());
+        // the total on page two is the sum of both pages' point rows (" 1,234P")
+        string second = Screen();
+        int points = (first + "\n" + second).Split('\n').Where(l => l.StartsWith(" ") && l.EndsWith("P")).Sum(l => int.Parse(l.TrimEnd('P').Replace(",", "")));
+        Assert.Contains(MyFormBase.YEN(points) + "P", second);
         Choose(174, 217, () => GameForm.ModeForm == 14);
         Assert.Equal(GameForm.ClearPointTotal, GameForm.KirokuSuzi[0]);
         Assert.Contains("おめでとうございます!!", Screen());

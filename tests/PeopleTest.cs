@@ -231,8 +231,8 @@ public class PeopleTest : School
         Assert.Equal(1, GameForm.SisterStarNow[sister]);
     }
 
-    // J8: two students who talk at a meet become friends both ways (CallFriendUp, counted by
-    // CheckFriend), and a student's page shows the friend on its friends rows.
+    // J8: students who come together at a meet become friends both ways (the meet's arrival rule,
+    // which counts HumanFriendMax), and a student's page shows the friend on its friends rows.
     [Fact]
     public void StudentsWhoMeetBecomeFriendsShownOnTheStudentsPage()
     {

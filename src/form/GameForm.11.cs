@@ -1862,7 +1862,6 @@ namespace form
 															int te				= Rndm( TListMax );
 															int tk				= TList[te];
 															int tu				= TList[1 - te];
-															CallFriendUp( tk, tu );
 
 															int sfk				= 0;
 															int ckm				= 5;

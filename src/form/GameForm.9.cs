@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using bririlin.unity.util;
 using bririlin;
-using Random=bririlin.Random;
 
 namespace form
 {

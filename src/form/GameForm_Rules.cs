@@ -322,21 +322,6 @@ namespace form
         }
 
         /// <summary>
-        /// Two people talking at a meet (the meet rules of GameForm.11) become better friends:
-        /// their friendship (HumanFriend, both ways) rises by one up to 10, which the meets and the
-        /// friends page read, and the friend counts are taken again (CheckFriend).
-        /// </summary>
-        internal static void CallFriendUp(int a, int b)
-        {
-            if (HumanFriend[a][b] < 10)
-            {
-                HumanFriend[a][b]++;
-                HumanFriend[b][a] = HumanFriend[a][b];
-                CheckFriend();
-            }
-        }
-
-        /// <summary>
         /// Recounts the departments (SenmonPointList, BillSenmon) after a building was added or
         /// removed (SenmonMode 1). A department (popular spot) stands where a finished building
         /// of its first facility has, within the 5x5 cells around it, one of the second facility

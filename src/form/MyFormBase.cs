@@ -1,5 +1,4 @@
 namespace form {
-	using System;
 	using bririlin.unity.form;
 	using bririlin.unity.io;
 	using bririlin.unity.surface;
@@ -248,24 +247,17 @@ namespace form {
 		}
 
 		/// <summary>
-		/// お金の表記 : 円なら "1,234円"、ドル(\100 = $1)なら "$12"
+		/// お金の表記 : "1,234円"
 		/// </summary>
 		public static string YEN(long value) {
 			return YEN("円", value);
 		}
 
 		/// <summary>
-		/// お金の表記(単位付き) : YEN("万円", 5) → "5万円"、ドルなら "$500"
+		/// お金の表記(単位付き) : YEN("万円", 5) → "5万円"
 		/// </summary>
 		public static string YEN(string unit, long value) {
-			AppData apdat = AppData.GetInstance();
-			if (apdat.sysSave_ == null || apdat.sysSave_.ints[AppData.SYSSAVEI_CURRENCY] == 0) {
-				return AppData.CommaSeparate(value) + unit;
-			}
-			if (unit.StartsWith("万")) {
-				value *= 10000;
-			}
-			return (value < 0 ? "-$" : "$") + AppData.CommaSeparate(Math.Abs(value) / 100);
+			return AppData.CommaSeparate(value) + unit;
 		}
 	}
 }

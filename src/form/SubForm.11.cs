@@ -1,15 +1,6 @@
 using System;
 using bririlin.gtd;
-using mj;
-using apdat = main.AppData;
-using app = mj.Application;
-using canvas_ = bririlin.gtd.Canvas;
-using DisplayMode = bririlin.gtd.DisplayMode;
 using canvas = bririlin.gtd.Canvas;
-using Color = bririlin.gtd.Color;
-using DialogFrame = system.form.DialogFrame;
-using Form = bririlin.gtd.Form;
-using OrientationManager = bririlin.gtd.OrientationManager;
 using StringEx = java.lang.StringEx;
 using system.form;
 using bririlin.common.cfg;

@@ -1,5 +1,4 @@
 using bririlin.unity.ui;
-using Color = UnityEngine.Color;
 
 namespace form
 {

@@ -97,7 +97,7 @@ namespace form
 						}
 					}
 					g.SetColor(30, 30, 30);
-					g.DrawString(MyFormBase.LT("<0>", t3), 110f, 198f, 4);
+					g.DrawString(MyFormBase.LT("", t3), 110f, 198f, 4);
 					if (GameForm.SchoolSingakuPer <= 0)
 					{
 						g.DrawString(MyFormBase.LT("--") + " ", 212f, 198f, 4);

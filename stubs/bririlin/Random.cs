@@ -1,7 +1,0 @@
-// Stand-in for the framework's bririlin.Random: only named by an unused using-alias, so it is empty.
-namespace bririlin
-{
-    public class Random
-    {
-    }
-}
