@@ -413,14 +413,17 @@ namespace form
 				}
 				// Left and right turn through the pages HelpTexts fills (0 is the title page),
 				// wrapping at either end.
-				int pages = (HelpTexts().Length + 6) / 7;
-				if (canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(0x10000) || canvas_.CheckKeyRepeat(0x40000))
 				{
-					GameForm.HelpX = (GameForm.HelpX + pages - 1) % pages;
-				}
-				if (canvas_.CheckKeyRepeat(0x40000))
-				{
-					GameForm.HelpX = (GameForm.HelpX + 1) % pages;
+					int pages = (HelpTexts().Length + 6) / 7;
+					if (canvas_.CheckKeyRepeat(0x10000))
+					{
+						GameForm.HelpX = (GameForm.HelpX + pages - 1) % pages;
+					}
+					if (canvas_.CheckKeyRepeat(0x40000))
+					{
+						GameForm.HelpX = (GameForm.HelpX + 1) % pages;
+					}
 				}
 				return true;
 			}
