@@ -53,10 +53,11 @@ public class GameTimeTest : School
     [Fact]
     public void TheMonthEndCalendarShowsTheSummerHolidayOverAugust()
     {
-        RunUntil(() => GameForm.ReportMode == 1 && GameForm.ReportTime > 30 && GameForm.ModeForm == 0, 10000);
-        Frames(1);
+        // a frame draws the state its update left: the strip stands while the report's second part
+        // runs on the map; the wait ends on a strip with August (a year's month ends at most)
+        RunUntil(() => GameForm.ReportMode == 1 && GameForm.ReportTime > 0 && GameForm.ModeForm == 0
+            && GameForm.ModeMenu == 0 && GameForm.PointerMode != 1 && Screen().Contains("8月"), 20000);
         string screen = Screen();
-        Assert.Contains("8月", screen);
         Assert.Contains("夏休み", screen);
         Assert.DoesNotContain("冬休み", screen);
     }
