@@ -59,9 +59,7 @@ public class BuildTest : School
     {
         string[] build =
         {
-            // the entrance ceremony and the secretary's talk, a tap a page
-            "wait 300", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200", "wait 20",
-            "tap 5 200", "wait 20", "tap 5 200", "wait 20",
+            "wait 20",
             // menu, 建築, 撤去 (chosen, then taken), the classroom, the cursor on it
             "tap 180 250", "wait 10", "tap 40 40", "wait 10", "tap 150 80", "wait 5", "tap 150 80",
             "wait 10", "tap 49 151", "wait 15", "tap 120 120", "wait 5", "screen",
@@ -74,7 +72,7 @@ public class BuildTest : School
             "wait 10", "tap 120 120", "wait 10", "tap 60 90", "wait 15", "drag 120 120 60 90", "wait 5",
             "screen", "tap 60 90", "wait 10", "screen",
         };
-        string output = Play.Run(Play.NewDataFolder(), NewGameTest.NewGame.Concat(build).ToArray());
+        string output = Play.Run(Play.NewDataFolder(), NewGameTest.NewGame.Concat(NewGameTest.Talks).Concat(build).ToArray());
         string[] screens = output.Split("== screen").Skip(1).ToArray();
         Assert.Contains("\"1年教室を破壊しました\"", screens[0]);
         Assert.Contains("\"995,000円\"", screens[0]);

@@ -14,6 +14,15 @@ public class NewGameTest
         "tap 120 193", "wait 5", "tap 120 193", "wait 30",
     };
 
+    // After NewGame: the entrance ceremony and the secretary's talk, a tap a page. The taps are in
+    // a corner: a tap on the map's middle gives the select key, which opens the student under the
+    // cursor.
+    public static readonly string[] Talks =
+    {
+        "wait 300", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200",
+        "wait 20", "tap 5 200",
+    };
+
     [Fact]
     public void TheNewSchoolOpensWithItsNameStudentsAndStartingFunds()
     {

@@ -23,12 +23,10 @@ public class SaveTest
         string data = Play.NewDataFolder();
         // a new game in slot 2 (the slot window's right arrow first), the talk closed; weeks pass
         // (a day's end autosaves) until the newspaper, closed; then at once ﾒﾆｭｰ, ｼｽﾃﾑ, セーブ, before
-        // an event can open its talk under the menu's taps. Talks are closed with taps in a corner:
-        // a tap on the map's middle gives the select key, which opens the student under the cursor.
+        // an event can open its talk under the menu's taps.
         string[] newGame = NewGameTest.NewGame.Take(3).Concat(new[] { "tap 211 62", "wait 5" }).Concat(NewGameTest.NewGame.Skip(3)).ToArray();
-        string[] first = Screens(Play.Run(data, newGame.Concat(new[] {
-            "wait 300", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200",
-            "wait 20", "tap 5 200", "wait 3000", "tap 5 200", "wait 2",
+        string[] first = Screens(Play.Run(data, newGame.Concat(NewGameTest.Talks).Concat(new[] {
+            "wait 3000", "tap 5 200", "wait 2",
             "tap 180 250", "wait 10", "tap 40 165", "wait 10", "tap 40 165", "wait 10", "tap 120 121", "wait 10", "screen" }).ToArray()));
         Assert.Contains("\"ゲームセーブ完了\"", first[0]);
         string money = At(first[0], "232,5");

@@ -6,9 +6,8 @@ using Xunit;
 public class SettingsTest
 {
     // A new game, its talk closed; ﾒﾆｭｰ, ｼｽﾃﾑ, 設定変更.
-    private static readonly string[] OpenSettings = NewGameTest.NewGame.Concat(new[] {
-        "wait 300", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200", "wait 20", "tap 5 200",
-        "wait 20", "tap 5 200", "wait 20", "tap 180 250", "wait 10", "tap 40 165", "wait 10", "tap 40 165",
+    private static readonly string[] OpenSettings = NewGameTest.NewGame.Concat(NewGameTest.Talks).Concat(new[] {
+        "wait 20", "tap 180 250", "wait 10", "tap 40 165", "wait 10", "tap 40 165",
         "wait 10", "tap 120 147", "wait 5", "tap 120 147", "wait 10" }).ToArray();
 
     [Fact]
