@@ -309,7 +309,7 @@ namespace form
 				// game view so that the pointer can reach the edges.
 				if (CameraX < -((MapMaxY - 2) * 30 - 30) - GameWidth / 2)
 				{
-					CameraX = - ((MapMaxY - 2) * 30 - 30 - GameWidth / 2);
+					CameraX = -((MapMaxY - 2) * 30 - 30) - GameWidth / 2;
 				}
 				if (CameraX > (MapMaxX - 2) * 30 + 30 - 2 - GameWidth / 2)
 				{
