@@ -160,6 +160,21 @@ public class BuildTest : School
         Assert.Contains("図書室 Lv." + (level + 1), Screen());
     }
 
+    // J5: the description asked from a kind's details in the build menu (47) tells that kind's
+    // research, not that of the building last chosen (after a new game, a bench with none).
+    [Fact]
+    public void TheBuildMenusDescriptionTellsTheResearchOfTheKindDescribed()
+    {
+        // menu, 建築, the 施設 tab (the library first), 説明, then its description
+        Tap(180, 250);
+        Choose(40, 40, () => GameForm.ModeForm == 1);
+        Tap(122, 36);
+        Key(21);
+        Assert.Equal(47, GameForm.ModeForm);
+        Key(21);
+        Assert.Contains("教員が勉学の研究ﾎﾟｲﾝﾄを発見する場合があります。", string.Concat(GameForm.KaiwaLine));
+    }
+
     // J6: the kitchen is researched from the menu with the research points; after its 1600 frames
     // it becomes buildable, and closing the news makes the next research cost a tenth more.
     [Fact]

@@ -41,9 +41,9 @@ namespace form
 				text += MyFormBase.LT("教員が");
 				for (num = 0; num < 3; num++)
 				{
-					// The research check always uses BillIndex with mode 0, even when TMode is 0
-					// and only a building type is being described.
-					if (GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, num) != 0)
+					// With TMode 0 the research check uses the type index with mode 1; otherwise
+					// the instance with mode 0.
+					if ((TMode == 0 ? GameForm.SubKentikuKenkyu(1, GameForm.KentikuIndex, num) : GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, num)) != 0)
 					{
 						// num2 counts the research kinds already written, so "と" is inserted only
 						// between items and never before the first.
