@@ -462,8 +462,7 @@ namespace form
                 ObjecGenkai = 1;
             }
             // Without a resident (e == -1) no state check is made. In that case HumanZyumin is not
-            // set below, yet it is still used to index ZyuminFace, ZyuminZenkaiZyuni and
-            // ZyuminTestTen.
+            // set below, and ZyuminFace, ZyuminZenkaiZyuni and ZyuminTestTen are skipped.
             if ((e >= 0 && ZyuminEnabled[e] == 2 || e == -1))
             {
                 if ((ObjecIndex >= 0 && HumanIndex >= 0))
@@ -535,7 +534,10 @@ namespace form
                     {
                         HumanFriend[b][HumanIndex] = 0;
                     }
-                    HumanFace[HumanIndex] = ZyuminFace[HumanZyumin[HumanIndex]];
+                    if (e >= 0)
+                    {
+                        HumanFace[HumanIndex] = ZyuminFace[HumanZyumin[HumanIndex]];
+                    }
                     HumanKigae[HumanIndex] = 0;
                     HumanSisterDay[HumanIndex] = 0;
                     HumanSisterIndex[HumanIndex] = 0;
@@ -567,12 +569,12 @@ namespace form
                     HumanX[HumanIndex] = (short)(BillPointX[GakuenBillKoumon] * 60 * 10 + 300);
                     HumanY[HumanIndex] = (short)(BillPointY[GakuenBillKoumon] * 60 * 10 + 300);
                     c = 0;
-                    for (; c < ZyuminZenkaiZyuni[HumanZyumin[HumanIndex]].Length; c++)
+                    for (; e >= 0 && c < ZyuminZenkaiZyuni[HumanZyumin[HumanIndex]].Length; c++)
                     {
                         ZyuminZenkaiZyuni[HumanZyumin[HumanIndex]][c] = 0;
                     }
                     c = 0;
-                    for (; c < ZyuminTestTen[HumanZyumin[HumanIndex]].Length; c++)
+                    for (; e >= 0 && c < ZyuminTestTen[HumanZyumin[HumanIndex]].Length; c++)
                     {
                         // Test scores start at -1, which separates "not taken" from a score of 0.
                         ZyuminTestTen[HumanZyumin[HumanIndex]][c] = -1;
@@ -634,9 +636,8 @@ namespace form
                     return a;
                 }
             }
-            // Both e == -1 and a full pool reach this line. With e == -1, ZyuminName[-1] is
-            // indexed.
-            Print(LT("<0> 追加失敗", ZyuminName[e]));
+            // Both e == -1 and a full pool reach this line. With e == -1, no name is printed.
+            Print(LT("<0> 追加失敗", e >= 0 ? ZyuminName[e] : ""));
             return a;
         }
         /// <summary>
