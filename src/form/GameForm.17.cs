@@ -61,7 +61,7 @@ namespace form
 			//ゲームはる　タイトルに戻ると0に戻る
 			TimeDay = 0;
 			//マップ開始可能枚数(クリアしていれば1枚増える
-			if (GameClear == 1 && MapVersionMax == 0 && MapVersionMax < 5)
+			if (GameClear == 1 && MapVersionMax < 5)
 			{
 				// This reads GameClear before line 67 clears it. Moving the clear above this check
 				// would stop the extra map from ever unlocking, and doing it this way means one
