@@ -293,7 +293,7 @@ namespace form
                     // build drag took the camera away.
                     if (touchCameraPoint_.Size() > 0 && touchDragCamera_ && TDragStart == 1)
                     {
-                        var first = ((int[])(touchCameraPoint_.FirstElement()));
+                        var first = ((int[])(touchCameraPoint_.LastElement()));
                         if (TDragStart == 1)
                         {
                             // Speed is the release delta minus the oldest stored delta, applied on
