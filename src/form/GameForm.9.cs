@@ -432,7 +432,7 @@ namespace form
                             AddMessage (1, 0, LT("ｵﾌﾞｼﾞｪｸﾄ数の限界です"));
                         } else if (TRoomNo <= 0 && KentikuMode [KentikuPointIndex [TPoint]] == 1) {
                             AddMessage (1, 0, LT("<0>の限界数です", KentikuName [KentikuPointIndex [TPoint]]));
-                        } else {
+                        } else if (TMode != 2) {
                             AddMessage (1, 0, LT("建築失敗"));
                         }
                         TCode = -1;
