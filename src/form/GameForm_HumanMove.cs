@@ -600,7 +600,9 @@ namespace form {
                                                         }
                                                     }
                                                 }
-                                                HumanGoBill = GakuenKoumonBill[TList[HumanBackTime[HumanIndex]]];
+                                                if (HumanBackTime[HumanIndex] < TListMax) {
+                                                    HumanGoBill = GakuenKoumonBill[TList[HumanBackTime[HumanIndex]]];
+                                                }
                                                 HumanBackTime[HumanIndex]++;
                                             }
                                         }
@@ -783,7 +785,9 @@ namespace form {
                                                         }
                                                     }
                                                 }
-                                                HumanGoBill = GakuenKoumonBill[TList[HumanBackTime[HumanIndex]]];
+                                                if (HumanBackTime[HumanIndex] < TListMax) {
+                                                    HumanGoBill = GakuenKoumonBill[TList[HumanBackTime[HumanIndex]]];
+                                                }
                                                 HumanBackTime[HumanIndex]++;
                                             }
                                         }
