@@ -465,8 +465,9 @@ namespace form
                                     if (sd1.CheckIfHaveBanWord(str2))
                                     {
                                         Push(MakeDialog("不可使用禁用词，请重试"));
-                                        // Returning here skips the keyboard_ reset below, so the
-                                        // name is not stored on this frame.
+                                        // The keyboard is dropped before returning, so the name
+                                        // is not stored and the result is not read again.
+                                        keyboard_ = null;
                                         return false;
                                     }
 								    GameForm.ZyuminName[0] = str2;
@@ -477,6 +478,7 @@ namespace form
                                     if (sd2.CheckIfHaveBanWord(str2))
                                     {
                                         Push(MakeDialog("不可使用禁用词，请重试"));
+                                        keyboard_ = null;
                                         return false;
                                     }
 
