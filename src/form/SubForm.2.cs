@@ -626,9 +626,9 @@ namespace form {
                     g.FillRect(mX + (cav * 2 + 13) + (1),
                             (mY - 24 + 46 + (2) + GameForm.FormPageNow * (cah * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1) + (1)), 1,
                             ((cah * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1)) - (2));
-                    // Unlike the test dialogs, this test is true when the row still matches, so
-                    // the values are re-synced then as well as on a page change.
-                    if (GameForm.StatusY == (select_ - scrollValue_ * 2) / 2 || GameForm.FormPageNow != scrollValue_) {
+                    // As in the test dialogs, the values are re-synced when the cell or the page
+                    // changes, with two cells to a row.
+                    if (GameForm.StatusY * 2 + GameForm.StatusX != select_ - scrollValue_ * 2 || GameForm.FormPageNow != scrollValue_) {
                         scrollValue_ = GameForm.FormPageNow;
                         select_ = GameForm.StatusY * 2 + scrollValue_ * 2 + GameForm.StatusX;
                     }
