@@ -275,8 +275,8 @@ namespace form {
             sf.y_ = 0;
             sf.select_ = 0;
 
-            // Talk pages are split on tabs into textAry_, while the layout receives the whole
-            // unsplit text.
+            // Talk pages are split on tabs into textAry_, and the layout starts with the first
+            // page.
             sf.textAry_ = StringUtil.Split(text, "\t");
             sf.textIdx_ = 0;
             sf.textLay_ = new TextLayout();
@@ -284,7 +284,7 @@ namespace form {
             sf.textLay_.SetSpeed(3000);
             sf.textLay_.SetColor(Graphics.GetColorOfRGB(07, 07, 07));
             sf.textLay_.SetLineSpace(4);
-            sf.textLay_.SetText(text);
+            sf.textLay_.SetText(sf.textAry_[0]);
 
             return sf;
         }
