@@ -31,7 +31,7 @@ namespace form
 				{
 					GameForm.MenuSubY++;
 				}
-				if (apdat_.IsPushSoftLabel(TYPE_TEST2))
+				if (apdat_.IsPushSoftLabel(11))
 				{
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 				}
@@ -95,7 +95,7 @@ namespace form
 			{
 				// The forms listed here handle key 0x400000 themselves. Every other form above 0
 				// closes on that key with this shared reset.
-				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == TYPE_TEST || GameForm.ModeForm == TYPE_TEST2 || GameForm.ModeForm == TYPE_SAVE_MENU || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == TITLE_HEIGHT || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
+				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == 10 || GameForm.ModeForm == 11 || GameForm.ModeForm == 12 || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == TITLE_HEIGHT || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
 				{
 				}
 				else if (canvas_.CheckKeyPulse(0x400000))
@@ -232,12 +232,12 @@ namespace form
 						GameForm.KeyTime = -999;
 					}
 					// Column FormX 0 ignores key 0x200000. On the other columns it opens the item,
-					// or, for KentikuPoint TYPE_TEST2, only explains the four-teacher limit.
+					// or, for KentikuPoint 11, only explains the four-teacher limit.
 					if (canvas_.CheckKeyPulse(0x200000) && GameForm.FormX > 0 && GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
 					{
 						GameForm.KentikuIndex = GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX];
 						GameForm.Print(GameForm.KentikuPoint[GameForm.KentikuIndex] + " " + GameForm.KentikuIndex);
-						if (GameForm.KentikuPoint[GameForm.KentikuIndex] == TYPE_TEST2)
+						if (GameForm.KentikuPoint[GameForm.KentikuIndex] == 11)
 						{
 							GameForm.AddKaiwa(MyFormBase.LT("ひとつの職員室に教員を4人まで所属させることが出来ます。"), GameForm.ModeForm);
 						}
@@ -481,7 +481,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.StatusY = 0;
 							GameForm.FormPageNow = 0;
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 						}
 					}
 					else if (GameForm.StatusY == 1)
@@ -501,7 +501,7 @@ namespace form
 						GameForm.StatusY = 0;
 						GameForm.FormPageNow = 5;
 						GameForm.ModeFormBack = 0;
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 					}
 					else if (GameForm.StatusY == 2)
 					{
@@ -523,7 +523,7 @@ namespace form
 						GameForm.FormY = 0;
 						GameForm.StatusY = 0;
 						GameForm.FormPageNow = 3;
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 					}
 					GameForm.ModeMenu = 0;
 				}
@@ -565,9 +565,9 @@ namespace form
 					}
 				}
 				var touchvalue2 = touchvalue;
-				// The speed entry can be changed only when sysSave_.ints[TYPE_TEST2] is non-zero.
+				// The speed entry can be changed only when sysSave_.ints[11] is non-zero.
 				// Every other entry is always editable.
-				if (select_ != CONFIG_SPEED || apdat_.sysSave_.ints[TYPE_TEST2] != 0)
+				if (select_ != CONFIG_SPEED || apdat_.sysSave_.ints[11] != 0)
 				{
 					if (canvas_.CheckKeyRepeat(0x10000))
 					{
@@ -619,7 +619,7 @@ namespace form
 				}
 				return true;
 			}
-			if (GameForm.ModeForm == TYPE_TEST)
+			if (GameForm.ModeForm == 10)
 			{
 				if (GameForm.FormPageNow == 0)
 				{
@@ -745,7 +745,7 @@ namespace form
 							// Going back rebuilds the list of the form being returned to, because
 							// that form's List was replaced while this screen was open.
 							GameForm.ModeForm = GameForm.FormZyuminBack;
-							if (GameForm.ModeForm == TYPE_TEST2)
+							if (GameForm.ModeForm == 11)
 							{
 								GameForm.ListMax = 0;
 								var i = 0;
@@ -764,7 +764,7 @@ namespace form
 								}
 								GameForm.FormY = 0;
 							}
-							else if (GameForm.ModeForm == TYPE_SAVE_MENU)
+							else if (GameForm.ModeForm == 12)
 							{
 								GameForm.CallList = GameForm.CallSchoolHumanList(0);
 								GameForm.ListMax = 0;
@@ -840,9 +840,9 @@ namespace form
 										GameForm.FormY = GameForm.StatusY - 5;
 										GameForm.StatusY = 5;
 									}
-									if (GameForm.HelpTalk[TYPE_SAVE_MENU] == 0)
+									if (GameForm.HelpTalk[12] == 0)
 									{
-										GameForm.HelpTalk[TYPE_SAVE_MENU] = 1;
+										GameForm.HelpTalk[12] = 1;
 										GameForm.AddKaiwa(MyFormBase.LT("この画面では生徒の進路を変更できます。/最初のうちは発見されている進路は少ないかもしれませんが、成長していくと新しい進路を発見していきます!!/種類が増えてきたら生徒が向いてると思う進路に変更してみると良いでしょう。"), 49);
 									}
 									else
@@ -853,7 +853,7 @@ namespace form
 							}
 							else if (GameForm.FormY == 1)
 							{
-								if (GameForm.HumanClass[GameForm.HumanIndex] % TYPE_TEST != 0)
+								if (GameForm.HumanClass[GameForm.HumanIndex] % 10 != 0)
 								{
 									var i = 0;
 									var j = 0;
@@ -1363,7 +1363,7 @@ namespace form
 				}
 				return true;
 			}
-			if (GameForm.ModeForm == TYPE_TEST2)
+			if (GameForm.ModeForm == 11)
 			{
 				// Buildings with KentikuMode 5 or 6 have no interaction here except closing.
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5)
@@ -1384,7 +1384,7 @@ namespace form
 					}
 					return true;
 				}
-				if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST2)
+				if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 11)
 				{
 					if (canvas_.CheckKeyRepeat(0x20000))
 					{
@@ -1529,7 +1529,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.FormZyuminBack = GameForm.ModeForm;
 							GameForm.FormPageNow = 1;
-							GameForm.ModeForm = TYPE_TEST;
+							GameForm.ModeForm = 10;
 						}
 					}
 				}
@@ -1563,7 +1563,7 @@ namespace form
 				}
 				return true;
 			}
-			if (GameForm.ModeForm == TYPE_SAVE_MENU)
+			if (GameForm.ModeForm == 12)
 			{
 				if (GameForm.FormPageNow == 0)
 				{
@@ -1646,7 +1646,7 @@ namespace form
 							}
 							i++;
 						}
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
 					else if (GameForm.FormPageNow == 5)
@@ -1655,7 +1655,7 @@ namespace form
 					}
 					else if (GameForm.FormPageNow == 6)
 					{
-						GameForm.ModeForm = TYPE_TEST;
+						GameForm.ModeForm = 10;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
 					else
@@ -1682,7 +1682,7 @@ namespace form
 								GameForm.FormY = 0;
 								GameForm.FormZyuminBack = GameForm.ModeForm;
 								GameForm.FormPageNow = 0;
-								GameForm.ModeForm = TYPE_TEST;
+								GameForm.ModeForm = 10;
 							}
 							else
 							{
@@ -1748,7 +1748,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.StatusY = 0;
 							GameForm.FormPageNow = 4;
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 						}
 						else if (GameForm.FormPageNow == 4)
 						{
@@ -1789,7 +1789,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.FormZyuminBack = GameForm.ModeForm;
 							GameForm.FormPageNow = 1;
-							GameForm.ModeForm = TYPE_TEST;
+							GameForm.ModeForm = 10;
 						}
 					}
 				}
@@ -1913,7 +1913,7 @@ namespace form
 								}
 								if (action == 3)
 								{
-									GameForm.ModeFormBack = TYPE_TEST;
+									GameForm.ModeFormBack = 10;
 									GameForm.ModeForm = 15;
 									GameForm.ModeCaption = 202;
 									GameForm.YesNoX = 0;
@@ -1949,7 +1949,7 @@ namespace form
 									GameForm.StatusX = 0;
 									GameForm.StatusY = 0;
 									GameForm.FormPageNow = 0;
-									GameForm.ModeForm = TYPE_TEST;
+									GameForm.ModeForm = 10;
 								}
 								if (action == 7)
 								{
@@ -1993,19 +1993,19 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 41)
 										{
-											GameForm.CallNinkiUp(2, 2, 120, 120, TYPE_TEST, TYPE_TEST, 120, 120, 0, 0, 120, 120, 3, 4, 120, 120);
+											GameForm.CallNinkiUp(2, 2, 120, 120, 10, 10, 120, 120, 0, 0, 120, 120, 3, 4, 120, 120);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 42)
 										{
-											GameForm.CallNinkiUp(4, 4, 130, 130, 0, 0, 130, 130, TYPE_TEST, TYPE_TEST, 130, 130, 0, 0, 130, 130);
+											GameForm.CallNinkiUp(4, 4, 130, 130, 0, 0, 130, 130, 10, 10, 130, 130, 0, 0, 130, 130);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 43)
 										{
-											GameForm.CallNinkiUp(TYPE_TEST, 17, 80, 180, 4, TYPE_SAVE_MENU, 80, 180, 2, 0, 80, 180, 0, 0, 80, 180);
+											GameForm.CallNinkiUp(10, 17, 80, 180, 4, 12, 80, 180, 2, 0, 80, 180, 0, 0, 80, 180);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 44)
 										{
-											GameForm.CallNinkiUp(0, 0, 200, 200, TYPE_TEST, TYPE_TEST, 200, 200, -4, -3, 0, 0, TYPE_SAVE_MENU, TYPE_SAVE_MENU, 200, 200);
+											GameForm.CallNinkiUp(0, 0, 200, 200, 10, 10, 200, 200, -4, -3, 0, 0, 12, 12, 200, 200);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 45)
 										{
@@ -2013,19 +2013,19 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 46)
 										{
-											GameForm.CallNinkiUp(3, 3, 280, 280, TYPE_SAVE_MENU, 6, 280, 280, 6, 2, 280, 280, TYPE_SAVE_MENU, 3, 280, 280);
+											GameForm.CallNinkiUp(3, 3, 280, 280, 12, 6, 280, 280, 6, 2, 280, 280, 12, 3, 280, 280);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 47)
 										{
-											GameForm.CallNinkiUp(2, 2, 280, 280, -2, -2, 280, 280, TYPE_SAVE_MENU, TYPE_SAVE_MENU, 280, 280, -2, -3, 0, 0);
+											GameForm.CallNinkiUp(2, 2, 280, 280, -2, -2, 280, 280, 12, 12, 280, 280, -2, -3, 0, 0);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 48)
 										{
-											GameForm.CallNinkiUp(TYPE_SAVE_MENU, TYPE_TEST2, 500, 500, TYPE_TEST2, TYPE_SAVE_MENU, 500, 500, TYPE_TEST, TYPE_TEST, 500, 500, 0, 0, 500, 500);
+											GameForm.CallNinkiUp(12, 11, 500, 500, 11, 12, 500, 500, 10, 10, 500, 500, 0, 0, 500, 500);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 49)
 										{
-											GameForm.CallNinkiUp(TYPE_TEST, TYPE_TEST, 0, 0, 3, 3, 0, 0, TITLE_HEIGHT, TITLE_HEIGHT, 0, 0, 0, 0, 0, 0);
+											GameForm.CallNinkiUp(10, 10, 0, 0, 3, 3, 0, 0, TITLE_HEIGHT, TITLE_HEIGHT, 0, 0, 0, 0, 0, 0);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 50)
 										{
@@ -2033,7 +2033,7 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 51)
 										{
-											GameForm.CallNinkiUp(2, 2, 120, 120, 6, 9, 120, 120, 0, 0, 120, 120, 8, TYPE_SAVE_MENU, 120, 120);
+											GameForm.CallNinkiUp(2, 2, 120, 120, 6, 9, 120, 120, 0, 0, 120, 120, 8, 12, 120, 120);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 52)
 										{
@@ -2041,19 +2041,19 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 53)
 										{
-											GameForm.CallNinkiUp(6, 6, 180, 180, TYPE_SAVE_MENU, TYPE_SAVE_MENU, 180, 180, 0, 0, 180, 180, 3, 3, 180, 180);
+											GameForm.CallNinkiUp(6, 6, 180, 180, 12, 12, 180, 180, 0, 0, 180, 180, 3, 3, 180, 180);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 54)
 										{
-											GameForm.CallNinkiUp(6, 6, 250, 250, 2, 2, 250, 250, TYPE_SAVE_MENU, TYPE_SAVE_MENU, 250, 250, 3, 3, 250, 250);
+											GameForm.CallNinkiUp(6, 6, 250, 250, 2, 2, 250, 250, 12, 12, 250, 250, 3, 3, 250, 250);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 55)
 										{
-											GameForm.CallNinkiUp(6, 6, 350, 350, TYPE_TEST, TYPE_TEST, 350, 350, 6, 6, 350, 350, 2, 2, 350, 350);
+											GameForm.CallNinkiUp(6, 6, 350, 350, 10, 10, 350, 350, 6, 6, 350, 350, 2, 2, 350, 350);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 56)
 										{
-											GameForm.CallNinkiUp(TYPE_TEST, TYPE_TEST, 450, 450, TITLE_HEIGHT, TITLE_HEIGHT, 450, 450, 0, 0, 450, 450, 2, 2, 450, 450);
+											GameForm.CallNinkiUp(10, 10, 450, 450, TITLE_HEIGHT, TITLE_HEIGHT, 450, 450, 0, 0, 450, 450, 2, 2, 450, 450);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 57)
 										{
@@ -2061,11 +2061,11 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 58)
 										{
-											GameForm.CallNinkiUp(TYPE_SAVE_MENU, TYPE_SAVE_MENU, 0, 0, TYPE_TEST2, TYPE_TEST2, 0, 0, TYPE_TEST, TYPE_TEST, 0, 0, 0, 0, 0, 0);
+											GameForm.CallNinkiUp(12, 12, 0, 0, 11, 11, 0, 0, 10, 10, 0, 0, 0, 0, 0, 0);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 59)
 										{
-											GameForm.CallNinkiUp(TYPE_TEST2, 13, 0, 0, 13, TYPE_TEST2, 0, 0, TITLE_HEIGHT, TITLE_HEIGHT, 0, 0, 0, 0, 0, 0);
+											GameForm.CallNinkiUp(11, 13, 0, 0, 13, 11, 0, 0, TITLE_HEIGHT, TITLE_HEIGHT, 0, 0, 0, 0, 0, 0);
 										}
 									}
 									var changed = 0;
@@ -2104,17 +2104,17 @@ namespace form
 										GameForm.ModeForm = 25;
 									}
 								}
-								if (action == TYPE_TEST)
+								if (action == 10)
 								{
 									GameForm.AddKaiwa(MyFormBase.LT("新しい進路が発見されました!!/発見された進路は学校全体で共有され、他の生徒が目指すことも出来ます。/生徒達は希望進路に沿って能力や学力を高めていきます。目指す進路によっては何かイベントが起きることも…/3年生の卒業前に就職進学試験が行われるので、はたして夢を叶えられるか…たまにサポートしてあげましょう!!"), 0);
 								}
-								if (action == TYPE_TEST2)
+								if (action == 11)
 								{
 									GameForm.AddKaiwa("", 0, 0, 14, 3);
 									GameForm.EventGraphMode = 1;
 									GameForm.EventFuki = 140;
 									GameForm.EventYesNo = 0;
-									GameForm.EventGraphic = TYPE_TEST2;
+									GameForm.EventGraphic = 11;
 									GameForm.EventActionMode = 7;
 									GameForm.EventGChange(4, GameForm.EventGraphic);
 									GameForm.ModeForm = 25;
@@ -2647,7 +2647,7 @@ namespace form
 								GameForm.FormY = 0;
 								GameForm.SeitoListMax = 0;
 								GameForm.SeitoList[GameForm.SeitoListMax++] = GameForm.HumanIndex;
-								GameForm.ModeForm = TYPE_TEST;
+								GameForm.ModeForm = 10;
 							}
 							else if (GameForm.EventActionMode == 3)
 							{
@@ -2711,15 +2711,15 @@ namespace form
 									}
 									else if (GameForm.EventMonthCall[8] == 3)
 									{
-										points = TYPE_SAVE_MENU + GameForm.Rndm(6);
+										points = 12 + GameForm.Rndm(6);
 									}
 									else if (GameForm.EventMonthCall[8] == 2)
 									{
-										points = TYPE_TEST2 + GameForm.Rndm(5);
+										points = 11 + GameForm.Rndm(5);
 									}
 									else
 									{
-										points = TYPE_TEST + GameForm.Rndm(6);
+										points = 10 + GameForm.Rndm(6);
 									}
 									if (GameForm.Rndm(4) == 0)
 									{

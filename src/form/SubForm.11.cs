@@ -120,7 +120,7 @@ namespace form
 				{
 					if ( GameForm.FormPageNow == 0 )
 					{
-						GameForm.ModeForm = TYPE_TEST2;
+						GameForm.ModeForm = 11;
 						GameForm.LoadForm( GameForm.ModeForm );
 					}
 					else
@@ -136,7 +136,7 @@ namespace form
 						// A trailing -1 is appended after the real entries, so ListMax counts one
 						// more than the matching humans.
 						GameForm.List[GameForm.ListMax++] = -1;
-						GameForm.ModeForm = TYPE_SAVE_MENU;
+						GameForm.ModeForm = 12;
 						GameForm.LoadForm( GameForm.ModeForm );
 					}
 				}
@@ -562,7 +562,7 @@ namespace form
 							// PanelMode is set only while the keyboard form is being built and is
 							// reset right after.
 							GameForm.PanelMode = 3;
-							keyboard_ = KeyboardForm.MakeKeyboardForm( 3, LT( "名前" ), GameForm.ZyuminName[0], TYPE_TEST );
+							keyboard_ = KeyboardForm.MakeKeyboardForm( 3, LT( "名前" ), GameForm.ZyuminName[0], 10 );
 							GameForm.PanelMode = 0;
 							return Push( keyboard_ );
 						}
@@ -792,7 +792,7 @@ namespace form
 							GameForm.SoundPlay( 0, -1 );
 						}
 						GameForm.Print( "SceneMode " + GameForm.SceneMode );
-						if ( GameForm.SceneMode == TYPE_TEST2 )
+						if ( GameForm.SceneMode == 11 )
 						{
 							GameForm.StatusX = 0;
 							GameForm.StatusY = 0;
@@ -1157,7 +1157,7 @@ namespace form
 					int l = 3;
 					for ( i = 0 ; i < GameForm.HumanMax ; i+=1 )
 					{
-						if ( GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] == 0 && (int)GameForm.HumanClass[i] / TYPE_TEST == 2 )
+						if ( GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] == 0 && (int)GameForm.HumanClass[i] / 10 == 2 )
 						{
 							GameForm.Print( GameForm.ZyuminName[(int)GameForm.HumanZyumin[i]] + " " + GameForm.DreamNenpo[(int)GameForm.HumanDream[i]] );
 							// j sums the annual income of the selected humans in units of 10,000
@@ -1292,7 +1292,7 @@ namespace form
 					}
 					else
 					{
-						GameForm.ModeForm = TYPE_TEST;
+						GameForm.ModeForm = 10;
 						GameForm.LoadForm( GameForm.ModeForm );
 					}
 				}
@@ -1342,7 +1342,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.FormZyuminBack = GameForm.ModeForm;
 							GameForm.FormPageNow = 0;
-							GameForm.ModeForm = TYPE_TEST;
+							GameForm.ModeForm = 10;
 							// The HelpTalk[14] flag makes this explanation appear only on the
 							// first visit.
 							if ( GameForm.HelpTalk[14] == 0 )
@@ -1425,7 +1425,7 @@ namespace form
 								j = 5;
 							}
 							else
-							if ( GameForm.SchoolRank[0] <= TYPE_TEST && (int)GameForm.EventCall[6] == 0 )
+							if ( GameForm.SchoolRank[0] <= 10 && (int)GameForm.EventCall[6] == 0 )
 							{
 								j = 6;
 							}
@@ -1435,7 +1435,7 @@ namespace form
 								j = 7;
 							}
 						}
-						int k = (int)GameForm.SchoolSeiseki[0] / TYPE_TEST;
+						int k = (int)GameForm.SchoolSeiseki[0] / 10;
 						int n = 0;
 						if ( j > 0 )
 						{
@@ -1616,7 +1616,7 @@ namespace form
 							GameForm.FormY = 0;
 							GameForm.FormZyuminBack = GameForm.ModeForm;
 							GameForm.FormPageNow = 0;
-							GameForm.ModeForm = TYPE_TEST;
+							GameForm.ModeForm = 10;
 						}
 						else
 						{
@@ -1635,7 +1635,7 @@ namespace form
 								// j3 counts seated humans whose status lies in the accepted range.
 								// j flags seated humans outside it, to choose between the two
 								// "nobody" messages.
-								if ( (int)GameForm.HumanStatus[(int)GameForm.BillHuman[GameForm.BillIndex][i]] >= TYPE_TEST && (int)GameForm.HumanStatus[(int)GameForm.BillHuman[GameForm.BillIndex][i]] < 60 )
+								if ( (int)GameForm.HumanStatus[(int)GameForm.BillHuman[GameForm.BillIndex][i]] >= 10 && (int)GameForm.HumanStatus[(int)GameForm.BillHuman[GameForm.BillIndex][i]] < 60 )
 								{
 									j3+=1;
 								}
@@ -1660,7 +1660,7 @@ namespace form
 							GameForm.AddKaiwa( LT( "なんと教員がいません!!|急いで雇い入れましょう。" ), GameForm.ModeForm );
 						}
 						else
-						if ( GameForm.GakuenSeason >= TYPE_TEST )
+						if ( GameForm.GakuenSeason >= 10 )
 						{
 							GameForm.AddKaiwa( LT( "本日は学校がお休みです。" ), GameForm.ModeForm );
 						}
@@ -1805,7 +1805,7 @@ namespace form
 			}
 			if ( GameForm.ModeForm == 47 )
 			{
-				if ( canvas_.CheckKeyPulse( canvas.KEY_BASE1 ) && GameForm.KentikuMode[GameForm.KentikuIndex] != 5 && GameForm.KentikuMode[GameForm.KentikuIndex] != 6 && (int)GameForm.KentikuPoint[GameForm.KentikuIndex] != TYPE_TEST2 )
+				if ( canvas_.CheckKeyPulse( canvas.KEY_BASE1 ) && GameForm.KentikuMode[GameForm.KentikuIndex] != 5 && GameForm.KentikuMode[GameForm.KentikuIndex] != 6 && (int)GameForm.KentikuPoint[GameForm.KentikuIndex] != 11 )
 				{
 					GameForm.CallKentikuSetumei( 0 );
 				}
@@ -1904,9 +1904,9 @@ namespace form
 				{
 					GameForm.ModeForm = GameForm.ModeFormBack;
 					GameForm.LoadForm( GameForm.ModeForm );
-					// Returning to TYPE_SAVE_MENU rebuilds both List and SeitoList from the
+					// Returning to mode 12 rebuilds both List and SeitoList from the
 					// current student list. The same rebuild follows both confirm paths.
-					if ( GameForm.ModeFormBack == TYPE_SAVE_MENU )
+					if ( GameForm.ModeFormBack == 12 )
 					{
 						GameForm.CallList = GameForm.CallSchoolHumanList( 0 );
 						GameForm.ListMax = 0;
@@ -1931,7 +1931,7 @@ namespace form
 						GameForm.AddKaiwa( s, GameForm.ModeFormBack, 1, 14, 4, GameForm.JClass( (int)GameForm.HumanClass[GameForm.HumanIndex] ) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 
 						GameForm.LoadForm( GameForm.ModeFormBack );
-						if ( GameForm.ModeFormBack == TYPE_SAVE_MENU )
+						if ( GameForm.ModeFormBack == 12 )
 						{
 							GameForm.CallList = GameForm.CallSchoolHumanList( 0 );
 							GameForm.ListMax = 0;
@@ -1975,7 +1975,7 @@ namespace form
 						GameForm.AddKaiwa( s, GameForm.ModeFormBack, 1, 14, 4, GameForm.JClass( (int)GameForm.HumanClass[GameForm.HumanIndex] ) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 						
 						GameForm.LoadForm( GameForm.ModeFormBack );
-						if ( GameForm.ModeFormBack == TYPE_SAVE_MENU )
+						if ( GameForm.ModeFormBack == 12 )
 						{
 							GameForm.CallList = GameForm.CallSchoolHumanList( 0 );
 							GameForm.ListMax = 0;
@@ -2197,11 +2197,11 @@ namespace form
 					GameForm.DebugStatusY-=1;
 					if ( GameForm.DebugStatusY < 0 )
 					{
-						GameForm.DebugStatusY = TYPE_TEST2;
+						GameForm.DebugStatusY = 11;
 						GameForm.DebugFormY-=1;
 						if ( GameForm.DebugFormY < 0 )
 						{
-							GameForm.DebugStatusY = TYPE_TEST2;
+							GameForm.DebugStatusY = 11;
 							GameForm.DebugFormY = 0;
 						}
 					}
@@ -2211,7 +2211,7 @@ namespace form
 					GameForm.DebugStatusY+=1;
 					// Moving past the last row steps DebugFormY, which is held between 0 and 1, so
 					// there are two pages of debug items.
-					if ( GameForm.DebugStatusY > TYPE_TEST2 )
+					if ( GameForm.DebugStatusY > 11 )
 					{
 						GameForm.DebugStatusY = 0;
 						GameForm.DebugFormY+=1;
@@ -2388,7 +2388,7 @@ namespace form
 								{
 									if ( GameForm.HumanEnabled[i] > 0 && (int)GameForm.HumanSyurui[i] <= 1 )
 									{
-										GameForm.HumanFireNow[i] = ( (sbyte)( GameForm.Rndm( TYPE_TEST ) + 1 ) );
+										GameForm.HumanFireNow[i] = ( (sbyte)( GameForm.Rndm( 10 ) + 1 ) );
 									}
 								}
 							}
@@ -2468,24 +2468,24 @@ namespace form
 								GameForm.ModeForm = 25;
 							}
 							else
-							if ( GameForm.DebugEventX == TYPE_TEST )
+							if ( GameForm.DebugEventX == 10 )
 							{
 								GameForm.AddKaiwa( LT( "event10表示テストです" ), 0, 0, 14, 3 );
-								GameForm.EventGChange( 4, TYPE_TEST );
+								GameForm.EventGChange( 4, 10 );
 								GameForm.ModeForm = 25;
 							}
 							else
-							if ( GameForm.DebugEventX == TYPE_TEST2 )
+							if ( GameForm.DebugEventX == 11 )
 							{
 								GameForm.AddKaiwa( LT( "event11表示テストです" ), 0, 0, 14, 3 );
-								GameForm.EventGChange( 4, TYPE_TEST2 );
+								GameForm.EventGChange( 4, 11 );
 								GameForm.ModeForm = 25;
 							}
 							else
-							if ( GameForm.DebugEventX == TYPE_SAVE_MENU )
+							if ( GameForm.DebugEventX == 12 )
 							{
 								GameForm.AddKaiwa( LT( "event12表示テストです" ), 0, 0, 14, 3 );
-								GameForm.EventGChange( 4, TYPE_SAVE_MENU );
+								GameForm.EventGChange( 4, 12 );
 								GameForm.ModeForm = 25;
 							}
 							else
@@ -2534,7 +2534,7 @@ namespace form
 							GameForm.DebugStatusY = 0;
 							return true;
 						}
-						if ( GameForm.DebugStatusY == TYPE_TEST )
+						if ( GameForm.DebugStatusY == 10 )
 						{
 							GameForm.MainMode = 99;
 							GameForm.ModeForm = 0;
@@ -2676,7 +2676,7 @@ namespace form
 						GameForm.ModeForm = GameForm.DebugBackForm;
 						GameForm.KeyTime = -999;
 					}
-					if ( GameForm.DebugStatusY == TYPE_TEST )
+					if ( GameForm.DebugStatusY == 10 )
 					{
 						if ( canvas_.CheckKeyRepeat( canvas.KEY_RIGHT ) )
 						{
@@ -2687,7 +2687,7 @@ namespace form
 							GameForm.TimeDay-=1;
 						}
 					}
-					if ( GameForm.DebugStatusY == TYPE_TEST2 )
+					if ( GameForm.DebugStatusY == 11 )
 					{
 						if ( canvas_.CheckKeyRepeat( canvas.KEY_RIGHT ) )
 						{

@@ -63,7 +63,7 @@ namespace form
 					}
 					else
 					{
-						GameForm.SoundPlay(1, TYPE_SAVE_MENU);
+						GameForm.SoundPlay(1, 12);
 					}
 				}
 				// Unloads once FormTime exceeds 61 (18 - (61 - 43) reaches 0 at frame 61, and the
@@ -110,10 +110,10 @@ namespace form
 						GameForm.HumanSceneMax = GameForm.ListMax;
 						for (u = 0; u < GameForm.HumanSceneMax; u++)
 						{
-							// Entrance pupils start off-screen to the left, spaced 80*TYPE_TEST
+							// Entrance pupils start off-screen to the left, spaced 80*10
 							// apart, and walk toward X 2500. Random walk phases stop them stepping
 							// in unison.
-							GameForm.HumanSceneX[u] =  - u * 80 * TYPE_TEST;
+							GameForm.HumanSceneX[u] =  - u * 80 * 10;
 							GameForm.HumanSceneY[u] = 1340;
 							GameForm.HumanScenePX[u] = 2500;
 							GameForm.HumanScenePY[u] = 1340;
@@ -131,8 +131,8 @@ namespace form
 						GameForm.HumanSceneMax = GameForm.TListMax;
 						for (u = 0; u < GameForm.HumanSceneMax; u++)
 						{
-							GameForm.HumanSceneX[u] = (- 20 - u * (TYPE_TEST + GameForm.Rndm(6))) * TYPE_TEST;
-							GameForm.HumanSceneY[u] = (160 + GameForm.Rndm(TYPE_TEST)) * TYPE_TEST;
+							GameForm.HumanSceneX[u] = (- 20 - u * (10 + GameForm.Rndm(6))) * 10;
+							GameForm.HumanSceneY[u] = (160 + GameForm.Rndm(10)) * 10;
 							GameForm.HumanScenePX[u] = GameForm.HumanSceneX[u];
 							GameForm.HumanScenePY[u] = GameForm.HumanSceneY[u];
 							GameForm.HumanSceneHuman[u] = GameForm.TList[u];
@@ -178,8 +178,8 @@ namespace form
 						for (u = 0; u < GameForm.HumanSceneMax; u++)
 						{
 							// Graduates start on-screen and walk left to -300. Slot u begins at
-							// (240+100u)*TYPE_TEST, so later graduates start farther right.
-							GameForm.HumanSceneX[u] = (240 + u * 100) * TYPE_TEST;
+							// (240+100u)*10, so later graduates start farther right.
+							GameForm.HumanSceneX[u] = (240 + u * 100) * 10;
 							GameForm.HumanSceneY[u] = 1340;
 							GameForm.HumanScenePX[u] =  - 300;
 							GameForm.HumanScenePY[u] = 1340;
@@ -219,19 +219,19 @@ namespace form
 							// so skipped seats leave gaps rather than closing up.
 							if (GameForm.BillHuman[GameForm.BillIndex][u] >= 0 && GameForm.HumanSisterDay[(int)GameForm.BillHuman[GameForm.BillIndex][u]] == 0 && GameForm.HumanData[(int)GameForm.BillHuman[GameForm.BillIndex][u]][1] == 0)
 							{
-								GameForm.HumanSceneX[GameForm.HumanSceneMax] = (86 + 35 * u) * TYPE_TEST;
+								GameForm.HumanSceneX[GameForm.HumanSceneMax] = (86 + 35 * u) * 10;
 								GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1430;
 								GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 								GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 								GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.BillHuman[GameForm.BillIndex][u];
 								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 								GameForm.HumanSceneMax++;
 							}
 						}
 					}
-					// Mode 7 and the TYPE_SAVE_MENU mode build the same cast: a random Syurui-1
+					// Modes 7 and 12 build the same cast: a random Syurui-1
 					// human at X 400, plus HumanIndex at X 860.
 					if (GameForm.SceneMode == 7)
 					{
@@ -260,7 +260,7 @@ namespace form
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
 						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 						GameForm.HumanSceneMax++;
 					}
 					if (GameForm.SceneMode == 8)
@@ -298,16 +298,16 @@ namespace form
 						GameForm.HumanSceneWalk[u] = 0;
 					}
 					// The class scene lines up every present pupil (enabled, Syurui 0, SisterDay
-					// 0, Status > 0) off-screen to the left. Slot X is -50*TYPE_TEST times the
+					// 0, Status > 0) off-screen to the left. Slot X is -50*10 times the
 					// slot number, and the Y row depends on the background graphic.
-					if (GameForm.SceneMode == TYPE_TEST)
+					if (GameForm.SceneMode == 10)
 					{
 						GameForm.HumanSceneMax = 0;
 						for (u = 0; u < GameForm.HumanMax; u++)
 						{
 							if (GameForm.HumanEnabled[u] > 0 && GameForm.HumanSyurui[u] == 0 && GameForm.HumanSisterDay[u] == 0 && GameForm.HumanStatus[u] > 0)
 							{
-								GameForm.HumanSceneX[GameForm.HumanSceneMax] =  - GameForm.HumanSceneMax * 50 * TYPE_TEST;
+								GameForm.HumanSceneX[GameForm.HumanSceneMax] =  - GameForm.HumanSceneMax * 50 * 10;
 								if (GameForm.SceneGraph == 7)
 								{
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1300;
@@ -316,7 +316,7 @@ namespace form
 								{
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1400;
 								}
-								else if (GameForm.SceneGraph == TYPE_TEST2)
+								else if (GameForm.SceneGraph == 11)
 								{
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1280;
 								}
@@ -324,7 +324,7 @@ namespace form
 								{
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1380;
 								}
-								else if (GameForm.SceneGraph == TYPE_SAVE_MENU)
+								else if (GameForm.SceneGraph == 12)
 								{
 									GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1440;
 								}
@@ -342,7 +342,7 @@ namespace form
 							}
 						}
 					}
-					if (GameForm.SceneMode == TYPE_TEST2)
+					if (GameForm.SceneMode == 11)
 					{
 						GameForm.SceneStringTime = - 1;
 						GameForm.SceneStringMode = 0;
@@ -351,11 +351,11 @@ namespace form
 						for (u = 0; u < GameForm.HumanMax; u++)
 						{
 							// The exam-results scene takes only pupils whose HumanClass /
-							// TYPE_TEST + 1 equals 3. They are spaced widely (225*TYPE_TEST) so
+							// 10 + 1 equals 3. They are spaced widely (225*10) so
 							// that each finishes their report before the next one arrives.
-							if (GameForm.HumanEnabled[u] > 0 && GameForm.HumanSyurui[u] == 0 && GameForm.HumanClass[u] / TYPE_TEST + 1 == 3)
+							if (GameForm.HumanEnabled[u] > 0 && GameForm.HumanSyurui[u] == 0 && GameForm.HumanClass[u] / 10 + 1 == 3)
 							{
-								GameForm.HumanSceneX[GameForm.HumanSceneMax] =  - GameForm.HumanSceneMax * 225 * TYPE_TEST;
+								GameForm.HumanSceneX[GameForm.HumanSceneMax] =  - GameForm.HumanSceneMax * 225 * 10;
 								GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1380;
 								GameForm.HumanScenePX[GameForm.HumanSceneMax] = 2500;
 								GameForm.HumanScenePY[GameForm.HumanSceneMax] = 1380;
@@ -367,7 +367,7 @@ namespace form
 							}
 						}
 					}
-					if (GameForm.SceneMode == TYPE_SAVE_MENU)
+					if (GameForm.SceneMode == 12)
 					{
 						GameForm.HumanSceneMax = 0;
 						GameForm.HumanSceneX[GameForm.HumanSceneMax] = 400;
@@ -394,7 +394,7 @@ namespace form
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
 						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TYPE_TEST);
+						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 						GameForm.HumanSceneMax++;
 					}
 				}
@@ -414,9 +414,9 @@ namespace form
 						GameForm.HumanSceneTime[u] = 0;
 					}
 					GameForm.HumanSceneTime[u]++;
-					// Each entrance pupil speaks once on crossing X/TYPE_TEST = 90. HumanIndex is
+					// Each entrance pupil speaks once on crossing X/10 = 90. HumanIndex is
 					// set to that pupil so the caption text can name them.
-					if (GameForm.SceneMode == 1 && GameForm.HumanSceneMode[u] == 1 && GameForm.HumanSceneX[u] / TYPE_TEST >= 90)
+					if (GameForm.SceneMode == 1 && GameForm.HumanSceneMode[u] == 1 && GameForm.HumanSceneX[u] / 10 >= 90)
 					{
 						GameForm.HumanSceneMode[u] = 2;
 						j = GameForm.Rndm(4);
@@ -462,21 +462,21 @@ namespace form
 							{
 								GameForm.SceneSpot[e] = u;
 								GameForm.HumanSceneSpot[u] = e;
-								GameForm.HumanScenePX[u] = (90 + 24 * e) * TYPE_TEST;
+								GameForm.HumanScenePX[u] = (90 + 24 * e) * 10;
 								GameForm.HumanScenePY[u] = 1400;
 							}
 							else
 							{
 								GameForm.HumanSceneSpot[u] =  - 1;
-								GameForm.HumanScenePX[u] = (50 + GameForm.Rndm(120)) * TYPE_TEST;
-								GameForm.HumanScenePY[u] = (148 + GameForm.Rndm(TYPE_TEST2)) * TYPE_TEST;
+								GameForm.HumanScenePX[u] = (50 + GameForm.Rndm(120)) * 10;
+								GameForm.HumanScenePY[u] = (148 + GameForm.Rndm(11)) * 10;
 							}
 						}
 						if (GameForm.HumanSceneMode[u] == 2)
 						{
 							// A pupil at a spot comments only if no slot currently has a bubble
 							// showing. This allows at most one bubble at a time.
-							if (GameForm.HumanSceneTime[u] == TYPE_TEST && GameForm.HumanSceneSpot[u] >= 0)
+							if (GameForm.HumanSceneTime[u] == 10 && GameForm.HumanSceneSpot[u] >= 0)
 							{
 								int k = 0;
 								for (j = 0; j < GameForm.HumanSceneMax; j++)
@@ -505,7 +505,7 @@ namespace form
 									GameForm.HumanSceneSpot[u] =  - 1;
 									GameForm.HumanScenePX[u] = 2500;
 									GameForm.HumanScenePY[u] = 1580;
-									GameForm.HumanSceneMode[u] = TYPE_TEST;
+									GameForm.HumanSceneMode[u] = 10;
 									GameForm.HumanSceneTime[u] = 0;
 								}
 								else
@@ -535,7 +535,7 @@ namespace form
 							if (GameForm.HumanSceneMode[u] == 2)
 							{
 								GameForm.HumanSceneAnime[u] = 6;
-								if (GameForm.HumanSceneTime[u] == TYPE_TEST)
+								if (GameForm.HumanSceneTime[u] == 10)
 								{
 									// The reply bubble is written on slot 0 but its mode is set on
 									// slot u. Slot 0's bubble mode is therefore left as it was.
@@ -586,14 +586,14 @@ namespace form
 					{
 						GameForm.HumanSceneDirecAnime[u] = 4;
 						GameForm.HumanSceneSpeed[u] = 6;
-						// Each graduate speaks when crossing X/TYPE_TEST = 180, walking left.
-						if (GameForm.HumanSceneMode[u] == 1 && GameForm.HumanSceneX[u] / TYPE_TEST <= 180)
+						// Each graduate speaks when crossing X/10 = 180, walking left.
+						if (GameForm.HumanSceneMode[u] == 1 && GameForm.HumanSceneX[u] / 10 <= 180)
 						{
 							GameForm.HumanSceneMode[u] = 2;
 							j = GameForm.Rndm(4);
 							if (j == 0)
 							{
-								GameForm.HumanSceneFukiIndex[u] = TYPE_TEST2;
+								GameForm.HumanSceneFukiIndex[u] = 11;
 							}
 							else if (j == 1)
 							{
@@ -686,9 +686,9 @@ namespace form
 						GameForm.HumanSceneSpeed[u] = 6;
 						GameForm.HumanSceneDirecAnime[u] = 3;
 					}
-					if (GameForm.SceneMode == TYPE_TEST)
+					if (GameForm.SceneMode == 10)
 					{
-						if (GameForm.HumanSceneMode[u] == 1 && GameForm.HumanSceneX[u] / TYPE_TEST >= 60)
+						if (GameForm.HumanSceneMode[u] == 1 && GameForm.HumanSceneX[u] / 10 >= 60)
 						{
 							GameForm.HumanSceneMode[u] = 2;
 							// Pupils with HumanKigae > 0 draw from six lines; the others also have
@@ -756,10 +756,10 @@ namespace form
 							GameForm.HumanSceneFukiMode[u] = 0;
 							GameForm.HumanSceneFukiTime[u] = 50;
 						}
-						// Score gain when a pupil reaches X/TYPE_TEST 130. Only subjects 0-2 with
+						// Score gain when a pupil reaches X/10 130. Only subjects 0-2 with
 						// a positive increase count. If none qualify, g stays 0 and no bubble is
 						// shown.
-						if (GameForm.HumanSceneMode[u] == 2 && GameForm.HumanSceneX[u] / TYPE_TEST >= 130)
+						if (GameForm.HumanSceneMode[u] == 2 && GameForm.HumanSceneX[u] / 10 >= 130)
 						{
 							GameForm.HumanSceneMode[u] = 3;
 							int f = 0;
@@ -862,12 +862,12 @@ namespace form
 							c = 1;
 						}
 					}
-					if (GameForm.SceneMode == TYPE_TEST2)
+					if (GameForm.SceneMode == 11)
 					{
 						if (GameForm.HumanSceneMode[u] == 1)
 						{
 							GameForm.HumanSceneSpeed[u] = 6;
-							if (GameForm.HumanSceneX[u] / TYPE_TEST >= 80)
+							if (GameForm.HumanSceneX[u] / 10 >= 80)
 							{
 								GameForm.HumanSceneMode[u] = 2;
 								GameForm.HumanSceneTime[u] = 0;
@@ -877,7 +877,7 @@ namespace form
 						{
 							GameForm.HumanSceneSpeed[u] = 0;
 							GameForm.HumanSceneAnime[u] = 3;
-							if (GameForm.HumanSceneTime[u] >= TYPE_TEST)
+							if (GameForm.HumanSceneTime[u] >= 10)
 							{
 								GameForm.HumanSceneMode[u] = 3;
 								GameForm.HumanSceneTime[u] = 0;
@@ -889,7 +889,7 @@ namespace form
 						if (GameForm.HumanSceneMode[u] == 3)
 						{
 							GameForm.HumanSceneSpeed[u] = 5;
-							if (GameForm.HumanSceneX[u] / TYPE_TEST >= 145)
+							if (GameForm.HumanSceneX[u] / 10 >= 145)
 							{
 								GameForm.HumanSceneMode[u] = 4;
 								GameForm.HumanSceneTime[u] = 0;
@@ -899,12 +899,12 @@ namespace form
 						{
 							GameForm.HumanSceneSpeed[u] = 0;
 							GameForm.HumanSceneAnime[u] = 3;
-							if (GameForm.HumanSceneTime[u] == TYPE_TEST)
+							if (GameForm.HumanSceneTime[u] == 10)
 							{
-								// The result bubble and the SceneGokaku flag appear at TYPE_TEST
+								// The result bubble and the SceneGokaku flag appear at 10
 								// frames into mode 4. Passing also increments DreamTempOB for the
 								// pupil's dream; this happens once, because the timer equals
-								// TYPE_TEST on only one frame.
+								// 10 on only one frame.
 								if (GameForm.HumanGokakuDream[GameForm.HumanSceneHuman[u]] == 1)
 								{
 									GameForm.HumanSceneFukiIndex[u] = 86;
@@ -959,7 +959,7 @@ namespace form
 							}
 						}
 					}
-					if (GameForm.SceneMode == TYPE_SAVE_MENU)
+					if (GameForm.SceneMode == 12)
 					{
 						if (GameForm.HumanSyurui[GameForm.HumanSceneHuman[u]] == 0)
 						{
@@ -1076,9 +1076,9 @@ namespace form
 							}
 							// Horizontal steps are rounded to ±10 or ±20 so that sprites move in
 							// fixed increments. Graduates in mode 4 are forced to -20 per frame.
-							if (i2 >= TYPE_TEST && i2 < 15)
+							if (i2 >= 10 && i2 < 15)
 							{
-								i2 = TYPE_TEST;
+								i2 = 10;
 							}
 							if (i2 >= 15 && i2 < 25)
 							{
@@ -1134,10 +1134,10 @@ namespace form
 				int s = 0;
 				for (u = 0; u < GameForm.HumanSceneMax; u++)
 				{
-					// s counts slots still on screen (X/TYPE_TEST within 0..220). Walk-through
+					// s counts slots still on screen (X/10 within 0..220). Walk-through
 					// scenes end when s is 0, but not before frame 75, so pupils who start
 					// off-screen have time to enter.
-					if (GameForm.HumanSceneX[u] / TYPE_TEST >= 0 && GameForm.HumanSceneX[u] / TYPE_TEST <= 220)
+					if (GameForm.HumanSceneX[u] / 10 >= 0 && GameForm.HumanSceneX[u] / 10 <= 220)
 					{
 						s++;
 					}
@@ -1147,7 +1147,7 @@ namespace form
 					if (GameForm.ZyugyoUpTime[u] > 0)
 					{
 						GameForm.ZyugyoUpTime[u]++;
-						if (GameForm.ZyugyoUpTime[u] > TYPE_TEST)
+						if (GameForm.ZyugyoUpTime[u] > 10)
 						{
 							GameForm.ZyugyoUpTime[u] = 0;
 						}
@@ -1214,11 +1214,11 @@ namespace form
 				{
 					GameForm.FormUnload = 1;
 				}
-				if (GameForm.SceneMode == TYPE_TEST && s == 0 && GameForm.FormTime >= 75)
+				if (GameForm.SceneMode == 10 && s == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 				}
-				if (GameForm.SceneMode == TYPE_TEST2 && s == 0 && GameForm.FormTime >= 75)
+				if (GameForm.SceneMode == 11 && s == 0 && GameForm.FormTime >= 75)
 				{
 					GameForm.FormUnload = 1;
 					GameForm.SceneGokaku = 0;
@@ -1227,7 +1227,7 @@ namespace form
 					GameForm.SceneStringMemo = form.MyFormBase.LT("就職進学試験の\n報告が完了しました");
 					textYValue = - 6;
 				}
-				if (GameForm.SceneMode == TYPE_SAVE_MENU && GameForm.SceneTimeMax > 0 && GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 20)
+				if (GameForm.SceneMode == 12 && GameForm.SceneTimeMax > 0 && GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 20)
 				{
 					GameForm.FormUnload = 1;
 					GameForm.SceneGokaku = 0;
@@ -1284,7 +1284,7 @@ namespace form
 												}
 												if (GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + u]] > 0)
 												{
-													if (y >= TYPE_TEST)
+													if (y >= 10)
 													{
 														p = 1;
 														w = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] * 170 / 100 + GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + u]] / 2 - 2 + GameForm.Rndm(2);
@@ -1303,7 +1303,7 @@ namespace form
 														}
 													}
 												}
-												else if (y >= TYPE_TEST)
+												else if (y >= 10)
 												{
 													w = GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][c] - 1 + GameForm.Rndm(2);
 													if (GameForm.Rndm(8) == 0)
@@ -1415,7 +1415,7 @@ namespace form
 										{
 											GameForm.HumanSceneFukiIndex[1 + u] = 106;
 										}
-										GameForm.SoundPlay(1, TYPE_SAVE_MENU);
+										GameForm.SoundPlay(1, 12);
 									}
 									// A FukiTime of -1 keeps the bubble from counting down, so it
 									// stays up until replaced. Odd slots are raised 15 so that
@@ -1461,10 +1461,10 @@ namespace form
 							}
 							else
 							{
-								// q is the task success percent shifted by -TYPE_TEST..+19 of
-								// noise. The bands at 80/50/30/TYPE_TEST choose progressively
+								// q is the task success percent shifted by -10..+19 of
+								// noise. The bands at 80/50/30/10 choose progressively
 								// worse reactions.
-								int q = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex) - TYPE_TEST + GameForm.Rndm(20);
+								int q = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex) - 10 + GameForm.Rndm(20);
 								if (q >= 80)
 								{
 									i = GameForm.Rndm(100);
@@ -1497,7 +1497,7 @@ namespace form
 								{
 									GameForm.HumanSceneFukiIndex[u] = 106;
 								}
-								else if (q >= TYPE_TEST)
+								else if (q >= 10)
 								{
 									i = GameForm.Rndm(100);
 									if (i < 85)

@@ -94,7 +94,7 @@ namespace form {
                 // KeyAnimeT counts up once per drawn frame and drives the blinking and bobbing
                 // offsets on the test pages.
                 GameForm.KeyAnimeT++;
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("\u30c0\u30a4\u30a2\u30ed\u30b0 <0>", GameForm.FormX + 1));
+                GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("\u30c0\u30a4\u30a2\u30ed\u30b0 <0>", GameForm.FormX + 1));
                 if (Active()) {
                     // frame_ % 20 / 5 runs 0 to 3, so the two arrows drift outward by up to 3
                     // pixels in a repeating 20 frame cycle.
@@ -117,20 +117,20 @@ namespace form {
                 // skipped, so a short list leaves blank rows.
                 for (int k = 0; k < 6; k++) {
                     if (GameForm.FormY + k < GameForm.ListMax) {
-                        g.DrawString(MyFormBase.LT("\u30ea\u30b9\u30c8 <0>", GameForm.List[GameForm.FormY + k]), 28, 106 + TITLE_HEIGHT * k - TYPE_SAVE_MENU);
+                        g.DrawString(MyFormBase.LT("\u30ea\u30b9\u30c8 <0>", GameForm.List[GameForm.FormY + k]), 28, 106 + TITLE_HEIGHT * k - 12);
                         // Each row's touch value is 131072 | absolute index (scrollValue_ + k), so
                         // the handler gets the list position rather than the screen row.
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * k - (13) - 2, 189, TITLE_HEIGHT,
+                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * k - (13) - 2, 189, TITLE_HEIGHT,
                                 131072 | scrollValue_ + k, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
                     }
                 }
                 // Scroll bar touch; the value array passes the list length, the visible count of 6
                 // and the row tag 131072.
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption
                         .Create(new int[] { GameForm.ListMax, 6, 131072 }));
             } else if (type_ == TYPE_TEST2) {
                 GameForm.KeyAnimeT++;
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("\u30c0\u30a4\u30a2\u30ed\u30b0\u5f10 <0>", GameForm.FormX + 1));
+                GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("\u30c0\u30a4\u30a2\u30ed\u30b0\u5f10 <0>", GameForm.FormX + 1));
                 if (Active()) {
                     GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
                     GameView.AddTouch(g, 1, 203 + frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 1, 18);
@@ -163,11 +163,11 @@ namespace form {
                     GameView.AddTouch(g, 28, 100 - GameForm.KeyAnimeT / 4 % 3, 123, 20, 20, 131073,
                             TouchOption.Create(4).ExtendValues(65552));
                     GameView.AddTouch(g, 27, 180 + GameForm.KeyAnimeT / 4 % 3, 123, 60, 36, 131073,
-                            TouchOption.Create(4).ExtendValues(65554).Margin(TYPE_TEST, 50, 0, 0));
+                            TouchOption.Create(4).ExtendValues(65554).Margin(10, 50, 0, 0));
                     GameView.AddTouch(g, 28, 100 - GameForm.KeyAnimeT / 4 % 3, 139, 60, 36, 131074,
                             TouchOption.Create(4).ExtendValues(65552).Margin(50, -10, 0, 0));
                     GameView.AddTouch(g, 27, 180 + GameForm.KeyAnimeT / 4 % 3, 139, 60, 36, 131074,
-                            TouchOption.Create(4).ExtendValues(65554).Margin(TYPE_TEST, 50, 0, 0));
+                            TouchOption.Create(4).ExtendValues(65554).Margin(10, 50, 0, 0));
                 } else {
                     g.SetColor(159, 189, 255);
                     // Rows 0 and 1 sit near y = 90 and rows 2 and up 20 pixels lower, matching the
@@ -182,7 +182,7 @@ namespace form {
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 2"), 120, 106, 2);
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 3"), 120, 142, 2);
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 4"), 120, 158, 2);
-                    GameView.AddTouch(g, TYPE_TEST2, 24, 88, 189, TITLE_HEIGHT, 131072 | scrollValue_, TouchOption
+                    GameView.AddTouch(g, 11, 24, 88, 189, TITLE_HEIGHT, 131072 | scrollValue_, TouchOption
                             .Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
                     GameView.AddTouch(g, 2, 24, 104, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 1,
                             TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
@@ -192,7 +192,7 @@ namespace form {
                             TouchOption.Create(TITLE_HEIGHT));
                 }
                 // The value array { 2, 1, 131072 } describes two pages with one shown at a time.
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption
                         .Create(new int[] { 2, 1, 131072 }));
             } else if (type_ == 6) {
                 // \u64cd\u4f5c\u4e00\u89a7
@@ -251,11 +251,11 @@ namespace form {
                     for (int i = 0; i < MENU2_LIST.Length; i++) {
                         // \u6a19\u6e96
                         g.DrawScaledImage(GameForm.imgMain, (mX + (1) * PP / 100), (mY + (20) * PP / 100 * i), (56 * PP / 100 * GameForm.MenuTime[0] / 3),
-                                (20 * PP / 100 * GameForm.MenuTime[0] / 3), (0), (TYPE_TEST), (56 * GameForm.MenuTime[0] / 3),
+                                (20 * PP / 100 * GameForm.MenuTime[0] / 3), (0), (10), (56 * GameForm.MenuTime[0] / 3),
                                 (20 * GameForm.MenuTime[0] / 3));
                         // \u53f3\u7aef
                         g.DrawScaledImage(GameForm.imgMain, (mX + (56) * PP / 100), (mY + (20) * PP / 100 * i), (6 * PP / 100 * GameForm.MenuTime[0] / 3),
-                                (20 * PP / 100 * GameForm.MenuTime[0] / 3), (67), (TYPE_TEST), (6 * GameForm.MenuTime[0] / 3),
+                                (20 * PP / 100 * GameForm.MenuTime[0] / 3), (67), (10), (6 * GameForm.MenuTime[0] / 3),
                                 (20 * GameForm.MenuTime[0] / 3));
                         // Each side menu item reports 786432 | item index.
                         GameView.AddTouch(g, 8, (mX + (1) * PP / 100), (mY + (20) * PP / 100 * i), (56 * PP / 100),
@@ -275,19 +275,19 @@ namespace form {
                         if (GameForm.MenuSubY == i) {
                             g.SetColor(242, 241, 239);
                         } else {
-                            g.SetColor(60, 40, TYPE_TEST);
+                            g.SetColor(60, 40, 10);
                         }
-                        g.DrawString(LF("11,+12,,2"), MENU2_LIST[i], (mX + 4 + (23) - (18) + (6) + 13 + 13), mY - 25 + (42) + (20) * PP / 100 * i - (TYPE_SAVE_MENU) + 3);
+                        g.DrawString(LF("11,+12,,2"), MENU2_LIST[i], (mX + 4 + (23) - (18) + (6) + 13 + 13), mY - 25 + (42) + (20) * PP / 100 * i - (12) + 3);
                         if (GameForm.MenuNew[i] == 1) {
-                            g.DrawImage(GameForm.imgMain, (mX + (23) - (18) - 3 + 4), mY - 25 + (42) + (20) * PP / 100 * i - (TYPE_TEST2) + 7, (73), (157),
-                                    (19), (TYPE_TEST));
+                            g.DrawImage(GameForm.imgMain, (mX + (23) - (18) - 3 + 4), mY - 25 + (42) + (20) * PP / 100 * i - (11) + 7, (73), (157),
+                                    (19), (10));
                         }
                     }
                     // Linear filtering was switched off for the pixel art above and is turned back
                     // on only when save setting 3 is 1.
                     canvas_.SetLinearFilterEnable(apdat_.save_.ints[3] == 1);
                     if (GameForm.ModeForm == 0) {
-                        g.DrawImage(GameForm.imgMain, mX + 40 * PP / 100 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2 + 17, mY + 8 + 20 * PP / 100 * GameForm.MenuSubY, (66), (0), TITLE_HEIGHT, (TYPE_TEST));
+                        g.DrawImage(GameForm.imgMain, mX + 40 * PP / 100 + GameForm.KeyAnimeT / 12 % 2 + 17, mY + 8 + 20 * PP / 100 * GameForm.MenuSubY, (66), (0), TITLE_HEIGHT, (10));
                         if (GameForm.ZyugyoZikkoIndex >= 0) {
                             bdX = 6;
                             // The event box sits 50 pixels above the bottom; on screens 240 high
@@ -311,7 +311,7 @@ namespace form {
                             g.DrawImage(GameForm.imgMain, (bdX + 3 + 1), (bdY + 3 + 1), (0), (52), (66),
                                     (15));
                             g.SetColor(51, 26, 89);
-                            g.DrawString(LF("11,,+1"), MyFormBase.LT("\u884c\u4e8b\u6e96\u5099\u4e2d"), (bdX + 8), (bdY + 5 + TYPE_SAVE_MENU - (TYPE_SAVE_MENU)));
+                            g.DrawString(LF("11,,+1"), MyFormBase.LT("\u884c\u4e8b\u6e96\u5099\u4e2d"), (bdX + 8), (bdY + 5 + 12 - (12)));
                             GameForm.DrawHuman(g, (bdX + 5), (bdY - 27), (int)GameForm.HumanFace[GameForm.ZyugyoZikkoHuman], GameForm.HumanBody(GameForm.ZyugyoZikkoHuman), 3);
                         }
                         // kY lifts further status boxes by 26 pixels each; it is set after the
@@ -339,12 +339,12 @@ namespace form {
                             g.DrawImage(GameForm.imgMain, (bdX + 3 + 71 + 1), (bdY + 3 + 1), (0), (52),
                                     (72), (15));
                             g.SetColor(51, 26, 89);
-                            g.DrawString(LF("11,-2,+1"), MyFormBase.LT("<0>\u306e\u7814\u7a76", GameForm.KentikuName[GameForm.KenkyuIndex]), (bdX + (TYPE_TEST) + 1),
-                                    (bdY + 5 + TYPE_SAVE_MENU - (TYPE_SAVE_MENU)));
+                            g.DrawString(LF("11,-2,+1"), MyFormBase.LT("<0>\u306e\u7814\u7a76", GameForm.KentikuName[GameForm.KenkyuIndex]), (bdX + (10) + 1),
+                                    (bdY + 5 + 12 - (12)));
                             // Research progress is shown as a whole percent, KenkyuNow * 100 /
                             // KenkyuMax, so KenkyuMax must be nonzero here.
                             g.DrawString(LF("11,+2,+1"), (GameForm.KenkyuNow * 100 / GameForm.KenkyuMax) + ("%"), (bdX + (140)),
-                                    (bdY + 5 + TYPE_SAVE_MENU - (TYPE_SAVE_MENU)), 4);
+                                    (bdY + 5 + 12 - (12)), 4);
                             GameForm.DrawGariben(g, bdX + 112, bdY - TITLE_HEIGHT, GameForm.FormTime / 2);
                             kY += 26;
                         }
@@ -410,7 +410,7 @@ namespace form {
                                 (cah + 1) * GameForm.MenuTime[1] / 3);
                         // ボックスの中身
                         if (GameForm.ListMax > GameForm.FormPageNow * 2 + i) {
-                            GameView.AddTouch(g, TYPE_TEST2, mX + 3 + (cav + 5) * (i % 2), mY - 24 + 46 + (1) + (cah + 4) * (i / 2),
+                            GameView.AddTouch(g, 11, mX + 3 + (cav + 5) * (i % 2), mY - 24 + 46 + (1) + (cah + 4) * (i / 2),
                                     cav + 4, cah + 3, 131072 | scrollValue_ * 2 + i, TouchOption.Create(TITLE_HEIGHT).Margin(
                                             0, 0, 0, 0));
                             // Drawing is clipped to the cell so large building sprites cannot
@@ -499,19 +499,19 @@ namespace form {
                                 // building name.
                                 g.SetColor(21, 26, 59);
                                 g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + i]], (mX + 6 + (cav + 5) * (i % 2)) + (6),
-                                        (mY - 24 + 48 + (cah + 4) * (i / 2)) + (30) - (TYPE_SAVE_MENU));
+                                        (mY - 24 + 48 + (cah + 4) * (i / 2)) + (30) - (12));
                             }
                             if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 70) {
                                 g.DrawImage(GameForm.imgMain, (mX + 7 + (cav + 5) * (i % 2)), (mY - 24 + 49 + (cah + 4) * (i / 2)) + (38) - (2), (43), (157),
-                                        (29), TYPE_TEST2);
+                                        (29), 11);
                             }
                             if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 71) {
                                 g.DrawImage(GameForm.imgMain, (mX + 7 + (cav + 5) * (i % 2)), (mY - 24 + 49 + (cah + 4) * (i / 2)) + (38) - (2), (43), (168),
-                                        (29), TYPE_TEST2);
+                                        (29), 11);
                             }
                             if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 72) {
                                 g.DrawImage(GameForm.imgMain, (mX + 7 + (cav + 5) * (i % 2)), (mY - 24 + 49 + (cah + 4) * (i / 2)) + (38) - (2), (43), (179),
-                                        (29), TYPE_TEST2);
+                                        (29), 11);
                             }
                             // A negative KentikuBillMax hides the remaining count; otherwise the
                             // count is capacity minus current use.
@@ -521,20 +521,20 @@ namespace form {
                                 // The badge moves left by the digit count of blu so its width
                                 // follows the number.
                                 g.DrawImage(GameForm.imgMain, (mX + 7 + (cav + 5) * (i % 2)) + (59)
-                                        - (8) - f.StringWidth(blu + "") / 6 * TYPE_TEST, (mY - 24 + 49 + (cah + 4) * (i / 2)) + (5) - (2), (231), (65), 9,
-                                        TYPE_TEST);
+                                        - (8) - f.StringWidth(blu + "") / 6 * 10, (mY - 24 + 49 + (cah + 4) * (i / 2)) + (5) - (2), (231), (65), 9,
+                                        10);
                                 GameForm.DrawYen(g, (mX + 7 + (cav + 5) * (i % 2)) + (59), mY - 24 + 49 + (cah + 4) * (i / 2) + 5 - 2, blu, 0, 1);
                             }
                             // The marker is shown on tabs 1 and 2 only, for buildings that are not
                             // in use yet.
                             if (GameForm.FormX >= 1 && GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]] == 0) {
-                                g.DrawImage(GameForm.imgMain, (mX + 6 + (cav + 5) * (i % 2)), (mY + (cah + 4) * (i / 2)) + 26, (73), (157), (19), (TYPE_TEST));
+                                g.DrawImage(GameForm.imgMain, (mX + 6 + (cav + 5) * (i % 2)), (mY + (cah + 4) * (i / 2)) + 26, (73), (157), (19), (10));
                             }
                             g.ClearClip();
                         } else {
                             // Empty cells still get a touch area, so tapping a blank slot reaches
                             // the handler with its index.
-                            GameView.AddTouch(g, TYPE_TEST2, mX + 3 + (cav + 5) * (i % 2), mY - 24 + 46 + (1) + (cah + 4) * (i / 2), cav + 4, cah + 3,
+                            GameView.AddTouch(g, 11, mX + 3 + (cav + 5) * (i % 2), mY - 24 + 46 + (1) + (cah + 4) * (i / 2), cav + 4, cah + 3,
                                     131072 | scrollValue_ * 2 + i, TouchOption.Create().Margin(
                                             0, 0, 0, 0));
                         }
@@ -552,9 +552,9 @@ namespace form {
                     g.FillRect((mX + 1), (mY + 1), (1), (((cah + 4) * 3 + 24 + 1 - 2)) * GameForm.MenuTime[0] / 3);
                     // \u4e0a\u306e\u30bf\u30d6
                     for (int i = 0; i < 3; i++) {
-                        g.DrawImage(GameForm.imgMain, (mX + 2 + (48) * i), mY + 1, (0), (TYPE_TEST), (41) * GameForm.MenuTime[1] / 3,
+                        g.DrawImage(GameForm.imgMain, (mX + 2 + (48) * i), mY + 1, (0), (10), (41) * GameForm.MenuTime[1] / 3,
                                 (20) * GameForm.MenuTime[1] / 3);
-                        g.DrawImage(GameForm.imgMain, (mX + 2 + (41) + (48) * i), mY + 1, (68), (TYPE_TEST), (5) * GameForm.MenuTime[1] / 3,
+                        g.DrawImage(GameForm.imgMain, (mX + 2 + (41) + (48) * i), mY + 1, (68), (10), (5) * GameForm.MenuTime[1] / 3,
                                 (20) * GameForm.MenuTime[1] / 3);
                         // Tab touches return 327680 | tab index and are widened 30 pixels upward.
                         GameView.AddTouch(g, 3, (mX + 2 + (48) * i), (mY + 1), (45), (20), 327680 | (i), TouchOption
@@ -568,25 +568,25 @@ namespace form {
                     g.DrawImage(GameForm.imgMain, mX + 2 + 41 + (48) * GameForm.FormX, (mY + 1), 68, 30, 5, 20);
                     g.SetColor(58, 37, 6);
                     g.FillRect((mX - 1), (mY + 21), (cav * 2 + (19 + 2)) * GameForm.MenuTime[0] / 3, 2);
-                    g.SetColor(61, 40, TYPE_TEST);
+                    g.SetColor(61, 40, 10);
                     if (GameForm.FormX == 0) {
                         g.SetColor(242, 241, 239);
                     }
-                    g.DrawString(MyFormBase.LT("\u74b0\u5883"), (mX + 13), (mY - 24 + 41 - TYPE_SAVE_MENU));
-                    g.SetColor(61, 40, TYPE_TEST);
+                    g.DrawString(MyFormBase.LT("\u74b0\u5883"), (mX + 13), (mY - 24 + 41 - 12));
+                    g.SetColor(61, 40, 10);
                     if (GameForm.FormX == 1) {
                         g.SetColor(242, 241, 239);
                     }
-                    g.DrawString(MyFormBase.LT("\u65bd\u8a2d"), (mX + 13 + (48)), (mY - 24 + 41 - TYPE_SAVE_MENU));
-                    g.SetColor(61, 40, TYPE_TEST);
+                    g.DrawString(MyFormBase.LT("\u65bd\u8a2d"), (mX + 13 + (48)), (mY - 24 + 41 - 12));
+                    g.SetColor(61, 40, 10);
                     if (GameForm.FormX == 2) {
                         g.SetColor(242, 241, 239);
                     }
-                    g.DrawString(MyFormBase.LT("\u7279\u6b8a"), (mX + 13 + (48) * 2), (mY - 24 + 41 - TYPE_SAVE_MENU));
+                    g.DrawString(MyFormBase.LT("\u7279\u6b8a"), (mX + 13 + (48) * 2), (mY - 24 + 41 - 12));
                     // The arrows that switch tabs move with loopCounter_ instead of frame_.
-                    GameView.AddTouch(g, 18, mX - (loopCounter_ % 20 / 5), (mY) + TYPE_TEST, apdat_.resCom_.seb[0],
+                    GameView.AddTouch(g, 18, mX - (loopCounter_ % 20 / 5), (mY) + 10, apdat_.resCom_.seb[0],
                             3, TITLE_HEIGHT, TouchOption.Create().Margin(20, 5, 20, 5));
-                    GameView.AddTouch(g, 18, mX + 48 * 3 + loopCounter_ % 20 / 5, (mY) + TYPE_TEST, apdat_.resCom_.seb[0], 1,
+                    GameView.AddTouch(g, 18, mX + 48 * 3 + loopCounter_ % 20 / 5, (mY) + 10, apdat_.resCom_.seb[0], 1,
                             18, TouchOption.Create().Margin(5, 20, 20, 5));
                     s2x = g.GetOriginX();
                     s2y = g.GetOriginY();
@@ -598,13 +598,13 @@ namespace form {
                     if (GameForm.ListMax >
                             GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX) {
                         g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]], (8) + 0, view_.GetGameHeight() - 17
-                                + (13) - (TYPE_SAVE_MENU));
+                                + (13) - (12));
                         g.DrawString(
                                 MyFormBase.YEN(GameForm.KentikuHiyou[
                                         GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2
                                         + GameForm.StatusX]]),
                                 (232) + 0,
-                                view_.GetGameHeight() - 17 + (13) - (TYPE_SAVE_MENU),
+                                view_.GetGameHeight() - 17 + (13) - (12),
                                 4);
                     }
                     g.SetOrigin(s2x, s2y);
@@ -615,17 +615,17 @@ namespace form {
                     g.FillRect(mX + (cav * 2 + 13), mY - 24 + 46 + (1), 4, cah * 3 + 13);
                     g.SetColor(117, 53, 28);
                     g.FillRect(mX + (cav * 2 + 13), (mY - 24 + 46 + (2)), 3, 1);
-                    g.FillRect(mX + (cav * 2 + 13) + (1), (mY - 24 + 46 + (2)), 1, cah * 3 + TYPE_TEST2);
-                    g.FillRect(mX + (cav * 2 + 13), (mY - 24 + 46 + (1) + (cah * 3 + TYPE_TEST2)), 3, 1);
+                    g.FillRect(mX + (cav * 2 + 13) + (1), (mY - 24 + 46 + (2)), 1, cah * 3 + 11);
+                    g.FillRect(mX + (cav * 2 + 13), (mY - 24 + 46 + (1) + (cah * 3 + 11)), 3, 1);
                     g.SetColor(47, 35, 7);
                     // The thumb divides the track into FormPageMax + 1 steps; FormPageMax is 0 or
                     // more, so the divisor is never zero.
-                    g.FillRect(mX + (cav * 2 + 13), (mY - 24 + 46 + (2) + GameForm.FormPageNow * (cah * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1)),
-                            3, (cah * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1));
+                    g.FillRect(mX + (cav * 2 + 13), (mY - 24 + 46 + (2) + GameForm.FormPageNow * (cah * 3 + 11) / (GameForm.FormPageMax + 1)),
+                            3, (cah * 3 + 11) / (GameForm.FormPageMax + 1));
                     g.SetColor(255, 227, 165);
                     g.FillRect(mX + (cav * 2 + 13) + (1),
-                            (mY - 24 + 46 + (2) + GameForm.FormPageNow * (cah * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1) + (1)), 1,
-                            ((cah * 3 + TYPE_TEST2) / (GameForm.FormPageMax + 1)) - (2));
+                            (mY - 24 + 46 + (2) + GameForm.FormPageNow * (cah * 3 + 11) / (GameForm.FormPageMax + 1) + (1)), 1,
+                            ((cah * 3 + 11) / (GameForm.FormPageMax + 1)) - (2));
                     // As in the test dialogs, the values are re-synced when the cell or the page
                     // changes, with two cells to a row.
                     if (GameForm.StatusY * 2 + GameForm.StatusX != select_ - scrollValue_ * 2 || GameForm.FormPageNow != scrollValue_) {
@@ -639,10 +639,10 @@ namespace form {
                     // StatusY.
                     if (GameForm.FormY == 0) {
                         g.DrawImage(GameForm.imgMain, (mX + 2 + (40) + (45) * GameForm.FormX + GameForm.KeyAnimeT / 4 % 3),
-                                (mY - 24 + 20 + TYPE_SAVE_MENU), (66), (0), TITLE_HEIGHT, (TYPE_TEST));
+                                (mY - 24 + 20 + 12), (66), (0), TITLE_HEIGHT, (10));
                     } else {
                         g.DrawImage(GameForm.imgMain, (mX - 64 + (122) + (65) * GameForm.StatusX + GameForm.KeyAnimeT / 4 % 3),
-                                (mY - 24 + 80 + (cah + 4) * GameForm.StatusY), (66), (0), TITLE_HEIGHT, (TYPE_TEST));
+                                (mY - 24 + 80 + (cah + 4) * GameForm.StatusY), (66), (0), TITLE_HEIGHT, (10));
                     }
                 }
                 if (GameForm.ModeForm == 6) {
@@ -686,7 +686,7 @@ namespace form {
                         g.SetColor(159, 189, 255);
                         g.FillRect(47, 66, 145, 14);
                         g.DrawImage(GameForm.imgMain, (189 + GameForm.KeyAnimeT / 4 % 3) + 0, 73 + 0, (66), (0),
-                                TITLE_HEIGHT, (TYPE_TEST));
+                                TITLE_HEIGHT, (10));
                         g.SetColor(0, 0, 60);
                         g.DrawString(MyFormBase.LT("遊び方はここをタッチ!!"), (120), (67), 2);
                         int[] move = new int[] { 0, 0, 3, 3, 4, 4, 4, 3, 3, 0, 0, 0, 3, 3, 4, 4, 4, 3, 3, 0, 0, 0, 2, 1,
@@ -727,9 +727,9 @@ namespace form {
                         // its first line only.
                         for (int y = 0; y < 7; y++) {
                             if (helpTexts.Length > GameForm.HelpX * 7 + y) {
-                                g.DrawString(helpTexts[GameForm.HelpX * 7 + y], 48, 79 + (18) * y - (TYPE_SAVE_MENU));
+                                g.DrawString(helpTexts[GameForm.HelpX * 7 + y], 48, 79 + (18) * y - (12));
                             } else if (y == 0) {
-                                g.DrawString(MyFormBase.LT("遊び方空欄"), 48, 79 + (18) * y - (TYPE_SAVE_MENU));
+                                g.DrawString(MyFormBase.LT("遊び方空欄"), 48, 79 + (18) * y - (12));
                             }
                         }
                     }

@@ -27,8 +27,8 @@ namespace form
 				GameForm.DrawBox(g, 21, 62, 219, 164);
 				errorFunc_ = 20902;
 				int[] pointArr = new int[] { 43, 225, 213, 15, 200, 200, 63, 221, 164, 19 };
-				int num = pointArr[MyFormBase.WNDRET_BOX_LEFT] + TYPE_TEST;
-				int num2 = pointArr[MyFormBase.WNDRET_BOX_TOP] + TYPE_TEST;
+				int num = pointArr[MyFormBase.WNDRET_BOX_LEFT] + 10;
+				int num2 = pointArr[MyFormBase.WNDRET_BOX_TOP] + 10;
 				int num3 = num + 65;
 				int num4 = pointArr[MyFormBase.WNDRET_BOX_RIGHT] - 15;
 				for (int i = 0; i < 4; i++)
@@ -66,7 +66,7 @@ namespace form
 					if (i == CONFIG_BGM || i == CONFIG_SE)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString((long)num7, (float)(num3 - TYPE_SAVE_MENU), (float)num2, 4);
+						g.DrawString((long)num7, (float)(num3 - 12), (float)num2, 4);
 						surface.GameView.AddTouch(g, 21, num6, num2 - 6, num3 + 20 - num6, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10010));
 						surface.GameView.AddTouch(g, 20, num4 - 20, num2 - 6, 240, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10012));
 						surface.GameView.AddTouch(g, 19, num3 + 25, num2 - 6, num4 - num3 - 25 - 25, 24, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + num3 + 25, g.GetOriginY(), num4 - num3 - 25 - 25, 0, 6, 0).Flag(4).ExtendValues(0x20000 | i));
@@ -98,7 +98,7 @@ namespace form
 								g.FillRect((float)(array[0] + (array[1] - array[0]) / 2 - 26 - 1), (float)(num2 - 1), 54f, 14f);
 							}
 							g.SetColor(30, 30, 30);
-							if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+							if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
 							{
 								g.SetColor(128, 128, 128);
 							}
@@ -130,7 +130,7 @@ namespace form
 								{
 									num8 = (num8 + 1) % 2;
 								}
-								if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+								if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
 								{
 									num8 = 0;
 								}
@@ -192,7 +192,7 @@ namespace form
 				}
 				errorFunc_ = 20999;
 			}
-			if (GameForm.ModeForm == TYPE_TEST)
+			if (GameForm.ModeForm == 10)
 			{
 				GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 				GameForm.ZyuminIndex = (int)GameForm.HumanZyumin[GameForm.HumanIndex];
@@ -221,15 +221,15 @@ namespace form
 					{
 						if (GameForm.SeitoListMax >= 2)
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u751f\u5f92\u306e\u60c5\u5831") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
+							GameForm.DrawWindow(g, 220, 170, 11, LT("\u751f\u5f92\u306e\u60c5\u5831") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
 							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
 							surface.GameView.AddTouch(g, 1, 212 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
 						else
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u751f\u5f92\u306e\u60c5\u5831"));
+							GameForm.DrawWindow(g, 220, 170, 11, LT("\u751f\u5f92\u306e\u60c5\u5831"));
 						}
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
+						surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
 						{
 							2 + (GameForm.FriendListMax - 1) / 6 + 1,
 							1,
@@ -238,9 +238,9 @@ namespace form
 					}
 					else if (GameForm.FormX == 1)
 					{
-						GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u8ee2\u6821\u751f\u306e\u60c5\u5831"));
+						GameForm.DrawWindow(g, 220, 170, 11, LT("\u8ee2\u6821\u751f\u306e\u60c5\u5831"));
 						GameForm.DrawScrollBarY(g, 219, 86, 107, 1, 0, 1);
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
+						surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
 						{
 							1,
 							1,
@@ -252,7 +252,7 @@ namespace form
 					{
 						if (GameForm.SeitoListMax >= 2)
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u59c9\u5987\u6821\u306b\u7559\u5b66") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
+							GameForm.DrawWindow(g, 220, 170, 11, LT("\u59c9\u5987\u6821\u306b\u7559\u5b66") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
 							g.DrawImage(GameForm.imgMain, (float)(30 - GameForm.KeyAnimeT / 4 % 3), 50f, 20, 0, 4, 8);
 							g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 50f, TITLE_HEIGHT, 0, 4, 8);
 							surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
@@ -260,9 +260,9 @@ namespace form
 						}
 						else
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u59c9\u5987\u6821\u306b\u7559\u5b66"));
+							GameForm.DrawWindow(g, 220, 170, 11, LT("\u59c9\u5987\u6821\u306b\u7559\u5b66"));
 						}
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
+						surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
 						{
 							2 + (GameForm.FriendListMax - 1) / 6 + 1,
 							1,
@@ -273,7 +273,7 @@ namespace form
 					{
 						if (GameForm.SeitoListMax >= 2)
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, string.Concat(new object[]
+							GameForm.DrawWindow(g, 220, 170, 11, string.Concat(new object[]
 							{
 								LT("<0>\u59d4\u54e1\u9577", GameForm.ZyugyoName[GameForm.ZyugyoIndex]),
 								" ",
@@ -286,9 +286,9 @@ namespace form
 						}
 						else
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>\u59d4\u54e1\u9577", GameForm.ZyugyoName[GameForm.ZyugyoIndex]));
+							GameForm.DrawWindow(g, 220, 170, 11, LT("<0>\u59d4\u54e1\u9577", GameForm.ZyugyoName[GameForm.ZyugyoIndex]));
 						}
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
+						surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
 						{
 							2 + (GameForm.FriendListMax - 1) / 6 + 1,
 							1,
@@ -299,15 +299,15 @@ namespace form
 					{
 						if (GameForm.SeitoListMax >= 2)
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u8ab2\u984c\u306b\u6311\u6226") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
+							GameForm.DrawWindow(g, 220, 170, 11, LT("\u8ab2\u984c\u306b\u6311\u6226") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
 							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
 							surface.GameView.AddTouch(g, 1, 212 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
 						else
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u8ab2\u984c\u306b\u6311\u6226"));
+							GameForm.DrawWindow(g, 220, 170, 11, LT("\u8ab2\u984c\u306b\u6311\u6226"));
 						}
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
+						surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[]
 						{
 							2 + (GameForm.FriendListMax - 1) / 6 + 1,
 							1,
@@ -320,10 +320,10 @@ namespace form
 					{
 						g.SetColor(60, 100, 200);
 						g.DrawString(GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.ZyuminIndex]), 28f, 70f);
-						if (GameForm.HumanClass[GameForm.HumanIndex] % TYPE_TEST == 0)
+						if (GameForm.HumanClass[GameForm.HumanIndex] % 10 == 0)
 						{
 							g.SetColor(255, 30, 30);
-							g.DrawString(LT("<0>\u5e74 \u7121\u6240\u5c5e", (long)((int)(GameForm.HumanClass[GameForm.HumanIndex] / TYPE_TEST + 1))), 212f, 70f, 4);
+							g.DrawString(LT("<0>\u5e74 \u7121\u6240\u5c5e", (long)((int)(GameForm.HumanClass[GameForm.HumanIndex] / 10 + 1))), 212f, 70f, 4);
 						}
 						else
 						{
@@ -399,8 +399,8 @@ namespace form
 						for (int j = 0; j < 4; j++)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(LT(GameForm.SeikakuName[j]), 132f, (float)(106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU));
-							g.DrawImage(GameForm.imgMain, 159f, (float)(96 + TITLE_HEIGHT * j), 73, 84, TYPE_SAVE_MENU, TYPE_TEST);
+							g.DrawString(LT(GameForm.SeikakuName[j]), 132f, (float)(106 + TITLE_HEIGHT * j - 12));
+							g.DrawImage(GameForm.imgMain, 159f, (float)(96 + TITLE_HEIGHT * j), 73, 84, 12, 10);
 							GameForm.DrawYen(g, 172, 96 + TITLE_HEIGHT * j, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][j], 0, 0, 1);
 							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + TITLE_HEIGHT * j), 0, 0x73, GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50, 5);
 							g.DrawImage(GameForm.imgMain, (float)(183 + GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50), (float)(100 + TITLE_HEIGHT * j), 0, 0x73, 1, 5);
@@ -475,11 +475,11 @@ namespace form
 						if (GameForm.FormX == 0)
 						{
 							g.SetColor(159, 189, 255);
-							g.FillRect(119f, 172 + TITLE_HEIGHT * GameForm.StatusY + 8 - TYPE_SAVE_MENU - 1, 85f, 14f);
+							g.FillRect(119f, 172 + TITLE_HEIGHT * GameForm.StatusY + 8 - 12 - 1, 85f, 14f);
 							g.SetColor(30, 30, 30);
-							surface.GameView.AddTouch(g, 3, 119, 172 + TITLE_HEIGHT * GameForm.StatusY + 8 - TYPE_SAVE_MENU - 1, 85, 14, 0x20000);
+							surface.GameView.AddTouch(g, 3, 119, 172 + TITLE_HEIGHT * GameForm.StatusY + 8 - 12 - 1, 85, 14, 0x20000);
 							g.DrawString("   " + LT("\u9032\u8def\u6307\u5c0e"), 120f, 168f);
-							g.DrawImage(GameForm.imgMain, (float)(201 + GameForm.KeyAnimeT / 6 % 3), (float)(172 + TITLE_HEIGHT * GameForm.StatusY + 8 - TYPE_TEST), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+							g.DrawImage(GameForm.imgMain, (float)(201 + GameForm.KeyAnimeT / 6 % 3), (float)(172 + TITLE_HEIGHT * GameForm.StatusY + 8 - 10), 66, 0, TITLE_HEIGHT, 10);
 						}
 						else if (GameForm.FormX == 1)
 						{
@@ -497,7 +497,7 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
 							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, 10);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u9001\u308a\u51fa\u3057\u307e\u3059"), 126f, 168f);
 						}
@@ -506,7 +506,7 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
 							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, 10);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u59d4\u54e1\u9577\u306b\u9078\u51fa"), 126f, 168f);
 						}
@@ -517,19 +517,19 @@ namespace form
 							g.FillRect(106f, 167f, 100f, 14f);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("<0>\u3067\u6311\u6226", YEN((long)((int)GameForm.KadaiUpGessya[GameForm.KadaiIndex][0] * (100 + ((int)GameForm.KadaiLevelNow[GameForm.KadaiIndex] - 1) * 50) / 100))), 156f, 168f, 2);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 170f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 170f, 66, 0, TITLE_HEIGHT, 10);
 						}
 						if (GameForm.HumanStatus[GameForm.HumanIndex] < 0)
 						{
-							if (GameForm.GakuenSeason == TYPE_TEST)
+							if (GameForm.GakuenSeason == 10)
 							{
 								GameForm.DrawFuki(g, 64, 92, 75, false);
 							}
-							else if (GameForm.GakuenSeason == TYPE_TEST2)
+							else if (GameForm.GakuenSeason == 11)
 							{
 								GameForm.DrawFuki(g, 64, 92, 76, false);
 							}
-							else if (GameForm.GakuenSeason == TYPE_SAVE_MENU)
+							else if (GameForm.GakuenSeason == 12)
 							{
 								GameForm.DrawFuki(g, 64, 92, 77, false);
 							}
@@ -565,7 +565,7 @@ namespace form
 						int num = 0;
 						for (int j = 0; j < 5; j++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, (float)(32 + j * 29), 162f, 0 + 23 * j, 33, 23, TYPE_SAVE_MENU);
+							g.DrawImage(GameForm.imgDataIcon, (float)(32 + j * 29), 162f, 0 + 23 * j, 33, 23, 12);
 							GameForm.DrawYen(g, 52 + j * 29, 178, (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
 							num += (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
 						}
@@ -613,7 +613,7 @@ namespace form
 							surface.GameView.AddTouch(g, 3, 70, 197, 100, 14, 0x20000);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u6240\u5c5e\u6559\u5ba4\u306b\u79fb\u52d5"), 120f, 198f, 2);
-							g.DrawImage(GameForm.imgMain, (float)(167 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+							g.DrawImage(GameForm.imgMain, (float)(167 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, TITLE_HEIGHT, 10);
 						}
 					}
 					else if (GameForm.FormY >= 2)
@@ -638,14 +638,14 @@ namespace form
 						{
 							if ((GameForm.FormY - 2) * 6 + j < GameForm.FriendListMax)
 							{
-								g.SetClip(27f, (float)(94 + TITLE_HEIGHT * j - 13 + TYPE_SAVE_MENU - 4), 16f, 18f);
-								GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * j - 13 + TYPE_SAVE_MENU - 4, (int)GameForm.HumanFace[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]], GameForm.HumanBody((int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]), 3);
+								g.SetClip(27f, (float)(94 + TITLE_HEIGHT * j - 13 + 12 - 4), 16f, 18f);
+								GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * j - 13 + 12 - 4, (int)GameForm.HumanFace[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]], GameForm.HumanBody((int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]), 3);
 								g.ClearClip();
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, (float)(106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU));
-								g.DrawImage(GameForm.imgMain, 136f, (float)(106 + TITLE_HEIGHT * j - TYPE_SAVE_MENU + 1), 43, 157 + TYPE_TEST2 * (GameForm.HumanClass[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / TYPE_TEST), 18, TYPE_TEST2);
+								g.DrawString(GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, (float)(106 + TITLE_HEIGHT * j - 12));
+								g.DrawImage(GameForm.imgMain, 136f, (float)(106 + TITLE_HEIGHT * j - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / 10), 18, 11);
 								int num14 = 0;
-								if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= TYPE_TEST)
+								if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 10)
 								{
 									num14 = 4;
 								}
@@ -663,7 +663,7 @@ namespace form
 								}
 								for (int k = 0; k < num14; k++)
 								{
-									g.DrawImage(GameForm.imgFuki, (float)(164 + TYPE_SAVE_MENU * k), (float)(106 + TITLE_HEIGHT * j - TYPE_TEST), 170, 13, TYPE_TEST2, TYPE_TEST);
+									g.DrawImage(GameForm.imgFuki, (float)(164 + 12 * k), (float)(106 + TITLE_HEIGHT * j - 10), 170, 13, 11, 10);
 								}
 							}
 						}
@@ -673,20 +673,20 @@ namespace form
 				{
 					if (GameForm.SeitoListMax >= 2)
 					{
-						GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u6559\u54e1\u60c5\u5831") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
+						GameForm.DrawWindow(g, 220, 170, 11, LT("\u6559\u54e1\u60c5\u5831") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
 						surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
 						surface.GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 					}
 					else
 					{
-						GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("\u6559\u54e1\u60c5\u5831"));
+						GameForm.DrawWindow(g, 220, 170, 11, LT("\u6559\u54e1\u60c5\u5831"));
 					}
 					if (GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_)
 					{
 						scrollValue_ = GameForm.FormY;
 						select_ = GameForm.StatusY + scrollValue_;
 					}
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x100000, TouchOption.Create(new int[]
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x100000, TouchOption.Create(new int[]
 					{
 						1,
 						1,
@@ -713,12 +713,12 @@ namespace form
 					int num15 = 0;
 					for (int j = 0; j < 5; j++)
 					{
-						g.DrawImage(GameForm.imgDataIcon, (float)(72 + j * 29), 162f, 0 + 23 * j, 33, 23, TYPE_SAVE_MENU);
+						g.DrawImage(GameForm.imgDataIcon, (float)(72 + j * 29), 162f, 0 + 23 * j, 33, 23, 12);
 						GameForm.DrawYen(g, 92 + j * 29, 178, (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
 					}
 					g.SetColor(60, 100, 200);
 					g.DrawString(LT("\u6307\u5c0e\u529b"), 28f, 162f);
-					g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, TITLE_HEIGHT, 10);
 					GameForm.DrawYen(g, 50, 178, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
 					if (GameForm.StatusY == 0)
 					{
@@ -757,10 +757,10 @@ namespace form
 					g.SetColor(60, 100, 200);
 					g.DrawString(LT("\u7d66\u6599"), 126f, 96f);
 					g.SetColor(159, 189, 255);
-					g.FillRect(130f, (float)(106 + 20 * (2 + GameForm.StatusY) - 8 - TYPE_SAVE_MENU - 1 - 8), 76f, 14f);
+					g.FillRect(130f, (float)(106 + 20 * (2 + GameForm.StatusY) - 8 - 12 - 1 - 8), 76f, 14f);
 					surface.GameView.AddTouch(g, 3, 130, 117, 76, 14, 0x20000);
 					surface.GameView.AddTouch(g, 3, 130, 137, 76, 14, 0x20001);
-					g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 3), (float)(106 + TITLE_HEIGHT * (2 + GameForm.StatusY) - 8 - 9), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 3), (float)(106 + TITLE_HEIGHT * (2 + GameForm.StatusY) - 8 - 9), 66, 0, TITLE_HEIGHT, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString(LT("Lv\uff71\uff6f\uff8c\uff9f\u3059\u308b"), 138f, 118f);
 					g.DrawString(LT("\u89e3\u96c7\u3059\u308b"), 138f, 138f);

@@ -6,14 +6,14 @@ namespace form
 {
 	public partial class SubForm : MyFormBase, java.lang.JRunnable {
 		/// <summary>
-		/// Draws the detail panel for the selected facility when the form mode is TYPE_TEST2, and
-		/// the scrollable list pages when it is TYPE_SAVE_MENU. The two blocks are separate ifs, so
+		/// Draws the detail panel for the selected facility when the form mode is 11, and
+		/// the scrollable list pages when it is 12. The two blocks are separate ifs, so
 		/// if both modes matched, both would draw in order.
 		/// </summary>
 		private void _draw1_2(Graphics g)
 		{
 			Font localFont = g.GetFont(null);
-			if (GameForm.ModeForm == TYPE_TEST2)
+			if (GameForm.ModeForm == 11)
 			{
 				// Rebuilds SenmonList every frame from the bill's BillSenmon flags. It holds the
 				// indices whose flag is positive, in ascending order, and SenmonListMax is their
@@ -30,7 +30,7 @@ namespace form
 					}
 					senmonIndex += 1;
 				}
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("施設の情報"));
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("施設の情報"));
 				// Re-syncs the cached scroll offset and absolute selection whenever the shared
 				// cursor (StatusY, FormY) has moved. For example, FormY 2 and StatusY 3 give
 				// scrollValue_ 2 and select_ 5. The same sync runs in the list branch, so both
@@ -51,14 +51,14 @@ namespace form
 					localValue = 1;
 				}
 				// Exactly one of four layouts is chosen, in priority order: mode 5, mode 6, point
-				// TYPE_TEST2, then the general multi-page layout. A facility that matches several
+				// 11, then the general multi-page layout. A facility that matches several
 				// conditions takes the first branch only.
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5)
 				{
 					GameForm.DrawBox(g, 17, 85, 219, 195);
 					// Registers the scroll touch area on the right edge. The options {1, 1, 0}
 					// describe a single page, so this layout never scrolls.
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 85, 3, 108, 1048576, TouchOption.Create(new int[] { 1, 1, 0 }));
+					GameView.AddTouch(g, 12, 219, 85, 3, 108, 1048576, TouchOption.Create(new int[] { 1, 1, 0 }));
 					g.SetColor(60, 100, 200);
 					g.DrawString(GameForm.BillName[GameForm.BillIndex], 120.00F, 70.00F, 2);
 					// A non-negative KentikuGraph indexes imgBill directly. -12 and -13 are
@@ -135,7 +135,7 @@ namespace form
 				else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 6)
 				{
 					GameForm.DrawBox(g, 17, 85, 219, 195);
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 85, 3, 106, 1048576, TouchOption.Create(new int[] { 1, 1, 0 }));
+					GameView.AddTouch(g, 12, 219, 85, 3, 106, 1048576, TouchOption.Create(new int[] { 1, 1, 0 }));
 					g.SetColor(60, 100, 200);
 					// The same mode-6 facility is labelled as the main gate only when it is the
 					// school's registered GakuenBillKoumon. Every other gate of this mode gets the
@@ -185,10 +185,10 @@ namespace form
 						}
 					}
 				}
-				else if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST2)
+				else if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 11)
 				{
 					GameForm.DrawBox(g, 17, 85, 219, 195);
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, TouchOption.Create(new int[] { 1, 1, 0 }));
+					GameView.AddTouch(g, 12, 219, 86, 3, 106, 1048576, TouchOption.Create(new int[] { 1, 1, 0 }));
 					g.SetColor(60, 100, 200);
 					g.DrawString(GameForm.SchoolName + " " + GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]], 120.00F, 70.00F, 2);
 					// Uses a taller clip (80x94) than the other layouts because this sprite rests
@@ -219,10 +219,10 @@ namespace form
 					g.SetColor(159, 189, 255);
 					// The highlight row follows StatusY at a 19 px pitch, the same pitch as the
 					// member rows below, so the cursor lines up with the entry it selects.
-					g.FillRect(112.00F, 90 + 19 * (1 + GameForm.StatusY) - TYPE_SAVE_MENU - 1, 100.00F, 14.00F);
+					g.FillRect(112.00F, 90 + 19 * (1 + GameForm.StatusY) - 12 - 1, 100.00F, 14.00F);
 					// KeyAnimeT / 6 % 3 makes the cursor arrow sway 0..2 px, advancing one step
 					// every six ticks.
-					g.DrawImage(GameForm.imgMain, (float)(208 + GameForm.KeyAnimeT / 6 % 3), (float)(90 + 19 * (1 + GameForm.StatusY) - TYPE_TEST2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, (float)(208 + GameForm.KeyAnimeT / 6 % 3), (float)(90 + 19 * (1 + GameForm.StatusY) - 11), 66, 0, TITLE_HEIGHT, 10);
 					int member = 0;
 					// Draws only BillInMax slots. A negative BillHuman entry is an empty slot and
 					// is drawn grey.
@@ -234,16 +234,16 @@ namespace form
 							// a side effect. Code that reads it after this panel sees the last
 							// occupied member.
 							GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][member];
-							g.SetClip(117.00F, 90 + 19 * (1 + member) - TYPE_SAVE_MENU - 5, 16.00F, 18.00F);
-							GameForm.DrawHuman(g, 117, 90 + 19 * (1 + member) - TYPE_SAVE_MENU - 5, (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3, (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+							g.SetClip(117.00F, 90 + 19 * (1 + member) - 12 - 5, 16.00F, 18.00F);
+							GameForm.DrawHuman(g, 117, 90 + 19 * (1 + member) - 12 - 5, (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3, (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
 							g.ClearClip();
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 136.00F, (float)(90 + 19 * (1 + member) - TYPE_SAVE_MENU));
+							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 136.00F, (float)(90 + 19 * (1 + member) - 12));
 						}
 						else
 						{
 							g.SetColor(96, 96, 96);
-							g.DrawString(MyFormBase.LT("空き"), 140.00F, (float)(90 + 19 * (1 + member) - TYPE_SAVE_MENU));
+							g.DrawString(MyFormBase.LT("空き"), 140.00F, (float)(90 + 19 * (1 + member) - 12));
 						}
 						member += 1;
 					}
@@ -252,7 +252,7 @@ namespace form
 					// low bits of 131072 | member carry the tapped row index 0..4.
 					while (member < 5)
 					{
-						GameView.AddTouch(g, 3, 112, 90 + 19 * (1 + member) - TYPE_SAVE_MENU - 1, 100, 14, 131072 | member);
+						GameView.AddTouch(g, 3, 112, 90 + 19 * (1 + member) - 12 - 1, 100, 14, 131072 | member);
 						member += 1;
 					}
 					g.SetColor(30, 30, 30);
@@ -269,9 +269,9 @@ namespace form
 					// Inside the else branch this condition can never be true, because all three
 					// cases were taken by earlier branches. The page count used is therefore
 					// always the one from SenmonListMax.
-					if ((GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5) || (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 6) || (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST2))
+					if ((GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5) || (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 6) || (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 11))
 					{
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 262144, TouchOption.Create(new int[] { 2, 1, 131072 }));
+						GameView.AddTouch(g, 12, 219, 86, 3, 108, 262144, TouchOption.Create(new int[] { 2, 1, 131072 }));
 					}
 					else
 					{
@@ -279,7 +279,7 @@ namespace form
 						// growth page and one page per six spots. For example, 0 spots gives 2, 6
 						// gives 2 and 7 gives 3 (integer division truncates toward zero, so -1/6
 						// is 0).
-						GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 262144, TouchOption.Create(new int[] { 2 + (GameForm.SenmonListMax - 1) / 6, 1, 131072 }));
+						GameView.AddTouch(g, 12, 219, 86, 3, 108, 262144, TouchOption.Create(new int[] { 2 + (GameForm.SenmonListMax - 1) / 6, 1, 131072 }));
 					}
 					if (GameForm.FormY == 0)
 					{
@@ -357,9 +357,9 @@ namespace form
 							{
 								g.SetColor(60, 100, 200);
 								// Each growth facility kind gets its own hint text, chosen by
-								// KentikuPoint: TYPE_TEST, then 35 to 39. Any other point draws no
+								// KentikuPoint: 10, then 35 to 39. Any other point draws no
 								// hint.
-								if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST)
+								if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10)
 								{
 									g.DrawString(MyFormBase.LT("周囲の環境によって何かが育つ"), 120.00F, 198.00F, 2);
 								}
@@ -389,7 +389,7 @@ namespace form
 									g.DrawString(MyFormBase.LT("価格は環境によって変化します"), 120.00F, 198.00F, 2);
 								}
 							}
-							if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST)
+							if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10)
 							{
 								g.SetColor(60, 100, 200);
 								g.DrawString(MyFormBase.LT("最近の収穫"), 32.00F, 173.00F);
@@ -444,10 +444,10 @@ namespace form
 								g.DrawImage(GameForm.imgDataIcon, (float)(44 + 21 * kind), 158.00F, 0 + TITLE_HEIGHT * kind, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
 								if (GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind) != 0)
 								{
-									// Values at or above TYPE_TEST and values below it use
+									// Values at or above 10 and values below it use
 									// different DrawYen styles (0 and 2). A zero value draws no
 									// number.
-									if (GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind) >= TYPE_TEST)
+									if (GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind) >= 10)
 									{
 										GameForm.DrawYen(g, 44 + 21 * kind, 179, GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind), 0, 0);
 									}
@@ -474,11 +474,11 @@ namespace form
 									{
 										if (bar > 0)
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + TYPE_TEST), (float)(180 - bar * 7), 223, 66, 8, 8);
+											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 66, 8, 8);
 										}
 										else
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + TYPE_TEST), (float)(180 - bar * 7), 223, 66, 8, 9);
+											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 66, 8, 9);
 										}
 										bar += 1;
 									}
@@ -490,11 +490,11 @@ namespace form
 									{
 										if (bar > 0)
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + TYPE_TEST), (float)(180 - bar * 7), 223, 76, 8, 8);
+											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 76, 8, 8);
 										}
 										else
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + TYPE_TEST), (float)(180 - bar * 7), 223, 76, 8, 9);
+											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 76, 8, 9);
 										}
 										bar += 1;
 									}
@@ -528,7 +528,7 @@ namespace form
 					}
 					else if ((GameForm.FormY == 1) && (GameForm.KentikuSeichoMax[GameForm.BillKentiku[GameForm.BillIndex]][0] > 0))
 					{
-						if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == TYPE_TEST)
+						if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 10)
 						{
 							g.SetColor(60, 100, 200);
 							g.DrawString(MyFormBase.LT("収穫できる植物と金額"), 120.00F, 70.00F, 2);
@@ -615,7 +615,7 @@ namespace form
 							// - 1) * 6 + 5. Rows past SenmonListMax are left blank.
 							if ((GameForm.FormY - 1) * 6 + row < GameForm.SenmonListMax)
 							{
-								g.DrawString(GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row]] + string.Empty, 28.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU));
+								g.DrawString(GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row]] + string.Empty, 28.00F, (float)(106 + TITLE_HEIGHT * row - 12));
 								int senmon = GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row];
 								int iconX = 0;
 								int kind = 0;
@@ -646,11 +646,11 @@ namespace form
 											{
 												if (kind > 0)
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + TYPE_TEST), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 66, 8, 8);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 66, 8, 8);
 												}
 												else
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + TYPE_TEST), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 66, 8, 9);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 66, 8, 9);
 												}
 												bar += 1;
 											}
@@ -662,11 +662,11 @@ namespace form
 											{
 												if (kind > 0)
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + TYPE_TEST), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 76, 8, 8);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 76, 8, 8);
 												}
 												else
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + TYPE_TEST), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 76, 8, 9);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 76, 8, 9);
 												}
 												bar += 1;
 											}
@@ -692,7 +692,7 @@ namespace form
 					}
 				}
 			}
-			if (GameForm.ModeForm == TYPE_SAVE_MENU)
+			if (GameForm.ModeForm == 12)
 			{
 				int localValue = 0;
 				// The page-0 student list has two sub-pages selected by FormX, so only it shows
@@ -700,23 +700,23 @@ namespace form
 				if (GameForm.FormPageNow == 0)
 				{
 					localValue = 1;
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("生徒一覧") + " " + (GameForm.FormX + 1) + "/2");
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("生徒一覧") + " " + (GameForm.FormX + 1) + "/2");
 				}
 				else if (GameForm.FormPageNow == 3)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("校内の施設一覧"));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("校内の施設一覧"));
 				}
 				else if (GameForm.FormPageNow == 4)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("<0>一覧", GameForm.KentikuName[GameForm.KentikuIndex]));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>一覧", GameForm.KentikuName[GameForm.KentikuIndex]));
 				}
 				else if (GameForm.FormPageNow == 5)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("教員一覧"));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("教員一覧"));
 				}
 				else if (GameForm.FormPageNow == 6)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("友達情報"));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("友達情報"));
 				}
 				if (localValue == 1)
 				{
@@ -759,9 +759,9 @@ namespace form
 						g.SetColor(30, 30, 30);
 						g.DrawString(MyFormBase.LT("所属"), 28.00F, 198.00F);
 						// The class is shown in red when any of three conditions holds: HumanClass
-						// divisible by TYPE_TEST, HumanHome equal to -1, or a negative
+						// divisible by 10, HumanHome equal to -1, or a negative
 						// HumanStatus.
-						if ((GameForm.HumanClass[GameForm.List[GameForm.FormY + GameForm.StatusY]] % TYPE_TEST == 0) || (GameForm.HumanHome[GameForm.List[GameForm.FormY + GameForm.StatusY]] == -1) || (GameForm.HumanStatus[GameForm.List[GameForm.FormY + GameForm.StatusY]] < 0))
+						if ((GameForm.HumanClass[GameForm.List[GameForm.FormY + GameForm.StatusY]] % 10 == 0) || (GameForm.HumanHome[GameForm.List[GameForm.FormY + GameForm.StatusY]] == -1) || (GameForm.HumanStatus[GameForm.List[GameForm.FormY + GameForm.StatusY]] < 0))
 						{
 							g.SetColor(255, 30, 30);
 						}
@@ -822,7 +822,7 @@ namespace form
 						localValue2 = 1;
 						// Facilities of these kinds have no user count, so the monthly-users
 						// column and its values are hidden for them.
-						if ((GameForm.KentikuPoint[GameForm.KentikuIndex] == TYPE_TEST2) || (GameForm.KentikuMode[GameForm.KentikuIndex] == 1) || (GameForm.KentikuMode[GameForm.KentikuIndex] == 5) || (GameForm.KentikuMode[GameForm.KentikuIndex] == 6))
+						if ((GameForm.KentikuPoint[GameForm.KentikuIndex] == 11) || (GameForm.KentikuMode[GameForm.KentikuIndex] == 1) || (GameForm.KentikuMode[GameForm.KentikuIndex] == 5) || (GameForm.KentikuMode[GameForm.KentikuIndex] == 6))
 						{
 							localValue2 = 0;
 						}
@@ -861,15 +861,15 @@ namespace form
 						// default option, with the same horizontal margins.
 						if (GameForm.ListMax < 6)
 						{
-							GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * row - 13 - 1, 189, TITLE_HEIGHT, 131072 | (this.scrollValue_ + row), TouchOption.Create(4).Margin(20, 20, 0, 0));
+							GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * row - 13 - 1, 189, TITLE_HEIGHT, 131072 | (this.scrollValue_ + row), TouchOption.Create(4).Margin(20, 20, 0, 0));
 						}
 						else
 						{
-							GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * row - 13 - 1, 189, TITLE_HEIGHT, 131072 | (this.scrollValue_ + row), TouchOption.Create().Margin(20, 20, 0, 0));
+							GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * row - 13 - 1, 189, TITLE_HEIGHT, 131072 | (this.scrollValue_ + row), TouchOption.Create().Margin(20, 20, 0, 0));
 						}
 						if (GameForm.FormPageNow == 0)
 						{
-							g.SetClip(27.00F, 94 + TITLE_HEIGHT * row - 13 + TYPE_SAVE_MENU - 4, 16.00F, 18.00F);
+							g.SetClip(27.00F, 94 + TITLE_HEIGHT * row - 13 + 12 - 4, 16.00F, 18.00F);
 							GameForm.DrawHuman(g, 27, 89 + TITLE_HEIGHT * row, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + row]]);
 							g.ClearClip();
 							if (GameForm.FormX == 0)
@@ -882,8 +882,8 @@ namespace form
 								{
 									g.SetColor(30, 30, 30);
 								}
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 48.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU));
-								g.DrawImage(GameForm.imgMain, 124.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU + 1), 43, 157 + TYPE_TEST2 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + row]] / TYPE_TEST), 18, TYPE_TEST2);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 48.00F, (float)(106 + TITLE_HEIGHT * row - 12));
+								g.DrawImage(GameForm.imgMain, 124.00F, (float)(106 + TITLE_HEIGHT * row - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + row]] / 10), 18, 11);
 								int score = 0;
 								int kamoku = 0;
 								while (kamoku < 5)
@@ -895,24 +895,24 @@ namespace form
 								// colour style 0 instead of 1.
 								if (score >= 300)
 								{
-									GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * row - TYPE_TEST, score, 0, 1, 0);
+									GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * row - 10, score, 0, 1, 0);
 								}
 								else
 								{
-									GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * row - TYPE_TEST, score, 0, 1, 1);
+									GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * row - 10, score, 0, 1, 1);
 								}
-								g.DrawString(MyFormBase.LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + row]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
+								g.DrawString(MyFormBase.LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + row]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
 							}
 							else if (GameForm.FormX == 1)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] + string.Empty, 48.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU));
+								g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] + string.Empty, 48.00F, (float)(106 + TITLE_HEIGHT * row - 12));
 								// A non-zero HumanGokakuDream means the path is already fixed. The
 								// rate bar and graduate count are then skipped for that row.
 								if (GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + row]] != 0)
 								{
 									g.SetColor(30, 30, 255);
-									g.DrawString(MyFormBase.LT("確定済"), 144.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 2);
+									g.DrawString(MyFormBase.LT("確定済"), 144.00F, (float)(106 + TITLE_HEIGHT * row - 12), 2);
 								}
 								else
 								{
@@ -920,7 +920,7 @@ namespace form
 									// is drawn instead of a bar.
 									if (GameForm.DreamPoint[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] == 0)
 									{
-										g.DrawString(MyFormBase.LT("--") + " ", 162.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
+										g.DrawString(MyFormBase.LT("--") + " ", 162.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
 									}
 									else
 									{
@@ -945,7 +945,7 @@ namespace form
 											GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * row - 3 - 8, per, 0, 1, 1);
 										}
 									}
-									g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
+									g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
 								}
 							}
 						}
@@ -964,7 +964,7 @@ namespace form
 							if (GameForm.FormPageNow == 3)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU));
+								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + TITLE_HEIGHT * row - 12));
 								int total = 0;
 								int item = 0;
 								while (item < GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]])
@@ -972,36 +972,36 @@ namespace form
 									total += GameForm.KentikuIzihi[GameForm.List[GameForm.FormY + row]];
 									item += 1;
 								}
-								g.DrawString(MyFormBase.YEN(total), 212.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
-								g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]]), 134.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
+								g.DrawString(MyFormBase.YEN(total), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+								g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]]), 134.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
 							}
 							else if (GameForm.FormPageNow == 4)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU));
+								g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + TITLE_HEIGHT * row - 12));
 								if (localValue2 == 1)
 								{
 									g.SetColor(30, 30, 30);
-									g.DrawString(MyFormBase.LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + row]]), 208.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
+									g.DrawString(MyFormBase.LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + row]]), 208.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
 								}
 							}
 							else if (GameForm.FormPageNow == 5)
 							{
-								g.SetClip(27.00F, 94 + TITLE_HEIGHT * row - 13 + TYPE_SAVE_MENU - 2, 16.00F, 16.00F);
-								GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * row - 13 + TYPE_SAVE_MENU - 2, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3);
+								g.SetClip(27.00F, 94 + TITLE_HEIGHT * row - 13 + 12 - 2, 16.00F, 16.00F);
+								GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * row - 13 + 12 - 2, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3);
 								g.ClearClip();
-								g.DrawImage(GameForm.imgMain, 120.00F, (float)(94 + TITLE_HEIGHT * row - TYPE_TEST + TYPE_SAVE_MENU), 73, 84, TYPE_SAVE_MENU, TYPE_TEST);
-								GameForm.DrawYen(g, 134, 94 + TITLE_HEIGHT * row - TYPE_TEST + TYPE_SAVE_MENU, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]][0], 0, 0, 0);
+								g.DrawImage(GameForm.imgMain, 120.00F, (float)(94 + TITLE_HEIGHT * row - 10 + 12), 73, 84, 12, 10);
+								GameForm.DrawYen(g, 134, 94 + TITLE_HEIGHT * row - 10 + 12, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]][0], 0, 0, 0);
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 47.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU));
-								g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - TYPE_SAVE_MENU), 4);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 47.00F, (float)(106 + TITLE_HEIGHT * row - 12));
+								g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
 							}
 						}
 					}
 				}
 				// The scroll touch area receives the total entry count and a window of 6, so it
 				// can size and move the scrollbar for the whole list.
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(new int[] { GameForm.ListMax, 6, 131072 }));
 			}
 		}
 	}

@@ -21,13 +21,13 @@ namespace form
 			temp_Font = g.GetFont(null);
 			if (GameForm.ModeForm == 13)
 			{
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("学校情報") + " " + (GameForm.StatusX + 1) + "/3");
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("学校情報") + " " + (GameForm.StatusX + 1) + "/3");
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
 				GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				if (GameForm.StatusX == 0)
 				{
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, bririlin.unity.surface.TouchOption.Create(new int[]
+					GameView.AddTouch(g, 12, 219, 86, 3, 106, 1048576, bririlin.unity.surface.TouchOption.Create(new int[]
 					{
 						1,
 						1,
@@ -40,24 +40,24 @@ namespace form
 					{
 						for (int t = 0; t < 4; t++)
 						{
-							g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t, 99f, 159, 13, TYPE_TEST2, TYPE_TEST);
+							g.DrawImage(GameForm.imgFuki, 148 + 12 * t, 99f, 159, 13, 11, 10);
 						}
 						for (int t = 0; t < GameForm.SchoolStar; t++)
 						{
-							g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t, 99f, 170, 13, TYPE_TEST2, TYPE_TEST);
+							g.DrawImage(GameForm.imgFuki, 148 + 12 * t, 99f, 170, 13, 11, 10);
 						}
 					}
 					else
 					{
 						for (int t = 0; t < 5; t++)
 						{
-							g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t - 6, 99f, 159, 13, TYPE_TEST2, TYPE_TEST);
-							g.DrawImage(GameForm.imgFuki, 148 + TYPE_SAVE_MENU * t - 6, 99f, 170, 13, TYPE_TEST2, TYPE_TEST);
+							g.DrawImage(GameForm.imgFuki, 148 + 12 * t - 6, 99f, 159, 13, 11, 10);
+							g.DrawImage(GameForm.imgFuki, 148 + 12 * t - 6, 99f, 170, 13, 11, 10);
 						}
 					}
 					for (int t = 0; t < 5; t++)
 					{
-						g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140f, 0 + 23 * t, 33, 23, TYPE_SAVE_MENU);
+						g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140f, 0 + 23 * t, 33, 23, 12);
 						GameForm.DrawYen(g, 92 + 29 * t, 158, (int)GameForm.SchoolKamokuTest[t][0], 0, 1, 1);
 						if (GameForm.SchoolKamokuTest[t][1] > 0 && GameForm.SchoolKamokuTest[t][0] > 0)
 						{
@@ -113,7 +113,7 @@ namespace form
 				}
 				else if (GameForm.StatusX == 20)
 				{
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, bririlin.unity.surface.TouchOption.Create(new int[]
+					GameView.AddTouch(g, 12, 219, 86, 3, 106, 1048576, bririlin.unity.surface.TouchOption.Create(new int[]
 					{
 						1,
 						1,
@@ -125,15 +125,15 @@ namespace form
 					for (int t = 0; t < 5; t++)
 					{
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LT(GameForm.KamokuName[t]), 38f, (float)(111 + 18 * t - TYPE_SAVE_MENU));
+						g.DrawString(MyFormBase.LT(GameForm.KamokuName[t]), 38f, (float)(111 + 18 * t - 12));
 						g.SetColor(30, 30, 30);
 						if (GameForm.SchoolKamokuTest[t][0] == 0)
 						{
-							g.DrawString(MyFormBase.LT("--点"), 104f, (float)(111 + 18 * t - TYPE_SAVE_MENU), 4);
+							g.DrawString(MyFormBase.LT("--点"), 104f, (float)(111 + 18 * t - 12), 4);
 						}
 						else
 						{
-							g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0]), 104f, (float)(111 + 18 * t - TYPE_SAVE_MENU), 4);
+							g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0]), 104f, (float)(111 + 18 * t - 12), 4);
 						}
 						g.DrawImage(GameForm.imgMain, 110f, (float)(111 + 18 * t - 9), 131, 107, 51, 8);
 						g.DrawImage(GameForm.imgMain, 161f, (float)(111 + 18 * t - 9), 131, 107, 1, 8);
@@ -143,28 +143,28 @@ namespace form
 							if (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1] > 0)
 							{
 								g.SetColor(30, 30, 255);
-								g.DrawString("+" + MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - TYPE_SAVE_MENU), 4);
+								g.DrawString("+" + MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - 12), 4);
 							}
 							else if (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1] < 0)
 							{
 								g.SetColor(255, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - TYPE_SAVE_MENU), 4);
+								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - 12), 4);
 							}
 							else
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - TYPE_SAVE_MENU), 4);
+								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - 12), 4);
 							}
 						}
 						else
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString(MyFormBase.LT("--点"), 202f, (float)(111 + 18 * t - TYPE_SAVE_MENU), 4);
+							g.DrawString(MyFormBase.LT("--点"), 202f, (float)(111 + 18 * t - 12), 4);
 						}
 					}
 					g.SetColor(159, 189, 255);
 					g.FillRect(52f, 197f, 136f, 14f);
-					g.DrawImage(GameForm.imgMain, 183 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, 16, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, 183 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.LT("過去の試験結果を表示"), 120f, 198f, 2);
 				}
@@ -184,7 +184,7 @@ namespace form
 						scrollValue_ = GameForm.FormY;
 						select_ = GameForm.StatusY + scrollValue_;
 					}
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[]
+					GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[]
 					{
 						GameForm.ListMax,
 						6,
@@ -213,11 +213,11 @@ namespace form
 						if (GameForm.FormY + t < GameForm.ListMax)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 138f, (float)(106 + 16 * t - TYPE_SAVE_MENU), 4);
+							g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 138f, (float)(106 + 16 * t - 12), 4);
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28f, (float)(106 + 16 * t - TYPE_SAVE_MENU));
-							g.DrawString(MyFormBase.LT("<0>人", temp_int_array2[GameForm.List[GameForm.FormY + t]]), 176f, (float)(106 + 16 * t - TYPE_SAVE_MENU), 4);
-							g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 212f, (float)(106 + 16 * t - TYPE_SAVE_MENU), 4);
+							g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28f, (float)(106 + 16 * t - 12));
+							g.DrawString(MyFormBase.LT("<0>人", temp_int_array2[GameForm.List[GameForm.FormY + t]]), 176f, (float)(106 + 16 * t - 12), 4);
+							g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 212f, (float)(106 + 16 * t - 12), 4);
 						}
 					}
 					g.SetColor(60, 100, 200);
@@ -275,7 +275,7 @@ namespace form
 				g.SetColor(30, 70, 170);
 				for (int t = 0; t <= 3; t++)
 				{
-					g.DrawString(java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t], 0, temp_int_array2[t]), 36f, (float)(102 + 16 * t - TYPE_SAVE_MENU));
+					g.DrawString(java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t], 0, temp_int_array2[t]), 36f, (float)(102 + 16 * t - 12));
 				}
 				if (java.lang.StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 3]) <= GameForm.KaiwaTime)
 				{
@@ -565,8 +565,8 @@ namespace form
 				g.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7);
 				g.DrawRect(WX + GameForm.PointerX / 7, TMapY + GameForm.PointerY / 7 - 2, 0f, 4f);
 				g.DrawRect(WX + GameForm.PointerX / 7 - 2, TMapY + GameForm.PointerY / 7, 4f, 0f);
-				GameForm.DrawHuman(g, 9, view_.GetGameHeight() - 37, 0, (int)GameForm.SeifukuKigae[0][0], 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / TYPE_SAVE_MENU % 4]);
-				GameForm.DrawHuman(g, 216, view_.GetGameHeight() - 37, 35, (int)GameForm.SeifukuKigae[1][0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / TYPE_SAVE_MENU % 4]);
+				GameForm.DrawHuman(g, 9, view_.GetGameHeight() - 37, 0, (int)GameForm.SeifukuKigae[0][0], 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / 12 % 4]);
+				GameForm.DrawHuman(g, 216, view_.GetGameHeight() - 37, 35, (int)GameForm.SeifukuKigae[1][0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 12 % 4]);
 				g.SetOrigin(i, j);
 			}
 			if (GameForm.ModeForm == 17)
@@ -591,7 +591,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 20)
 			{
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("施設情報"));
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("施設情報"));
 				GameForm.DrawScrollBarY(g, 219, 86, 107, 1, GameForm.FormY, 2);
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50f, 20, 0, 4, 8);

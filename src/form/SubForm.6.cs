@@ -28,7 +28,7 @@ namespace form
 		{
 			var font = g.GetFont (null);
 			if (ModeForm == 22) {
-				DrawWindow (g, 220, 170, TYPE_TEST2, LT("試験結果") + " " + (StatusX + 1) + "/7");
+				DrawWindow (g, 220, 170, 11, LT("試験結果") + " " + (StatusX + 1) + "/7");
 
 				GameView.AddTouch (g, 1, 30 - KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb [0], 3, 16);
 				GameView.AddTouch (g, 1, 206 + KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb [0], 1, 18);
@@ -57,7 +57,7 @@ namespace form
 				}
 				if (StatusX == 0) {
 					// 科目一覧
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1<<20, TouchOption.Create(1, 1, 0));
+					GameView.AddTouch(g, 12, 219, 86, 3, 107, 1<<20, TouchOption.Create(1, 1, 0));
 					g.SetColor (60, 100, 200);
 					g.DrawString (LT("← →で詳細　決定で閉じる"), 120, 198, Graphics.HCENTER);
 					g.SetColor (60, 100, 200);
@@ -107,7 +107,7 @@ namespace form
 						select_ = StatusY + scrollValue_;
 					}
 					// 生徒リスト
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1<<18, TouchOption.Create(ListMax,6,1<<17));
+					GameView.AddTouch(g, 12, 219, 86, 3, 107, 1<<18, TouchOption.Create(ListMax,6,1<<17));
 
 					// 要素の入れ替えを何回か繰り返します
 					for (var i = 0; i < ListMax; i++) {
@@ -182,11 +182,11 @@ namespace form
 			if (ModeForm == 23)
 			{
 				if (StatusX == 0) {
-					DrawWindow (g, 218, 180, TYPE_TEST2, " " + LT ("運営予算(週間)") + " " + (StatusX + 1) + "/3");
+					DrawWindow (g, 218, 180, 11, " " + LT ("運営予算(週間)") + " " + (StatusX + 1) + "/3");
 				} else if (StatusX == 1) {
-					DrawWindow (g, 218, 180, TYPE_TEST2, " " + LT ("運営予算(月間)") + " " + (StatusX + 1) + "/3");
+					DrawWindow (g, 218, 180, 11, " " + LT ("運営予算(月間)") + " " + (StatusX + 1) + "/3");
 				} else if (StatusX == 2) {
-					DrawWindow (g, 218, 180, TYPE_TEST2, " " + LT ("運営予算(年間)") + " " + (StatusX + 1) + "/3");
+					DrawWindow (g, 218, 180, 11, " " + LT ("運営予算(年間)") + " " + (StatusX + 1) + "/3");
 				}
 				g.DrawImage (imgMain, (30 - KeyAnimeT / 4 % 3), 45, 20, 0, 4, 8);
 				g.DrawImage (imgMain, (206 + KeyAnimeT / 4 % 3), 45, 16, 0, 4, 8);
@@ -237,7 +237,7 @@ namespace form
 				if (caption.Equals (string.Empty)) {
 					caption = LT ("イベント");
 				}
-				DrawWindow (g, 214, 176, TYPE_TEST2, caption);
+				DrawWindow (g, 214, 176, 11, caption);
 				DrawBox (g, 20, 66, 220, 212);
 				DrawEvent (g, 30, 72, EventGraphic);
 				if (EventObjecMode == 1) {
@@ -335,7 +335,7 @@ namespace form
 				g.ClearClip ();
 			}
 			if (ModeForm == 26) {
-				DrawWindow (g, 220, 170, TYPE_TEST2, LT("入学希望者の変化"));
+				DrawWindow (g, 220, 170, 11, LT("入学希望者の変化"));
 				DrawNinki (g, 1);
 				GameView.AddTouch(2);
 			}

@@ -23,11 +23,11 @@ namespace form {
             // class, 1 for a school event, 2 for a scripted event with animation.
             if (GameForm.ModeForm == 27) {
                 if (GameForm.FormPageNow == 0) {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, LT("特別授業中"));
+                    GameForm.DrawWindow(g, 220, 176, 11, LT("特別授業中"));
                 } else if (GameForm.FormPageNow == 1) {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, LT("行事"));
+                    GameForm.DrawWindow(g, 220, 176, 11, LT("行事"));
                 } else if (GameForm.FormPageNow == 2) {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, LT("イベント"));
+                    GameForm.DrawWindow(g, 220, 176, 11, LT("イベント"));
                 }
                 GameForm.DrawBox(g, 17, 66, 223, 212);
                 g.DrawImage(GameForm.imgEvent[0], 30f, 72f, 0, 0, 180, 80);
@@ -85,17 +85,17 @@ namespace form {
                             // text over it, which gives a drop shadow.
                             g.SetColor(220, 240, 255);
                             g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                                120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - TYPE_SAVE_MENU);
+                                120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - 12);
                             g.SetColor(30, 70, 170);
                             g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                                120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i - TYPE_SAVE_MENU);
+                                120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i - 12);
                         }
                     } else {
                         for (m = 0; m < 3; m++) {
                             g.SetColor(220, 240, 255);
-                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - TYPE_SAVE_MENU, 2);
+                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - 12, 2);
                             g.SetColor(30, 70, 170);
-                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + TITLE_HEIGHT * (4 + m) + i - TYPE_SAVE_MENU, 2);
+                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + TITLE_HEIGHT * (4 + m) + i - 12, 2);
                         }
                     }
                     // EventTime advances once per drawn frame, so every threshold below counts
@@ -259,7 +259,7 @@ namespace form {
                 // Page arrows and their touch areas appear only when there are two or more
                 // candidates. The title then shows "n/ListMax".
                 if (GameForm.ListMax >= 2) {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("教員の新規採用")
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("教員の新規採用")
                         + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
                     g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50f, 20, 0, 4, 8);
                     g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 50f, TITLE_HEIGHT, 0, 4, 8);
@@ -270,9 +270,9 @@ namespace form {
                     GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, 
                         resCom_.seb[0], 1, 18);
                 } else {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("教員採用"));
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("教員採用"));
                 }
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107,
+                GameView.AddTouch(g, 12, 219, 86, 3, 107,
                     1048576, TouchOption.Create(1, 1, 0));
                 GameForm.DrawBox(g, 17, 85, 219, 195);
                 g.SetColor(60, 100, 200);
@@ -300,13 +300,13 @@ namespace form {
                 // Five subject icons, 29 px apart, each showing the candidate's current value for
                 // subject m.
                 for (m = 0; m < 5; m++) {
-                    g.DrawImage(GameForm.imgDataIcon, 72 + 29 * m, 162f, 0 + 23 * m, 33, 23, TYPE_SAVE_MENU);
+                    g.DrawImage(GameForm.imgDataIcon, 72 + 29 * m, 162f, 0 + 23 * m, 33, 23, 12);
                     GameForm.DrawYen(g, 92 + 29 * m, 178,
                         GameForm.CallKamokuNow(GameForm.ZyuminIndex, m), 0, 1, 1);
                 }
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("指導力"), 28f, 162f);
-                g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, TITLE_HEIGHT, TYPE_TEST);
+                g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, TITLE_HEIGHT, 10);
                 GameForm.DrawYen(g, 50, 178, GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("給料"), 120f, 104f);
@@ -319,7 +319,7 @@ namespace form {
                 // The "hire" button touch area matches the highlighted 64x14 rectangle drawn just
                 // above it.
                 GameView.AddTouch(g, 3, 88, 197, 64, 14, 131072);
-                g.DrawImage(GameForm.imgMain, 149 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                g.DrawImage(GameForm.imgMain, 149 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, TITLE_HEIGHT, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("採用する"), 120f, 198f, 2);
             }
@@ -331,7 +331,7 @@ namespace form {
                 // The page count is (ListMax - 1) / 5 + 1. For 12 items that is 3. With ListMax 0
                 // it is still 1.
                 if ((GameForm.ListMax - 1) / 5 + 1 > 1) {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>に特別授業", GameForm.BillName[GameForm.BillIndex])
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("<0>に特別授業", GameForm.BillName[GameForm.BillIndex])
                         + " " + (GameForm.StatusX + 1) + "/" + ((GameForm.ListMax - 1) / 5 + 1));
                     g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50f, 20, 0, 4, 8);
                     g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50f, TITLE_HEIGHT, 0, 4, 8);
@@ -340,7 +340,7 @@ namespace form {
                     GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3, 53, 
                         resCom_.seb[0], 1, 18);
                 } else {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0>に特別授業", LT(GameForm.BillName_(GameForm.BillIndex))));
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("<0>に特別授業", LT(GameForm.BillName_(GameForm.BillIndex))));
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 179);
                 // select_ follows the highlighted row of the page (the rows' values are 0-4).
@@ -361,32 +361,32 @@ namespace form {
                     if (GameForm.StatusX * 5 + m < GameForm.ListMax) {
                         g.SetColor(30, 30, 30);
                         g.DrawString(GameForm.ZyugyoName[GameForm.List[GameForm.StatusX * 5 + m]], 
-                            28f, 106 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                            28f, 106 + TITLE_HEIGHT * m - 12);
                         //アイコン縦
                         g.DrawImage(GameForm.imgDataIcon, 140f, 106 + TITLE_HEIGHT * m - 15, 
                             TITLE_HEIGHT * GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]], 
                             TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
                         //授業の成果
                         g.DrawString(LT(GameForm.KenkyuString[GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]]]),
-                            162f, 106 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                            162f, 106 + TITLE_HEIGHT * m - 12);
                         // When a class costs more research points than are held in its category,
                         // the cost is passed as a negative number to DrawYen.
                         if (GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]] > 
                             GameForm.KenkyuPoint[GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]]]) {
                             GameForm.DrawYen(g, 208,
-                                106 + TITLE_HEIGHT * m - TYPE_TEST, -GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
+                                106 + TITLE_HEIGHT * m - 10, -GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
                                 0, 1);
                         } else {
                             GameForm.DrawYen(g, 208,
-                                106 + TITLE_HEIGHT * m - TYPE_TEST, GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
+                                106 + TITLE_HEIGHT * m - 10, GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
                                 0, 1);
                         }
                         // The touch value 131072 | m carries the row index in the low bits. 131072
                         // is bit 17, so m (0..4) never collides with it.
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | m,
+                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | m,
                             TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
                     } else {
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | m,
+                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | m,
                             TouchOption.Create().Margin(20,20,1,1));
                     }
                 }
@@ -394,7 +394,7 @@ namespace form {
                 // real list entry. A blank row would index past List.
                 if (GameForm.StatusX * 5 + GameForm.StatusY < GameForm.ListMax) {
                     for (m = 0; m < 5; m++) {
-                        g.DrawImage(GameForm.imgDataIcon, 50 + 29 * m, 182f, 0 + 23 * m, 33, 23, TYPE_SAVE_MENU);
+                        g.DrawImage(GameForm.imgDataIcon, 50 + 29 * m, 182f, 0 + 23 * m, 33, 23, 12);
                         // The marker appears only over subjects this class raises (ZyugyoKamokuUp
                         // > 0).
                         if (GameForm.ZyugyoKamokuUp[GameForm.List[GameForm.StatusX * 5 + GameForm.StatusY]][m] > 0) {
@@ -407,7 +407,7 @@ namespace form {
             // Mode 31 is a scrolling list of facilities to research, six rows visible. FormY is
             // the scroll offset and StatusY the row in view.
             if (GameForm.ModeForm == 31) {
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("新しい施設を研究"));
+                GameForm.DrawWindow(g, 220, 170, 11, LT("新しい施設を研究"));
                 GameForm.DrawBox(g, 17, 85, 219, 195);
                 // select_ and scrollValue_ hold the absolute selection and the scroll offset. They
                 // are re-read from GameForm only when either one changed.
@@ -419,9 +419,9 @@ namespace form {
                 // Lists of six or more items register the scrollbar with Flag(4). Shorter lists
                 // register it without.
                 if (GameForm.ListMax < 6) {
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax,6,131072));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax,6,131072));
                 } else {
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax,6,131072).Flag(4));
+                    GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax,6,131072).Flag(4));
                 }
                 g.SetColor(159, 189, 255);
                 g.FillRect(24f, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
@@ -435,7 +435,7 @@ namespace form {
                     if (GameForm.FormY + m < GameForm.ListMax) {
                         // Touch values use the absolute index (scrollValue_ + m), so a touch maps
                         // to the list item and not to the screen row.
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | scrollValue_ + m,
+                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | scrollValue_ + m,
                             TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0));
                         // p ends up as the last of the three point categories that cannot cover
                         // this item's cost. It is -1 when all three can.
@@ -450,7 +450,7 @@ namespace form {
                             g.SetColor(255, 30, 30);
                             for (i = 0; i < 3; i++) {
                                 if (GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i) > 0) {
-                                    GameForm.DrawYen(g, 150 + 28 * i, 106 + TITLE_HEIGHT * m - TYPE_TEST, -GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 
+                                    GameForm.DrawYen(g, 150 + 28 * i, 106 + TITLE_HEIGHT * m - 10, -GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 
                                         0, 1);
                                 }
                             }
@@ -459,12 +459,12 @@ namespace form {
                             for (i = 0; i < 3; i++) {
                                 if (GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i) > 0) {
                                     GameForm.DrawYen(g, 150 + 28 * i, 
-                                        106 + TITLE_HEIGHT * m - TYPE_TEST, GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 0, 1);
+                                        106 + TITLE_HEIGHT * m - 10, GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 0, 1);
                                 }
                             }
                         }
-                        g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + m]], 28f, 106 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
-                        g.DrawString(LT("Lv.") + GameForm.KentikuLevel[GameForm.List[GameForm.FormY + m]], 100f, 106 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                        g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + m]], 28f, 106 + TITLE_HEIGHT * m - 12);
+                        g.DrawString(LT("Lv.") + GameForm.KentikuLevel[GameForm.List[GameForm.FormY + m]], 100f, 106 + TITLE_HEIGHT * m - 12);
                     }
                 }
                 // The footer tells which point category is short for the selected item, or shows
@@ -488,12 +488,12 @@ namespace form {
             // page).
             if (GameForm.ModeForm == 32) {
                 if (GameForm.FormPageNow == 0) {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("新しい施設を研究"));
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("新しい施設を研究"));
                 } else {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("新しい施設の研究完了"));
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("新しい施設の研究完了"));
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 194);
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1048576, TouchOption.Create(1, 1, 0));
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 1048576, TouchOption.Create(1, 1, 0));
                 p = 0;
                 // KentikuKatati 1 and 2 shift the building 15 px right or left to adjust its
                 // placement.
@@ -617,8 +617,8 @@ namespace form {
                         g.DrawString(LT("決定キーで名前変更"), 120f, 162f, 2);
                         g.SetColor(159, 189, 255);
                         g.FillRect(138f, 84f, 64f, 14f);
-                        g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 87f, 66, 
-                            0, TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 12 % 2, 87f, 66, 
+                            0, TITLE_HEIGHT, 10);
                     }
                     // Each row's touch area is registered whether or not it is selected. Only the
                     // highlight and hint text depend on StatusY.
@@ -630,8 +630,8 @@ namespace form {
                         g.FillRect(138f, 109f, 64f, 14f);
                         g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 112f, 20, 0, 4, 8);
                         g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 112f, TITLE_HEIGHT, 0, 4, 8);
-                        g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 112f, 66, 
-                            0, TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 12 % 2, 112f, 66, 
+                            0, TITLE_HEIGHT, 10);
                     }
                     GameView.AddTouch(g, 3, 138, 110, 64, 14, 131073);
                     // Codes 28 and 27 are the left and right arrows of a row. They carry that
@@ -648,8 +648,8 @@ namespace form {
                         g.FillRect(138f, 134f, 64f, 14f);
                         g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 137f, 20, 0, 4, 8);
                         g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 137f, TITLE_HEIGHT, 0, 4, 8);
-                        g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 137f, 66, 
-                            0, TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 12 % 2, 137f, 66, 
+                            0, TITLE_HEIGHT, 10);
                     }
                     GameView.AddTouch(g, 3, 138, 135, 64, 14, 131074);
                     GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 137, 0, 8, 131074,
@@ -661,8 +661,8 @@ namespace form {
                         g.DrawString(LT("決定キーでゲーム開始"), 120f, 162f, 2);
                         g.SetColor(159, 189, 255);
                         g.FillRect(82f, 186f, 76f, 14f);
-                        g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 188f, 66, 0, 
-                            TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 12 % 2, 188f, 66, 0, 
+                            TITLE_HEIGHT, 10);
                     }
                     GameView.AddTouch(g, 3, 82, 186, 76, 14, 131075);
                     g.SetColor(60, 100, 200);
@@ -693,7 +693,7 @@ namespace form {
                     g.DrawImage(GameForm.imgYorokobi, 118f, 71f, 155, 92, 14, 28);
                     GameForm.DrawHuman(g, 28, 70, 65, 47, 3);
                     GameForm.DrawBox(g, 17, 90, 219, 183);
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 91, 3, 90, 262144,TouchOption.Create(1,6,131072));
+                    GameView.AddTouch(g, 12, 219, 91, 3, 90, 262144,TouchOption.Create(1,6,131072));
                     // The map list is fixed at 5 entries on every draw. The loop below therefore
                     // always reads List[FormY+0..4].
                     GameForm.MapVersionMax = 5;
@@ -712,12 +712,12 @@ namespace form {
                     }
                     g.SetColor(159, 189, 255);
                     g.FillRect(24f, 110 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
-                    g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 110 + TITLE_HEIGHT * GameForm.StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                    g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 12 % 2, 110 + TITLE_HEIGHT * GameForm.StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, 10);
                     for (m = 0; m < 5; m++) {
                         g.SetColor(30, 30, 30);
                         g.DrawString((m + 1) + "." + 
                             GameForm.MapFieldName[GameForm.List[GameForm.FormY + m]], 28f,
-                            110 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                            110 + TITLE_HEIGHT * m - 12);
                         // A map not yet cleared, whose previous map is also not cleared, shows
                         // "get by clearing a map". Only the map right after a cleared one, or the
                         // first map, shows plain "not cleared".
@@ -726,40 +726,40 @@ namespace form {
                                 if (GameForm.MapFieldClear[GameForm.List[GameForm.FormY + m - 1]] == 0) {
                                     g.SetColor(30, 30, 30);
                                     g.DrawString((m + 1) + "." + GameForm.MapFieldName[GameForm.List[GameForm.FormY + m]], 
-                                        28f, 110 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                                        28f, 110 + TITLE_HEIGHT * m - 12);
                                     g.SetColor(255, 30, 30);
                                     g.DrawString(LT("ﾏｯﾌﾟｸﾘｱでGET!!"), 
-                                        212f, 110 + TITLE_HEIGHT * m - TYPE_SAVE_MENU, 4);
-                                    GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                        212f, 110 + TITLE_HEIGHT * m - 12, 4);
+                                    GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
                                         TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
                                 } else {
                                     g.SetColor(255, 30, 30);
-                                    g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + TITLE_HEIGHT * m - TYPE_SAVE_MENU,
+                                    g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + TITLE_HEIGHT * m - 12,
                                         4);
-                                    GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                    GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
                                         TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
                                 }
                             } else {
                                 g.SetColor(255, 30, 30);
-                                g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + TITLE_HEIGHT * m - TYPE_SAVE_MENU,
+                                g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + TITLE_HEIGHT * m - 12,
                                     4);
-                                GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
                                         TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
                             }
                         } else {
                             // A cleared map shows its clear value as points.
                             g.SetColor(30, 30, 30);
                             g.DrawString(GameForm.Unit(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + m]], true) + "P " 
-                                 , 212f, 110 + TITLE_HEIGHT * m - TYPE_SAVE_MENU, 
+                                 , 212f, 110 + TITLE_HEIGHT * m - 12, 
                                 4);
-                                GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
                                         TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
                         }
                     }
                 } else if (GameForm.FormPageNow == 4) {
                     //学校の顔
                     GameForm.DrawBox(g, 17, 74, 219, 183);
-                    GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 75, 3, 106, 1048576, TouchOption.Create(1,1,0));
+                    GameView.AddTouch(g, 12, 219, 75, 3, 106, 1048576, TouchOption.Create(1,1,0));
                     g.DrawImage(GameForm.imgMain, 28, 83, 38, 68, 19, TITLE_HEIGHT);
                     g.SetColor(60, 100, 200);
                     g.DrawString(LT("学校名"), 54f, 85f);
@@ -783,7 +783,7 @@ namespace form {
                     g.SetColor(159, 189, 255);
                     if (GameForm.StatusY == 0) {
                         g.FillRect(104f, 84f, 100f, 14f);
-                        g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 86f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 12 % 2, 86f, 66, 0, TITLE_HEIGHT, 10);
                     } else if (GameForm.StatusY == 1) {
                         g.FillRect(157f, 109f, 46f, 14f);
                         g.DrawImage(GameForm.imgMain, 150 - GameForm.KeyAnimeT / 4 % 3, 112f, 20, 0, 4, 8);
@@ -794,7 +794,7 @@ namespace form {
                         g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 138f, TITLE_HEIGHT, 0, 4, 8);
                     } else if (GameForm.StatusY == 3) {
                         g.FillRect(82f, 186f, 76f, 14f);
-                        g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / TYPE_SAVE_MENU % 2, 188f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+                        g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 12 % 2, 188f, 66, 0, TITLE_HEIGHT, 10);
                     }
                     GameView.AddTouch(g, 3, 157, 109, 46, 14, 131073);
                     GameView.AddTouch(g, 3, 157, 135, 46, 14, 131074);
@@ -823,13 +823,13 @@ namespace form {
             // from whichever of ZyugyoIndex, GyouziIndex or KadaiIndex is set first (>= 0).
             if (GameForm.ModeForm == 34) {
                 if (GameForm.ZyugyoIndex >= 0) {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, GameForm.ZyugyoName[GameForm.ZyugyoIndex] + string.Empty);
+                    GameForm.DrawWindow(g, 220, 176, 11, GameForm.ZyugyoName[GameForm.ZyugyoIndex] + string.Empty);
                 } else if (GameForm.GyouziIndex >= 0) {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, LT("イベント"));
+                    GameForm.DrawWindow(g, 220, 176, 11, LT("イベント"));
                 } else if (GameForm.KadaiIndex >= 0) {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, LT("課題に挑戦"));
+                    GameForm.DrawWindow(g, 220, 176, 11, LT("課題に挑戦"));
                 } else {
-                    GameForm.DrawWindow(g, 220, 176, TYPE_TEST2, LT("イベント"));
+                    GameForm.DrawWindow(g, 220, 176, 11, LT("イベント"));
                 }
                 GameForm.DrawBox(g, 17, 66, 223, 212);
                 // Everything up to the speech bubbles is clipped to the 180x80 scene picture.
@@ -866,7 +866,7 @@ namespace form {
                 }
                 // In this scene mode the pair's pose shows the result: SceneGokaku 0, 1 or -1.
                 // Each enabled human of kind 1 is then drawn in a row going left, 18 px apart.
-                if (GameForm.SceneMode == TYPE_TEST2) {
+                if (GameForm.SceneMode == 11) {
                     p = 160; q = 108;
                     if (GameForm.SceneGokaku == 0) {
                         g.DrawImage(GameForm.imgYorokobi, p - 2 - 1, q - 3, 
@@ -942,10 +942,10 @@ namespace form {
                     }
                 }
                 for (m = 0; m < GameForm.HumanSceneMax; m++) {
-                    // Scene coordinates are stored scaled by TYPE_TEST. Dividing gives pixels, and
+                    // Scene coordinates are stored scaled by 10. Dividing gives pixels, and
                     // the -8 and -28 put the sprite's feet on that point.
-                    p = GameForm.HumanSceneX[arr_[m]] / TYPE_TEST - 8;
-                    q = GameForm.HumanSceneY[arr_[m]] / TYPE_TEST - 28;
+                    p = GameForm.HumanSceneX[arr_[m]] / 10 - 8;
+                    q = GameForm.HumanSceneY[arr_[m]] / 10 - 28;
                     // People whose feet (q + 26) are above SceneZenmenHumanY are drawn before the
                     // front wall part. The rest are drawn after it, in the loop below, so they
                     // appear in front of it.
@@ -980,8 +980,8 @@ namespace form {
                     g.DrawImage(GameForm.imgEvent[0], 30f, 108f, 0, 81, 180, 29); // 前面の壁の下部分
                 }
                 for (m = 0; m < GameForm.HumanSceneMax; m++) {
-                    p = GameForm.HumanSceneX[arr_[m]] / TYPE_TEST - 8;
-                    q = GameForm.HumanSceneY[arr_[m]] / TYPE_TEST - 28;
+                    p = GameForm.HumanSceneX[arr_[m]] / 10 - 8;
+                    q = GameForm.HumanSceneY[arr_[m]] / 10 - 28;
                     if (GameForm.SceneZenmenHumanY <= q + 26) {
                         if (GameForm.HumanSceneHuman[arr_[m]] >= 0) {
                             if (GameForm.HumanSyurui[GameForm.HumanSceneHuman[arr_[m]]] == 1) {
@@ -1015,7 +1015,7 @@ namespace form {
                     g.DrawImage(GameForm.imgEvent[0], 187f, 98f, 198, 41, 20, 41);
                 }
                 // Rows of backs of heads. Their positions depend on how many students there are
-                // (<=5, <=TYPE_TEST, <=15, more). SchoolBoy 100 draws all one sprite row, 0 draws
+                // (<=5, <=10, <=15, more). SchoolBoy 100 draws all one sprite row, 0 draws
                 // all the other, and any other value mixes the two.
                 if (GameForm.SceneHumanBack == 1) {
                     if(GameForm.SchoolBoy == 100){
@@ -1023,7 +1023,7 @@ namespace form {
                             g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                        } else if (GameForm.SchoolHumanMax[0] <= TYPE_TEST) {
+                        } else if (GameForm.SchoolHumanMax[0] <= 10) {
                             g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
@@ -1041,7 +1041,7 @@ namespace form {
                             g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, 0, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 0, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                        } else if (GameForm.SchoolHumanMax[0] <= TYPE_TEST) {
+                        } else if (GameForm.SchoolHumanMax[0] <= 10) {
                             g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 0, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, 0, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 0, 48, TITLE_HEIGHT);
@@ -1059,7 +1059,7 @@ namespace form {
                             g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 0, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                        } else if (GameForm.SchoolHumanMax[0] <= TYPE_TEST) {
+                        } else if (GameForm.SchoolHumanMax[0] <= 10) {
                             g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 0, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
                             g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 0, 48, TITLE_HEIGHT);
@@ -1088,8 +1088,8 @@ namespace form {
                 }
                 for (m = 0; m < GameForm.HumanSceneMax; m++) {
                     if(GameForm.HumanSceneFukiTime[arr_[m]] != 0){
-                        p = GameForm.HumanSceneX[arr_[m]] / TYPE_TEST - 8;
-                        q = GameForm.HumanSceneY[arr_[m]] / TYPE_TEST - 28 + GameForm.HumanSceneFukiY[arr_[m]];
+                        p = GameForm.HumanSceneX[arr_[m]] / 10 - 8;
+                        q = GameForm.HumanSceneY[arr_[m]] / 10 - 28 + GameForm.HumanSceneFukiY[arr_[m]];
                         // Bubble mode 0 is a normal speech bubble. Mode 2 is a built 44-px-wide
                         // bubble with an icon and an optional signed number.
                         if(GameForm.HumanSceneFukiMode[arr_[m]] == 0){
@@ -1110,7 +1110,7 @@ namespace form {
                             // px per digit (and the sign), so the icon and the number stay centred
                             // together.
                             if(GameForm.HumanSceneFukiPlus[arr_[m]] >= 1 || GameForm.HumanSceneFukiPlus[arr_[m]] < 0){
-                                v += TYPE_TEST;
+                                v += 10;
                                 s2 = JInteger.ToString(GameForm.HumanSceneFukiPlus[arr_[m]]);
                                 v += StringEx.Length(s2) * 8;
                                 if(GameForm.HumanSceneFukiPlus[arr_[m]] >= 0){
@@ -1180,10 +1180,10 @@ namespace form {
                     for (m = 0; m < 3; m++) {
                         g.SetColor(220, 240, 255);
                         g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                            120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - TYPE_SAVE_MENU);
+                            120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - 12);
                         g.SetColor(30, 70, 170);
                         g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                            120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i - TYPE_SAVE_MENU);
+                            120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i - 12);
                     }
                 } else {
                     // With centred captions and no dialog width to align to, the caption comes
@@ -1215,7 +1215,7 @@ namespace form {
                 }
                 // Per-category research gains bounce: ZyugyoUpTime indexes a 0..5..0 height table,
                 // clamped to its ends, and the value is drawn that many pixels higher.
-                if (GameForm.SceneMode == TYPE_TEST) {
+                if (GameForm.SceneMode == 10) {
                     if (GameForm.FormUnload == 0) {
                         g.SetColor(220, 240, 255);
                         g.DrawString(LT("<0>が開催されています",
@@ -1270,20 +1270,20 @@ namespace form {
                                         // Frames Max+20 to Max+30 are a pause with nothing shown.
                                         // After that the final subject values are shown. Before
                                         // it, each gain rolls up through a clip that opens 2 px
-                                        // per tick, up to TYPE_SAVE_MENU.
+                                        // per tick, up to 12.
                                         if(GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 20 && GameForm.SceneTimeNow <= GameForm.SceneTimeMax + 30){
                                             ;
                                         } else if(GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 30){
-                                            GameForm.DrawYen(g, GameForm.HumanSceneX[1 + c] / TYPE_TEST, q + 2
+                                            GameForm.DrawYen(g, GameForm.HumanSceneX[1 + c] / 10, q + 2
                                                     + TITLE_HEIGHT * n, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + c]], m), 0, -1, 1);
                                         } else {
                                             int ss_ = 1;
                                             ss_ = (int)GameForm.HumanSceneUpTime[1 + c][m] * 2;
-                                            if (ss_ > TYPE_SAVE_MENU) ss_ = TYPE_SAVE_MENU;
-                                            g.SetClip(0f, q + 2 + TITLE_HEIGHT * n + TYPE_SAVE_MENU - ss_, 240f, (ss_));
+                                            if (ss_ > 12) ss_ = 12;
+                                            g.SetClip(0f, q + 2 + TITLE_HEIGHT * n + 12 - ss_, 240f, (ss_));
                                             if(GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m] != 0){
-                                                GameForm.DrawYen(g, GameForm.HumanSceneX[1 + c] / TYPE_TEST, q + 2
-                                                    + TITLE_HEIGHT * n + TYPE_SAVE_MENU - ss_, GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m], 2, -1);
+                                                GameForm.DrawYen(g, GameForm.HumanSceneX[1 + c] / 10, q + 2
+                                                    + TITLE_HEIGHT * n + 12 - ss_, GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m], 2, -1);
                                             }
                                             g.ClearClip();
                                         }
@@ -1337,12 +1337,12 @@ namespace form {
                                 // 平均学力に変化は見当たりません。
                                 g.SetColor(30, 30, 30);
                                 g.DrawString(LT("平均学力の変化はありません"), 
-                                    120f, 221 - i3 - TYPE_SAVE_MENU, 2);
+                                    120f, 221 - i3 - 12, 2);
                             } else {
                                 // 平均学力を0とマイナスの反映場所
                                 g.SetColor(30, 30, 30);
                                 g.DrawString(LT("クラスの平均学力"), 
-                                    60f, 221 - i3 - TYPE_SAVE_MENU);
+                                    60f, 221 - i3 - 12);
                                 g.DrawImage(GameForm.imgMain, 177f, 214 - i3, 0, 138, 15, TITLE_HEIGHT);
                                 GameForm.DrawYen(g, 176, 211 - i3, c, 0, 1);
                             }
@@ -1396,7 +1396,7 @@ namespace form {
             // Mode 35 shows the newspaper, six lines per page. The page count is (KaiwaMax - 1) /
             // 6 + 1.
             if (GameForm.ModeForm == 35) {
-                GameForm.DrawWindow(g, 192, 186, TYPE_TEST2, LT("学校新聞")
+                GameForm.DrawWindow(g, 192, 186, 11, LT("学校新聞")
                     + " " + (GameForm.KaiwaPage + 1) + "/" + 
                     ((GameForm.KaiwaMax -1) / 6 + 1));
                 GameView.AddTouch(2);
@@ -1416,7 +1416,7 @@ namespace form {
                     // Lines past KaiwaMax are skipped, so the last page may show fewer than six.
                     if (GameForm.KaiwaMax > GameForm.KaiwaPage * 6 + m) {
                         g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 6 + m], 
-                        42, 114 + 18 * m - TYPE_SAVE_MENU);
+                        42, 114 + 18 * m - 12);
                     }
                 }
             }
@@ -1424,7 +1424,7 @@ namespace form {
             }
             // Mode 37 is a scrolling list of exam results, laid out like mode 31.
             if (GameForm.ModeForm == 37) {
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("進学就職試験の結果"));
+                GameForm.DrawWindow(g, 220, 170, 11, LT("進学就職試験の結果"));
                 GameForm.DrawBox(g, 17, 85, 219, 195);
                 if (GameForm.StatusY != select_ - scrollValue_ || 
                     GameForm.FormY != scrollValue_)
@@ -1432,7 +1432,7 @@ namespace form {
                     scrollValue_ = GameForm.FormY;
                     select_ = GameForm.StatusY + scrollValue_;
                 }
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144,TouchOption.Create(GameForm.ListMax,6,131072).Flag(4));
+                GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144,TouchOption.Create(GameForm.ListMax,6,131072).Flag(4));
                 g.SetColor(159, 189, 255);
                 g.FillRect(24f, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
                 g.SetColor(60, 100, 200);
@@ -1441,24 +1441,24 @@ namespace form {
                 for (m = 0; m < 6; m++) {
                     g.SetColor(30, 30, 30);
                     if (GameForm.FormY + m < GameForm.ListMax) {
-                        GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | scrollValue_ + m,
+                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | scrollValue_ + m,
                             TouchOption.Create().Margin(20,20,0,0));
                         // The face is clipped to 16x18, so only the head shows in the row.
-                        g.SetClip(27f, 94 + TITLE_HEIGHT * m - 13 + TYPE_SAVE_MENU - 4, 16f, 18f);
-                        GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * m - 13 + TYPE_SAVE_MENU - 4, 
+                        g.SetClip(27f, 94 + TITLE_HEIGHT * m - 13 + 12 - 4, 16f, 18f);
+                        GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * m - 13 + 12 - 4, 
                             (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + m]],
                             GameForm.HumanBody(GameForm.List[GameForm.FormY + m]), 3);
                         g.ClearClip();
                         //名前とか…
                         g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + m]]], 
-                            48f, 106 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                            48f, 106 + TITLE_HEIGHT * m - 12);
                         g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + m]]], 
-                            114f, 106 + TITLE_HEIGHT * m - TYPE_SAVE_MENU);
+                            114f, 106 + TITLE_HEIGHT * m - 12);
                         //合否（✕と〇）…
                         if(GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + m]] == 1){
-                            g.DrawImage(GameForm.imgMain, 186f, 106 + TITLE_HEIGHT * m - TYPE_TEST2, 73, 179, 21, TYPE_TEST2);
+                            g.DrawImage(GameForm.imgMain, 186f, 106 + TITLE_HEIGHT * m - 11, 73, 179, 21, 11);
                         } else {
-                            g.DrawImage(GameForm.imgMain, 180f, 106 + TITLE_HEIGHT * m - TYPE_TEST2, 95, 179, 31, TYPE_TEST2);
+                            g.DrawImage(GameForm.imgMain, 180f, 106 + TITLE_HEIGHT * m - 11, 95, 179, 31, 11);
                         }
                     }
                 }

@@ -11,7 +11,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 			Font fo = g.GetFont(null);
 			if(GameForm.ModeForm==47){
 				// 校舎の詳細(サブメニュー)
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("施設の詳細"));
+				GameForm.DrawWindow(g, 220, 170, 11, LT("施設の詳細"));
 
 
 				// dd is always 0 here, so every hint line guarded by it is drawn.
@@ -22,7 +22,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 
 				if(GameForm.KentikuMode[GameForm.KentikuIndex]==5){
 					GameForm.DrawBox(g, 17,85,219,195);
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
+					GameView.AddTouch(g, 12, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
 
 					g.SetColor(60,100,200);
 					g.DrawString(GameForm.KentikuName[GameForm.KentikuIndex], 32, 70);
@@ -93,7 +93,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 					g.DrawString(LT("効果をもたらす可能性がある"), 120, 174, 2);
 				}else if(GameForm.KentikuMode[GameForm.KentikuIndex]==6){
 					GameForm.DrawBox(g, 17,85,219,195);
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
+					GameView.AddTouch(g, 12, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
 
 					g.SetColor(60,100,200);
 					g.DrawString(LT("校門"), 120, 70, 2);
@@ -134,9 +134,9 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 
 					g.SetColor(60,100,200);
 
-				}else if(GameForm.KentikuPoint[GameForm.KentikuIndex]==TYPE_TEST2){
+				}else if(GameForm.KentikuPoint[GameForm.KentikuIndex]==11){
 					GameForm.DrawBox(g, 17,85,219,195);
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
+					GameView.AddTouch(g, 12, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
 
 					g.SetColor(60,100,200);
 					g.DrawString(GameForm.SchoolName+" "+GameForm.KentikuName[GameForm.KentikuIndex], 32, 70);
@@ -196,7 +196,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 
 				}else{
 					GameForm.DrawBox(g, 17,85,219,195);
-					GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
+					GameView.AddTouch(g, 12, 219, 86, 3, 108, 0x100000, TouchOption.Create(1,1,0));
 
 					g.SetColor(60,100,200);
 					// Facilities with a growth maximum of at least 1 show upkeep and a harvest
@@ -271,7 +271,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 
 						if(dd==0){
 							g.SetColor(60,100,200);
-							if(GameForm.KentikuPoint[GameForm.KentikuIndex]==TYPE_TEST){
+							if(GameForm.KentikuPoint[GameForm.KentikuIndex]==10){
 								g.DrawString(LT("周囲の環境によって何かが育つ"), 120, 198, 2);
 							}else if(GameForm.KentikuPoint[GameForm.KentikuIndex]==35){
 								g.DrawString(LT("成長すると 卵 が収穫されます"), 120, 174, 2);
@@ -334,17 +334,17 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 							if(seikaku>=0){
 								for(jj=0;jj<seikaku;jj++){
 									if(jj>0){
-										g.DrawImage(GameForm.imgMain, 114+19*ii+TYPE_TEST, 180-jj*7, 223,66,8,8);
+										g.DrawImage(GameForm.imgMain, 114+19*ii+10, 180-jj*7, 223,66,8,8);
 									}else{
-										g.DrawImage(GameForm.imgMain, 114+19*ii+TYPE_TEST, 180-jj*7, 223,66,8,9);
+										g.DrawImage(GameForm.imgMain, 114+19*ii+10, 180-jj*7, 223,66,8,9);
 									}
 								}
 							}else{
 								for(jj=0;jj<-seikaku;jj++){
 									if(jj>0){
-										g.DrawImage(GameForm.imgMain, 114+19*ii+TYPE_TEST, 180-jj*7, 223,76,8,8);
+										g.DrawImage(GameForm.imgMain, 114+19*ii+10, 180-jj*7, 223,76,8,8);
 									}else{
-										g.DrawImage(GameForm.imgMain, 114+19*ii+TYPE_TEST, 180-jj*7, 223,76,8,9);
+										g.DrawImage(GameForm.imgMain, 114+19*ii+10, 180-jj*7, 223,76,8,9);
 									}
 								}
 							}
@@ -376,9 +376,9 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 			if(GameForm.ModeForm==48){ //クリアポイント計算
 				int ww;
 				// 校舎の詳細(サブメニュー)
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("ｸﾘｱﾎﾟｲﾝﾄの計算"));
+				GameForm.DrawWindow(g, 220, 170, 11, LT("ｸﾘｱﾎﾟｲﾝﾄの計算"));
 				GameForm.DrawBox(g, 17,85,219,194);
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x100000, TouchOption.Create(1,1,0));
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x100000, TouchOption.Create(1,1,0));
 
 				ww=0;
 
@@ -429,7 +429,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						g.FillRect(166,197,46,14);
 						GameView.AddTouch(g, 3, 166,197,46,14, 0x20000);
 
-						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,10);
 						g.SetColor(30,30,30);
 						g.DrawString(LT("次へ >>"),168,198);
 						g.ClearClip();
@@ -464,7 +464,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						g.FillRect(136,197,76,14);
 						GameView.AddTouch(g, 3, 136,197,76,14, 0x20000);
 
-						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,TYPE_TEST);
+						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,10);
 						g.SetColor(30,30,30);
 						g.DrawString(LT("おつかれさま"),138,198);
 
@@ -480,11 +480,11 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 				if(GameForm.DreamPoint[GameForm.HumanDream[GameForm.HumanIndex]]==0){
 
 					// サブメニュー
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("<0> 初の進路変更",GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
+					GameForm.DrawWindow(g, 220, 170, 11, LT("<0> 初の進路変更",GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 				}else{
 
 					// サブメニュー
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, 
+					GameForm.DrawWindow(g, 220, 170, 11, 
 						LT("<0> <1>から変更",
 							GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]+"\t"+
 							GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]]));
@@ -500,7 +500,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 					scrollValue_=GameForm.FormY;
 					select_=GameForm.StatusY + scrollValue_;
 				}
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 1<<18, TouchOption.Create(GameForm.ListMax,6,0x20000 ).Flag(4) );
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 1<<18, TouchOption.Create(GameForm.ListMax,6,0x20000 ).Flag(4) );
 							
 				g.SetColor(159,189,255);
 				g.FillRect(24,106+TITLE_HEIGHT*GameForm.StatusY-13,189,14);
@@ -529,21 +529,21 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						// of TITLE_HEIGHT, giving the row a different touch behaviour when the
 						// list cannot scroll.
 						if(GameForm.ListMax<6){
-							GameView.AddTouch(g, TYPE_TEST2, 24,106+TITLE_HEIGHT*ii-13-1,189,TITLE_HEIGHT, 0x20000| ( scrollValue_+ii),
+							GameView.AddTouch(g, 11, 24,106+TITLE_HEIGHT*ii-13-1,189,TITLE_HEIGHT, 0x20000| ( scrollValue_+ii),
 								TouchOption.Create(20).Margin(20,20,0,0));
 						}else{
-							GameView.AddTouch(g, TYPE_TEST2, 24,106+TITLE_HEIGHT*ii-13-1,189,TITLE_HEIGHT, 0x20000| ( scrollValue_+ii),
+							GameView.AddTouch(g, 11, 24,106+TITLE_HEIGHT*ii-13-1,189,TITLE_HEIGHT, 0x20000| ( scrollValue_+ii),
 								TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0));
 						}
 						g.SetColor(60,100,200);
-						g.DrawString(YEN("万",GameForm.DreamNenpo[GameForm.List[GameForm.FormY+ii]]), 138, 106+TITLE_HEIGHT*ii-TYPE_SAVE_MENU, 4);
+						g.DrawString(YEN("万",GameForm.DreamNenpo[GameForm.List[GameForm.FormY+ii]]), 138, 106+TITLE_HEIGHT*ii-12, 4);
 
 						if(GameForm.List[GameForm.FormY+ii]==GameForm.HumanDream[GameForm.HumanIndex]){
 							g.SetColor(30,30,255);
 						}else{
 							g.SetColor(30,30,30);
 						}
-						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY+ii]], 28, 106+TITLE_HEIGHT*ii-TYPE_SAVE_MENU);
+						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY+ii]], 28, 106+TITLE_HEIGHT*ii-12);
 
 						jj=(GameForm.CallHuamnDreamPer(GameForm.HumanIndex,GameForm.List[GameForm.FormY+ii],0));
 						g.DrawImage(GameForm.imgMain,151,106+TITLE_HEIGHT*ii-8,0,115,33,5);
@@ -582,9 +582,9 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 			if(GameForm.ModeForm==50){ //先生のランク上げ
 				
 				// サブメニュー
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("ﾎﾟｲﾝﾄの割り振り"));
+				GameForm.DrawWindow(g, 220, 170, 11, LT("ﾎﾟｲﾝﾄの割り振り"));
 
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x100000, TouchOption.Create(1,1,0));
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x100000, TouchOption.Create(1,1,0));
 
 				GameForm.DrawBox(g, 17,85,219,195);
 				g.SetColor(60,100,200);
@@ -626,7 +626,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 				}else{
 					g.SetColor(159,189,255);
 					g.FillRect(94,197,52,14);
-					g.DrawImage(GameForm.imgMain,143+GameForm.KeyAnimeT/6%3,201,66,0,TITLE_HEIGHT,TYPE_TEST);
+					g.DrawImage(GameForm.imgMain,143+GameForm.KeyAnimeT/6%3,201,66,0,TITLE_HEIGHT,10);
 				}
 				GameView.AddTouch(g, 3, 94 ,199,52,14,0x20005);
 				
@@ -640,7 +640,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						, 0x20000|ii, TouchOption.Create().ExtendValues(0x10000+16).Margin(45,25,15,15));
 					GameView.AddTouch(g, 27, 200+GameForm.KeyAnimeT/4%3,91+21*ii+1,0,8  
 					                  , 0x20000|ii, TouchOption.Create().ExtendValues(0x10000+18).Margin(25,45,15,15));
-					g.DrawImage(GameForm.imgDataIcon,126,91+21*ii,23*ii,33,23,TYPE_SAVE_MENU);
+					g.DrawImage(GameForm.imgDataIcon,126,91+21*ii,23*ii,33,23,12);
 					
 					// Subjects with no points added yet are drawn in style 1, and raised ones in
 					// style 0, so the change stands out.

@@ -41,7 +41,7 @@ namespace form
 			g.DrawRect(tx - 1 + 1, ty - 1 + 1, (Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, (temphei - 2) * GameForm.MenuSubTime / 3 - 1);
 			loop = 0;
 			while (loop < T_Menu.Length) {
-				g.DrawScaledImage(GameForm.imgMain, tx, ty + 20 * temp_width / 100 * loop, (Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, 20 * temp_width / 100 * GameForm.MenuSubTime / 3, 0, TYPE_TEST, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
+				g.DrawScaledImage(GameForm.imgMain, tx, ty + 20 * temp_width / 100 * loop, (Jp() ? 73 : 80) * GameForm.MenuSubTime / 3, 20 * temp_width / 100 * GameForm.MenuSubTime / 3, 0, 10, 73 * GameForm.MenuSubTime / 3, 20 * GameForm.MenuSubTime / 3);
 
 				// The touch id carries bit 17 plus the row index, so the row can be read back from
 				// the low bits.
@@ -59,13 +59,13 @@ namespace form
 				} else {
 					g.SetColor(60, 40, 10);
 				}
-				g.DrawString(LF("11,-3,+1"), T_Menu[loop], tx + TYPE_TEST, ty + 1 + 20 * temp_width / 100 * loop + TYPE_SAVE_MENU + 4 - TYPE_SAVE_MENU + 3);
+				g.DrawString(LF("11,-3,+1"), T_Menu[loop], tx + 10, ty + 1 + 20 * temp_width / 100 * loop + 12 + 4 - 12 + 3);
 				loop += 1;
 			}
 			canvas_.SetLinearFilterEnable(be);
 			// KeyAnimeT / 6 % 2 shifts the cursor by one pixel every six frames, which makes it
 			// bob.
-			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (Jp() ? 73 : 80) + GameForm.KeyAnimeT / 6 % 2 + 1, ty + 1 + TStatusY * (20 * temp_width / 100) + 4, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (Jp() ? 73 : 80) + GameForm.KeyAnimeT / 6 % 2 + 1, ty + 1 + TStatusY * (20 * temp_width / 100) + 4, 66, 0, TITLE_HEIGHT, 10);
 			g.SetOrigin(ox, oy);
 		}
 
@@ -359,7 +359,7 @@ namespace form
 						return Push(dialog_);
 					}
 					return apdat_.RemoveAllMenuForms();
-				} else if (apdat_.IsPushSoftLabel(TYPE_TEST2)) {
+				} else if (apdat_.IsPushSoftLabel(11)) {
 					dialog_ = MakeDialog(LT("<0>カイロパークへ接続します", (bririlin.common.cfg.Config.APPLI_TYPE == 0) ? LT("ゲームを終了して\n") : string.Empty), BUTTONSTR_HAI_IIE);
 					dialog_.dialogId_ = 99;
 					return Push(dialog_);

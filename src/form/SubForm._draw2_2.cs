@@ -14,15 +14,15 @@ namespace form
 			{
 				if (GameForm.ZyugyoIndex >= 0)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("<0>の結果", GameForm.ZyugyoName[GameForm.ZyugyoIndex]));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>の結果", GameForm.ZyugyoName[GameForm.ZyugyoIndex]));
 				}
 				else if (GameForm.GyouziIndex >= 0)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("<0>の結果", GameForm.GyouziName[GameForm.GyouziIndex]));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>の結果", GameForm.GyouziName[GameForm.GyouziIndex]));
 				}
 				else
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("イベントの結果"));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("イベントの結果"));
 				}
 
 				GameForm.DrawBox(g, 17, 85, 219, 195);
@@ -36,7 +36,7 @@ namespace form
 					select_ = GameForm.StatusY + scrollValue_;
 				}
 
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[] { GameForm.TParaHumanListMax, 6 }));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(new int[] { GameForm.TParaHumanListMax, 6 }));
 
 				for (int n = 0; n <= 3; n++)
 				{
@@ -53,7 +53,7 @@ namespace form
 				bool _flag = false;
 				for (int n = 0; n <= 4; n++)
 				{
-					int[] _table = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, TYPE_TEST };
+					int[] _table = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
 
 					// The reveal animation follows FormTime, clamped to the last table index. The
 					// clip height grows 0,1,…,9 and then stays at the final entry, so the numbers
@@ -69,8 +69,8 @@ namespace form
 
 						// Clip the portrait to a 16x18 cell so the body sprite does not bleed into
 						// the neighbouring rows.
-						g.SetClip(27, -4 + 94 + TITLE_HEIGHT * n - 13 + TYPE_SAVE_MENU, 16, 18);
-						GameForm.DrawHuman(g, 27, -4 + 94 + TITLE_HEIGHT * n - 13 + TYPE_SAVE_MENU,
+						g.SetClip(27, -4 + 94 + TITLE_HEIGHT * n - 13 + 12, 16, 18);
+						GameForm.DrawHuman(g, 27, -4 + 94 + TITLE_HEIGHT * n - 13 + 12,
 							GameForm.HumanFace[GameForm.TParaHumanList[GameForm.FormY + n]],
 							GameForm.HumanBody(GameForm.TParaHumanList[GameForm.FormY + n]),
 							3);
@@ -78,7 +78,7 @@ namespace form
 
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.TParaHumanList[GameForm.FormY + n]]]
-							, 48, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU);
+							, 48, 106 + TITLE_HEIGHT * n - 12);
 
 						{
 							// The clip window starts _y pixels above the baseline, so only the
@@ -108,8 +108,8 @@ namespace form
 			#region kadai
 			if (GameForm.ModeForm == 39)
 			{
-				if (GameForm.FormPageNow == 0) GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("設置されている学科"));
-				else GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("どの課題に挑戦しますか"));
+				if (GameForm.FormPageNow == 0) GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("設置されている学科"));
+				else GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("どの課題に挑戦しますか"));
 
 				GameForm.DrawBox(g, 17, 85, 219, 179);
 
@@ -127,11 +127,11 @@ namespace form
 				// bar is registered without it.
 				if (GameForm.ListMax > 5)
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 91, 0x40000, TouchOption.Create(new int[] { GameForm.ListMax, 5, 0x20000 }).Flag(4));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 91, 0x40000, TouchOption.Create(new int[] { GameForm.ListMax, 5, 0x20000 }).Flag(4));
 				}
 				else
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 91, 0x40000, TouchOption.Create(new int[] { GameForm.ListMax, 5, 0x20000 }));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 91, 0x40000, TouchOption.Create(new int[] { GameForm.ListMax, 5, 0x20000 }));
 				}
 
 				if (GameForm.FormPageNow == 0)
@@ -176,9 +176,9 @@ namespace form
 					{
 						// Each row registers a touch id of 0x20000 or'd with its absolute index
 						// (scroll offset + row).
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
+						surface.GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.KadaiName[GameForm.List[GameForm.FormY + n]][0], 28, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU);
+						g.DrawString(GameForm.KadaiName[GameForm.List[GameForm.FormY + n]][0], 28, 106 + TITLE_HEIGHT * n - 12);
 
 						if (GameForm.FormPageNow == 0)
 						{
@@ -190,18 +190,18 @@ namespace form
 							{
 								_exp += GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + n]][m];
 							}
-							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU, 4);
+							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + TITLE_HEIGHT * n - 12, 4);
 
 							// Empty markers are drawn for every possible level, then filled
 							// markers are drawn over them up to the current level.
 							for (int m = 0; m < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + TYPE_SAVE_MENU * m, 106 + TITLE_HEIGHT * n - TYPE_TEST2, 159, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 159, 13, 11, 10);
 							}
 
 							for (int m = 0; m < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + TYPE_SAVE_MENU * m, 106 + TITLE_HEIGHT * n - TYPE_TEST2, 170, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 170, 13, 11, 10);
 							}
 						}
 						else if (GameForm.FormPageNow == 1)
@@ -210,16 +210,16 @@ namespace form
 							// each level above 1. With a base of 1000 at level 3: 1000 * 200 / 100
 							// = 2000.
 							int _exp = GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + n]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + n]] - 1) * 50) / 100;
-							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU, 4);
+							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + TITLE_HEIGHT * n - 12, 4);
 
 							for (int m = 0; m < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + TYPE_SAVE_MENU * m, 106 + TITLE_HEIGHT * n - TYPE_TEST2, 159, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 159, 13, 11, 10);
 							}
 
 							for (int m = 0; m < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + TYPE_SAVE_MENU * m, 106 + TITLE_HEIGHT * n - TYPE_TEST2, 170, 13, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 170, 13, 11, 10);
 							}
 						}
 					}
@@ -228,7 +228,7 @@ namespace form
 
 				// カーソル表示
 				g.DrawImage(GameForm.imgMain, 211 + (GameForm.KeyAnimeT / 6) % 3,
-					106 + TITLE_HEIGHT * GameForm.StatusY - TYPE_TEST, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					106 + TITLE_HEIGHT * GameForm.StatusY - 10, 66, 0, TITLE_HEIGHT, 10);
 
 				#region 課題詳細
 				if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax)
@@ -267,8 +267,8 @@ namespace form
 							GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]] < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + GameForm.StatusY]]) 
 						{
 							// The next level's marker blinks on and off as KeyAnimeT advances.
-							if ((GameForm.KeyAnimeT / TYPE_SAVE_MENU) % 2 == 0)
-								g.DrawImage(GameForm.imgFuki, 88 + TYPE_SAVE_MENU * GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]], 106 + TITLE_HEIGHT * GameForm.StatusY - TYPE_TEST2, 170, 13, TYPE_TEST2, TYPE_TEST);
+							if ((GameForm.KeyAnimeT / 12) % 2 == 0)
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]], 106 + TITLE_HEIGHT * GameForm.StatusY - 11, 170, 13, 11, 10);
 						}
 
 						g.SetColor(30, 30, 30);
@@ -302,7 +302,7 @@ namespace form
 			#region seiseki
 			if (GameForm.ModeForm == 41)
 			{
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("過去 5年の成績推移"));
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("過去 5年の成績推移"));
 
 				// These are the arrow touch zones. They shift with the same 0–2 pixel bob as the
 				// arrows.
@@ -310,7 +310,7 @@ namespace form
 				surface.GameView.AddTouch(g, 1, 0 + 200 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x100000, TouchOption.Create(new int[] { 1,1,0 }));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x100000, TouchOption.Create(new int[] { 1,1,0 }));
 
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LT("平均点と全国順位") + " ", 
@@ -347,8 +347,8 @@ namespace form
 					// 40.
 					int _hyosu = 80 * GameForm.SchoolSeiseki[n] / 500;
 
-				g.DrawImage(GameForm.imgFire, 186 - n * TYPE_TEST, 180 - _hyosu, 40, 0, 7, _hyosu);
-					surface.GameView.AddTouch(g, 29, 186 - n * TYPE_TEST, 100, 7, 80, 0xf0000 | n, TouchOption.Create().Margin(2,2,15,35));
+				g.DrawImage(GameForm.imgFire, 186 - n * 10, 180 - _hyosu, 40, 0, 7, _hyosu);
+					surface.GameView.AddTouch(g, 29, 186 - n * 10, 100, 7, 80, 0xf0000 | n, TouchOption.Create().Margin(2,2,15,35));
 				}
 
 				for (int n = 0; n <= GameForm.SchoolSeiseki.Length - 1; n++)
@@ -358,7 +358,7 @@ namespace form
 					// means no data for that year.
 					if (n <= GameForm.SchoolSeiseki.Length - 2)
 						if (GameForm.SchoolRank[n + 1] != 0)
-							g.DrawLine(186-n*TYPE_TEST+2 + 1, 94 + 5 + 80 * GameForm.SchoolRank[n] / 200 + 1, 186-(n+1)*TYPE_TEST+2 + 1, 94+5 + 80 * GameForm.SchoolRank[n+1] / 200+1, 2);
+							g.DrawLine(186-n*10+2 + 1, 94 + 5 + 80 * GameForm.SchoolRank[n] / 200 + 1, 186-(n+1)*10+2 + 1, 94+5 + 80 * GameForm.SchoolRank[n+1] / 200+1, 2);
 				}
 
 				for (int n = 0; n <= GameForm.SchoolSeiseki.Length - 1; n++)
@@ -367,15 +367,15 @@ namespace form
 					{
 						int _hyosu = 80 * GameForm.SchoolRank[n] / 200;
 						g.SetColor(30, 30, 255);
-						g.FillRect(186 - n * TYPE_TEST + 2, 94 + 5 + _hyosu, 3, 3);
+						g.FillRect(186 - n * 10 + 2, 94 + 5 + _hyosu, 3, 3);
 						g.SetColor(255, 255, 255);
-						g.FillRect(186 - n * TYPE_TEST + 2 + 1, 94 + 5 + _hyosu + 1, 1, 1);
+						g.FillRect(186 - n * 10 + 2 + 1, 94 + 5 + _hyosu + 1, 1, 1);
 					}
 				}
 
 				// The selection marker sits under bar StatusX and uses the same spacing as the
 				// bars.
-				g.DrawImage(GameForm.imgMain, 186 - GameForm.StatusX * TYPE_TEST - 1, 183 + (GameForm.KeyAnimeT / 4) % 3, 82, 4, 8, 4);
+				g.DrawImage(GameForm.imgMain, 186 - GameForm.StatusX * 10 - 1, 183 + (GameForm.KeyAnimeT / 4) % 3, 82, 4, 8, 4);
 
 				g.SetColor(30, 30, 30);
                 g.FillRect(25, 200, 9, 9);
@@ -430,7 +430,7 @@ namespace form
 			#region spot
 			if (GameForm.ModeForm == 42)
 			{
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("人気ｽﾎﾟｯﾄ辞典") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("人気ｽﾎﾟｯﾄ辞典") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 
 				g.DrawImage(GameForm.imgMain, 30 - (GameForm.KeyAnimeT / 4) % 3, 50, 20, 0, 4, 8);
 				g.DrawImage(GameForm.imgMain, 210 + (GameForm.KeyAnimeT / 4) % 3, 50, TITLE_HEIGHT, 0, 4, 8);
@@ -438,7 +438,7 @@ namespace form
 				surface.GameView.AddTouch(g, 1, 210 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }));
 
 				// StatusX pages through List one entry at a time, as the "n/ListMax" title shows.
 				int _senmon = GameForm.List[GameForm.StatusX];
@@ -458,7 +458,7 @@ namespace form
 							if (GameForm.KentikuEnabled[_point] >= 2) _ready[n] = 1;
 						}
 						else if (GameForm.KentikuMode[_point] == 5) _ready[n] = 1;
-						else if (GameForm.KentikuPoint[_point] == TYPE_SAVE_MENU) _ready[n] = 1;
+						else if (GameForm.KentikuPoint[_point] == 12) _ready[n] = 1;
 						else if (GameForm.KentikuPoint[_point] == 14) _ready[n] = 1;
 						else if (GameForm.KentikuPoint[_point] == 55 && GameForm.KentikuEnabled[_point] >= 2) _ready[n] = 1;
 					}
@@ -591,14 +591,14 @@ namespace form
 					{
 						for (int m = 0; m < _power; m++)
 						{
-							g.DrawImage(GameForm.imgMain, 122 + 23 * n + TYPE_TEST, 180 - m * 7, 223, 66, 8, m > 0 ? 8 : 9);
+							g.DrawImage(GameForm.imgMain, 122 + 23 * n + 10, 180 - m * 7, 223, 66, 8, m > 0 ? 8 : 9);
 						}
 					}
 					else if (_power < 0)
 					{
 						for (int m = 0; m < -_power; m++)
 						{
-							g.DrawImage(GameForm.imgMain, 122 + 23 * n + TYPE_TEST, 180 - m * 7, 223, 76, 8, m > 0 ? 8 : 9);
+							g.DrawImage(GameForm.imgMain, 122 + 23 * n + 10, 180 - m * 7, 223, 76, 8, m > 0 ? 8 : 9);
 						}
 					}
 				}
@@ -622,7 +622,7 @@ namespace form
 				// BillIndex is set again on every frame from StatusX, so anything else that reads
 				// it sees the class shown here.
 				GameForm.BillIndex = GameForm.TClassList[GameForm.StatusX];
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("<0>の生徒", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex])));
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>の生徒", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex])));
 
 				if (GameForm.TClassListMax > 1)
 				{
@@ -635,7 +635,7 @@ namespace form
 				int _top = 110;
 				int _row = _top + 26;
 				GameForm.DrawBox(g, 17, _top + 3, 219, _top + 83);
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, _top + 4, 3, 78, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }));
+				surface.GameView.AddTouch(g, 12, 219, _top + 4, 3, 78, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }));
 
 				g.SetColor(60, 100, 200);
 
@@ -659,20 +659,20 @@ namespace form
 				{
 					g.SetColor(159, 189, 255);
 					g.FillRect(25, _row + TITLE_HEIGHT * GameForm.StatusY - 13, 188, 14);
-					g.DrawImage(GameForm.imgMain, 211 + (GameForm.KeyAnimeT / 6) % 3, _row + TITLE_HEIGHT * GameForm.StatusY - TYPE_TEST, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, 211 + (GameForm.KeyAnimeT / 6) % 3, _row + TITLE_HEIGHT * GameForm.StatusY - 10, 66, 0, TITLE_HEIGHT, 10);
 				}
 				else if (GameForm.StatusY == 4)
 				{
 					g.SetColor(159, 189, 255);
 					g.FillRect(70, 197, 100, 14);
-					g.DrawImage(GameForm.imgMain, 167 + (GameForm.KeyAnimeT / 6) % 3, 201, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, 167 + (GameForm.KeyAnimeT / 6) % 3, 201, 66, 0, TITLE_HEIGHT, 10);
 				}
 
 				// A negative BillGoBack shows the no-road warning in place of the column headers.
 				if (GameForm.BillGoBack[GameForm.BillIndex] < 0)
 				{
 					g.SetColor(255, 30, 30);
-					g.DrawString(MyFormBase.LT("正門と道がつながっていません"), 120, _top - TYPE_SAVE_MENU, 2);
+					g.DrawString(MyFormBase.LT("正門と道がつながっていません"), 120, _top - 12, 2);
 				}
 				else
 				{
@@ -680,7 +680,7 @@ namespace form
 					{
 						for (int n = 0; n <= 4; n++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, 45 + 27 * n, _top - TYPE_TEST2, 0 + 23 * n, 33, 23, TYPE_SAVE_MENU);
+							g.DrawImage(GameForm.imgDataIcon, 45 + 27 * n, _top - 11, 0 + 23 * n, 33, 23, 12);
 						}
 					}
 					else
@@ -692,7 +692,7 @@ namespace form
 					}
 
 					g.SetColor(60, 100, 200);
-					g.DrawString(MyFormBase.LT("成績"), 198, _top - TYPE_SAVE_MENU, 2);
+					g.DrawString(MyFormBase.LT("成績"), 198, _top - 12, 2);
 					g.FillRect(180, 123, 1, 62);
 				}
 
@@ -704,7 +704,7 @@ namespace form
 				int _count = 0;
 				for (int n = 0; n < GameForm.BillInMax[GameForm.BillIndex]; n++)
 				{
-					int _yenY = _top + 4 + TYPE_SAVE_MENU + TITLE_HEIGHT * n;
+					int _yenY = _top + 4 + 12 + TITLE_HEIGHT * n;
 
 					if (GameForm.BillHuman[GameForm.BillIndex][n] >= 0)
 					{
@@ -712,8 +712,8 @@ namespace form
 						// this list.
 						GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][n];
 
-						g.SetClip(24, _row + TITLE_HEIGHT * n - TYPE_SAVE_MENU - 5, 16, 18);
-						GameForm.DrawHuman(g, 24, _row + TITLE_HEIGHT * n - TYPE_SAVE_MENU - 5,
+						g.SetClip(24, _row + TITLE_HEIGHT * n - 12 - 5, 16, 18);
+						GameForm.DrawHuman(g, 24, _row + TITLE_HEIGHT * n - 12 - 5,
 							GameForm.HumanFace[GameForm.HumanIndex],
 							GameForm.HumanBody(GameForm.HumanIndex),
 							3,
@@ -739,7 +739,7 @@ namespace form
 						{
 							if (GameForm.HumanStatus[GameForm.HumanIndex] < 0) g.SetColor(255, 30, 30);
 							else g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 43, _row + TITLE_HEIGHT * n - TYPE_SAVE_MENU);
+							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 43, _row + TITLE_HEIGHT * n - 12);
 
 							for (int m = 0; m <= 3; m++)
 							{
@@ -761,7 +761,7 @@ namespace form
 					else
 					{
 						g.SetColor(96, 96, 96);
-						g.DrawString(MyFormBase.LT("空き"), 43, _row + TITLE_HEIGHT * n - TYPE_SAVE_MENU);
+						g.DrawString(MyFormBase.LT("空き"), 43, _row + TITLE_HEIGHT * n - 12);
 					}
 				}
 
@@ -781,7 +781,7 @@ namespace form
 			{
 				// The page count rounds up. ListMax 11 gives 3 pages, and ListMax 0 still gives 1.
 				int _pageMax = (GameForm.ListMax - 1) / 5 + 1;
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("行事開催") + " " + (GameForm.StatusX + 1) + "/" + _pageMax);
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("行事開催") + " " + (GameForm.StatusX + 1) + "/" + _pageMax);
 
 				if (_pageMax > 1)
 				{
@@ -808,16 +808,16 @@ namespace form
 					{
 						// The touch id here uses scrollValue_, while the row text below is indexed
 						// by page.
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+						surface.GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
 
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.ZyugyoName[GameForm.List[_index]], 28, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU);
-						g.DrawString(MyFormBase.LT("<0>回", GameForm.ZyugyoKaisai[GameForm.List[_index]]), 134, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU, 4);
+						g.DrawString(GameForm.ZyugyoName[GameForm.List[_index]], 28, 106 + TITLE_HEIGHT * n - 12);
+						g.DrawString(MyFormBase.LT("<0>回", GameForm.ZyugyoKaisai[GameForm.List[_index]]), 134, 106 + TITLE_HEIGHT * n - 12, 4);
 
 						// The cost turns red when it exceeds the available funds.
 						if (GameForm.ZyugyoHiyou[GameForm.List[_index]] <= GameForm.Shikin) g.SetColor(30, 30, 30);
 						else g.SetColor(255, 30, 30);
-						g.DrawString(MyFormBase.YEN(GameForm.ZyugyoHiyou[GameForm.List[_index]]), 212, 106 + TITLE_HEIGHT * n - TYPE_SAVE_MENU, 4);
+						g.DrawString(MyFormBase.YEN(GameForm.ZyugyoHiyou[GameForm.List[_index]]), 212, 106 + TITLE_HEIGHT * n - 12, 4);
 					}
 				}
 
@@ -842,10 +842,10 @@ namespace form
 			#region levelup
 			if (GameForm.ModeForm == 46)
 			{
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("施設のﾚﾍﾞﾙｱｯﾌﾟ"));
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("施設のﾚﾍﾞﾙｱｯﾌﾟ"));
 				GameForm.DrawBox(g, 17, 85, 219, 194);
 
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 106, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }));
 
 				int _katati = 0;
 				if (GameForm.KentikuKatati[GameForm.KentikuIndex] == 1) _katati = 15;

@@ -348,8 +348,8 @@ namespace form {
                 GameForm.FormY = 0;
 
                 // This fills GameForm.List with 0 to 9 and relies on GameForm.List holding at
-                // least TYPE_TEST (10) entries.
-                for (int cc = 0; cc < TYPE_TEST; cc++) {
+                // least 10 entries.
+                for (int cc = 0; cc < 10; cc++) {
                     GameForm.List[GameForm.ListMax++] = cc;
                 }
 
