@@ -250,8 +250,8 @@ namespace form
                 if (cr == 1)
                 {
                     KeyCameraTime++;
-                    // Moving the pointer restarts PointerTime at PINCH_SACLE_PADDING.
-                    PointerTime = PINCH_SACLE_PADDING;
+                    // Moving the pointer restarts PointerTime at 40.
+                    PointerTime = 40;
                     if (!isDouble)
                     {
                         CameraControl();
@@ -694,9 +694,9 @@ namespace form
 								if (KentikuStep == 0)
 								{
 									// A drag demolition may start only on a path tile (MapIndex 1)
-									// whose data is below 20 or at least PINCH_SACLE_PADDING. Any
+									// whose data is below 20 or at least 40. Any
 									// other tile is demolished immediately.
-									if (MapIndex[PointX][PointY] == 1 && (MapData[PointX][PointY] < 20 || MapData[PointX][PointY] >= PINCH_SACLE_PADDING))
+									if (MapIndex[PointX][PointY] == 1 && (MapData[PointX][PointY] < 20 || MapData[PointX][PointY] >= 40))
 									{
 										
 										if (MapTakasa[PointX][PointY] % 20 <= 4)
@@ -753,7 +753,7 @@ namespace form
 															Calcu( - hakaiNedan, 3);
 														}
 													}
-													else if (rIndex >= PINCH_SACLE_PADDING)
+													else if (rIndex >= 40)
 													{
 														if (SimMyRoad(KentikuX, KentikuY - stage, 0, 1) == 2)
 														{
@@ -793,7 +793,7 @@ namespace form
 															Calcu( - hakaiNedan, 3);
 														}
 													}
-													else if (rIndex >= PINCH_SACLE_PADDING)
+													else if (rIndex >= 40)
 													{
 														if (SimMyRoad(KentikuX + stage, KentikuY, 0, 1) == 2)
 														{
@@ -833,7 +833,7 @@ namespace form
 															Calcu( - hakaiNedan, 3);
 														}
 													}
-													else if (rIndex >= PINCH_SACLE_PADDING)
+													else if (rIndex >= 40)
 													{
 														if (SimMyRoad(KentikuX, KentikuY + stage, 0, 1) == 2)
 														{
@@ -873,7 +873,7 @@ namespace form
 															Calcu( - hakaiNedan, 3);
 														}
 													}
-													else if (rIndex >= PINCH_SACLE_PADDING)
+													else if (rIndex >= 40)
 													{
 														if (SimMyRoad(KentikuX - stage, KentikuY, 0, 1) == 2)
 														{

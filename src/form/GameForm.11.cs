@@ -75,7 +75,7 @@ namespace form
 									if ( ObjecFukidasiTime[i][o] > 0 ) {
 										DebugCode	= 1000103;
 										ObjecFukidasiTime[i][o] ++;
-										if ( ObjecFukidasiTime[i][o] >= PINCH_SACLE_PADDING ) {
+										if ( ObjecFukidasiTime[i][o] >= 40 ) {
 											DebugCode	= 1000104;
 											if ( ObjecSyurui[i] == 0 && o == 1 ) {
 												DebugCode	= 1000105;
@@ -307,7 +307,7 @@ namespace form
 										gf	= 80;
 									}
 									else {
-										gf	= PINCH_SACLE_PADDING;
+										gf	= 40;
 									}
 
 									if ( GakuenDayTimeNow >= GakuenDayTimeMax * GakuenTeacherTime[0] / 240 ) {
@@ -966,7 +966,7 @@ namespace form
 											if ( wj >= 20 ) {
 												ej ++;
 											}
-											if ( wj >= PINCH_SACLE_PADDING ) {
+											if ( wj >= 40 ) {
 												ej ++;
 											}
 
@@ -1258,7 +1258,7 @@ namespace form
 										}
 									}
 
-									if ( EventCall[58] >= PINCH_SACLE_PADDING ) {
+									if ( EventCall[58] >= 40 ) {
 										TListMax	= 0;
 										for ( int i = 0; i < HumanMax; i ++ ) {
 											if ( HumanEnabled[i] > 0 && HumanSyurui[i] == 1 && ZyuminSeikakuLevel[HumanZyumin[i]][0] <= 3 && KenkyuPoint[0] >= 30 && KenkyuPoint[1] >= 30 && KenkyuPoint[2] >= 30 ) {
@@ -1325,7 +1325,7 @@ namespace form
 									if ( NewsTalk[3] == 0 && TimeDay / 4 % 12 + 1 == 6 && TimeDay % 4 + 1 == 3 ) {
 										bwd[3] = 1;
 									}
-									if ( NewsTalk[5] == 0 && KaishaPListMax[PINCH_SACLE_PADDING] >= 1 ) {
+									if ( NewsTalk[5] == 0 && KaishaPListMax[40] >= 1 ) {
 										bwd[5] = 1;
 									}
 									if ( NewsTalk[7] == 0 ) {
@@ -1401,8 +1401,8 @@ namespace form
 									}
 
 									if ( SchoolHumanMax[0] >= 10 && HumanEnabled[EventCall[29]] > 0 && HumanSyurui[EventCall[29]] == 0 ) {
-										bwd[PINCH_SACLE_PADDING] = 1;
-										csd[PINCH_SACLE_PADDING] = EventCall[29];
+										bwd[40] = 1;
+										csd[40] = EventCall[29];
 									}
 									if ( SchoolHumanMax[0] >= 20 && HumanEnabled[EventCall[29]] > 0 && HumanSyurui[EventCall[29]] == 0 ) {
 										bwd[41] = 1;

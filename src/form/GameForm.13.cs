@@ -379,7 +379,7 @@ internal static int CallHuamnDreamPer(int THumanIndex, int TIndex, int TMode)
     }
     else {
       if (Result > 5) {
-        if (Result <= PINCH_SACLE_PADDING) {
+        if (Result <= 40) {
           Result = (Result * 60) / 100;
         }
         if (Result <= 5) {

@@ -644,7 +644,7 @@ namespace form
 					}
 					if (MapIndex[x][y] == 1)
 					{
-						if (MapData[x][y] >= PINCH_SACLE_PADDING && MapData[x][y] < 60)
+						if (MapData[x][y] >= 40 && MapData[x][y] < 60)
 						{
 							tile40Count++;
 						}
@@ -699,7 +699,7 @@ namespace form
 			{
 				score += 6;
 			}
-			if (kentikuCount[PINCH_SACLE_PADDING] > 0)
+			if (kentikuCount[40] > 0)
 			{
 				score += 5;
 			}
@@ -878,7 +878,7 @@ namespace form
 						}
 						if (MapIndex[x][y] == 1)
 						{
-							if (MapData[x][y] >= PINCH_SACLE_PADDING && MapData[x][y] < 60)
+							if (MapData[x][y] >= 40 && MapData[x][y] < 60)
 							{
 								tile40Count++;
 							}
@@ -931,7 +931,7 @@ namespace form
 				}
 				// This uses the same neighbour scan as CallBillSeisyun, but several bonuses here
 				// are larger, so the two scores are not interchangeable.
-				if (kentikuCount[PINCH_SACLE_PADDING] > 0)
+				if (kentikuCount[40] > 0)
 				{
 					score += 8;
 				}

@@ -221,16 +221,16 @@ namespace form
 										// the fill overlays the background.
 										g.DrawImage(imgMain, -CameraX+ObjecX[ObjecUpDown[loop1]]+ObjecWX[ObjecUpDown[loop1]]/2+4-20
 													, -CameraY+ObjecY[ObjecUpDown[loop1]]+6+KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[loop1]]]]
-													, 0, 115, PINCH_SACLE_PADDING, 5);
-										g.DrawImage(imgMain, -CameraX+ObjecX[ObjecUpDown[loop1]]+ObjecWX[ObjecUpDown[loop1]]/2+4-20+PINCH_SACLE_PADDING
+													, 0, 115, 40, 5);
+										g.DrawImage(imgMain, -CameraX+ObjecX[ObjecUpDown[loop1]]+ObjecWX[ObjecUpDown[loop1]]/2+4-20+40
 													, -CameraY+ObjecY[ObjecUpDown[loop1]]+6+KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[loop1]]]]
 													, 0, 115, 1, 5);
 										// Fill width is proportional to growth: Now 3 of Max 12
-										// gives PINCH_SACLE_PADDING*3/12 pixels, with integer
+										// gives 40*3/12 pixels, with integer
 										// division rounding down.
 										g.DrawImage(imgMain, -CameraX+ObjecX[ObjecUpDown[loop1]]+ObjecWX[ObjecUpDown[loop1]]/2+4-20
 													, -CameraY+ObjecY[ObjecUpDown[loop1]]+6+KentikuBarY[BillKentiku[ObjecBill[ObjecUpDown[loop1]]]]
-													, 0, 120, BillSeichoNow[ObjecBill[ObjecUpDown[loop1]]]*PINCH_SACLE_PADDING/BillSeichoMax[ObjecBill[ObjecUpDown[loop1]]], 5);
+													, 0, 120, BillSeichoNow[ObjecBill[ObjecUpDown[loop1]]]*40/BillSeichoMax[ObjecBill[ObjecUpDown[loop1]]], 5);
 									}
 									if ( BillSeichoMax[ObjecBill[ObjecUpDown[loop1]]] > 1 && BillSeichoNow[ObjecBill[ObjecUpDown[loop1]]] > 0
 										 && KentikuPoint[BillKentiku[ObjecBill[ObjecUpDown[loop1]]]] == 10 && BillPlantStep[ObjecBill[ObjecUpDown[loop1]]]==3 ) {
@@ -491,7 +491,7 @@ namespace form
 							mov_[0] = (sbyte)w_[loop];
 							loop2 = -CameraX+(ObjecX[ObjecUpDown[loop1]]+ObjecWX[ObjecUpDown[loop1]]/2);
 							syutudou = -CameraY+ObjecY[ObjecUpDown[loop1]]-14;
-							int bifW_ = PINCH_SACLE_PADDING;
+							int bifW_ = 40;
 							// mov_[1] uses the previous tick's offset and stays 0 at time 0, so
 							// the index never goes negative. Only that delayed offset is drawn.
 							loop = ObjecFukidasiTime[ObjecUpDown[loop1]][3]-1;
@@ -500,7 +500,7 @@ namespace form
 							if ( loop>=0 )
 								mov_[1] = (sbyte)w_[loop];
 							if ( ObjecFukidasiIndex[ObjecUpDown[loop1]][3] == 1 ) {
-								g.DrawImage(imgMain, loop2+3-bifW_/2, syutudou-mov_[1], 19, 213, PINCH_SACLE_PADDING, 15);
+								g.DrawImage(imgMain, loop2+3-bifW_/2, syutudou-mov_[1], 19, 213, 40, 15);
 							}
 						}
 						if ( ObjecFukidasiTime[ObjecUpDown[loop1]][4] > 0 ) {
@@ -829,10 +829,10 @@ namespace form
 													   ,180, 29, 60, 29);
 										} else if ( MapTakasa[x][y]%20 == 1 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														0, 60, 60, PINCH_SACLE_PADDING);
+														0, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 2 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														60, 60, 60, PINCH_SACLE_PADDING);
+														60, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 3 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-1,
 														120, 58, 60, 14);
@@ -854,10 +854,10 @@ namespace form
 													   ,180, 29, 60, 29);
 										} else if ( MapTakasa[x][y]%20 == 1 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														0, 60, 60, PINCH_SACLE_PADDING);
+														0, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 2 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														60, 60, 60, PINCH_SACLE_PADDING);
+														60, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 3 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-1,
 														120, 58, 60, 14);
@@ -879,10 +879,10 @@ namespace form
 													   ,180, 29, 60, 29);
 										} else if ( MapTakasa[x][y]%20 == 1 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														0, 60, 60, PINCH_SACLE_PADDING);
+														0, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 2 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														60, 60, 60, PINCH_SACLE_PADDING);
+														60, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 3 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-1,
 														120, 58, 60, 14);
@@ -904,10 +904,10 @@ namespace form
 													   ,180, 29, 60, 29);
 										} else if ( MapTakasa[x][y]%20 == 1 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														0, 60, 60, PINCH_SACLE_PADDING);
+														0, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 2 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-														60, 60, 60, PINCH_SACLE_PADDING);
+														60, 60, 60, 40);
 										} else if ( MapTakasa[x][y]%20 == 3 ) {
 											g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-1,
 														120, 58, 60, 14);
@@ -929,10 +929,10 @@ namespace form
 											   ,180, 29, 60, 29);
 								} else if ( MapTakasa[x][y]%20 == 1 ) {
 									g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-												0, 60, 60, PINCH_SACLE_PADDING);
+												0, 60, 60, 40);
 								} else if ( MapTakasa[x][y]%20 == 2 ) {
 									g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-12,
-												60, 60, 60, PINCH_SACLE_PADDING);
+												60, 60, 60, 40);
 								} else if ( MapTakasa[x][y]%20 == 3 ) {
 									g.DrawImage(imgComTouch_, -CameraX+x*30-y*30, -CameraY+x*15+y*15-15*(MapTakasa[x][y]/20)-1,
 												120, 58, 60, 14);

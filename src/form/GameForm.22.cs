@@ -83,7 +83,7 @@ namespace form
                                 {
                                     PointerY = 0;
                                 }
-                                PointerTime = PINCH_SACLE_PADDING;
+                                PointerTime = 40;
 
                                 int k = -1;
                                 // Later matches overwrite earlier ones, so the highest-index
@@ -282,7 +282,7 @@ namespace form
                             {
                                 PointerY = 0;
                             }
-                            PointerTime = PINCH_SACLE_PADDING;
+                            PointerTime = 40;
                         }
                     }
                     break;

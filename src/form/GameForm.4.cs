@@ -29,7 +29,7 @@ namespace form {
                 // on both axes) and carries the pinch flag. After that it is limited to the view
                 // plus the 23-pixel top bar.
                 if (view_.CheckFirstTouch(17)) {
-                    surface.GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, bririlin.unity.surface.TouchOption.Drag(1, 1).Flag(PINCH_SACLE_PADDING));
+                    surface.GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, bririlin.unity.surface.TouchOption.Drag(1, 1).Flag(40));
                 } else {
                     surface.GameView.AddTouch(g, 17, 0, 0, VIEW_W, VIEW_H + 23, 0, bririlin.unity.surface.TouchOption.Drag(1, 1));
                 }
@@ -167,11 +167,11 @@ namespace form {
                 g.SetColor(210, 136, 32);
                 g.FillRect(soubi, Y + 20, 123f, 15f);
                 g.DrawImage(imgMain, (float)(soubi + 4), (float)(Y + 21), 0, 53, 118, 13);
-                // The three research point icons are spaced PINCH_SACLE_PADDING apart. Each value
+                // The three research point icons are spaced 40 apart. Each value
                 // is right-aligned 39 pixels past its icon.
                 for (i = 0; i < 3; i++) {
-                    g.DrawImage(imgDataIcon, (float)(soubi + PINCH_SACLE_PADDING * i - 1), (float)(Y + 20 - 1), 0 + 16 * i, 16, 16, 16);
-                    DrawYen(g, soubi + PINCH_SACLE_PADDING * i + 39, Y + 23, KenkyuPoint[i], 0, 1);
+                    g.DrawImage(imgDataIcon, (float)(soubi + 40 * i - 1), (float)(Y + 20 - 1), 0 + 16 * i, 16, 16, 16);
+                    DrawYen(g, soubi + 40 * i + 39, Y + 23, KenkyuPoint[i], 0, 1);
                 }
                 // Takes a snapshot of the research points after drawing them.
                 for (i = 0; i < 3; i++) {

@@ -15,7 +15,7 @@ namespace form
             int ret = 0;
             // data1 is the block the ring matches against. When laying it is the new road's block;
             // when removing it is replaced below by the removed tile's value.
-            int data1 = PINCH_SACLE_PADDING + TIndex * 20;
+            int data1 = 40 + TIndex * 20;
             // Tiles within two of the map edge are never changed and return 0. This margin also
             // keeps every ±1 lookup made from the 3x3 ring below inside the arrays.
             if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2) {
@@ -26,10 +26,10 @@ namespace form
                         // A tile takes a road only if it is empty, or is index 1 from a different
                         // block of 20, and its MapTakasa % 20 is 4 or less. Laying the same kind
                         // again is refused and ret stays 0.
-                        if (MapData[TX][TY] / 20 != (PINCH_SACLE_PADDING + TIndex * 20) / 20 && MapTakasa[TX][TY] % 20 <= 4) {
+                        if (MapData[TX][TY] / 20 != (40 + TIndex * 20) / 20 && MapTakasa[TX][TY] % 20 <= 4) {
                             if (TMode == 0) {
                                 MapIndex[TX][TY] = 1;
-                                MapData[TX][TY] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+                                MapData[TX][TY] = (short)(40 + TIndex * 20);
                             }
                             ret = 1;
                         }
@@ -37,11 +37,11 @@ namespace form
                 }
                 else if (TMode == 1) {
                     if (MapIndex[TX][TY] == 1) {
-                        // Only index 1 tiles with data below 20 or at least PINCH_SACLE_PADDING
+                        // Only index 1 tiles with data below 20 or at least 40
                         // are removed; other tiles return 0. data1 keeps the removed value so the
                         // ring reshapes the neighbours that shared its block. TIndex is recovered
                         // from that block to rebuild their values.
-                        if (MapData[TX][TY] < 20 || MapData[TX][TY] >= PINCH_SACLE_PADDING) {
+                        if (MapData[TX][TY] < 20 || MapData[TX][TY] >= 40) {
                             data1 = MapData[TX][TY];
                             TIndex = MapData[TX][TY] / 20 - 2;
                             MapIndex[TX][TY] = 0;
@@ -70,10 +70,10 @@ namespace form
                                             // With only vertical neighbours a tile gets the base
                                             // value of its block. A tile with no matching
                                             // neighbour keeps its current data.
-                                            MapData[TX + i][TY + (j)] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+                                            MapData[TX + i][TY + (j)] = (short)(40 + TIndex * 20);
                                         }
                                         if (MapSame(TX + i, TY + j - 1, 1, data1) == 1) {
-                                            MapData[TX + i][TY+ j] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+                                            MapData[TX + i][TY+ j] = (short)(40 + TIndex * 20);
                                         }
                                         if (MapSame(TX + i + 1, TY + j, 1, data1) == 1) {
                                             MapData[TX + i][TY + (j)] = (short)(41 + TIndex * 20);
@@ -176,16 +176,16 @@ namespace form
                 if (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] % 20 == 1) {
                     // Ramps 1 and 2 subtract most at the low edge of the tile and almost nothing
                     // at the far edge; ramps 3 and 4 run the other way.
-                    y -= (600 - HumanY[n] % 600) / PINCH_SACLE_PADDING;
+                    y -= (600 - HumanY[n] % 600) / 40;
                 }
                 else if (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] % 20 == 2) {
-                    y -= (600 - HumanX[n] % 600) / PINCH_SACLE_PADDING;
+                    y -= (600 - HumanX[n] % 600) / 40;
                 }
                 else if (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] % 20 == 3) {
-                    y -= HumanY[n] % 600 / PINCH_SACLE_PADDING;
+                    y -= HumanY[n] % 600 / 40;
                 }
                 else if (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] % 20 == 4) {
-                    y -= HumanX[n] % 600 / PINCH_SACLE_PADDING;
+                    y -= HumanX[n] % 600 / 40;
                 }
             }
             return y;

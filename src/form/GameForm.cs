@@ -1133,7 +1133,7 @@ namespace form
         internal int GakuenDayTimeMax = 12000;
         internal int GameEndYear = 10;
         internal int HumanRange = 30;
-        internal int HumanWidthDistan = PINCH_SACLE_PADDING;	// one step: snaps onto a route point
+        internal int HumanWidthDistan = 40;	// one step: snaps onto a route point
         internal int MainModeZenkai;
         internal string[] GakkiName = { "一学期", "二学期", "三学期" };
         internal short[] GakuenFukiTalk = new short[2];

@@ -388,7 +388,7 @@ namespace form {
                                                     // and GakuenTime[1] = 100, this happens from time
                                                     // 980 on.
                                                     if (GakuenSeason < 10) {
-                                                        if (Rndm (PINCH_SACLE_PADDING) == 0) {
+                                                        if (Rndm (40) == 0) {
                                                             GakuenCall = 1;
                                                         }
                                                     } else {
@@ -1431,27 +1431,27 @@ namespace form {
                                     int HumanPX2 = sintbl[((((HumanDegree[HumanIndex] + 90 + 360) * 2 / 3) % 240) )] * 15 / 100;
                                     int HumanPY2 = costbl[((((HumanDegree[HumanIndex] + 90 + 360) * 2 / 3) % 240) )] * 15 / 100;
                                     // When a step component comes out as ±38, the position is
-                                    // first rounded down to a multiple of PINCH_SACLE_PADDING and
+                                    // first rounded down to a multiple of 40 and
                                     // the step is replaced by a fixed size. This keeps
                                     // axis-aligned walks on a fixed lattice.
                                     if (HumanPX2 == 38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanPX2 = PINCH_SACLE_PADDING;
+                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
+                                        HumanPX2 = 40;
                                     }
                                     if (HumanPX2 == -38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
                                         HumanPX2 = -40;
                                     }
                                     if (HumanPY2 == 38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanPY2 = PINCH_SACLE_PADDING;
+                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
+                                        HumanPY2 = 40;
                                     }
                                     if (HumanPY2 == -38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
                                         HumanPY2 = -40;
                                     }
                                     HumanX[HumanIndex] += (short)HumanPX2;
@@ -1811,9 +1811,9 @@ namespace form {
                             // alternates over a 60-tick cycle in 15-tick quarters.
                             if (HumanTime[HumanIndex] == 20 && Rndm (3) == 0) {
                                 if (Rndm (3) == 0) {
-                                    CallFuki (0, 18, 0, PINCH_SACLE_PADDING, HumanObjec[HumanIndex]);
+                                    CallFuki (0, 18, 0, 40, HumanObjec[HumanIndex]);
                                 } else {
-                                    CallFuki (0, 31, 0, PINCH_SACLE_PADDING, HumanObjec[HumanIndex]);
+                                    CallFuki (0, 31, 0, 40, HumanObjec[HumanIndex]);
                                 }
                             }
                             if (HumanTime[HumanIndex] % 60 < 15) {

@@ -17,7 +17,7 @@ namespace form
 			{
 				formMan_.DrawAllForms();
 			}
-			if (GameForm.ModeForm == TITLE_HEIGHT)
+			if (GameForm.ModeForm == 16)
 			{
 				formMan_.DrawAllForms();
 			}
@@ -74,7 +74,7 @@ namespace form
 					if (GameForm.MenuSubY == 4)
 					{
 						GameForm.RefreshMode = 0;
-						GameForm.ModeForm = TITLE_HEIGHT;
+						GameForm.ModeForm = 16;
 					}
 					if (GameForm.MenuSubY == 5)
 					{
@@ -95,7 +95,7 @@ namespace form
 			{
 				// The forms listed here handle key 0x400000 themselves. Every other form above 0
 				// closes on that key with this shared reset.
-				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == 10 || GameForm.ModeForm == 11 || GameForm.ModeForm == 12 || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == TITLE_HEIGHT || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
+				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == 10 || GameForm.ModeForm == 11 || GameForm.ModeForm == 12 || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == 16 || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
 				{
 				}
 				else if (canvas_.CheckKeyPulse(0x400000))
@@ -2025,7 +2025,7 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 49)
 										{
-											GameForm.CallNinkiUp(10, 10, 0, 0, 3, 3, 0, 0, TITLE_HEIGHT, TITLE_HEIGHT, 0, 0, 0, 0, 0, 0);
+											GameForm.CallNinkiUp(10, 10, 0, 0, 3, 3, 0, 0, 16, 16, 0, 0, 0, 0, 0, 0);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 50)
 										{
@@ -2053,11 +2053,11 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 56)
 										{
-											GameForm.CallNinkiUp(10, 10, 450, 450, TITLE_HEIGHT, TITLE_HEIGHT, 450, 450, 0, 0, 450, 450, 2, 2, 450, 450);
+											GameForm.CallNinkiUp(10, 10, 450, 450, 16, 16, 450, 450, 0, 0, 450, 450, 2, 2, 450, 450);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 57)
 										{
-											GameForm.CallNinkiUp(TITLE_HEIGHT, TITLE_HEIGHT, 450, 450, TITLE_HEIGHT, TITLE_HEIGHT, 450, 450, -3, -3, 0, 0, -6, -6, 0, 0);
+											GameForm.CallNinkiUp(16, 16, 450, 450, 16, 16, 450, 450, -3, -3, 0, 0, -6, -6, 0, 0);
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 58)
 										{
@@ -2065,7 +2065,7 @@ namespace form
 										}
 										else if (GameForm.ZyugyoPoint[GameForm.ZyugyoIndex] == 59)
 										{
-											GameForm.CallNinkiUp(11, 13, 0, 0, 13, 11, 0, 0, TITLE_HEIGHT, TITLE_HEIGHT, 0, 0, 0, 0, 0, 0);
+											GameForm.CallNinkiUp(11, 13, 0, 0, 13, 11, 0, 0, 16, 16, 0, 0, 0, 0, 0, 0);
 										}
 									}
 									var changed = 0;
@@ -2249,7 +2249,7 @@ namespace form
 					return true;
 				}
 			}
-			if (GameForm.ModeForm == TITLE_HEIGHT)
+			if (GameForm.ModeForm == 16)
 			{
 				// Straight moves go 30 pixels. Diagonals go 20 across and 10 down or up, matching
 				// the 2:1 slope of the isometric grid.

@@ -745,7 +745,7 @@ namespace form
 						if ( GameForm.StatusY == 0 )
 						{
 							GameForm.PanelMode = 1;
-							keyboard_ = KeyboardForm.MakeKeyboardForm( 1, LT( "学校名" ), GameForm.SchoolName, TITLE_HEIGHT );
+							keyboard_ = KeyboardForm.MakeKeyboardForm( 1, LT( "学校名" ), GameForm.SchoolName, 16 );
 							GameForm.PanelMode = 0;
 							return Push( keyboard_ );
 						}
@@ -2510,10 +2510,10 @@ namespace form
 								GameForm.ModeForm = 25;
 							}
 							else
-							if ( GameForm.DebugEventX == TITLE_HEIGHT )
+							if ( GameForm.DebugEventX == 16 )
 							{
 								GameForm.AddKaiwa( LT( "event16表示テストです" ), 0, 0, 14, 3 );
-								GameForm.EventGChange( 4, TITLE_HEIGHT );
+								GameForm.EventGChange( 4, 16 );
 								GameForm.ModeForm = 25;
 							}
 							else

@@ -120,7 +120,7 @@ namespace form
 							GameForm.HumanSceneHuman[u] = GameForm.List[u];
 							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-							GameForm.HumanSceneWalk[u] = GameForm.Rndm(TITLE_HEIGHT);
+							GameForm.HumanSceneWalk[u] = GameForm.Rndm(16);
 						}
 					}
 					if (GameForm.SceneMode == 2)
@@ -138,7 +138,7 @@ namespace form
 							GameForm.HumanSceneHuman[u] = GameForm.TList[u];
 							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-							GameForm.HumanSceneWalk[u] = GameForm.Rndm(TITLE_HEIGHT);
+							GameForm.HumanSceneWalk[u] = GameForm.Rndm(16);
 						}
 					}
 					if (GameForm.SceneMode == 3)
@@ -186,7 +186,7 @@ namespace form
 							GameForm.HumanSceneHuman[u] = GameForm.List[u];
 							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-							GameForm.HumanSceneWalk[u] = GameForm.Rndm(TITLE_HEIGHT);
+							GameForm.HumanSceneWalk[u] = GameForm.Rndm(16);
 						}
 					}
 					// Modes 5 and 6: slot 0 is a random human with Syurui 1, and the remaining
@@ -337,7 +337,7 @@ namespace form
 								GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = u;
 								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TITLE_HEIGHT);
+								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(16);
 								GameForm.HumanSceneMax++;
 							}
 						}
@@ -362,7 +362,7 @@ namespace form
 								GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = u;
 								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(TITLE_HEIGHT);
+								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(16);
 								GameForm.HumanSceneMax++;
 							}
 						}
@@ -1118,10 +1118,10 @@ namespace form
 							if (c == 0)
 							{
 								GameForm.HumanSceneWalk[u]++;
-								// The walk phase wraps at TITLE_HEIGHT, and WalkAnime is indexed
-								// by phase/4. WalkAnime therefore needs at least TITLE_HEIGHT/4
+								// The walk phase wraps at 16, and WalkAnime is indexed
+								// by phase/4. WalkAnime therefore needs at least 16/4
 								// entries.
-								if (GameForm.HumanSceneWalk[u] >= TITLE_HEIGHT)
+								if (GameForm.HumanSceneWalk[u] >= 16)
 								{
 									GameForm.HumanSceneWalk[u] = 0;
 								}

@@ -98,14 +98,14 @@ namespace form {
                 if (Active()) {
                     // frame_ % 20 / 5 runs 0 to 3, so the two arrows drift outward by up to 3
                     // pixels in a repeating 20 frame cycle.
-                    GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 203 + frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 1, 18);
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 195);
                 g.SetColor(159, 189, 255);
                 // The highlight row is taken from StatusY, the visible row, not from the absolute
                 // index select_.
-                g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - (13), 189, 14);
+                g.FillRect(24, 106 + 16 * GameForm.StatusY - (13), 189, 14);
                 // When the shared cursor state moves on, scrollValue_ and select_ are brought back
                 // in line with it, so select_ always equals StatusY + FormY after this step.
                 if (GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_) {
@@ -117,11 +117,11 @@ namespace form {
                 // skipped, so a short list leaves blank rows.
                 for (int k = 0; k < 6; k++) {
                     if (GameForm.FormY + k < GameForm.ListMax) {
-                        g.DrawString(MyFormBase.LT("\u30ea\u30b9\u30c8 <0>", GameForm.List[GameForm.FormY + k]), 28, 106 + TITLE_HEIGHT * k - 12);
+                        g.DrawString(MyFormBase.LT("\u30ea\u30b9\u30c8 <0>", GameForm.List[GameForm.FormY + k]), 28, 106 + 16 * k - 12);
                         // Each row's touch value is 131072 | absolute index (scrollValue_ + k), so
                         // the handler gets the list position rather than the screen row.
-                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * k - (13) - 2, 189, TITLE_HEIGHT,
-                                131072 | scrollValue_ + k, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * k - (13) - 2, 189, 16,
+                                131072 | scrollValue_ + k, TouchOption.Create(16).Margin(20, 20, 0, 0));
                     }
                 }
                 // Scroll bar touch; the value array passes the list length, the visible count of 6
@@ -132,7 +132,7 @@ namespace form {
                 GameForm.KeyAnimeT++;
                 GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("\u30c0\u30a4\u30a2\u30ed\u30b0\u5f10 <0>", GameForm.FormX + 1));
                 if (Active()) {
-                    GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 203 + frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 1, 18);
                 }
                 // The same cursor sync runs here before any drawing, so the page choice below
@@ -146,7 +146,7 @@ namespace form {
                 // second page.
                 if (GameForm.FormY == 0) {
                     g.SetColor(159, 189, 255);
-                    g.FillRect(80, 120 + TITLE_HEIGHT * GameForm.StatusY - (1), 130, 14);
+                    g.FillRect(80, 120 + 16 * GameForm.StatusY - (1), 130, 14);
                     // This repeats the sync above and, run right after it, cannot change anything.
                     if (GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_) {
                         scrollValue_ = GameForm.FormY;
@@ -173,23 +173,23 @@ namespace form {
                     // Rows 0 and 1 sit near y = 90 and rows 2 and up 20 pixels lower, matching the
                     // gap between the second and third labels.
                     if (GameForm.StatusY <= 1) {
-                        g.FillRect(70, 90 + TITLE_HEIGHT * GameForm.StatusY - (1), 100, 14);
+                        g.FillRect(70, 90 + 16 * GameForm.StatusY - (1), 100, 14);
                     } else {
-                        g.FillRect(70, 110 + TITLE_HEIGHT * GameForm.StatusY - (1), 100, 14);
+                        g.FillRect(70, 110 + 16 * GameForm.StatusY - (1), 100, 14);
                     }
                     g.SetColor(30, 30, 30);
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 1"), 120, 90, 2);
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 2"), 120, 106, 2);
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 3"), 120, 142, 2);
                     g.DrawString(MyFormBase.LT("\u4e8c\u30da\u30fc\u30b8 4"), 120, 158, 2);
-                    GameView.AddTouch(g, 11, 24, 88, 189, TITLE_HEIGHT, 131072 | scrollValue_, TouchOption
-                            .Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-                    GameView.AddTouch(g, 2, 24, 104, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 1,
-                            TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-                    GameView.AddTouch(g, 3, 24, 140, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 2,
-                            TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-                    GameView.AddTouch(g, 3, 24, 156, 189, TITLE_HEIGHT, 131072 | scrollValue_ + 3,
-                            TouchOption.Create(TITLE_HEIGHT));
+                    GameView.AddTouch(g, 11, 24, 88, 189, 16, 131072 | scrollValue_, TouchOption
+                            .Create(16).Margin(20, 20, 0, 0));
+                    GameView.AddTouch(g, 2, 24, 104, 189, 16, 131072 | scrollValue_ + 1,
+                            TouchOption.Create(16).Margin(20, 20, 0, 0));
+                    GameView.AddTouch(g, 3, 24, 140, 189, 16, 131072 | scrollValue_ + 2,
+                            TouchOption.Create(16).Margin(20, 20, 0, 0));
+                    GameView.AddTouch(g, 3, 24, 156, 189, 16, 131072 | scrollValue_ + 3,
+                            TouchOption.Create(16));
                 }
                 // The value array { 2, 1, 131072 } describes two pages with one shown at a time.
                 GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption
@@ -270,8 +270,8 @@ namespace form {
                     g.DrawScaledImage(GameForm.imgMain, (mX + (56) * PP / 100), (mY + (20) * PP / 100 * GameForm.MenuSubY), (5 * PP / 100), (20 * PP / 100), (67), (30), (5), (20));
                     for (int i = 0; i < MENU2_LIST.Length; i++) {
                         // Icons are 19 pixels wide in a strip, so item i uses the source x 19 * i.
-                        g.DrawScaledImage(GameForm.imgMain, (mX + 4), (mY + 3 + (20) * PP / 100 * i), (19 * PP / 100), (TITLE_HEIGHT * PP / 100), (0 + 19 * i),
-                                (68), (19), (TITLE_HEIGHT));
+                        g.DrawScaledImage(GameForm.imgMain, (mX + 4), (mY + 3 + (20) * PP / 100 * i), (19 * PP / 100), (16 * PP / 100), (0 + 19 * i),
+                                (68), (19), (16));
                         if (GameForm.MenuSubY == i) {
                             g.SetColor(242, 241, 239);
                         } else {
@@ -287,7 +287,7 @@ namespace form {
                     // on only when save setting 3 is 1.
                     canvas_.SetLinearFilterEnable(apdat_.save_.ints[3] == 1);
                     if (GameForm.ModeForm == 0) {
-                        g.DrawImage(GameForm.imgMain, mX + 40 * PP / 100 + GameForm.KeyAnimeT / 12 % 2 + 17, mY + 8 + 20 * PP / 100 * GameForm.MenuSubY, (66), (0), TITLE_HEIGHT, (10));
+                        g.DrawImage(GameForm.imgMain, mX + 40 * PP / 100 + GameForm.KeyAnimeT / 12 % 2 + 17, mY + 8 + 20 * PP / 100 * GameForm.MenuSubY, (66), (0), 16, (10));
                         if (GameForm.ZyugyoZikkoIndex >= 0) {
                             bdX = 6;
                             // The event box sits 50 pixels above the bottom; on screens 240 high
@@ -345,7 +345,7 @@ namespace form {
                             // KenkyuMax, so KenkyuMax must be nonzero here.
                             g.DrawString(LF("11,+2,+1"), (GameForm.KenkyuNow * 100 / GameForm.KenkyuMax) + ("%"), (bdX + (140)),
                                     (bdY + 5 + 12 - (12)), 4);
-                            GameForm.DrawGariben(g, bdX + 112, bdY - TITLE_HEIGHT, GameForm.FormTime / 2);
+                            GameForm.DrawGariben(g, bdX + 112, bdY - 16, GameForm.FormTime / 2);
                             kY += 26;
                         }
                     }
@@ -411,7 +411,7 @@ namespace form {
                         // ボックスの中身
                         if (GameForm.ListMax > GameForm.FormPageNow * 2 + i) {
                             GameView.AddTouch(g, 11, mX + 3 + (cav + 5) * (i % 2), mY - 24 + 46 + (1) + (cah + 4) * (i / 2),
-                                    cav + 4, cah + 3, 131072 | scrollValue_ * 2 + i, TouchOption.Create(TITLE_HEIGHT).Margin(
+                                    cav + 4, cah + 3, 131072 | scrollValue_ * 2 + i, TouchOption.Create(16).Margin(
                                             0, 0, 0, 0));
                             // Drawing is clipped to the cell so large building sprites cannot
                             // spill into the next cell; the clip is cleared at the end of the
@@ -585,7 +585,7 @@ namespace form {
                     g.DrawString(MyFormBase.LT("\u7279\u6b8a"), (mX + 13 + (48) * 2), (mY - 24 + 41 - 12));
                     // The arrows that switch tabs move with loopCounter_ instead of frame_.
                     GameView.AddTouch(g, 18, mX - (loopCounter_ % 20 / 5), (mY) + 10, apdat_.resCom_.seb[0],
-                            3, TITLE_HEIGHT, TouchOption.Create().Margin(20, 5, 20, 5));
+                            3, 16, TouchOption.Create().Margin(20, 5, 20, 5));
                     GameView.AddTouch(g, 18, mX + 48 * 3 + loopCounter_ % 20 / 5, (mY) + 10, apdat_.resCom_.seb[0], 1,
                             18, TouchOption.Create().Margin(5, 20, 20, 5));
                     s2x = g.GetOriginX();
@@ -639,10 +639,10 @@ namespace form {
                     // StatusY.
                     if (GameForm.FormY == 0) {
                         g.DrawImage(GameForm.imgMain, (mX + 2 + (40) + (45) * GameForm.FormX + GameForm.KeyAnimeT / 4 % 3),
-                                (mY - 24 + 20 + 12), (66), (0), TITLE_HEIGHT, (10));
+                                (mY - 24 + 20 + 12), (66), (0), 16, (10));
                     } else {
                         g.DrawImage(GameForm.imgMain, (mX - 64 + (122) + (65) * GameForm.StatusX + GameForm.KeyAnimeT / 4 % 3),
-                                (mY - 24 + 80 + (cah + 4) * GameForm.StatusY), (66), (0), TITLE_HEIGHT, (10));
+                                (mY - 24 + 80 + (cah + 4) * GameForm.StatusY), (66), (0), 16, (10));
                     }
                 }
                 if (GameForm.ModeForm == 6) {
@@ -686,7 +686,7 @@ namespace form {
                         g.SetColor(159, 189, 255);
                         g.FillRect(47, 66, 145, 14);
                         g.DrawImage(GameForm.imgMain, (189 + GameForm.KeyAnimeT / 4 % 3) + 0, 73 + 0, (66), (0),
-                                TITLE_HEIGHT, (10));
+                                16, (10));
                         g.SetColor(0, 0, 60);
                         g.DrawString(MyFormBase.LT("遊び方はここをタッチ!!"), (120), (67), 2);
                         int[] move = new int[] { 0, 0, 3, 3, 4, 4, 4, 3, 3, 0, 0, 0, 3, 3, 4, 4, 4, 3, 3, 0, 0, 0, 2, 1,

@@ -222,7 +222,7 @@ namespace form
 						if (GameForm.SeitoListMax >= 2)
 						{
 							GameForm.DrawWindow(g, 220, 170, 11, LT("\u751f\u5f92\u306e\u60c5\u5831") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
-							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 							surface.GameView.AddTouch(g, 1, 212 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
 						else
@@ -254,8 +254,8 @@ namespace form
 						{
 							GameForm.DrawWindow(g, 220, 170, 11, LT("\u59c9\u5987\u6821\u306b\u7559\u5b66") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
 							g.DrawImage(GameForm.imgMain, (float)(30 - GameForm.KeyAnimeT / 4 % 3), 50f, 20, 0, 4, 8);
-							g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 50f, TITLE_HEIGHT, 0, 4, 8);
-							surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+							g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 50f, 16, 0, 4, 8);
+							surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 							surface.GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
 						else
@@ -281,7 +281,7 @@ namespace form
 								"/",
 								GameForm.SeitoListMax
 							}));
-							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 							surface.GameView.AddTouch(g, 1, 212 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
 						else
@@ -300,7 +300,7 @@ namespace form
 						if (GameForm.SeitoListMax >= 2)
 						{
 							GameForm.DrawWindow(g, 220, 170, 11, LT("\u8ab2\u984c\u306b\u6311\u6226") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
-							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+							surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 							surface.GameView.AddTouch(g, 1, 212 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
 						else
@@ -399,13 +399,13 @@ namespace form
 						for (int j = 0; j < 4; j++)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(LT(GameForm.SeikakuName[j]), 132f, (float)(106 + TITLE_HEIGHT * j - 12));
-							g.DrawImage(GameForm.imgMain, 159f, (float)(96 + TITLE_HEIGHT * j), 73, 84, 12, 10);
-							GameForm.DrawYen(g, 172, 96 + TITLE_HEIGHT * j, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][j], 0, 0, 1);
-							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + TITLE_HEIGHT * j), 0, 0x73, GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50, 5);
-							g.DrawImage(GameForm.imgMain, (float)(183 + GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50), (float)(100 + TITLE_HEIGHT * j), 0, 0x73, 1, 5);
-							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + TITLE_HEIGHT * j), 0, 0x78, GameForm.ZyuminSeikakuNow[GameForm.ZyuminIndex][j] * 28 / 50, 5);
-							g.DrawImage(GameForm.imgDataIcon, 112f, (float)(106 + TITLE_HEIGHT * j - 14), 0 + TITLE_HEIGHT * j, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+							g.DrawString(LT(GameForm.SeikakuName[j]), 132f, (float)(106 + 16 * j - 12));
+							g.DrawImage(GameForm.imgMain, 159f, (float)(96 + 16 * j), 73, 84, 12, 10);
+							GameForm.DrawYen(g, 172, 96 + 16 * j, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][j], 0, 0, 1);
+							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + 16 * j), 0, 0x73, GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50, 5);
+							g.DrawImage(GameForm.imgMain, (float)(183 + GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50), (float)(100 + 16 * j), 0, 0x73, 1, 5);
+							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + 16 * j), 0, 0x78, GameForm.ZyuminSeikakuNow[GameForm.ZyuminIndex][j] * 28 / 50, 5);
+							g.DrawImage(GameForm.imgDataIcon, 112f, (float)(106 + 16 * j - 14), 0 + 16 * j, 0, 16, 16);
 						}
 						int num11 = 0;
 						for (int j = 0; j < 5; j++)
@@ -475,11 +475,11 @@ namespace form
 						if (GameForm.FormX == 0)
 						{
 							g.SetColor(159, 189, 255);
-							g.FillRect(119f, 172 + TITLE_HEIGHT * GameForm.StatusY + 8 - 12 - 1, 85f, 14f);
+							g.FillRect(119f, 172 + 16 * GameForm.StatusY + 8 - 12 - 1, 85f, 14f);
 							g.SetColor(30, 30, 30);
-							surface.GameView.AddTouch(g, 3, 119, 172 + TITLE_HEIGHT * GameForm.StatusY + 8 - 12 - 1, 85, 14, 0x20000);
+							surface.GameView.AddTouch(g, 3, 119, 172 + 16 * GameForm.StatusY + 8 - 12 - 1, 85, 14, 0x20000);
 							g.DrawString("   " + LT("\u9032\u8def\u6307\u5c0e"), 120f, 168f);
-							g.DrawImage(GameForm.imgMain, (float)(201 + GameForm.KeyAnimeT / 6 % 3), (float)(172 + TITLE_HEIGHT * GameForm.StatusY + 8 - 10), 66, 0, TITLE_HEIGHT, 10);
+							g.DrawImage(GameForm.imgMain, (float)(201 + GameForm.KeyAnimeT / 6 % 3), (float)(172 + 16 * GameForm.StatusY + 8 - 10), 66, 0, 16, 10);
 						}
 						else if (GameForm.FormX == 1)
 						{
@@ -497,7 +497,7 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
 							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, 10);
+							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, 16, 10);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u9001\u308a\u51fa\u3057\u307e\u3059"), 126f, 168f);
 						}
@@ -506,7 +506,7 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
 							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, TITLE_HEIGHT, 10);
+							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, 16, 10);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u59d4\u54e1\u9577\u306b\u9078\u51fa"), 126f, 168f);
 						}
@@ -517,7 +517,7 @@ namespace form
 							g.FillRect(106f, 167f, 100f, 14f);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("<0>\u3067\u6311\u6226", YEN((long)((int)GameForm.KadaiUpGessya[GameForm.KadaiIndex][0] * (100 + ((int)GameForm.KadaiLevelNow[GameForm.KadaiIndex] - 1) * 50) / 100))), 156f, 168f, 2);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 170f, 66, 0, TITLE_HEIGHT, 10);
+							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 170f, 66, 0, 16, 10);
 						}
 						if (GameForm.HumanStatus[GameForm.HumanIndex] < 0)
 						{
@@ -613,7 +613,7 @@ namespace form
 							surface.GameView.AddTouch(g, 3, 70, 197, 100, 14, 0x20000);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u6240\u5c5e\u6559\u5ba4\u306b\u79fb\u52d5"), 120f, 198f, 2);
-							g.DrawImage(GameForm.imgMain, (float)(167 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, TITLE_HEIGHT, 10);
+							g.DrawImage(GameForm.imgMain, (float)(167 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, 16, 10);
 						}
 					}
 					else if (GameForm.FormY >= 2)
@@ -638,12 +638,12 @@ namespace form
 						{
 							if ((GameForm.FormY - 2) * 6 + j < GameForm.FriendListMax)
 							{
-								g.SetClip(27f, (float)(94 + TITLE_HEIGHT * j - 13 + 12 - 4), 16f, 18f);
-								GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * j - 13 + 12 - 4, (int)GameForm.HumanFace[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]], GameForm.HumanBody((int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]), 3);
+								g.SetClip(27f, (float)(94 + 16 * j - 13 + 12 - 4), 16f, 18f);
+								GameForm.DrawHuman(g, 27, 94 + 16 * j - 13 + 12 - 4, (int)GameForm.HumanFace[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]], GameForm.HumanBody((int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]), 3);
 								g.ClearClip();
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, (float)(106 + TITLE_HEIGHT * j - 12));
-								g.DrawImage(GameForm.imgMain, 136f, (float)(106 + TITLE_HEIGHT * j - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / 10), 18, 11);
+								g.DrawString(GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, (float)(106 + 16 * j - 12));
+								g.DrawImage(GameForm.imgMain, 136f, (float)(106 + 16 * j - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / 10), 18, 11);
 								int num14 = 0;
 								if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 10)
 								{
@@ -663,7 +663,7 @@ namespace form
 								}
 								for (int k = 0; k < num14; k++)
 								{
-									g.DrawImage(GameForm.imgFuki, (float)(164 + 12 * k), (float)(106 + TITLE_HEIGHT * j - 10), 170, 13, 11, 10);
+									g.DrawImage(GameForm.imgFuki, (float)(164 + 12 * k), (float)(106 + 16 * j - 10), 170, 13, 11, 10);
 								}
 							}
 						}
@@ -674,7 +674,7 @@ namespace form
 					if (GameForm.SeitoListMax >= 2)
 					{
 						GameForm.DrawWindow(g, 220, 170, 11, LT("\u6559\u54e1\u60c5\u5831") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
-						surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+						surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 						surface.GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 					}
 					else
@@ -718,7 +718,7 @@ namespace form
 					}
 					g.SetColor(60, 100, 200);
 					g.DrawString(LT("\u6307\u5c0e\u529b"), 28f, 162f);
-					g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, TITLE_HEIGHT, 10);
+					g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, 16, 10);
 					GameForm.DrawYen(g, 50, 178, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
 					if (GameForm.StatusY == 0)
 					{
@@ -734,7 +734,7 @@ namespace form
 							{
 								if (GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j] > 0)
 								{
-									g.DrawImage(GameForm.imgDataIcon, (float)(92 + num * 40), 196f, TITLE_HEIGHT * j, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+									g.DrawImage(GameForm.imgDataIcon, (float)(92 + num * 40), 196f, 16 * j, 16, 16, 16);
 									if (GameForm.KenkyuPoint[j] >= GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j])
 									{
 										GameForm.DrawYen(g, 92 + 40 * num + 35, 200, (int)GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
@@ -760,7 +760,7 @@ namespace form
 					g.FillRect(130f, (float)(106 + 20 * (2 + GameForm.StatusY) - 8 - 12 - 1 - 8), 76f, 14f);
 					surface.GameView.AddTouch(g, 3, 130, 117, 76, 14, 0x20000);
 					surface.GameView.AddTouch(g, 3, 130, 137, 76, 14, 0x20001);
-					g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 3), (float)(106 + TITLE_HEIGHT * (2 + GameForm.StatusY) - 8 - 9), 66, 0, TITLE_HEIGHT, 10);
+					g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 3), (float)(106 + 16 * (2 + GameForm.StatusY) - 8 - 9), 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString(LT("Lv\uff71\uff6f\uff8c\uff9f\u3059\u308b"), 138f, 118f);
 					g.DrawString(LT("\u89e3\u96c7\u3059\u308b"), 138f, 138f);

@@ -222,7 +222,7 @@ namespace form
 					g.FillRect(112.00F, 90 + 19 * (1 + GameForm.StatusY) - 12 - 1, 100.00F, 14.00F);
 					// KeyAnimeT / 6 % 3 makes the cursor arrow sway 0..2 px, advancing one step
 					// every six ticks.
-					g.DrawImage(GameForm.imgMain, (float)(208 + GameForm.KeyAnimeT / 6 % 3), (float)(90 + 19 * (1 + GameForm.StatusY) - 11), 66, 0, TITLE_HEIGHT, 10);
+					g.DrawImage(GameForm.imgMain, (float)(208 + GameForm.KeyAnimeT / 6 % 3), (float)(90 + 19 * (1 + GameForm.StatusY) - 11), 66, 0, 16, 10);
 					int member = 0;
 					// Draws only BillInMax slots. A negative BillHuman entry is an empty slot and
 					// is drawn grey.
@@ -408,7 +408,7 @@ namespace form
 										// PlantGraph picks a tile from a 15-column grid that
 										// starts at y 37 on imgBill[13]. For example, graph 17
 										// gives column 2, row 1.
-										g.DrawImage(GameForm.imgBill[13], (float)(105 + 22 * slot + 1), 169.00F, TITLE_HEIGHT * (GameForm.PlantGraph[plant] % 15), 37 + TITLE_HEIGHT * (GameForm.PlantGraph[plant] / 15), TITLE_HEIGHT, TITLE_HEIGHT);
+										g.DrawImage(GameForm.imgBill[13], (float)(105 + 22 * slot + 1), 169.00F, 16 * (GameForm.PlantGraph[plant] % 15), 37 + 16 * (GameForm.PlantGraph[plant] / 15), 16, 16);
 									}
 									slot += 1;
 								}
@@ -441,7 +441,7 @@ namespace form
 							int kind = 0;
 							while (kind < 3)
 							{
-								g.DrawImage(GameForm.imgDataIcon, (float)(44 + 21 * kind), 158.00F, 0 + TITLE_HEIGHT * kind, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+								g.DrawImage(GameForm.imgDataIcon, (float)(44 + 21 * kind), 158.00F, 0 + 16 * kind, 16, 16, 16);
 								if (GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind) != 0)
 								{
 									// Values at or above 10 and values below it use
@@ -461,7 +461,7 @@ namespace form
 							kind = 0;
 							while (kind < 4)
 							{
-								g.DrawImage(GameForm.imgDataIcon, (float)(114 + 19 * kind), 158.00F, 0 + TITLE_HEIGHT * kind, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+								g.DrawImage(GameForm.imgDataIcon, (float)(114 + 19 * kind), 158.00F, 0 + 16 * kind, 0, 16, 16);
 								int power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, kind));
 								// The sign of the personality power picks the sprite (y 66 for
 								// positive, y 76 for negative), and the magnitude sets how many
@@ -540,7 +540,7 @@ namespace form
 							{
 								if (GameForm.PlantEnabled[plant] >= 2)
 								{
-									g.DrawImage(GameForm.imgBill[13], (float)(32 + 96 * (plant / 5)), (float)(94 + 19 * (plant % 5)), TITLE_HEIGHT * (GameForm.PlantGraph[plant] % 15), 37 + TITLE_HEIGHT * (GameForm.PlantGraph[plant] / 15), TITLE_HEIGHT, TITLE_HEIGHT);
+									g.DrawImage(GameForm.imgBill[13], (float)(32 + 96 * (plant / 5)), (float)(94 + 19 * (plant % 5)), 16 * (GameForm.PlantGraph[plant] % 15), 37 + 16 * (GameForm.PlantGraph[plant] / 15), 16, 16);
 									GameForm.DrawYen(g, 32 + 96 * (plant / 5) + 74, 94 + 19 * (plant % 5) + 4, GameForm.PlantNedan[plant], 1, 1);
 								}
 								plant += 1;
@@ -582,7 +582,7 @@ namespace form
 							{
 								if (GameForm.BillPlantKakoIndex[GameForm.BillIndex][slot] >= 0)
 								{
-									g.DrawImage(GameForm.imgBill[13], 32.00F, (float)(94 + 19 * slot + 1 - 2 + 1), TITLE_HEIGHT * (graph % 15), 37 + TITLE_HEIGHT * (graph / 15), TITLE_HEIGHT, TITLE_HEIGHT);
+									g.DrawImage(GameForm.imgBill[13], 32.00F, (float)(94 + 19 * slot + 1 - 2 + 1), 16 * (graph % 15), 37 + 16 * (graph / 15), 16, 16);
 									GameForm.DrawYen(g, 116, 94 + 19 * slot + 1 + 4, GameForm.BillPlantKakoNedan[GameForm.BillIndex][slot], 1, 1);
 								}
 								slot += 1;
@@ -598,7 +598,7 @@ namespace form
 							int humanX = 126;
 							int humanY = 155;
 							GameForm.DrawHuman(g, humanX, humanY, 0, (int)GameForm.SeifukuKigae[0][0], 15);
-							g.DrawImage(GameForm.imgBill[13], (float)(humanX + 9), (float)(humanY + 6), TITLE_HEIGHT * (graph % 15), 37 + TITLE_HEIGHT * (graph / 15), TITLE_HEIGHT, TITLE_HEIGHT);
+							g.DrawImage(GameForm.imgBill[13], (float)(humanX + 9), (float)(humanY + 6), 16 * (graph % 15), 37 + 16 * (graph / 15), 16, 16);
 							GameForm.DrawYen(g, 208, 167, GameForm.BillPlantMost[GameForm.BillIndex], 1, 1);
 						}
 					}
@@ -615,7 +615,7 @@ namespace form
 							// - 1) * 6 + 5. Rows past SenmonListMax are left blank.
 							if ((GameForm.FormY - 1) * 6 + row < GameForm.SenmonListMax)
 							{
-								g.DrawString(GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row]] + string.Empty, 28.00F, (float)(106 + TITLE_HEIGHT * row - 12));
+								g.DrawString(GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row]] + string.Empty, 28.00F, (float)(106 + 16 * row - 12));
 								int senmon = GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row];
 								int iconX = 0;
 								int kind = 0;
@@ -626,8 +626,8 @@ namespace form
 								{
 									if (GameForm.SenmonUpKenkyu[senmon][kind] != 0)
 									{
-										g.DrawImage(GameForm.imgDataIcon, (float)(102 + iconX), (float)(106 + TITLE_HEIGHT * row - 15), TITLE_HEIGHT * kind, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
-										GameForm.DrawYen(g, 129 + iconX, 106 + TITLE_HEIGHT * row + 6 - 15, GameForm.SenmonUpKenkyu[senmon][kind], 2, 1);
+										g.DrawImage(GameForm.imgDataIcon, (float)(102 + iconX), (float)(106 + 16 * row - 15), 16 * kind, 16, 16, 16);
+										GameForm.DrawYen(g, 129 + iconX, 106 + 16 * row + 6 - 15, GameForm.SenmonUpKenkyu[senmon][kind], 2, 1);
 										iconX += 30;
 									}
 									kind += 1;
@@ -638,7 +638,7 @@ namespace form
 									int power = GameForm.CallSeikakuPower(GameForm.SenmonUpSeikaku[senmon][kind]);
 									if (power != 0)
 									{
-										g.DrawImage(GameForm.imgDataIcon, (float)(102 + iconX), (float)(106 + TITLE_HEIGHT * row - 15), TITLE_HEIGHT * kind, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+										g.DrawImage(GameForm.imgDataIcon, (float)(102 + iconX), (float)(106 + 16 * row - 15), 16 * kind, 0, 16, 16);
 										if (power >= 0)
 										{
 											int bar = 0;
@@ -646,11 +646,11 @@ namespace form
 											{
 												if (kind > 0)
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 66, 8, 8);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 66, 8, 8);
 												}
 												else
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 66, 8, 9);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 66, 8, 9);
 												}
 												bar += 1;
 											}
@@ -662,11 +662,11 @@ namespace form
 											{
 												if (kind > 0)
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 76, 8, 8);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 76, 8, 8);
 												}
 												else
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + TITLE_HEIGHT * row + 8 - bar * 7 - 15), 223, 76, 8, 9);
+													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 76, 8, 9);
 												}
 												bar += 1;
 											}
@@ -722,13 +722,13 @@ namespace form
 				{
 					// The arrows sway opposite ways with KeyAnimeT / 4 % 3 so that they appear to
 					// pulse outward.
-					GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}
 				int localValue2 = 0;
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				g.SetColor(159, 189, 255);
-				g.FillRect(24.00F, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189.00F, 14.00F);
+				g.FillRect(24.00F, 106 + 16 * GameForm.StatusY - 13, 189.00F, 14.00F);
 				if (GameForm.FormPageNow == 0)
 				{
 					if (GameForm.FormX == 0)
@@ -861,16 +861,16 @@ namespace form
 						// default option, with the same horizontal margins.
 						if (GameForm.ListMax < 6)
 						{
-							GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * row - 13 - 1, 189, TITLE_HEIGHT, 131072 | (this.scrollValue_ + row), TouchOption.Create(4).Margin(20, 20, 0, 0));
+							GameView.AddTouch(g, 11, 24, 106 + 16 * row - 13 - 1, 189, 16, 131072 | (this.scrollValue_ + row), TouchOption.Create(4).Margin(20, 20, 0, 0));
 						}
 						else
 						{
-							GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * row - 13 - 1, 189, TITLE_HEIGHT, 131072 | (this.scrollValue_ + row), TouchOption.Create().Margin(20, 20, 0, 0));
+							GameView.AddTouch(g, 11, 24, 106 + 16 * row - 13 - 1, 189, 16, 131072 | (this.scrollValue_ + row), TouchOption.Create().Margin(20, 20, 0, 0));
 						}
 						if (GameForm.FormPageNow == 0)
 						{
-							g.SetClip(27.00F, 94 + TITLE_HEIGHT * row - 13 + 12 - 4, 16.00F, 18.00F);
-							GameForm.DrawHuman(g, 27, 89 + TITLE_HEIGHT * row, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + row]]);
+							g.SetClip(27.00F, 94 + 16 * row - 13 + 12 - 4, 16.00F, 18.00F);
+							GameForm.DrawHuman(g, 27, 89 + 16 * row, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + row]]);
 							g.ClearClip();
 							if (GameForm.FormX == 0)
 							{
@@ -882,8 +882,8 @@ namespace form
 								{
 									g.SetColor(30, 30, 30);
 								}
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 48.00F, (float)(106 + TITLE_HEIGHT * row - 12));
-								g.DrawImage(GameForm.imgMain, 124.00F, (float)(106 + TITLE_HEIGHT * row - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + row]] / 10), 18, 11);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 48.00F, (float)(106 + 16 * row - 12));
+								g.DrawImage(GameForm.imgMain, 124.00F, (float)(106 + 16 * row - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + row]] / 10), 18, 11);
 								int score = 0;
 								int kamoku = 0;
 								while (kamoku < 5)
@@ -895,24 +895,24 @@ namespace form
 								// colour style 0 instead of 1.
 								if (score >= 300)
 								{
-									GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * row - 10, score, 0, 1, 0);
+									GameForm.DrawYen(g, 178, 106 + 16 * row - 10, score, 0, 1, 0);
 								}
 								else
 								{
-									GameForm.DrawYen(g, 178, 106 + TITLE_HEIGHT * row - 10, score, 0, 1, 1);
+									GameForm.DrawYen(g, 178, 106 + 16 * row - 10, score, 0, 1, 1);
 								}
-								g.DrawString(MyFormBase.LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + row]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+								g.DrawString(MyFormBase.LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + row]]), 212.00F, (float)(106 + 16 * row - 12), 4);
 							}
 							else if (GameForm.FormX == 1)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] + string.Empty, 48.00F, (float)(106 + TITLE_HEIGHT * row - 12));
+								g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] + string.Empty, 48.00F, (float)(106 + 16 * row - 12));
 								// A non-zero HumanGokakuDream means the path is already fixed. The
 								// rate bar and graduate count are then skipped for that row.
 								if (GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + row]] != 0)
 								{
 									g.SetColor(30, 30, 255);
-									g.DrawString(MyFormBase.LT("確定済"), 144.00F, (float)(106 + TITLE_HEIGHT * row - 12), 2);
+									g.DrawString(MyFormBase.LT("確定済"), 144.00F, (float)(106 + 16 * row - 12), 2);
 								}
 								else
 								{
@@ -920,32 +920,32 @@ namespace form
 									// is drawn instead of a bar.
 									if (GameForm.DreamPoint[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] == 0)
 									{
-										g.DrawString(MyFormBase.LT("--") + " ", 162.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+										g.DrawString(MyFormBase.LT("--") + " ", 162.00F, (float)(106 + 16 * row - 12), 4);
 									}
 									else
 									{
 										int per = GameForm.CallHuamnDreamPer(GameForm.List[GameForm.FormY + row], GameForm.HumanDream[GameForm.List[GameForm.FormY + row]], 0);
-										g.DrawImage(GameForm.imgMain, 114.00F, (float)(106 + TITLE_HEIGHT * row - 8), 0, 115, 33, 5);
-										g.DrawImage(GameForm.imgMain, 147.00F, (float)(106 + TITLE_HEIGHT * row - 8), 0, 115, 1, 5);
+										g.DrawImage(GameForm.imgMain, 114.00F, (float)(106 + 16 * row - 8), 0, 115, 33, 5);
+										g.DrawImage(GameForm.imgMain, 147.00F, (float)(106 + 16 * row - 8), 0, 115, 1, 5);
 										// Scales the percentage to a 33 px bar: 60% gives 19 px.
 										// The number is then styled high at 80 and above, low
 										// below 30 (passed as a negative value with style 3), and
 										// normal otherwise.
-										g.DrawImage(GameForm.imgMain, 114.00F, (float)(106 + TITLE_HEIGHT * row - 8), 0, 120, per * 33 / 100, 5);
+										g.DrawImage(GameForm.imgMain, 114.00F, (float)(106 + 16 * row - 8), 0, 120, per * 33 / 100, 5);
 										if (per >= 80)
 										{
-											GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * row - 3 - 8, per, 0, 1, 0);
+											GameForm.DrawYen(g, 174, 106 + 16 * row - 3 - 8, per, 0, 1, 0);
 										}
 										else if (per < 30)
 										{
-											GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * row - 3 - 8, -per, 0, 1, 3);
+											GameForm.DrawYen(g, 174, 106 + 16 * row - 3 - 8, -per, 0, 1, 3);
 										}
 										else
 										{
-											GameForm.DrawYen(g, 174, 106 + TITLE_HEIGHT * row - 3 - 8, per, 0, 1, 1);
+											GameForm.DrawYen(g, 174, 106 + 16 * row - 3 - 8, per, 0, 1, 1);
 										}
 									}
-									g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+									g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + 16 * row - 12), 4);
 								}
 							}
 						}
@@ -964,7 +964,7 @@ namespace form
 							if (GameForm.FormPageNow == 3)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + TITLE_HEIGHT * row - 12));
+								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + 16 * row - 12));
 								int total = 0;
 								int item = 0;
 								while (item < GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]])
@@ -972,29 +972,29 @@ namespace form
 									total += GameForm.KentikuIzihi[GameForm.List[GameForm.FormY + row]];
 									item += 1;
 								}
-								g.DrawString(MyFormBase.YEN(total), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
-								g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]]), 134.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+								g.DrawString(MyFormBase.YEN(total), 212.00F, (float)(106 + 16 * row - 12), 4);
+								g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]]), 134.00F, (float)(106 + 16 * row - 12), 4);
 							}
 							else if (GameForm.FormPageNow == 4)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + TITLE_HEIGHT * row - 12));
+								g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + 16 * row - 12));
 								if (localValue2 == 1)
 								{
 									g.SetColor(30, 30, 30);
-									g.DrawString(MyFormBase.LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + row]]), 208.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+									g.DrawString(MyFormBase.LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + row]]), 208.00F, (float)(106 + 16 * row - 12), 4);
 								}
 							}
 							else if (GameForm.FormPageNow == 5)
 							{
-								g.SetClip(27.00F, 94 + TITLE_HEIGHT * row - 13 + 12 - 2, 16.00F, 16.00F);
-								GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * row - 13 + 12 - 2, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3);
+								g.SetClip(27.00F, 94 + 16 * row - 13 + 12 - 2, 16.00F, 16.00F);
+								GameForm.DrawHuman(g, 27, 94 + 16 * row - 13 + 12 - 2, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3);
 								g.ClearClip();
-								g.DrawImage(GameForm.imgMain, 120.00F, (float)(94 + TITLE_HEIGHT * row - 10 + 12), 73, 84, 12, 10);
-								GameForm.DrawYen(g, 134, 94 + TITLE_HEIGHT * row - 10 + 12, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]][0], 0, 0, 0);
+								g.DrawImage(GameForm.imgMain, 120.00F, (float)(94 + 16 * row - 10 + 12), 73, 84, 12, 10);
+								GameForm.DrawYen(g, 134, 94 + 16 * row - 10 + 12, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]][0], 0, 0, 0);
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 47.00F, (float)(106 + TITLE_HEIGHT * row - 12));
-								g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + TITLE_HEIGHT * row - 12), 4);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 47.00F, (float)(106 + 16 * row - 12));
+								g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + 16 * row - 12), 4);
 							}
 						}
 					}

@@ -23,7 +23,7 @@ namespace form
 			{
 				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("学校情報") + " " + (GameForm.StatusX + 1) + "/3");
 				GameForm.DrawBox(g, 17, 85, 219, 195);
-				GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				if (GameForm.StatusX == 0)
 				{

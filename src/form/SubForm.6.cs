@@ -151,29 +151,29 @@ namespace form
 						if ((FormY + i) < ListMax){
 							// 順位
 							g.SetColor(60, 100, 200);
-							g.DrawString (LT("<0>位", juni [FormY + i] + 1), 28, 106 + TITLE_HEIGHT * i - 12);
+							g.DrawString (LT("<0>位", juni [FormY + i] + 1), 28, 106 + 16 * i - 12);
 							// A previous rank of 0 means no earlier result; otherwise a larger
 							// previous rank number means the student moved up.
 							if (ZyuminZenkaiZyuni [HumanZyumin[List[FormY+i]]] [StatusX - 1] == 0) {
-								g.DrawImage (imgMain, 55, 106 + TITLE_HEIGHT * i - 12 + 1, 73, 167, 11, 12);
+								g.DrawImage (imgMain, 55, 106 + 16 * i - 12 + 1, 73, 167, 11, 12);
 							} else if (ZyuminZenkaiZyuni [HumanZyumin[List[FormY+i]]] [StatusX - 1] > (juni [FormY + i] + 1)) {
-								g.DrawImage (imgMain, 55, 106 + TITLE_HEIGHT * i - 12 + 2, 59, 213, 10, 10);
+								g.DrawImage (imgMain, 55, 106 + 16 * i - 12 + 2, 59, 213, 10, 10);
 							} else if (ZyuminZenkaiZyuni [HumanZyumin[List[FormY+i]]] [StatusX - 1] < (juni [FormY + i] + 1)) {
-								g.DrawImage (imgMain, 55, 106 + TITLE_HEIGHT * i - 12 + 2, 69, 213, 10, 10);
+								g.DrawImage (imgMain, 55, 106 + 16 * i - 12 + 2, 69, 213, 10, 10);
 							} else {
-								g.DrawImage (imgMain, 55, 106 + TITLE_HEIGHT * i - 12 + 2, 79, 213, 10, 10);
+								g.DrawImage (imgMain, 55, 106 + 16 * i - 12 + 2, 79, 213, 10, 10);
 							}
 							// 生徒顔
-							g.SetClip (69, 94 + TITLE_HEIGHT * i - 13 + 12 - 4, 16, 18);
-							DrawHuman (g, 69, 94 + TITLE_HEIGHT * i - 13 + 12 - 4, HumanFace [List[FormY + i]], HumanBody(List[FormY + i]), 3);
+							g.SetClip (69, 94 + 16 * i - 13 + 12 - 4, 16, 18);
+							DrawHuman (g, 69, 94 + 16 * i - 13 + 12 - 4, HumanFace [List[FormY + i]], HumanBody(List[FormY + i]), 3);
 							g.ClearClip ();
 							// 生徒名
 							g.SetColor (30, 30, 30);
-							g.DrawString (ZyuminName [HumanZyumin[List[FormY+i]]], 89, 106 + TITLE_HEIGHT * i - 12);
+							g.DrawString (ZyuminName [HumanZyumin[List[FormY+i]]], 89, 106 + 16 * i - 12);
 							// HumanClass / 10 selects the row of the class badge, each 11 pixels
 							// high.
-							g.DrawImage (imgMain , 156, 106 + TITLE_HEIGHT * i - 12 + 1, 43, 157 + 11 * (HumanClass [List[FormY + i]] / 10), 18, 11);
-							g.DrawString (LT("<0>点", wariTotal [List[FormY + i]] [StatusX - 1]), 212, 106 + TITLE_HEIGHT * i - 12, Graphics.HRIGHT);
+							g.DrawImage (imgMain , 156, 106 + 16 * i - 12 + 1, 43, 157 + 11 * (HumanClass [List[FormY + i]] / 10), 18, 11);
+							g.DrawString (LT("<0>点", wariTotal [List[FormY + i]] [StatusX - 1]), 212, 106 + 16 * i - 12, Graphics.HRIGHT);
 						}
 					}
 				}
@@ -297,16 +297,16 @@ namespace form
 						// Each line is drawn twice, a pale copy one pixel lower first, to give a
 						// drop shadow.
 						g.SetColor (220, 240, 255);
-						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], (120 - tekeCheck3 / 2), 108 + TITLE_HEIGHT * (4 + i) + tekeCheck2 + 1 - 12);
+						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], (120 - tekeCheck3 / 2), 108 + 16 * (4 + i) + tekeCheck2 + 1 - 12);
 						g.SetColor (30, 70, 170);
-						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], (120 - tekeCheck3 / 2), 108 + TITLE_HEIGHT * (4 + i) + tekeCheck2 - 12);
+						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], (120 - tekeCheck3 / 2), 108 + 16 * (4 + i) + tekeCheck2 - 12);
 					}
 				} else {
 					for (var i = 0; i < 3; i++) {
 						g.SetColor (220, 240, 255);
-						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], 120, 108 + TITLE_HEIGHT * (4 + i) + tekeCheck2 + 1 - 12, Graphics.HCENTER);
+						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], 120, 108 + 16 * (4 + i) + tekeCheck2 + 1 - 12, Graphics.HCENTER);
 						g.SetColor (30, 70, 170);
-						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], 120, 108 + TITLE_HEIGHT * (4 + i) + tekeCheck2 - 12, Graphics.HCENTER);
+						g.DrawString (KaiwaLine [KaiwaPage * 3 + i], 120, 108 + 16 * (4 + i) + tekeCheck2 - 12, Graphics.HCENTER);
 					}
 				}
 				if (KaiwaPage >= (KaiwaMax - 1) / 3 && EventYesNo >= 0) {

@@ -62,9 +62,9 @@ namespace form {
                     } else if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 1] == string.Empty &&
                                GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == string.Empty) {
                         // When only the first line has text, the block is pushed down by
-                        // TITLE_HEIGHT. When two lines have text it moves down 8. This keeps short
+                        // 16. When two lines have text it moves down 8. This keeps short
                         // messages near the vertical centre.
-                        i = TITLE_HEIGHT;
+                        i = 16;
                     } else if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == string.Empty) {
                         i = 8;
                     }
@@ -85,17 +85,17 @@ namespace form {
                             // text over it, which gives a drop shadow.
                             g.SetColor(220, 240, 255);
                             g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                                120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - 12);
+                                120 - j / 2, 108 + 16 * (4 + m) + i + 1 - 12);
                             g.SetColor(30, 70, 170);
                             g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                                120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i - 12);
+                                120 - j / 2, 108 + 16 * (4 + m) + i - 12);
                         }
                     } else {
                         for (m = 0; m < 3; m++) {
                             g.SetColor(220, 240, 255);
-                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - 12, 2);
+                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + 16 * (4 + m) + i + 1 - 12, 2);
                             g.SetColor(30, 70, 170);
-                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + TITLE_HEIGHT * (4 + m) + i - 12, 2);
+                            g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 120, 108 + 16 * (4 + m) + i - 12, 2);
                         }
                     }
                     // EventTime advances once per drawn frame, so every threshold below counts
@@ -180,7 +180,7 @@ namespace form {
                                 GameForm.HumanBody(GameForm.EventTargetHuman), 6);
                         } else if (GameForm.EventSuccess == 1) {
                             GameForm.DrawHuman(g, 156, 110, GameForm.HumanFace[GameForm.EventTargetHuman], 
-                                GameForm.HumanBody(GameForm.EventTargetHuman), TITLE_HEIGHT);
+                                GameForm.HumanBody(GameForm.EventTargetHuman), 16);
                         } else {
                             GameForm.DrawHuman(g, 156, 110, GameForm.HumanFace[GameForm.EventTargetHuman], 
                                 GameForm.HumanBody(GameForm.EventTargetHuman), 14);
@@ -262,11 +262,11 @@ namespace form {
                     GameForm.DrawWindow(g, 220, 170, 11, LT("教員の新規採用")
                         + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
                     g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50f, 20, 0, 4, 8);
-                    g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 50f, TITLE_HEIGHT, 0, 4, 8);
+                    g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 50f, 16, 0, 4, 8);
                     // The arrow touch areas use the same KeyAnimeT wobble as the drawn arrows, so
                     // they move with them.
                     GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, 
-                        resCom_.seb[0], 3, TITLE_HEIGHT);
+                        resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, 
                         resCom_.seb[0], 1, 18);
                 } else {
@@ -306,7 +306,7 @@ namespace form {
                 }
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("指導力"), 28f, 162f);
-                g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, TITLE_HEIGHT, 10);
+                g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, 16, 10);
                 GameForm.DrawYen(g, 50, 178, GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("給料"), 120f, 104f);
@@ -319,7 +319,7 @@ namespace form {
                 // The "hire" button touch area matches the highlighted 64x14 rectangle drawn just
                 // above it.
                 GameView.AddTouch(g, 3, 88, 197, 64, 14, 131072);
-                g.DrawImage(GameForm.imgMain, 149 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, TITLE_HEIGHT, 10);
+                g.DrawImage(GameForm.imgMain, 149 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, 16, 10);
                 g.SetColor(30, 30, 30);
                 g.DrawString(LT("採用する"), 120f, 198f, 2);
             }
@@ -334,9 +334,9 @@ namespace form {
                     GameForm.DrawWindow(g, 220, 170, 11, LT("<0>に特別授業", GameForm.BillName[GameForm.BillIndex])
                         + " " + (GameForm.StatusX + 1) + "/" + ((GameForm.ListMax - 1) / 5 + 1));
                     g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50f, 20, 0, 4, 8);
-                    g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50f, TITLE_HEIGHT, 0, 4, 8);
+                    g.DrawImage(GameForm.imgMain, 210 + GameForm.KeyAnimeT / 4 % 3, 50f, 16, 0, 4, 8);
                     GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, 
-                        resCom_.seb[0], 3, TITLE_HEIGHT);
+                        resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 210 + GameForm.KeyAnimeT / 4 % 3, 53, 
                         resCom_.seb[0], 1, 18);
                 } else {
@@ -347,9 +347,9 @@ namespace form {
                 scrollValue_ = 0;
                 select_ = GameForm.StatusY;
                 g.SetColor(159, 189, 255);
-                // The row highlight sits at 106 + TITLE_HEIGHT*row - 13. Rows and their touch
+                // The row highlight sits at 106 + 16*row - 13. Rows and their touch
                 // areas below use the same base, so they line up.
-                g.FillRect(24f, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
+                g.FillRect(24f, 106 + 16 * GameForm.StatusY - 13, 189f, 14f);
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("授業内容"), 28f, 70f);
                 g.DrawString(LT("消費ﾎﾟｲﾝﾄ"), 148f, 70f);
@@ -357,36 +357,36 @@ namespace form {
                 GameForm.DrawHuman(g, 200, 182, 35, GameForm.SeifukuKigae[1][0], 6);
                 for (m = 0; m < 5; m++) {
                     // Rows past the end of the list are left blank. A touch area is still
-                    // registered for them, but without the TITLE_HEIGHT argument.
+                    // registered for them, but without the argument 16.
                     if (GameForm.StatusX * 5 + m < GameForm.ListMax) {
                         g.SetColor(30, 30, 30);
                         g.DrawString(GameForm.ZyugyoName[GameForm.List[GameForm.StatusX * 5 + m]], 
-                            28f, 106 + TITLE_HEIGHT * m - 12);
+                            28f, 106 + 16 * m - 12);
                         //アイコン縦
-                        g.DrawImage(GameForm.imgDataIcon, 140f, 106 + TITLE_HEIGHT * m - 15, 
-                            TITLE_HEIGHT * GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]], 
-                            TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                        g.DrawImage(GameForm.imgDataIcon, 140f, 106 + 16 * m - 15, 
+                            16 * GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]], 
+                            16, 16, 16);
                         //授業の成果
                         g.DrawString(LT(GameForm.KenkyuString[GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]]]),
-                            162f, 106 + TITLE_HEIGHT * m - 12);
+                            162f, 106 + 16 * m - 12);
                         // When a class costs more research points than are held in its category,
                         // the cost is passed as a negative number to DrawYen.
                         if (GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]] > 
                             GameForm.KenkyuPoint[GameForm.ZyugyoKenkyuIndex[GameForm.List[GameForm.StatusX * 5 + m]]]) {
                             GameForm.DrawYen(g, 208,
-                                106 + TITLE_HEIGHT * m - 10, -GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
+                                106 + 16 * m - 10, -GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
                                 0, 1);
                         } else {
                             GameForm.DrawYen(g, 208,
-                                106 + TITLE_HEIGHT * m - 10, GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
+                                106 + 16 * m - 10, GameForm.ZyugyoKenkyuPoint[GameForm.List[GameForm.StatusX * 5 + m]],
                                 0, 1);
                         }
                         // The touch value 131072 | m carries the row index in the low bits. 131072
                         // is bit 17, so m (0..4) never collides with it.
-                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | m,
-                            TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * m - 13, 189, 14, 131072 | m,
+                            TouchOption.Create(16).Margin(20,20,1,1));
                     } else {
-                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | m,
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * m - 13, 189, 14, 131072 | m,
                             TouchOption.Create().Margin(20,20,1,1));
                     }
                 }
@@ -424,19 +424,19 @@ namespace form {
                     GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax,6,131072).Flag(4));
                 }
                 g.SetColor(159, 189, 255);
-                g.FillRect(24f, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
+                g.FillRect(24f, 106 + 16 * GameForm.StatusY - 13, 189f, 14f);
                 //ポイントの表示
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("消費ﾎﾟｲﾝﾄ"), 28f, 70f);
                 for (m = 0; m < 3; m++) {
-                    g.DrawImage(GameForm.imgDataIcon, 150 + 28 * m - 13 - 3 - 1, 68f, TITLE_HEIGHT * m, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgDataIcon, 150 + 28 * m - 13 - 3 - 1, 68f, 16 * m, 16, 16, 16);
                 }
                 for (m = 0; m < 6; m++) {
                     if (GameForm.FormY + m < GameForm.ListMax) {
                         // Touch values use the absolute index (scrollValue_ + m), so a touch maps
                         // to the list item and not to the screen row.
-                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | scrollValue_ + m,
-                            TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0));
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * m - 13, 189, 14, 131072 | scrollValue_ + m,
+                            TouchOption.Create(16).Margin(20,20,0,0));
                         // p ends up as the last of the three point categories that cannot cover
                         // this item's cost. It is -1 when all three can.
                         p = -1;
@@ -450,7 +450,7 @@ namespace form {
                             g.SetColor(255, 30, 30);
                             for (i = 0; i < 3; i++) {
                                 if (GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i) > 0) {
-                                    GameForm.DrawYen(g, 150 + 28 * i, 106 + TITLE_HEIGHT * m - 10, -GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 
+                                    GameForm.DrawYen(g, 150 + 28 * i, 106 + 16 * m - 10, -GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 
                                         0, 1);
                                 }
                             }
@@ -459,12 +459,12 @@ namespace form {
                             for (i = 0; i < 3; i++) {
                                 if (GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i) > 0) {
                                     GameForm.DrawYen(g, 150 + 28 * i, 
-                                        106 + TITLE_HEIGHT * m - 10, GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 0, 1);
+                                        106 + 16 * m - 10, GameForm.KenkyuCost(GameForm.List[GameForm.FormY + m], i), 0, 1);
                                 }
                             }
                         }
-                        g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + m]], 28f, 106 + TITLE_HEIGHT * m - 12);
-                        g.DrawString(LT("Lv.") + GameForm.KentikuLevel[GameForm.List[GameForm.FormY + m]], 100f, 106 + TITLE_HEIGHT * m - 12);
+                        g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + m]], 28f, 106 + 16 * m - 12);
+                        g.DrawString(LT("Lv.") + GameForm.KentikuLevel[GameForm.List[GameForm.FormY + m]], 100f, 106 + 16 * m - 12);
                     }
                 }
                 // The footer tells which point category is short for the selected item, or shows
@@ -618,7 +618,7 @@ namespace form {
                         g.SetColor(159, 189, 255);
                         g.FillRect(138f, 84f, 64f, 14f);
                         g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 12 % 2, 87f, 66, 
-                            0, TITLE_HEIGHT, 10);
+                            0, 16, 10);
                     }
                     // Each row's touch area is registered whether or not it is selected. Only the
                     // highlight and hint text depend on StatusY.
@@ -629,9 +629,9 @@ namespace form {
                         g.SetColor(159, 189, 255);
                         g.FillRect(138f, 109f, 64f, 14f);
                         g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 112f, 20, 0, 4, 8);
-                        g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 112f, TITLE_HEIGHT, 0, 4, 8);
+                        g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 112f, 16, 0, 4, 8);
                         g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 12 % 2, 112f, 66, 
-                            0, TITLE_HEIGHT, 10);
+                            0, 16, 10);
                     }
                     GameView.AddTouch(g, 3, 138, 110, 64, 14, 131073);
                     // Codes 28 and 27 are the left and right arrows of a row. They carry that
@@ -647,9 +647,9 @@ namespace form {
                         g.SetColor(159, 189, 255);
                         g.FillRect(138f, 134f, 64f, 14f);
                         g.DrawImage(GameForm.imgMain, 132 - GameForm.KeyAnimeT / 4 % 3, 137f, 20, 0, 4, 8);
-                        g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 137f, TITLE_HEIGHT, 0, 4, 8);
+                        g.DrawImage(GameForm.imgMain, 204 + GameForm.KeyAnimeT / 4 % 3, 137f, 16, 0, 4, 8);
                         g.DrawImage(GameForm.imgMain, 209 + GameForm.KeyAnimeT / 12 % 2, 137f, 66, 
-                            0, TITLE_HEIGHT, 10);
+                            0, 16, 10);
                     }
                     GameView.AddTouch(g, 3, 138, 135, 64, 14, 131074);
                     GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 137, 0, 8, 131074,
@@ -662,7 +662,7 @@ namespace form {
                         g.SetColor(159, 189, 255);
                         g.FillRect(82f, 186f, 76f, 14f);
                         g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 12 % 2, 188f, 66, 0, 
-                            TITLE_HEIGHT, 10);
+                            16, 10);
                     }
                     GameView.AddTouch(g, 3, 82, 186, 76, 14, 131075);
                     g.SetColor(60, 100, 200);
@@ -711,13 +711,13 @@ namespace form {
                             120f, 187f, 2);
                     }
                     g.SetColor(159, 189, 255);
-                    g.FillRect(24f, 110 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
-                    g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 12 % 2, 110 + TITLE_HEIGHT * GameForm.StatusY - 13 + 2, 66, 0, TITLE_HEIGHT, 10);
+                    g.FillRect(24f, 110 + 16 * GameForm.StatusY - 13, 189f, 14f);
+                    g.DrawImage(GameForm.imgMain, 211 + GameForm.KeyAnimeT / 12 % 2, 110 + 16 * GameForm.StatusY - 13 + 2, 66, 0, 16, 10);
                     for (m = 0; m < 5; m++) {
                         g.SetColor(30, 30, 30);
                         g.DrawString((m + 1) + "." + 
                             GameForm.MapFieldName[GameForm.List[GameForm.FormY + m]], 28f,
-                            110 + TITLE_HEIGHT * m - 12);
+                            110 + 16 * m - 12);
                         // A map not yet cleared, whose previous map is also not cleared, shows
                         // "get by clearing a map". Only the map right after a cleared one, or the
                         // first map, shows plain "not cleared".
@@ -726,41 +726,41 @@ namespace form {
                                 if (GameForm.MapFieldClear[GameForm.List[GameForm.FormY + m - 1]] == 0) {
                                     g.SetColor(30, 30, 30);
                                     g.DrawString((m + 1) + "." + GameForm.MapFieldName[GameForm.List[GameForm.FormY + m]], 
-                                        28f, 110 + TITLE_HEIGHT * m - 12);
+                                        28f, 110 + 16 * m - 12);
                                     g.SetColor(255, 30, 30);
                                     g.DrawString(LT("ﾏｯﾌﾟｸﾘｱでGET!!"), 
-                                        212f, 110 + TITLE_HEIGHT * m - 12, 4);
-                                    GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
-                                        TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+                                        212f, 110 + 16 * m - 12, 4);
+                                    GameView.AddTouch(g, 11, 24, 110 + 16 * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                        TouchOption.Create(16).Margin(20,20,1,1));
                                 } else {
                                     g.SetColor(255, 30, 30);
-                                    g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + TITLE_HEIGHT * m - 12,
+                                    g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + 16 * m - 12,
                                         4);
-                                    GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
-                                        TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+                                    GameView.AddTouch(g, 11, 24, 110 + 16 * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                        TouchOption.Create(16).Margin(20,20,1,1));
                                 }
                             } else {
                                 g.SetColor(255, 30, 30);
-                                g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + TITLE_HEIGHT * m - 12,
+                                g.DrawString(LT("未ｸﾘｱ"), 212f, 110 + 16 * m - 12,
                                     4);
-                                GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
-                                        TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+                                GameView.AddTouch(g, 11, 24, 110 + 16 * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                        TouchOption.Create(16).Margin(20,20,1,1));
                             }
                         } else {
                             // A cleared map shows its clear value as points.
                             g.SetColor(30, 30, 30);
                             g.DrawString(GameForm.Unit(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + m]], true) + "P " 
-                                 , 212f, 110 + TITLE_HEIGHT * m - 12, 
+                                 , 212f, 110 + 16 * m - 12, 
                                 4);
-                                GameView.AddTouch(g, 11, 24, 110 + TITLE_HEIGHT * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
-                                        TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1));
+                                GameView.AddTouch(g, 11, 24, 110 + 16 * m - 13 - 1, 189, 14, 131072 | scrollValue_ + m,
+                                        TouchOption.Create(16).Margin(20,20,1,1));
                         }
                     }
                 } else if (GameForm.FormPageNow == 4) {
                     //学校の顔
                     GameForm.DrawBox(g, 17, 74, 219, 183);
                     GameView.AddTouch(g, 12, 219, 75, 3, 106, 1048576, TouchOption.Create(1,1,0));
-                    g.DrawImage(GameForm.imgMain, 28, 83, 38, 68, 19, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgMain, 28, 83, 38, 68, 19, 16);
                     g.SetColor(60, 100, 200);
                     g.DrawString(LT("学校名"), 54f, 85f);
                     GameView.AddTouch(g, 3, 104, 84, 100, 14, 131072);
@@ -783,18 +783,18 @@ namespace form {
                     g.SetColor(159, 189, 255);
                     if (GameForm.StatusY == 0) {
                         g.FillRect(104f, 84f, 100f, 14f);
-                        g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 12 % 2, 86f, 66, 0, TITLE_HEIGHT, 10);
+                        g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 12 % 2, 86f, 66, 0, 16, 10);
                     } else if (GameForm.StatusY == 1) {
                         g.FillRect(157f, 109f, 46f, 14f);
                         g.DrawImage(GameForm.imgMain, 150 - GameForm.KeyAnimeT / 4 % 3, 112f, 20, 0, 4, 8);
-                        g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 112f, TITLE_HEIGHT, 0, 4, 8);
+                        g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 112f, 16, 0, 4, 8);
                     } else if (GameForm.StatusY == 2) {
                         g.FillRect(157f, 135f, 46f, 14f);
                         g.DrawImage(GameForm.imgMain, 150 - GameForm.KeyAnimeT / 4 % 3, 138f, 20, 0, 4, 8);
-                        g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 138f, TITLE_HEIGHT, 0, 4, 8);
+                        g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 138f, 16, 0, 4, 8);
                     } else if (GameForm.StatusY == 3) {
                         g.FillRect(82f, 186f, 76f, 14f);
-                        g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 12 % 2, 188f, 66, 0, TITLE_HEIGHT, 10);
+                        g.DrawImage(GameForm.imgMain, 156 + GameForm.KeyAnimeT / 12 % 2, 188f, 66, 0, 16, 10);
                     }
                     GameView.AddTouch(g, 3, 157, 109, 46, 14, 131073);
                     GameView.AddTouch(g, 3, 157, 135, 46, 14, 131074);
@@ -1020,57 +1020,57 @@ namespace form {
                 if (GameForm.SceneHumanBack == 1) {
                     if(GameForm.SchoolBoy == 100){
                         if (GameForm.SchoolHumanMax[0] <= 5) {
-                            g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, 16, 48, 16);
                         } else if (GameForm.SchoolHumanMax[0] <= 10) {
-                            g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 16, 48, 16);
                         } else if (GameForm.SchoolHumanMax[0] <= 15) {
-                            g.DrawImage(GameForm.imgHumanBack, 30f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 96f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 162f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 30f, 148f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 96f, 148f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 162f, 148f, 0, 16, 48, 16);
                         } else {
-                            g.DrawImage(GameForm.imgHumanBack, 46f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 112f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 178f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 46f, 148f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 112f, 148f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 178f, 148f, 0, 16, 48, 16);
                         }
                     } else if(GameForm.SchoolBoy == 0){
                         if (GameForm.SchoolHumanMax[0] <= 5) {
-                            g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, 0, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, 0, 48, 16);
                         } else if (GameForm.SchoolHumanMax[0] <= 10) {
-                            g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 0, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 0, 48, 16);
                         } else if (GameForm.SchoolHumanMax[0] <= 15) {
-                            g.DrawImage(GameForm.imgHumanBack, 30f, 148f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 96f, 148f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 162f, 148f, 0, 0, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 30f, 148f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 96f, 148f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 162f, 148f, 0, 0, 48, 16);
                         } else {
-                            g.DrawImage(GameForm.imgHumanBack, 46f, 148f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 112f, 148f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 178f, 148f, 0, 0, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 46f, 148f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 112f, 148f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 178f, 148f, 0, 0, 48, 16);
                         }
                     } else {
                         if (GameForm.SchoolHumanMax[0] <= 5) {
-                            g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 22f, 137f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 88f, 137f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 154f, 137f, 0, 16, 48, 16);
                         } else if (GameForm.SchoolHumanMax[0] <= 10) {
-                            g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 0, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 38f, 137f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 104f, 137f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 170f, 137f, 0, 0, 48, 16);
                         } else if (GameForm.SchoolHumanMax[0] <= 15) {
-                            g.DrawImage(GameForm.imgHumanBack, 30f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 96f, 148f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 162f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 30f, 148f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 96f, 148f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 162f, 148f, 0, 16, 48, 16);
                         } else {
-                            g.DrawImage(GameForm.imgHumanBack, 46f, 148f, 0, 0, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 112f, 148f, 0, TITLE_HEIGHT, 48, TITLE_HEIGHT);
-                            g.DrawImage(GameForm.imgHumanBack, 178f, 148f, 0, 0, 48, TITLE_HEIGHT);
+                            g.DrawImage(GameForm.imgHumanBack, 46f, 148f, 0, 0, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 112f, 148f, 0, 16, 48, 16);
+                            g.DrawImage(GameForm.imgHumanBack, 178f, 148f, 0, 0, 48, 16);
                         }
                     }
                 }
@@ -1104,7 +1104,7 @@ namespace form {
                             g.DrawImage(GameForm.imgMain, p - (u + 14) / 2, q, 0, 195, (u + 14) / 2 + 1, 18);
                             g.DrawImage(GameForm.imgMain, p - (u + 14) / 2 + (u + 14) - (u + 14) / 2, q, 
                                 72 - (u + 14) / 2, 195, (u + 14) / 2, 18);
-                            g.DrawImage(GameForm.imgMain, p - 2, q + TITLE_HEIGHT, 72, 195, 5, 5);
+                            g.DrawImage(GameForm.imgMain, p - 2, q + 16, 72, 195, 5, 5);
                             v = 14;
                             // The number part is shown only when the value is not 0. v grows by 8
                             // px per digit (and the sign), so the icon and the number stay centred
@@ -1121,7 +1121,7 @@ namespace form {
                                 GameForm.DrawYen(g, p + 15 + 9 - v / 2, q + 4, GameForm.HumanSceneFukiPlus[arr_[m]], 0, 0);
                             }
                             g.DrawImage(GameForm.imgDataIcon, p - v / 2 - 2, q, 
-                                0 + TITLE_HEIGHT * GameForm.HumanSceneFukiIndex[(int)arr_[m]], TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                                0 + 16 * GameForm.HumanSceneFukiIndex[(int)arr_[m]], 16, 16, 16);
                         }
                     }
                 }
@@ -1166,7 +1166,7 @@ namespace form {
                     ;
                 } else if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 1] == string.Empty &&
                 GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == string.Empty) {
-                    i = TITLE_HEIGHT;
+                    i = 16;
                 } else if (GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + 2] == string.Empty) {
                     i = 8;
                 }
@@ -1180,10 +1180,10 @@ namespace form {
                     for (m = 0; m < 3; m++) {
                         g.SetColor(220, 240, 255);
                         g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                            120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i + 1 - 12);
+                            120 - j / 2, 108 + 16 * (4 + m) + i + 1 - 12);
                         g.SetColor(30, 70, 170);
                         g.DrawString(GameForm.KaiwaLine[GameForm.KaiwaPage * 3 + m], 
-                            120 - j / 2, 108 + TITLE_HEIGHT * (4 + m) + i - 12);
+                            120 - j / 2, 108 + 16 * (4 + m) + i - 12);
                     }
                 } else {
                     // With centred captions and no dialog width to align to, the caption comes
@@ -1239,7 +1239,7 @@ namespace form {
                         if (c < 0) c = 0;
                         if (c >= arr.Length - 1) c = arr.Length - 1;
                         sy[0] = (sbyte)arr[c];
-                        g.DrawImage(GameForm.imgDataIcon, 42 + 56 * m, 184f, 0 + TITLE_HEIGHT * m, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                        g.DrawImage(GameForm.imgDataIcon, 42 + 56 * m, 184f, 0 + 16 * m, 16, 16, 16);
                         GameForm.DrawYen(g, 42 + 56 * m + 44, 189 - sy[0],
                             GameForm.ZyugyoUpKenkyu[m], 0, 1);
                     }
@@ -1262,7 +1262,7 @@ namespace form {
                         n = 0;
                         for (m = 0; m < 5; m++) {
                             if (GameForm.ZyugyoKamokuUp[GameForm.ZyugyoIndex][m] > 0) {
-                                g.DrawImage(GameForm.imgDataIcon, 38f, q + TITLE_HEIGHT * n,
+                                g.DrawImage(GameForm.imgDataIcon, 38f, q + 16 * n,
                                     0 + 23 * m, 32, 23, 13);
                                 //１つ目人間が作る時刻切り替えが0番なので1始まり
                                 for (c = 0; c < GameForm.HumanSceneMax - 1; c++) {
@@ -1275,15 +1275,15 @@ namespace form {
                                             ;
                                         } else if(GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 30){
                                             GameForm.DrawYen(g, GameForm.HumanSceneX[1 + c] / 10, q + 2
-                                                    + TITLE_HEIGHT * n, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + c]], m), 0, -1, 1);
+                                                    + 16 * n, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + c]], m), 0, -1, 1);
                                         } else {
                                             int ss_ = 1;
                                             ss_ = (int)GameForm.HumanSceneUpTime[1 + c][m] * 2;
                                             if (ss_ > 12) ss_ = 12;
-                                            g.SetClip(0f, q + 2 + TITLE_HEIGHT * n + 12 - ss_, 240f, (ss_));
+                                            g.SetClip(0f, q + 2 + 16 * n + 12 - ss_, 240f, (ss_));
                                             if(GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m] != 0){
                                                 GameForm.DrawYen(g, GameForm.HumanSceneX[1 + c] / 10, q + 2
-                                                    + TITLE_HEIGHT * n + 12 - ss_, GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m], 2, -1);
+                                                    + 16 * n + 12 - ss_, GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m], 2, -1);
                                             }
                                             g.ClearClip();
                                         }
@@ -1307,11 +1307,11 @@ namespace form {
                                 ;
                             } else if (GameForm.SceneTimeNow >= GameForm.SceneTimeMax + 30) {
                             // After the pause a summary slides up 2 px per frame, up to
-                            // TITLE_HEIGHT. It compares the average subject total of the
+                            // 16. It compares the average subject total of the
                             // building's students with ZyugyoZenkaiKamoku.
                             int i3 = 1;
                             i3 = (GameForm.SceneTimeNow - (GameForm.SceneTimeMax + 30)) * 2 + 2;
-                            if(i3 > TITLE_HEIGHT) i3 = TITLE_HEIGHT;
+                            if(i3 > 16) i3 = 16;
                             int i2 = 0;
                             n = 0;
                             for (m = 0; m < GameForm.BillInMax[GameForm.BillIndex]; m++) {
@@ -1343,7 +1343,7 @@ namespace form {
                                 g.SetColor(30, 30, 30);
                                 g.DrawString(LT("クラスの平均学力"), 
                                     60f, 221 - i3 - 12);
-                                g.DrawImage(GameForm.imgMain, 177f, 214 - i3, 0, 138, 15, TITLE_HEIGHT);
+                                g.DrawImage(GameForm.imgMain, 177f, 214 - i3, 0, 138, 15, 16);
                                 GameForm.DrawYen(g, 176, 211 - i3, c, 0, 1);
                             }
                             g.ClearClip();
@@ -1401,9 +1401,9 @@ namespace form {
                     ((GameForm.KaiwaMax -1) / 6 + 1));
                 GameView.AddTouch(2);
                 g.DrawImage(GameForm.imgMain, 34 - GameForm.KeyAnimeT / 4 % 3, 44f, 20, 0, 4, 8);
-                g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 4 % 3, 44f, TITLE_HEIGHT, 0, 4, 8);
+                g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 4 % 3, 44f, 16, 0, 4, 8);
                 GameView.AddTouch(g, 1, 34 - GameForm.KeyAnimeT / 4 % 3, 47, 
-                    resCom_.seb[0], 3, TITLE_HEIGHT);
+                    resCom_.seb[0], 3, 16);
                 GameView.AddTouch(g, 1, 202 + GameForm.KeyAnimeT / 4 % 3, 47, 
                     resCom_.seb[0], 1, 18);
                 g.DrawImage(GameForm.imgInterface, 27f, 61f, 0, 119, 186, 28);
@@ -1434,31 +1434,31 @@ namespace form {
                 }
                 GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144,TouchOption.Create(GameForm.ListMax,6,131072).Flag(4));
                 g.SetColor(159, 189, 255);
-                g.FillRect(24f, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
+                g.FillRect(24f, 106 + 16 * GameForm.StatusY - 13, 189f, 14f);
                 g.SetColor(60, 100, 200);
                 g.DrawString(LT("進路"), 114f, 70f);
                 g.DrawString(LT("結果"), 208f, 70f, 4);
                 for (m = 0; m < 6; m++) {
                     g.SetColor(30, 30, 30);
                     if (GameForm.FormY + m < GameForm.ListMax) {
-                        GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * m - 13, 189, 14, 131072 | scrollValue_ + m,
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * m - 13, 189, 14, 131072 | scrollValue_ + m,
                             TouchOption.Create().Margin(20,20,0,0));
                         // The face is clipped to 16x18, so only the head shows in the row.
-                        g.SetClip(27f, 94 + TITLE_HEIGHT * m - 13 + 12 - 4, 16f, 18f);
-                        GameForm.DrawHuman(g, 27, 94 + TITLE_HEIGHT * m - 13 + 12 - 4, 
+                        g.SetClip(27f, 94 + 16 * m - 13 + 12 - 4, 16f, 18f);
+                        GameForm.DrawHuman(g, 27, 94 + 16 * m - 13 + 12 - 4, 
                             (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + m]],
                             GameForm.HumanBody(GameForm.List[GameForm.FormY + m]), 3);
                         g.ClearClip();
                         //名前とか…
                         g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + m]]], 
-                            48f, 106 + TITLE_HEIGHT * m - 12);
+                            48f, 106 + 16 * m - 12);
                         g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + m]]], 
-                            114f, 106 + TITLE_HEIGHT * m - 12);
+                            114f, 106 + 16 * m - 12);
                         //合否（✕と〇）…
                         if(GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + m]] == 1){
-                            g.DrawImage(GameForm.imgMain, 186f, 106 + TITLE_HEIGHT * m - 11, 73, 179, 21, 11);
+                            g.DrawImage(GameForm.imgMain, 186f, 106 + 16 * m - 11, 73, 179, 21, 11);
                         } else {
-                            g.DrawImage(GameForm.imgMain, 180f, 106 + TITLE_HEIGHT * m - 11, 95, 179, 31, 11);
+                            g.DrawImage(GameForm.imgMain, 180f, 106 + 16 * m - 11, 95, 179, 31, 11);
                         }
                     }
                 }

@@ -318,14 +318,14 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						// Three research stat icons sit 21 pixels apart; a zero value draws no
 						// number under its icon.
 						for(ii=0;ii<3;ii++){
-							g.DrawImage(GameForm.imgDataIcon,44+21*ii,158,TITLE_HEIGHT*ii,TITLE_HEIGHT,TITLE_HEIGHT,TITLE_HEIGHT);
+							g.DrawImage(GameForm.imgDataIcon,44+21*ii,158,16*ii,16,16,16);
 							if(GameForm.SubKentikuKenkyu(1,GameForm.KentikuIndex,ii)!=0){
 								GameForm.DrawYen(g, 44+21*ii, 179, GameForm.SubKentikuKenkyu(1,GameForm.KentikuIndex,ii), 2,0);
 							}
 						}
 
 						for(ii=0;ii<4;ii++){
-							g.DrawImage(GameForm.imgDataIcon,114+19*ii,158,TITLE_HEIGHT*ii,0,TITLE_HEIGHT,TITLE_HEIGHT);
+							g.DrawImage(GameForm.imgDataIcon,114+19*ii,158,16*ii,0,16,16);
 							int seikaku=GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1,GameForm.KentikuIndex,ii));
 						
 							// A positive personality power stacks up-markers rising 7 pixels each;
@@ -429,7 +429,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						g.FillRect(166,197,46,14);
 						GameView.AddTouch(g, 3, 166,197,46,14, 0x20000);
 
-						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,10);
+						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,16,10);
 						g.SetColor(30,30,30);
 						g.DrawString(LT("次へ >>"),168,198);
 						g.ClearClip();
@@ -464,7 +464,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 						g.FillRect(136,197,76,14);
 						GameView.AddTouch(g, 3, 136,197,76,14, 0x20000);
 
-						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,TITLE_HEIGHT,10);
+						g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,16,10);
 						g.SetColor(30,30,30);
 						g.DrawString(LT("おつかれさま"),138,198);
 
@@ -503,7 +503,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 				GameView.AddTouch(g, 12, 219, 86, 3, 107, 1<<18, TouchOption.Create(GameForm.ListMax,6,0x20000 ).Flag(4) );
 							
 				g.SetColor(159,189,255);
-				g.FillRect(24,106+TITLE_HEIGHT*GameForm.StatusY-13,189,14);
+				g.FillRect(24,106+16*GameForm.StatusY-13,189,14);
 			
 				g.SetColor(60,100,200);
 				g.DrawString(LT("進路"), 28, 70);
@@ -526,42 +526,42 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 					g.SetColor(30,30,30);
 					if(GameForm.FormY+ii<GameForm.ListMax){
 						// With fewer than six entries each row uses a touch option of 20 instead
-						// of TITLE_HEIGHT, giving the row a different touch behaviour when the
+						// of 16, giving the row a different touch behaviour when the
 						// list cannot scroll.
 						if(GameForm.ListMax<6){
-							GameView.AddTouch(g, 11, 24,106+TITLE_HEIGHT*ii-13-1,189,TITLE_HEIGHT, 0x20000| ( scrollValue_+ii),
+							GameView.AddTouch(g, 11, 24,106+16*ii-13-1,189,16, 0x20000| ( scrollValue_+ii),
 								TouchOption.Create(20).Margin(20,20,0,0));
 						}else{
-							GameView.AddTouch(g, 11, 24,106+TITLE_HEIGHT*ii-13-1,189,TITLE_HEIGHT, 0x20000| ( scrollValue_+ii),
-								TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0));
+							GameView.AddTouch(g, 11, 24,106+16*ii-13-1,189,16, 0x20000| ( scrollValue_+ii),
+								TouchOption.Create(16).Margin(20,20,0,0));
 						}
 						g.SetColor(60,100,200);
-						g.DrawString(YEN("万",GameForm.DreamNenpo[GameForm.List[GameForm.FormY+ii]]), 138, 106+TITLE_HEIGHT*ii-12, 4);
+						g.DrawString(YEN("万",GameForm.DreamNenpo[GameForm.List[GameForm.FormY+ii]]), 138, 106+16*ii-12, 4);
 
 						if(GameForm.List[GameForm.FormY+ii]==GameForm.HumanDream[GameForm.HumanIndex]){
 							g.SetColor(30,30,255);
 						}else{
 							g.SetColor(30,30,30);
 						}
-						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY+ii]], 28, 106+TITLE_HEIGHT*ii-12);
+						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY+ii]], 28, 106+16*ii-12);
 
 						jj=(GameForm.CallHuamnDreamPer(GameForm.HumanIndex,GameForm.List[GameForm.FormY+ii],0));
-						g.DrawImage(GameForm.imgMain,151,106+TITLE_HEIGHT*ii-8,0,115,33,5);
-						g.DrawImage(GameForm.imgMain,184,106+TITLE_HEIGHT*ii-8,0,115,1,5);
+						g.DrawImage(GameForm.imgMain,151,106+16*ii-8,0,115,33,5);
+						g.DrawImage(GameForm.imgMain,184,106+16*ii-8,0,115,1,5);
 						// The gauge fill is the percentage scaled onto a 33-pixel bar, so 60
 						// percent draws 19 pixels; a value over 100 would overrun the frame drawn
 						// at x 184.
-						g.DrawImage(GameForm.imgMain,151,106+TITLE_HEIGHT*ii-8,0,120,jj*33/100,5);
+						g.DrawImage(GameForm.imgMain,151,106+16*ii-8,0,120,jj*33/100,5);
 
 						// The last DrawYen argument picks the style band: 80 or more, below 30,
 						// and the middle range each get their own; the below-30 case passes the
 						// negated value.
 						if(jj>=80){
-							GameForm.DrawYen(g,211,106+TITLE_HEIGHT*ii-3-8,jj,0,1,0);
+							GameForm.DrawYen(g,211,106+16*ii-3-8,jj,0,1,0);
 						}else if(jj<30){
-							GameForm.DrawYen(g,211,106+TITLE_HEIGHT*ii-3-8,-(jj),0,1,3);
+							GameForm.DrawYen(g,211,106+16*ii-3-8,-(jj),0,1,3);
 						}else{
-							GameForm.DrawYen(g,211,106+TITLE_HEIGHT*ii-3-8,(jj),0,1,1);
+							GameForm.DrawYen(g,211,106+16*ii-3-8,(jj),0,1,1);
 						}
 					}
 				}
@@ -626,7 +626,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 				}else{
 					g.SetColor(159,189,255);
 					g.FillRect(94,197,52,14);
-					g.DrawImage(GameForm.imgMain,143+GameForm.KeyAnimeT/6%3,201,66,0,TITLE_HEIGHT,10);
+					g.DrawImage(GameForm.imgMain,143+GameForm.KeyAnimeT/6%3,201,66,0,16,10);
 				}
 				GameView.AddTouch(g, 3, 94 ,199,52,14,0x20005);
 				

@@ -65,7 +65,7 @@ namespace form
 			canvas_.SetLinearFilterEnable(be);
 			// KeyAnimeT / 6 % 2 shifts the cursor by one pixel every six frames, which makes it
 			// bob.
-			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (Jp() ? 73 : 80) + GameForm.KeyAnimeT / 6 % 2 + 1, ty + 1 + TStatusY * (20 * temp_width / 100) + 4, 66, 0, TITLE_HEIGHT, 10);
+			g.DrawImage(GameForm.imgMain, tx - 52 + 120 - 73 + (Jp() ? 73 : 80) + GameForm.KeyAnimeT / 6 % 2 + 1, ty + 1 + TStatusY * (20 * temp_width / 100) + 4, 66, 0, 16, 10);
 			g.SetOrigin(ox, oy);
 		}
 

@@ -40,7 +40,7 @@ namespace form
 
 				for (int n = 0; n <= 3; n++)
 				{
-					g.DrawImage(GameForm.imgDataIcon, 134 + 26 * n - TITLE_HEIGHT, 68, 0 + TITLE_HEIGHT * n, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgDataIcon, 134 + 26 * n - 16, 68, 0 + 16 * n, 0, 16, 16);
 				}
 
 				g.SetColor(60, 100, 200);
@@ -69,8 +69,8 @@ namespace form
 
 						// Clip the portrait to a 16x18 cell so the body sprite does not bleed into
 						// the neighbouring rows.
-						g.SetClip(27, -4 + 94 + TITLE_HEIGHT * n - 13 + 12, 16, 18);
-						GameForm.DrawHuman(g, 27, -4 + 94 + TITLE_HEIGHT * n - 13 + 12,
+						g.SetClip(27, -4 + 94 + 16 * n - 13 + 12, 16, 18);
+						GameForm.DrawHuman(g, 27, -4 + 94 + 16 * n - 13 + 12,
 							GameForm.HumanFace[GameForm.TParaHumanList[GameForm.FormY + n]],
 							GameForm.HumanBody(GameForm.TParaHumanList[GameForm.FormY + n]),
 							3);
@@ -78,19 +78,19 @@ namespace form
 
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.TParaHumanList[GameForm.FormY + n]]]
-							, 48, 106 + TITLE_HEIGHT * n - 12);
+							, 48, 106 + 16 * n - 12);
 
 						{
 							// The clip window starts _y pixels above the baseline, so only the
 							// revealed part of each number is visible.
-							g.SetClip(0, 106 + TITLE_HEIGHT * n - _y, 240, _y);
+							g.SetClip(0, 106 + 16 * n - _y, 240, _y);
 							for (int o = 0; o <= 3; o++)
 							{
 								// Zero changes are not drawn, which leaves that column blank.
 								if (GameForm.HumanPlusPara[GameForm.TParaHumanList[GameForm.FormY + n]][o] != 0)
 								{
 									_flag = true;
-									GameForm.DrawYen(g, 134 + 26 * o, 106 + TITLE_HEIGHT * n - _y, GameForm.HumanPlusPara[GameForm.TParaHumanList[GameForm.FormY + n]][o], 2, 1);
+									GameForm.DrawYen(g, 134 + 26 * o, 106 + 16 * n - _y, GameForm.HumanPlusPara[GameForm.TParaHumanList[GameForm.FormY + n]][o], 2, 1);
 								}
 							}
 						}
@@ -166,7 +166,7 @@ namespace form
 
 				g.SetColor(159, 189, 255);
 				// The highlight is drawn before the row text so the text stays on top of it.
-				g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+				g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
 
 				#region 学科表示
 				g.SetColor(60, 100, 200);
@@ -176,9 +176,9 @@ namespace form
 					{
 						// Each row registers a touch id of 0x20000 or'd with its absolute index
 						// (scroll offset + row).
-						surface.GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
+						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(16).Margin(20, 20, 1, 1));
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.KadaiName[GameForm.List[GameForm.FormY + n]][0], 28, 106 + TITLE_HEIGHT * n - 12);
+						g.DrawString(GameForm.KadaiName[GameForm.List[GameForm.FormY + n]][0], 28, 106 + 16 * n - 12);
 
 						if (GameForm.FormPageNow == 0)
 						{
@@ -190,18 +190,18 @@ namespace form
 							{
 								_exp += GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + n]][m];
 							}
-							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + TITLE_HEIGHT * n - 12, 4);
+							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + 16 * n - 12, 4);
 
 							// Empty markers are drawn for every possible level, then filled
 							// markers are drawn over them up to the current level.
 							for (int m = 0; m < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 159, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + 16 * n - 11, 159, 13, 11, 10);
 							}
 
 							for (int m = 0; m < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 170, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + 16 * n - 11, 170, 13, 11, 10);
 							}
 						}
 						else if (GameForm.FormPageNow == 1)
@@ -210,16 +210,16 @@ namespace form
 							// each level above 1. With a base of 1000 at level 3: 1000 * 200 / 100
 							// = 2000.
 							int _exp = GameForm.KadaiUpGessya[GameForm.List[GameForm.FormY + n]][0] * (100 + (GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + n]] - 1) * 50) / 100;
-							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + TITLE_HEIGHT * n - 12, 4);
+							g.DrawString("" + MyFormBase.YEN(_exp), 212, 106 + 16 * n - 12, 4);
 
 							for (int m = 0; m < GameForm.KadaiLevelMax[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 159, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + 16 * n - 11, 159, 13, 11, 10);
 							}
 
 							for (int m = 0; m < GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + n]]; m++)
 							{
-								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + TITLE_HEIGHT * n - 11, 170, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * m, 106 + 16 * n - 11, 170, 13, 11, 10);
 							}
 						}
 					}
@@ -228,7 +228,7 @@ namespace form
 
 				// カーソル表示
 				g.DrawImage(GameForm.imgMain, 211 + (GameForm.KeyAnimeT / 6) % 3,
-					106 + TITLE_HEIGHT * GameForm.StatusY - 10, 66, 0, TITLE_HEIGHT, 10);
+					106 + 16 * GameForm.StatusY - 10, 66, 0, 16, 10);
 
 				#region 課題詳細
 				if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax)
@@ -268,7 +268,7 @@ namespace form
 						{
 							// The next level's marker blinks on and off as KeyAnimeT advances.
 							if ((GameForm.KeyAnimeT / 12) % 2 == 0)
-								g.DrawImage(GameForm.imgFuki, 88 + 12 * GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]], 106 + TITLE_HEIGHT * GameForm.StatusY - 11, 170, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, 88 + 12 * GameForm.KadaiLevelNow[GameForm.List[GameForm.FormY + GameForm.StatusY]], 106 + 16 * GameForm.StatusY - 11, 170, 13, 11, 10);
 						}
 
 						g.SetColor(30, 30, 30);
@@ -306,7 +306,7 @@ namespace form
 
 				// These are the arrow touch zones. They shift with the same 0–2 pixel bob as the
 				// arrows.
-				surface.GameView.AddTouch(g, 1, 0 + 40 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 0 + 40 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 0 + 200 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
@@ -433,8 +433,8 @@ namespace form
 				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("人気ｽﾎﾟｯﾄ辞典") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 
 				g.DrawImage(GameForm.imgMain, 30 - (GameForm.KeyAnimeT / 4) % 3, 50, 20, 0, 4, 8);
-				g.DrawImage(GameForm.imgMain, 210 + (GameForm.KeyAnimeT / 4) % 3, 50, TITLE_HEIGHT, 0, 4, 8);
-				surface.GameView.AddTouch(g, 1, 30 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				g.DrawImage(GameForm.imgMain, 210 + (GameForm.KeyAnimeT / 4) % 3, 50, 16, 0, 4, 8);
+				surface.GameView.AddTouch(g, 1, 30 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 210 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
@@ -573,7 +573,7 @@ namespace form
 
 				for (int n = 0; n <= 2; n++)
 				{
-					g.DrawImage(GameForm.imgDataIcon, 24 + 30 * n, 172, TITLE_HEIGHT * n, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgDataIcon, 24 + 30 * n, 172, 16 * n, 16, 16, 16);
 					if (GameForm.SenmonUpKenkyu[_senmon][n] != 0)
 					{
 						GameForm.DrawYen(g, 51 + 30 * n, 178, GameForm.SenmonUpKenkyu[_senmon][n], 2, 1);
@@ -582,7 +582,7 @@ namespace form
 
 				for (int n = 0; n <= 3; n++)
 				{
-					g.DrawImage(GameForm.imgDataIcon, 122 + 23 * n, 172, TITLE_HEIGHT * n, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgDataIcon, 122 + 23 * n, 172, 16 * n, 0, 16, 16);
 
 					// Positive and negative power use different icons, stacked upward 7 pixels
 					// apart. Only the bottom icon is 9 pixels tall.
@@ -626,7 +626,7 @@ namespace form
 
 				if (GameForm.TClassListMax > 1)
 				{
-					surface.GameView.AddTouch(g, 1, 31 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 31 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 202 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}
 
@@ -649,7 +649,7 @@ namespace form
 				// Touch ids 0x20000–0x20003 cover the four student rows, and 0x20004 covers the
 				// special-lesson button, which matches StatusY 4.
 				surface.GameView.AddTouch(g, 3, 25, _row - 13, 188, 14, 0x20000, TouchOption.Create().Margin(20, 20, 1, 1));
-				surface.GameView.AddTouch(g, 3, 25, _row + TITLE_HEIGHT - 13, 188, 14, 0x20001, TouchOption.Create().Margin(20, 20, 1, 1));
+				surface.GameView.AddTouch(g, 3, 25, _row + 16 - 13, 188, 14, 0x20001, TouchOption.Create().Margin(20, 20, 1, 1));
 				surface.GameView.AddTouch(g, 3, 25, _row + 32 - 13, 188, 14, 0x20002, TouchOption.Create().Margin(20, 20, 1, 1));
 				surface.GameView.AddTouch(g, 3, 25, _row + 48 - 13, 188, 14, 0x20003, TouchOption.Create().Margin(20, 20, 1, 1));
 				surface.GameView.AddTouch(g, 3, 70, 197, 100, 14, 0x20004);
@@ -658,14 +658,14 @@ namespace form
 				if (GameForm.StatusY <= 3)
 				{
 					g.SetColor(159, 189, 255);
-					g.FillRect(25, _row + TITLE_HEIGHT * GameForm.StatusY - 13, 188, 14);
-					g.DrawImage(GameForm.imgMain, 211 + (GameForm.KeyAnimeT / 6) % 3, _row + TITLE_HEIGHT * GameForm.StatusY - 10, 66, 0, TITLE_HEIGHT, 10);
+					g.FillRect(25, _row + 16 * GameForm.StatusY - 13, 188, 14);
+					g.DrawImage(GameForm.imgMain, 211 + (GameForm.KeyAnimeT / 6) % 3, _row + 16 * GameForm.StatusY - 10, 66, 0, 16, 10);
 				}
 				else if (GameForm.StatusY == 4)
 				{
 					g.SetColor(159, 189, 255);
 					g.FillRect(70, 197, 100, 14);
-					g.DrawImage(GameForm.imgMain, 167 + (GameForm.KeyAnimeT / 6) % 3, 201, 66, 0, TITLE_HEIGHT, 10);
+					g.DrawImage(GameForm.imgMain, 167 + (GameForm.KeyAnimeT / 6) % 3, 201, 66, 0, 16, 10);
 				}
 
 				// A negative BillGoBack shows the no-road warning in place of the column headers.
@@ -687,7 +687,7 @@ namespace form
 					{
 						for (int n = 0; n <= 3; n++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, 111 + TITLE_HEIGHT * n, _top - 14, 0 + TITLE_HEIGHT * n, 0, TITLE_HEIGHT, TITLE_HEIGHT);
+							g.DrawImage(GameForm.imgDataIcon, 111 + 16 * n, _top - 14, 0 + 16 * n, 0, 16, 16);
 						}
 					}
 
@@ -704,7 +704,7 @@ namespace form
 				int _count = 0;
 				for (int n = 0; n < GameForm.BillInMax[GameForm.BillIndex]; n++)
 				{
-					int _yenY = _top + 4 + 12 + TITLE_HEIGHT * n;
+					int _yenY = _top + 4 + 12 + 16 * n;
 
 					if (GameForm.BillHuman[GameForm.BillIndex][n] >= 0)
 					{
@@ -712,8 +712,8 @@ namespace form
 						// this list.
 						GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][n];
 
-						g.SetClip(24, _row + TITLE_HEIGHT * n - 12 - 5, 16, 18);
-						GameForm.DrawHuman(g, 24, _row + TITLE_HEIGHT * n - 12 - 5,
+						g.SetClip(24, _row + 16 * n - 12 - 5, 16, 18);
+						GameForm.DrawHuman(g, 24, _row + 16 * n - 12 - 5,
 							GameForm.HumanFace[GameForm.HumanIndex],
 							GameForm.HumanBody(GameForm.HumanIndex),
 							3,
@@ -739,11 +739,11 @@ namespace form
 						{
 							if (GameForm.HumanStatus[GameForm.HumanIndex] < 0) g.SetColor(255, 30, 30);
 							else g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 43, _row + TITLE_HEIGHT * n - 12);
+							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 43, _row + 16 * n - 12);
 
 							for (int m = 0; m <= 3; m++)
 							{
-								GameForm.DrawYen(g, 115 + TITLE_HEIGHT * m, _yenY, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][m], 0, 0, 2);
+								GameForm.DrawYen(g, 115 + 16 * m, _yenY, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][m], 0, 0, 2);
 							}
 						}
 
@@ -761,7 +761,7 @@ namespace form
 					else
 					{
 						g.SetColor(96, 96, 96);
-						g.DrawString(MyFormBase.LT("空き"), 43, _row + TITLE_HEIGHT * n - 12);
+						g.DrawString(MyFormBase.LT("空き"), 43, _row + 16 * n - 12);
 					}
 				}
 
@@ -785,7 +785,7 @@ namespace form
 
 				if (_pageMax > 1)
 				{
-					surface.GameView.AddTouch(g, 1, 30 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 30 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 210 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}
 
@@ -795,7 +795,7 @@ namespace form
 				scrollValue_ = 0;
 				select_ = GameForm.StatusY;
 				g.SetColor(159, 189, 255);
-				g.FillRect(24, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189, 14);
+				g.FillRect(24, 106 + 16 * GameForm.StatusY - 13, 189, 14);
 
 				g.SetColor(60, 100, 200);
 				g.DrawString(MyFormBase.LT("過去"), 134, 70, 4);
@@ -808,16 +808,16 @@ namespace form
 					{
 						// The touch id here uses scrollValue_, while the row text below is indexed
 						// by page.
-						surface.GameView.AddTouch(g, 11, 24, 106 + TITLE_HEIGHT * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * n - 13, 189, 14, 0x20000 | scrollValue_ + n, TouchOption.Create(16).Margin(20, 20, 0, 0));
 
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.ZyugyoName[GameForm.List[_index]], 28, 106 + TITLE_HEIGHT * n - 12);
-						g.DrawString(MyFormBase.LT("<0>回", GameForm.ZyugyoKaisai[GameForm.List[_index]]), 134, 106 + TITLE_HEIGHT * n - 12, 4);
+						g.DrawString(GameForm.ZyugyoName[GameForm.List[_index]], 28, 106 + 16 * n - 12);
+						g.DrawString(MyFormBase.LT("<0>回", GameForm.ZyugyoKaisai[GameForm.List[_index]]), 134, 106 + 16 * n - 12, 4);
 
 						// The cost turns red when it exceeds the available funds.
 						if (GameForm.ZyugyoHiyou[GameForm.List[_index]] <= GameForm.Shikin) g.SetColor(30, 30, 30);
 						else g.SetColor(255, 30, 30);
-						g.DrawString(MyFormBase.YEN(GameForm.ZyugyoHiyou[GameForm.List[_index]]), 212, 106 + TITLE_HEIGHT * n - 12, 4);
+						g.DrawString(MyFormBase.YEN(GameForm.ZyugyoHiyou[GameForm.List[_index]]), 212, 106 + 16 * n - 12, 4);
 					}
 				}
 
