@@ -1,3 +1,4 @@
+using bririlin.unity.ui;
 using java.lang;
 
 namespace form
@@ -55,10 +56,10 @@ namespace form
 
 				// The four direction flags are read from key state. Below, touch input can also
 				// set them.
-				bool tu = canvas_.CheckKeyState(131072);
-				bool td = canvas_.CheckKeyState(524288);
-				bool tl = canvas_.CheckKeyState(65536);
-				bool tr = canvas_.CheckKeyState(262144);
+				bool tu = canvas_.CheckKeyState(Canvas.KEY_BIT_UP);
+				bool td = canvas_.CheckKeyState(Canvas.KEY_BIT_DOWN);
+				bool tl = canvas_.CheckKeyState(Canvas.KEY_BIT_LEFT);
+				bool tr = canvas_.CheckKeyState(Canvas.KEY_BIT_RIGHT);
                 //------------------------------------------２倍速ボタン
                 bool isDouble = false;
                 // Edge scrolling by touch applies only when no direction key is held and a build
@@ -365,7 +366,7 @@ namespace form
 				
 				
 				
-                if (canvas_.CheckKeyPulse(4194304))
+                if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_BACK_PAGE))
 				{
 					if (PointerMode == 0)
 					{
@@ -408,7 +409,7 @@ namespace form
 					KeyPress = 0;
 					return ;
 				}
-				else if (canvas_.CheckKeyPulse(1048576))
+				else if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_FIRE))
 				{
 					if (PointerMode == 0)
 					{

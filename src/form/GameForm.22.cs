@@ -130,7 +130,7 @@ namespace form
                                         if (KentikuStep == 0)
                                         {
                                             TRoadSkip = 1;
-                                            canvas_.KeyClick(1048576);
+                                            canvas_.KeyClick(Canvas.KEY_BIT_FIRE);
                                         }
                                     }
                                 }
@@ -248,7 +248,7 @@ namespace form
                         {
                             if (TRoadSkip == 0)
                             {
-                                canvas_.KeyClick(1048576);
+                                canvas_.KeyClick(Canvas.KEY_BIT_FIRE);
                             }
                         }
                         else if (PointerMode == 1)

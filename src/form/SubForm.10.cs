@@ -4,6 +4,7 @@ namespace form
 	using bririlin.common.cfg;
 	using bririlin.unity.ui;
 	using bririlin.unity.util;
+	using canvas = bririlin.gtd.Canvas;
 
     public partial class SubForm : MyFormBase, JRunnable
     {
@@ -23,11 +24,11 @@ namespace form
 			}
 			if (GameForm.ModeMenu == 1 && GameForm.ModeForm == 0)
 			{
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.MenuSubY--;
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.MenuSubY++;
 				}
@@ -35,13 +36,13 @@ namespace form
 				{
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 				}
-				if (canvas_.CheckKeyPulse(0x400000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 				{
 					GameForm.ModeMenu = 0;
 					GameForm.KeyPress = 0;
 					apdat_.cmIcon_.Shuffle();
 				}
-				if (canvas_.CheckKeyRepeat(0x100000) || canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_BASE2) || canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.MenuSubTime = 0;
 					GameForm.StatusY = GameForm.MenuZenkaiY[GameForm.MenuSubY];
@@ -98,7 +99,7 @@ namespace form
 				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == 10 || GameForm.ModeForm == 11 || GameForm.ModeForm == 12 || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == 16 || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
 				{
 				}
-				else if (canvas_.CheckKeyPulse(0x400000))
+				else if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 				{
 					GameForm.ModeForm = 0;
 					GameForm.ModeMenu = 0;
@@ -108,23 +109,23 @@ namespace form
 			}
 			if (GameForm.MainMode == 99)
 			{
-				if (canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.DebugHumanPataX++;
 				}
-				if (canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.DebugHumanPataX--;
 				}
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.DebugHumanPataY--;
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.DebugHumanPataY++;
 				}
-				if (canvas_.CheckKeyPulse(0x400000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 				{
 					GameForm.MainMode = 0;
 				}
@@ -134,7 +135,7 @@ namespace form
 				formMan_.DrawAllForms();
 				if (GameForm.FormY == 0)
 				{
-					if (canvas_.CheckKeyRepeat(0x40000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 					{
 						GameForm.FormX++;
 						if (GameForm.FormX > 2)
@@ -143,7 +144,7 @@ namespace form
 						}
 						GameForm.FormPageNow = 0;
 					}
-					if (canvas_.CheckKeyRepeat(0x10000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 					{
 						GameForm.FormX--;
 						if (GameForm.FormX < 0)
@@ -152,12 +153,12 @@ namespace form
 						}
 						GameForm.FormPageNow = 0;
 					}
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.ModeForm = 0;
 						GameForm.KeyTime = -999;
 					}
-					if (canvas_.CheckKeyPulse(0x100000) || canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						GameForm.FormY = 1;
 						GameForm.StatusX = 0;
@@ -168,7 +169,7 @@ namespace form
 				{
 					// Moving past either side column rolls over to the neighbouring tab (FormX
 					// wraps 0 to 2) and resets row and page.
-					if (canvas_.CheckKeyRepeat(0x40000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 					{
 						GameForm.StatusX++;
 						if (GameForm.StatusX > 1)
@@ -184,7 +185,7 @@ namespace form
 							GameForm.SoftKeyChange();
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x10000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 					{
 						GameForm.StatusX--;
 						if (GameForm.StatusX < 0)
@@ -200,7 +201,7 @@ namespace form
 							GameForm.SoftKeyChange();
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x20000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 					{
 						GameForm.StatusY--;
 						if (GameForm.StatusY < 0)
@@ -212,7 +213,7 @@ namespace form
 							}
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						GameForm.StatusY++;
 						// StatusY stays in rows 0 to 2. Moving beyond a row end scrolls
@@ -226,14 +227,14 @@ namespace form
 							}
 						}
 					}
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.ModeForm = 0;
 						GameForm.KeyTime = -999;
 					}
 					// Column FormX 0 ignores key 0x200000. On the other columns it opens the item,
 					// or, for KentikuPoint 11, only explains the four-teacher limit.
-					if (canvas_.CheckKeyPulse(0x200000) && GameForm.FormX > 0 && GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE1) && GameForm.FormX > 0 && GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
 					{
 						GameForm.KentikuIndex = GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX];
 						GameForm.Print(GameForm.KentikuPoint[GameForm.KentikuIndex] + " " + GameForm.KentikuIndex);
@@ -246,7 +247,7 @@ namespace form
 							GameForm.ModeForm = 47;
 						}
 					}
-					if (canvas_.CheckKeyPulse(0x100000) && GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) && GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
 					{
 						var i = 0;
 						// Clears all queued message timers before entering placement mode, so old
@@ -286,11 +287,11 @@ namespace form
 			}
 			if (GameForm.ModeForm == 6)
 			{
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.StatusY--;
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.StatusY++;
 				}
@@ -318,17 +319,17 @@ namespace form
 						GameForm.StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x200000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE1))
 				{
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 				}
-				if (canvas_.CheckKeyPulse(0x400000) || canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.ModeForm = 0;
 					GameForm.KeyPress = 0;
 					GameForm.KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(0x100000) || canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					// MenuZenkaiY keeps the last row chosen in each submenu. The main menu
 					// restores it through StatusY = MenuZenkaiY[MenuSubY].
@@ -407,20 +408,20 @@ namespace form
 			}
 			if (GameForm.ModeForm == 7)
 			{
-				if (canvas_.CheckKeyPulse(0x100000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2))
 				{
 					Canvas.OpenBrowser(cfg.MyConfig.GetHowtoURL());
 				}
 				// Left and right turn through the pages HelpTexts fills (0 is the title page),
 				// wrapping at either end.
-				if (canvas_.CheckKeyRepeat(0x10000) || canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					int pages = (HelpTexts().Length + 6) / 7;
-					if (canvas_.CheckKeyRepeat(0x10000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 					{
 						GameForm.HelpX = (GameForm.HelpX + pages - 1) % pages;
 					}
-					if (canvas_.CheckKeyRepeat(0x40000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 					{
 						GameForm.HelpX = (GameForm.HelpX + 1) % pages;
 					}
@@ -429,7 +430,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 8)
 			{
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.StatusY--;
 					if (GameForm.StatusY < 0)
@@ -437,7 +438,7 @@ namespace form
 						GameForm.StatusY = 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.StatusY++;
 					if (GameForm.StatusY > 2)
@@ -445,13 +446,13 @@ namespace form
 						GameForm.StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x400000) || canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.ModeForm = 0;
 					GameForm.KeyPress = 0;
 					GameForm.KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(0x100000) || canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.MenuZenkaiY[3] = GameForm.StatusY;
 					if (GameForm.StatusY == 0)
@@ -533,13 +534,13 @@ namespace form
 			{
 				frame_ = ((frame_ + 1) % 20);
 				GameForm.ModeFormZenkai = -1;
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					// Adding CONFIG_NAMES.Length before the modulo keeps the wrap non-negative
 					// when moving up from entry 0.
 					select_ = ((select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length);
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					select_ = ((select_ + 1) % CONFIG_NAMES.Length);
 				}
@@ -569,11 +570,11 @@ namespace form
 				// Every other entry is always editable.
 				if (select_ != CONFIG_SPEED || apdat_.sysSave_.ints[11] != 0)
 				{
-					if (canvas_.CheckKeyRepeat(0x10000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 					{
 						touchvalue = ((touchvalue - 1 + CONFIG_VALUE_MAX[select_]) % CONFIG_VALUE_MAX[select_]);
 					}
-					if (canvas_.CheckKeyRepeat(0x40000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 					{
 						touchvalue = ((touchvalue + 1) % CONFIG_VALUE_MAX[select_]);
 					}
@@ -599,7 +600,7 @@ namespace form
 					}
 					SetTouchValue(CONFIG_VALUES[select_], touchvalue);
 				}
-				if (canvas_.CheckKeyPulse(0x400000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 				{
 					// A failure in SaveSystem is only logged. The screen still closes and the
 					// changed settings stay in memory.
@@ -625,7 +626,7 @@ namespace form
 				{
 					if (GameForm.FormX == 0)
 					{
-						if (canvas_.CheckKeyRepeat(0x40000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 						{
 							if (GameForm.SeitoListMax > 1)
 							{
@@ -637,7 +638,7 @@ namespace form
 								GameForm.StatusX = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							if (GameForm.SeitoListMax > 1)
 							{
@@ -649,7 +650,7 @@ namespace form
 								GameForm.StatusX = GameForm.SeitoListMax - 1;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x40000) || canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							// Selecting another student rebuilds FriendList from every enabled
 							// person (other than themselves) with a positive HumanFriend entry.
@@ -675,7 +676,7 @@ namespace form
 						}
 						if (GameForm.FormY == 0)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.StatusY -= 1;
 								if (GameForm.StatusY < 0)
@@ -683,7 +684,7 @@ namespace form
 									GameForm.StatusY = 0;
 								}
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.StatusY += 1;
 								if (GameForm.StatusY > 0)
@@ -695,23 +696,23 @@ namespace form
 						}
 						else if (GameForm.FormY == 1)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.FormY = 0;
 								GameForm.StatusY = 0;
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.FormY = 2;
 							}
 						}
 						else if (GameForm.FormY >= 2)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.FormY -= 1;
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.FormY += 1;
 							}
@@ -723,7 +724,7 @@ namespace form
 								GameForm.FormY = 2 + (GameForm.FriendListMax - 1) / 6;
 							}
 						}
-						if (canvas_.CheckKeyPulse(0x200000))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE1))
 						{
 							GameForm.HosokuTime = 1;
 							GameForm.HosokuSX = GameForm.PointerX;
@@ -740,7 +741,7 @@ namespace form
 							GameForm.AddTargetBox(MyFormBase.LT("<0>を追跡開始", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])));
 							GameForm.SoftKeyChange();
 						}
-						if (canvas_.CheckKeyPulse(0x400000))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 						{
 							// Going back rebuilds the list of the form being returned to, because
 							// that form's List was replaced while this screen was open.
@@ -790,12 +791,12 @@ namespace form
 						}
 						if (Config.DEBUG_CMD)
 						{
-							if (canvas_.CheckKeyState(0x40))
+							if (canvas_.CheckKeyState(canvas.KEY_CROSS))
 							{
 								GameForm.StatusX = GameForm.Rndm(GameForm.SeitoListMax);
 							}
 						}
-						if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 						{
 							if (GameForm.FormY == 0)
 							{
@@ -900,7 +901,7 @@ namespace form
 					}
 					else if (GameForm.FormX == 1)
 					{
-						if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 						{
 							GameForm.SchoolData[0]++;
 							GameForm.SchoolData[1]++;
@@ -1004,7 +1005,7 @@ namespace form
 					}
 					else if (GameForm.FormX == 3 || GameForm.FormX == 2)
 					{
-						if (canvas_.CheckKeyRepeat(0x40000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 						{
 							if (GameForm.SeitoListMax > 1)
 							{
@@ -1016,7 +1017,7 @@ namespace form
 								GameForm.StatusX = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							if (GameForm.SeitoListMax > 1)
 							{
@@ -1028,7 +1029,7 @@ namespace form
 								GameForm.StatusX = GameForm.SeitoListMax - 1;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x40000) || canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 							GameForm.ZyuminIndex = GameForm.HumanZyumin[GameForm.HumanIndex];
@@ -1052,7 +1053,7 @@ namespace form
 						}
 						if (GameForm.FormY == 0)
 						{
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.StatusY = 0;
 								GameForm.FormY = 1;
@@ -1060,23 +1061,23 @@ namespace form
 						}
 						else if (GameForm.FormY == 1)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.FormY = 0;
 								GameForm.StatusY = 0;
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.FormY = 2;
 							}
 						}
 						else if (GameForm.FormY >= 2)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.FormY -= 1;
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.FormY += 1;
 							}
@@ -1085,17 +1086,17 @@ namespace form
 								GameForm.FormY = 2 + (GameForm.FriendListMax - 1) / 6;
 							}
 						}
-						if (canvas_.CheckKeyPulse(0x400000) && GameForm.FormX == 2)
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) && GameForm.FormX == 2)
 						{
 							// Nobody is sent: the sister school's invitation is declined.
 							GameForm.ModeForm = 0;
 						}
-						else if (canvas_.CheckKeyPulse(0x400000))
+						else if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 						{
 							GameForm.ModeForm = 45;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}
-						if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 						{
 							// Students abroad are refused first, then students not at school
 							// (HumanStatus of 0 or less). Only the rest are changed and charged.
@@ -1138,7 +1139,7 @@ namespace form
 					}
 					else if (GameForm.FormX == 4)
 					{
-						if (canvas_.CheckKeyRepeat(0x40000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 						{
 							if (GameForm.SeitoListMax > 1)
 							{
@@ -1150,7 +1151,7 @@ namespace form
 								GameForm.StatusX = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							if (GameForm.SeitoListMax > 1)
 							{
@@ -1162,7 +1163,7 @@ namespace form
 								GameForm.StatusX = GameForm.SeitoListMax - 1;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x40000) || canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
 							GameForm.ZyuminIndex = GameForm.HumanZyumin[GameForm.HumanIndex];
@@ -1186,7 +1187,7 @@ namespace form
 						}
 						if (GameForm.FormY == 0)
 						{
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.StatusY = 0;
 								GameForm.FormY = 1;
@@ -1194,23 +1195,23 @@ namespace form
 						}
 						else if (GameForm.FormY == 1)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.FormY = 0;
 								GameForm.StatusY = 0;
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.FormY = 2;
 							}
 						}
 						else if (GameForm.FormY >= 2)
 						{
-							if (canvas_.CheckKeyRepeat(0x20000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 							{
 								GameForm.FormY -= 1;
 							}
-							if (canvas_.CheckKeyRepeat(0x80000))
+							if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 							{
 								GameForm.FormY += 1;
 							}
@@ -1219,12 +1220,12 @@ namespace form
 								GameForm.FormY = 2 + (GameForm.FriendListMax - 1) / 6;
 							}
 						}
-						if (canvas_.CheckKeyPulse(0x400000))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 						{
 							GameForm.ModeForm = 39;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}
-						if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+						if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 						{
 							// The challenge cost grows by 50% per level above 1: KadaiUpGessya *
 							// (100 + (level - 1) * 50) / 100. For example, 1000 at level 3 costs
@@ -1244,7 +1245,7 @@ namespace form
 				}
 				else if (GameForm.FormPageNow == 1)
 				{
-					if (canvas_.CheckKeyRepeat(0x20000) || canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_UP) || canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						// Two options, so any vertical key toggles StatusY between 0 and 1.
 						GameForm.StatusY += 1;
@@ -1252,7 +1253,7 @@ namespace form
 					}
 					if (GameForm.SeitoListMax >= 2)
 					{
-						if (canvas_.CheckKeyRepeat(0x40000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 						{
 							GameForm.StatusX += 1;
 							if (GameForm.StatusX > GameForm.SeitoListMax - 1)
@@ -1260,7 +1261,7 @@ namespace form
 								GameForm.StatusX = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(0x10000))
+						if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 						{
 							GameForm.StatusX -= 1;
 							if (GameForm.StatusX < 0)
@@ -1269,7 +1270,7 @@ namespace form
 							}
 						}
 					}
-					if (canvas_.CheckKeyPulse(0x200000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE1))
 					{
 						GameForm.HosokuTime = 1;
 						GameForm.HosokuSX = GameForm.PointerX;
@@ -1284,12 +1285,12 @@ namespace form
 						GameForm.AddTargetBox(MyFormBase.LT("<0>を追跡開始", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])));
 						GameForm.SoftKeyChange();
 					}
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.ModeForm = GameForm.FormZyuminBack;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
-					if (canvas_.CheckKeyPulse(0x100000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE2))
 					{
 						if (GameForm.StatusY == 0)
 						{
@@ -1368,7 +1369,7 @@ namespace form
 				// Buildings with KentikuMode 5 or 6 have no interaction here except closing.
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 5)
 				{
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.PointerHuman = -1;
 						GameForm.ModeForm = 0;
@@ -1377,7 +1378,7 @@ namespace form
 				}
 				if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 6)
 				{
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.PointerHuman = -1;
 						GameForm.ModeForm = 0;
@@ -1386,7 +1387,7 @@ namespace form
 				}
 				if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]] == 11)
 				{
-					if (canvas_.CheckKeyRepeat(0x20000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 					{
 						GameForm.StatusY -= 1;
 						if (GameForm.StatusY < 0)
@@ -1394,7 +1395,7 @@ namespace form
 							GameForm.StatusY = 4;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						GameForm.StatusY += 1;
 						if (GameForm.StatusY > 4)
@@ -1402,12 +1403,12 @@ namespace form
 							GameForm.StatusY = 0;
 						}
 					}
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.PointerHuman = -1;
 						GameForm.ModeForm = 0;
 					}
-					if (canvas_.CheckKeyPulse(0x100000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE2))
 					{
 						if (GameForm.StatusY == 4 || GameForm.BillHuman[GameForm.BillIndex][GameForm.StatusY] < 0)
 						{
@@ -1535,7 +1536,7 @@ namespace form
 				}
 				else
 				{
-					if (canvas_.CheckKeyRepeat(0x20000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 					{
 						GameForm.FormY -= 1;
 						if (GameForm.FormY < 0)
@@ -1543,7 +1544,7 @@ namespace form
 							GameForm.FormY = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						GameForm.FormY += 1;
 						if (GameForm.FormY > 1 + (GameForm.SenmonListMax - 1) / 6)
@@ -1551,11 +1552,11 @@ namespace form
 							GameForm.FormY = 1 + (GameForm.SenmonListMax - 1) / 6;
 						}
 					}
-					if (canvas_.CheckKeyPulse(0x200000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE1))
 					{
 						GameForm.CallKentikuSetumei(1);
 					}
-					if (canvas_.CheckKeyPulse(0x400000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 					{
 						GameForm.PointerHuman = -1;
 						GameForm.ModeForm = 0;
@@ -1567,7 +1568,7 @@ namespace form
 			{
 				if (GameForm.FormPageNow == 0)
 				{
-					if (canvas_.CheckKeyRepeat(0x40000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 					{
 						GameForm.FormX += 1;
 						if (GameForm.FormX > 1)
@@ -1575,7 +1576,7 @@ namespace form
 							GameForm.FormX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x10000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 					{
 						GameForm.FormX -= 1;
 						if (GameForm.FormX < 0)
@@ -1584,7 +1585,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.StatusY -= 1;
 					if (GameForm.StatusY < 0)
@@ -1605,7 +1606,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.StatusY += 1;
 					if (GameForm.StatusY > 5)
@@ -1620,7 +1621,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x400000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3))
 				{
 					// Back behaviour depends on the page. Page 4 rebuilds the building-type list
 					// of page 3 before restoring it, page 6 returns to the person screen, and the
@@ -1663,7 +1664,7 @@ namespace form
 						GameForm.ModeForm = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x100000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2))
 				{
 					// Selection only acts on rows that exist. An empty row of a short list is
 					// ignored.
@@ -1797,7 +1798,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 13)
 			{
-				if (canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.StatusX++;
 					GameForm.FormY = 0;
@@ -1806,7 +1807,7 @@ namespace form
 						GameForm.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.StatusX--;
 					GameForm.FormY = 0;
@@ -1817,7 +1818,7 @@ namespace form
 				}
 				if (GameForm.StatusX == 20)
 				{
-					if (canvas_.CheckKeyPulse(0x100000))
+					if (canvas_.CheckKeyPulse(canvas.KEY_BASE2))
 					{
 						GameForm.ModeFormBack = GameForm.ModeForm;
 						GameForm.SaveForm(GameForm.ModeForm);
@@ -1829,7 +1830,7 @@ namespace form
 				}
 				if (GameForm.StatusX == 2)
 				{
-					if (canvas_.CheckKeyRepeat(0x20000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 					{
 						GameForm.FormY -= 1;
 						if (GameForm.FormY < 0)
@@ -1837,7 +1838,7 @@ namespace form
 							GameForm.FormY = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						GameForm.FormY += 1;
 						if (GameForm.FormY > GameForm.ListMax - 6)
@@ -1854,7 +1855,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 14)
 			{
-				if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 				{
 					// The first press completes the text typed so far by jumping KaiwaTime to the
 					// page's full length. Only a press after that turns the page. A page holds
@@ -2165,7 +2166,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 15)
 			{
-				if (canvas_.CheckKeyRepeat(0x40000) || canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.YesNoX++;
 					if (GameForm.YesNoX > 1)
@@ -2176,13 +2177,13 @@ namespace form
 				// && binds tighter than ||, so key 0x400000 only takes this branch while
 				// ModeCaption is below 150. Key 0x100000 always takes it. Captions from 150 up
 				// cannot be dismissed with 0x400000.
-				if (canvas_.CheckKeyPulse(0x400000) && GameForm.ModeCaption < 150 || (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40))))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) && GameForm.ModeCaption < 150 || (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS))))
 				{
 					// Captions of 150 and above act only on "yes" (YesNoX 0) confirmed with key
 					// 0x100000. Any other way in falls to the else branch, which goes back to
 					// ModeFormBack. The state check is safe here because the outer test already
 					// saw a pulse of the same key on this frame.
-					if (GameForm.ModeCaption >= 150 && (canvas_.CheckKeyState(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40))) && GameForm.YesNoX == 0)
+					if (GameForm.ModeCaption >= 150 && (canvas_.CheckKeyState(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS))) && GameForm.YesNoX == 0)
 					{
 						if (GameForm.ModeCaption == 150)
 						{
@@ -2255,43 +2256,43 @@ namespace form
 				// the 2:1 slope of the isometric grid.
 				var step = 30;
 				var diagonalStep = 20;
-				if (canvas_.CheckKeyState(0x20000) && canvas_.CheckKeyState(0x40000))
+				if (canvas_.CheckKeyState(canvas.KEY_UP) && canvas_.CheckKeyState(canvas.KEY_RIGHT))
 				{
 					GameForm.PointerX += diagonalStep / 1;
 					GameForm.PointerY -= diagonalStep / 2;
 				}
-				else if (canvas_.CheckKeyState(0x80000) && canvas_.CheckKeyState(0x40000))
+				else if (canvas_.CheckKeyState(canvas.KEY_DOWN) && canvas_.CheckKeyState(canvas.KEY_RIGHT))
 				{
 					GameForm.PointerX += diagonalStep / 1;
 					GameForm.PointerY += diagonalStep / 2;
 				}
-				else if (canvas_.CheckKeyState(0x80000) && canvas_.CheckKeyState(0x10000))
+				else if (canvas_.CheckKeyState(canvas.KEY_DOWN) && canvas_.CheckKeyState(canvas.KEY_LEFT))
 				{
 					GameForm.PointerX -= diagonalStep / 1;
 					GameForm.PointerY += diagonalStep / 2;
 				}
-				else if (canvas_.CheckKeyState(0x20000) && canvas_.CheckKeyState(0x10000))
+				else if (canvas_.CheckKeyState(canvas.KEY_UP) && canvas_.CheckKeyState(canvas.KEY_LEFT))
 				{
 					GameForm.PointerX -= diagonalStep / 1;
 					GameForm.PointerY -= diagonalStep / 2;
 				}
-				else if (canvas_.CheckKeyState(0x20000))
+				else if (canvas_.CheckKeyState(canvas.KEY_UP))
 				{
 					GameForm.PointerY -= step;
 				}
-				else if (canvas_.CheckKeyState(0x80000))
+				else if (canvas_.CheckKeyState(canvas.KEY_DOWN))
 				{
 					GameForm.PointerY += step;
 				}
-				else if (canvas_.CheckKeyState(0x40000))
+				else if (canvas_.CheckKeyState(canvas.KEY_RIGHT))
 				{
 					GameForm.PointerX += step;
 				}
-				else if (canvas_.CheckKeyState(0x10000))
+				else if (canvas_.CheckKeyState(canvas.KEY_LEFT))
 				{
 					GameForm.PointerX -= step;
 				}
-				if (canvas_.CheckKeyPulse(0x400000) || canvas_.CheckKeyPulse(0x100000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) || canvas_.CheckKeyPulse(canvas.KEY_BASE2))
 				{
 					GameForm.MapDrawFlag = 0;
 					GameForm.KeyTime = -999;
@@ -2339,7 +2340,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 17)
 			{
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.StatusY -= 1;
 					if (GameForm.StatusY < 0)
@@ -2347,7 +2348,7 @@ namespace form
 						GameForm.StatusY = 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.StatusY += 1;
 					if (GameForm.StatusY > 2)
@@ -2355,13 +2356,13 @@ namespace form
 						GameForm.StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x400000) || canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.ModeForm = 0;
 					GameForm.KeyPress = 0;
 					GameForm.KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(0x100000) || canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.MenuZenkaiY[2] = GameForm.StatusY;
 					if (GameForm.StatusY == 0)
@@ -2412,7 +2413,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 19)
 			{
-				if (canvas_.CheckKeyRepeat(0x20000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 				{
 					GameForm.StatusY -= 1;
 					if (GameForm.StatusY < 0)
@@ -2420,7 +2421,7 @@ namespace form
 						GameForm.StatusY = 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x80000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 				{
 					GameForm.StatusY++;
 					if (GameForm.StatusY > 2)
@@ -2428,13 +2429,13 @@ namespace form
 						GameForm.StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x400000) || canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.ModeForm = 0;
 					GameForm.KeyPress = 0;
 					GameForm.KeyTime = -999;
 				}
-				if (canvas_.CheckKeyPulse(0x100000) || canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.MenuZenkaiY[1] = GameForm.StatusY;
 					if (GameForm.StatusY == 0)
@@ -2501,7 +2502,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 22)
 			{
-				if (canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.StatusX++;
 					if (GameForm.StatusX > 6)
@@ -2509,7 +2510,7 @@ namespace form
 						GameForm.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.StatusX--;
 					if (GameForm.StatusX < 0)
@@ -2520,7 +2521,7 @@ namespace form
 				// Only tabs 1 to 6 scroll. Tab 0 has no list.
 				if (GameForm.StatusX >= 1 && GameForm.StatusX < 7)
 				{
-					if (canvas_.CheckKeyRepeat(0x20000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_UP))
 					{
 						GameForm.FormY -= 1;
 						if (GameForm.FormY < 0)
@@ -2528,7 +2529,7 @@ namespace form
 							GameForm.FormY = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(0x80000))
+					if (canvas_.CheckKeyRepeat(canvas.KEY_DOWN))
 					{
 						GameForm.FormY += 1;
 						if (GameForm.FormY > GameForm.ListMax - 6)
@@ -2541,7 +2542,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x200000) || canvas_.CheckKeyPulse(0x400000) || canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE1) || canvas_.CheckKeyPulse(canvas.KEY_BASE3) || canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 				{
 					GameForm.CallSikenNext();
 				}
@@ -2549,7 +2550,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 23)
 			{
-				if (canvas_.CheckKeyRepeat(0x40000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT))
 				{
 					GameForm.StatusX += 1;
 					if (GameForm.StatusX > 2)
@@ -2557,7 +2558,7 @@ namespace form
 						GameForm.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					GameForm.StatusX -= 1;
 					if (GameForm.StatusX < 0)
@@ -2569,7 +2570,7 @@ namespace form
 			}
 			if (GameForm.ModeForm == 25)
 			{
-				if (canvas_.CheckKeyRepeat(0x40000) || canvas_.CheckKeyRepeat(0x10000))
+				if (canvas_.CheckKeyRepeat(canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(canvas.KEY_LEFT))
 				{
 					// Yes/No toggles only on the last page, and only while EventYesNo is 0 or
 					// more. A value of -1 turns the choice off.
@@ -2582,7 +2583,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(0x100000) || (Config.DEBUG_CMD && canvas_.CheckKeyState(0x40)))
+				if (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS)))
 				{
 					// Input is ignored until EventTextTime reaches 17. Event pages hold three
 					// lines, so the last page is (KaiwaMax - 1) / 3.

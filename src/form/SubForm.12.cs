@@ -39,9 +39,9 @@ namespace form {
             // Adding menus_.Length - 1 steps up without going negative, so 0 wraps to the last
             // entry (0 + 5 - 1) % 5 = 4 for five entries; menus_ must hold at least one entry, or
             // the modulo divides by zero.
-            if (canvas_.CheckKeyRepeat(131072))
+            if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_UP))
                 select_ = (select_ + menus_.Length - 1) % menus_.Length;
-            if (canvas_.CheckKeyRepeat(524288))
+            if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_DOWN))
                 select_ = (select_ + 1) % menus_.Length;
 
             // ビデオキューブの背景で表示された場合はBでAと同じ扱いにする
@@ -58,13 +58,13 @@ namespace form {
                         is_movie = true;
                 }
             }
-            if (canvas_.CheckKeyPulse(1048576) || (is_movie && canvas_.CheckKeyPulse(262144))) {
+            if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_FIRE) || (is_movie && canvas_.CheckKeyPulse(Canvas.KEY_BIT_RIGHT))) {
                 frame_ = 3;
                 formMan_.DrawAllForms();
                 // Returns the {menuId, state} pair; null means no choice this frame, including
                 // after cancel.
                 return menus_[select_];
-            } else if (apdat_.IsPushSoftLabel(3) || (is_movie && canvas_.CheckKeyPulse(65536))) {
+            } else if (apdat_.IsPushSoftLabel(3) || (is_movie && canvas_.CheckKeyPulse(Canvas.KEY_BIT_LEFT))) {
                 // -1 reports cancellation before this form closes itself.
                 result_ = -1;
                 Pop();

@@ -251,7 +251,7 @@ namespace form
                     if (TDragStart == 0)
                     {
                         if (touchBuildDrag_)
-                            canvas_.KeyClick(0x100000);
+                            canvas_.KeyClick(Canvas.KEY_BIT_FIRE);
                         else
                         {
                             GameForm.PointerX = (x - (120 + GameForm.MapMaxY * 4 - (GameForm.MapMaxX * 4 + GameForm.MapMaxY * 4) / 2 - 2)) * 7;

@@ -424,7 +424,7 @@ namespace form
 							text_ = LT("セーブに失敗しました");
 						}
 						saveState_ = 2;
-					} else if (saveState_ == 2 && apdat_.IsPushSoftLabel(3, 1048576)) {
+					} else if (saveState_ == 2 && apdat_.IsPushSoftLabel(3, Canvas.KEY_BIT_FIRE)) {
 						return Pop();
 					}
 				} else if (type_ == 9) {

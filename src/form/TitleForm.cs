@@ -475,15 +475,15 @@ namespace form {
 				// デモ説明中ではない
 				if (GameForm.TitleMenuTime < 260 && GameForm.ModeForm == 0) {
 					// 上ボタン(厳密には、上ボタンを連続して押しているかどうか）
-					if (canvas_.CheckKeyRepeat(131072)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_UP)) {
 						GameForm.StatusY--;
 					}
 					// 下ボタン(厳密には、下ボタンを連続して押しているかどうか）
-					if (canvas_.CheckKeyRepeat(524288)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_DOWN)) {
 						GameForm.StatusY++;
 					}
 					// A / OKボタンを押した瞬間であるかどうか
-					if (canvas_.CheckKeyPulse(1048576)) {
+					if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_FIRE)) {
 						// 「スタート」を選択
 						if (GameForm.StatusY == 0) {
 							ChangeState(STATE_SAVESLOT);
@@ -544,7 +544,7 @@ namespace form {
 					Canvas.OpenBrowser(GameDefines.URL_SITE);
 				}
 				// メニュー項目をアクセスした場合タイトル表示までの時間をカウンタを初期化
-				if (canvas_.CheckKeyRepeat(131072) || canvas_.CheckKeyRepeat(524288) || canvas_.CheckKeyState(1048576)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_UP) || canvas_.CheckKeyRepeat(Canvas.KEY_BIT_DOWN) || canvas_.CheckKeyState(Canvas.KEY_BIT_FIRE)) {
 					// Pressing up, down or OK resets the idle timer that hides the menu.
 					GameForm.TitleMenuTime = 0;
 				}
@@ -561,21 +561,21 @@ namespace form {
 				errorFunc_ = 4400;
 				apdat_.resCom_.seb[1].Frame();
 				// 一つ上のスロットに移動
-				if (canvas_.CheckKeyRepeat(65536)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_LEFT)) {
 					// Adding 2 before the modulo keeps the result non-negative: (0-1+2)%2 = 1.
 					// There are exactly two slots.
 					selectSave_ = (selectSave_ + -1 + 2) % 2;
 				}
 				// 一つ下のスロットに移動
-				if (canvas_.CheckKeyRepeat(262144)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_RIGHT)) {
 					selectSave_ = (selectSave_ + 1 + 2) % 2;
 				}
 				// セーブタイプを一つ上に移動
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_UP)) {
 					selectSaveType_ = (selectSaveType_ + -1 + 2) % 2;
 				}
 				// セーブタイプを一つ下に移動
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_DOWN)) {
 					selectSaveType_ = (selectSaveType_ + 1 + 2) % 2;
 				}
 
@@ -612,7 +612,7 @@ namespace form {
 				}
 				errorFunc_ = 4500;
 				// Aボタン / OKボタンを押した瞬間を判定
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_FIRE)) {
 					// 選択中のスロットにセーブデータがある場合
 					if (apdat_.sysSave_.ints[(selectSaveType_ == 0 ? 8 : 6/* 中断データ <- 8, ゲームデータ <- 6 */) + selectSave_] != -1) {
 						// 続きからプレイで選択しているのならばスキップ

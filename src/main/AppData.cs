@@ -889,7 +889,7 @@ namespace main {
 			if ((left.Equals(softLabels_[softlabel])) && (canvas_.CheckKeyPulse(2097152)) || canvas_.CheckKeyPulse(key)) {
 				return true;
 			}
-			if ((right.Equals(softLabels_[softlabel])) && (canvas_.CheckKeyPulse(4194304)) || canvas_.CheckKeyPulse(key)) {
+			if ((right.Equals(softLabels_[softlabel])) && (canvas_.CheckKeyPulse(Canvas.KEY_BIT_BACK_PAGE)) || canvas_.CheckKeyPulse(key)) {
 				return true;
 			}
 			return false;
@@ -1120,7 +1120,7 @@ namespace main {
 				Draw(err);
 				// This waits until the select key (1048576) is released so the press that opened
 				// this screen is not read as the confirm press that starts sending.
-				while ((canvas.GetKeypadState() & 1048576) != 0) {
+				while ((canvas.GetKeypadState() & Canvas.KEY_BIT_FIRE) != 0) {
 					try {
 						JThread.Sleep(100);
 					} catch (ThreadAbortException) {
@@ -1138,7 +1138,7 @@ namespace main {
 						Draw(err, true);
 						if (canvas.CheckKeyPulse(1024)) {
 							// 戻る
-						} else if (canvas.CheckKeyPulse(1048576)) {
+						} else if (canvas.CheckKeyPulse(Canvas.KEY_BIT_FIRE)) {
 							sendState_ = SENDSTATE_CONNECTING;
 						}
 					} else if (sendState_ == SENDSTATE_CONNECTING) {
@@ -1249,7 +1249,7 @@ namespace main {
 								if (d1.Show() == 8) {
 									// The same release wait keeps the key that answered the dialog
 									// from confirming the send straight away.
-									while ((canvas.GetKeypadState() & 1048576) != 0) {
+									while ((canvas.GetKeypadState() & Canvas.KEY_BIT_FIRE) != 0) {
 										try {
 											JThread.Sleep(100);
 										} catch (ThreadAbortException) {
@@ -1285,7 +1285,7 @@ namespace main {
 					Dialog d = new Dialog(3, "ｴﾗｰ");
 					d.SetText(Language.LT("エラーが発生しました。リトライしますか？", string.Empty));
 					if (d.Show() == 8) {
-						while ((canvas.GetKeypadState() & 1048576) != 0) {
+						while ((canvas.GetKeypadState() & Canvas.KEY_BIT_FIRE) != 0) {
 							try {
 								JThread.Sleep(100);
 							} catch (ThreadAbortException) {
@@ -1331,7 +1331,7 @@ namespace main {
 			
 				// The key check here can also move to the connecting state while the screen is
 				// being drawn.
-				if (canvas.CheckKeyPulse(1048576)) {
+				if (canvas.CheckKeyPulse(Canvas.KEY_BIT_FIRE)) {
 					sendState_ = SENDSTATE_CONNECTING;
 				}
 			} else if (sendState_ == SENDSTATE_CONNECTING) {
