@@ -103,7 +103,7 @@ namespace form
             {
                 SoftLabelTemp1 = " ";
                 SoftLabelTemp2 = " ";
-                return Push(new SubForm(9));
+                return Push(new SubForm(SubForm.TYPE_DEFAULT));
             }
             return true;
         }

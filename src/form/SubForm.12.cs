@@ -46,7 +46,7 @@ namespace form {
 
             // ビデオキューブの背景で表示された場合はBでAと同じ扱いにする
             bool is_movie = false;
-            if (type_ == 3)
+            if (type_ == TYPE_MAIN_MENU)
                 is_movie = true;
             else {
                 int index = formMan_.GetFormIndex(this);
@@ -54,7 +54,7 @@ namespace form {
                     FormBase back_form = formMan_.GetForm(index - 1);
                     // Only the form directly beneath counts: B also confirms when that form has id
                     // 4 and type_ 3.
-                    if (back_form.GetId() == 4 && ((SubForm) back_form).type_ == 3)
+                    if (back_form.GetId() == 4 && ((SubForm) back_form).type_ == TYPE_MAIN_MENU)
                         is_movie = true;
                 }
             }
@@ -74,7 +74,7 @@ namespace form {
 
         /// <summary>  メニューがあるかどうか</summary>
         public bool IsMenu() {
-            return type_ == 3 || type_ == 4 || type_ == TYPE_SAVE_MENU;
+            return type_ == TYPE_MAIN_MENU || type_ == TYPE_SYSTEM_MENU || type_ == TYPE_SAVE_MENU;
         }
         #endregion
 

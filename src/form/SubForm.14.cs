@@ -49,7 +49,7 @@ namespace form
                     break;
                 case 0x20000:
                     select_ = value;
-                    if (type_ == 1)
+                    if (type_ == TYPE_DIALOG)
                     {
                     }
                     else

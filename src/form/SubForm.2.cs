@@ -38,13 +38,13 @@ namespace form {
             Font f = g.GetFont(null);
             // Types 1, 2 and 7 share one message window with a row of choice buttons under the
             // text.
-            if (type_ == 1 || type_ == 7 || type_ == 2) {
+            if (type_ == TYPE_DIALOG || type_ == TYPE_SAVE || type_ == TYPE_NO_MYMENU) {
                 GameForm.DrawWindow(g, 200, 110, 0, MyFormBase.LT("\u30e1\u30c3\u30bb\u30fc\u30b8"));
                 GameForm.DrawBox(g, 26, 90, 213, 148);
                 TextLayout.Draw(g, text_, 26, 105, 187, 32, Graphics.GetColorOfRGB(6, 6, 6), 6, 34);
                 // Type 7 shows its buttons only when saveState_ is 2; in any other save state the
                 // dialog shows the message alone.
-                if (type_ != 7 || saveState_ == 2) {
+                if (type_ != TYPE_SAVE || saveState_ == 2) {
                     // Every button gets the width of the widest label plus 2, so all highlights in
                     // the row are the same size.
                     float w = 0;
@@ -77,9 +77,9 @@ namespace form {
                         }
                     }
                 }
-            } else if (type_ == 3) {
+            } else if (type_ == TYPE_MAIN_MENU) {
                 DrawMenu(g, 0);
-            } else if (type_ == 4) {
+            } else if (type_ == TYPE_SYSTEM_MENU) {
                 DrawMenu(g, 1);
             } else if (type_ == TYPE_SAVE_MENU) {
                 // A 2000 by 2000 touch area at -1000 covers the whole screen, so a tap outside the
@@ -87,7 +87,7 @@ namespace form {
                 GameView.AddTouch(g, 4, -1000, -1000, 2000, 2000, 22);
                 string[] items = new string[] { MyFormBase.LT("\u7d9a\u304d\u304b\u3089"), MyFormBase.LT("\u6700\u521d\u304b\u3089"), MyFormBase.LT("\u524a\u9664\u3059\u308b") };
                 DrawMenu(g, items, 150, 160, GameForm.StatusY);
-            } else if (type_ == 0 || type_ == 5) {
+            } else if (type_ == TYPE_TALK || type_ == TYPE_CONFIG) {
                 // Types 0 and 5 draw nothing here.
                 return;
             } else if (type_ == TYPE_TEST) {
@@ -194,7 +194,7 @@ namespace form {
                 // The value array { 2, 1, 131072 } describes two pages with one shown at a time.
                 GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption
                         .Create(new int[] { 2, 1, 131072 }));
-            } else if (type_ == 6) {
+            } else if (type_ == TYPE_MANUAL) {
                 // \u64cd\u4f5c\u4e00\u89a7
                 apdat_.DrawWindow(g, 180, 180, 0, MyFormBase.LT("\u904a\u3073\u65b9") + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
                 // Page arrows bob sideways with frame_ just like the dialog arrows.
@@ -211,7 +211,7 @@ namespace form {
                 } else {
                     textLay_.Draw(g, 48, 70);
                 }
-            } else if (type_ == 9) {
+            } else if (type_ == TYPE_DEFAULT) {
                 // \u30e1\u30a4\u30f3
                 int mX = 4;
                 int mY = 27;

@@ -178,7 +178,7 @@ namespace form
 			loopCounter_ = (loopCounter_ + 1) % int.MaxValue;
 			apdat_.resCom_.seb[1].Frame();
 			apdat_.resCom_.seb[2].Frame();
-			if (type_ == 1 || type_ == 2) {
+			if (type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU) {
 				if (canvas_.CheckKeyRepeat(Canvas.KEY_BIT_RIGHT)) {
 					// Left and right wrap around the button list; adding Length before the modulo
 					// keeps the index from going negative.
@@ -188,7 +188,7 @@ namespace form
 				} else if (canvas_.CheckKeyPulse(Canvas.KEY_BIT_FIRE)) {
 					result_ = select_;
 					// On the type 2 dialog, choosing the first button also opens the site.
-					if (type_ == 2 && result_ == 0) {
+					if (type_ == TYPE_NO_MYMENU && result_ == 0) {
 						Canvas.OpenBrowser(GameDefines.URL_SITE);
 					}
 					return Pop();
@@ -298,7 +298,7 @@ namespace form
 				}
 				SetSoftLabel(LT("ｿﾌﾄ1"), LT("ｿﾌﾄ2"), null, null);
 				canvas_.UpdateSoftLabel();
-			} else if (type_ == 3) {
+			} else if (type_ == TYPE_MAIN_MENU) {
 				int rcode;
 				if (this.dialog_ != null) {
 					rcode = this.dialog_.result_;
@@ -317,13 +317,13 @@ namespace form
 					} else if (type == 0) {
 						// Menu entry 0 opens the type 4 submenu beside the selected row, 19 pixels
 						// per row.
-						return Push(new SubForm(4, x_ + 64, y_ + 19 * select_ + 1));
+						return Push(new SubForm(TYPE_SYSTEM_MENU, x_ + 64, y_ + 19 * select_ + 1));
 					}
 					return apdat_.RemoveAllMenuForms();
 				} else if (apdat_.IsPushSoftLabel(7)) {
-					return Push(new SubForm(7));
+					return Push(new SubForm(TYPE_SAVE));
 				}
-			} else if (type_ == 4) {
+			} else if (type_ == TYPE_SYSTEM_MENU) {
 				if (dialog_ != null) {
 					if (dialog_.result_ == 0) {
 						// Dialog 99 is the site link dialog; a yes on any other dialog closes all
@@ -343,11 +343,11 @@ namespace form
 					int type = result[0];
 					int index = result[1];
 					if (type == 1) {
-						Push(new SubForm(7));
+						Push(new SubForm(TYPE_SAVE));
 					} else if (type == 2) {
-						Push(new SubForm(5));
+						Push(new SubForm(TYPE_CONFIG));
 					} else if (type == 3) {
-						Push(new SubForm(6));
+						Push(new SubForm(TYPE_MANUAL));
 					} else if (type == 5) {
 						// When the SDK has to handle quitting, it is called and the frame stops
 						// here without showing a dialog.
@@ -407,8 +407,8 @@ namespace form
 							}
 				}
 				return true;
-			} else if (!(type_ == 0 || type_ == 5 || type_ == 6)) {
-				if (type_ == 7) {
+			} else if (!(type_ == TYPE_TALK || type_ == TYPE_CONFIG || type_ == TYPE_MANUAL)) {
+				if (type_ == TYPE_SAVE) {
 					// Saving waits one frame in state 1, so the form is drawn once before the save
 					// blocks.
 					if (saveState_ == 0) {
@@ -427,7 +427,7 @@ namespace form
 					} else if (saveState_ == 2 && apdat_.IsPushSoftLabel(3, Canvas.KEY_BIT_FIRE)) {
 						return Pop();
 					}
-				} else if (type_ == 9) {
+				} else if (type_ == TYPE_DEFAULT) {
 					if (GameForm.MainMode == 5) {
 						if (apdat_.resSound_.sound[1].GetState() != 2) {
 							apdat_.PlayBgm(GameForm.BGM_9_TITLE);	// タイトル
@@ -488,7 +488,7 @@ namespace form
 						GameForm.SoftLabelTemp2 = " ";
 						Pop();
 					}
-				} else if (type_ == 8) {
+				} else if (type_ == TYPE_WAIT) {
 					// Type 8 is a timed form that closes after value1_ frames.
 					value1_--;
 					if (value1_ <= 0) {

@@ -622,7 +622,7 @@ namespace form {
 						}
 
 						//選択しているのは、ゲームデータ
-						dialog_ = new SubForm(12, 136, 97 + selectSaveType_ * 47);
+						dialog_ = new SubForm(SubForm.TYPE_SAVE_MENU, 136, 97 + selectSaveType_ * 47);
 						dialog_.value1_ = selectSave_;
 						return Push(dialog_);
 					}
@@ -642,7 +642,7 @@ namespace form {
 				GameForm.SoftLabelTemp1 = " ";
 				GameForm.SoftLabelTemp2 = " ";
 				// スタックにプッシュ
-				return Push(new SubForm(9));
+				return Push(new SubForm(SubForm.TYPE_DEFAULT));
 			}
 			return true;
 		}
@@ -704,7 +704,7 @@ namespace form {
 				}
 				GameForm.imgRoad[1] = apdat_.resEvent_.img[ 18 ];
 				GameForm.ModeForm = 33;
-				Push(new SubForm(9));
+				Push(new SubForm(SubForm.TYPE_DEFAULT));
 			} catch (System.Exception e) {
 				apdat_.save_ = null;
 				if (Config.PRINT) {
