@@ -268,7 +268,7 @@ namespace form
         internal const int SISTER_WEEKS = 4;
 
         /// <summary>
-        /// Study at the sister schools, once a week (the weekly rules of GameForm.11). A student
+        /// Study at the sister schools, once a week (the weekly rules of MainProcess). A student
         /// abroad (HumanSisterDay, the weeks left) counts down; on coming back each subject rises
         /// by 4 for each rank of the sister school (SisterRank + 1), up to 100, the school earns a
         /// star (SisterStarNow, up to SisterStarMax) and the student tells of it (event 21, 1).

@@ -4,7 +4,7 @@ namespace bririlin.unity.ui
 {
     public class Font
     {
-        // The game's text is laid out for 12-pixel characters (e.g. GameForm.20.cs wraps at
+        // The game's text is laid out for 12-pixel characters (e.g. GameForm_Talk.cs wraps at
         // columns of 12 pixels).
         private const int DEFAULT_SIZE = 12;
 
