@@ -216,8 +216,8 @@ namespace form
                         BillObjec [BillIndex] = ((short)ObjecIndex); // オブジェクト位置
                         BillRieki [BillIndex] = 0; // 利益のタイマー管理も出来る
                         BillRaikyaku [BillIndex] = 0; // 利益のタイマー管理も出来る
-                        BillKadai [BillIndex] = ((sbyte)0); // 工事費と掛ける
-                        BillMast [BillIndex] = ((sbyte)0); // MASTのやり方
+                        BillKadai [BillIndex] = 0; // 工事費と掛ける
+                        BillMast [BillIndex] = 0; // MASTのやり方
                         BillWaitMax [BillIndex] = 0;
                         BillPlantIndex [BillIndex] = 0;
                         BillPlantStep [BillIndex] = 0; // 育て中生えてるもの

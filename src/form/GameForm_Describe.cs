@@ -15,12 +15,12 @@ namespace form
 				// In building mode 1 the selected building instance (BillIndex) decides the type.
 				// From here on KentikuIndex refers to that instance's type, and the static is left
 				// changed after return.
-				GameForm.KentikuIndex = (int)GameForm.BillKentiku[GameForm.BillIndex];
+				GameForm.KentikuIndex = GameForm.BillKentiku[GameForm.BillIndex];
 			}
 			int num = 0;
 			int num2 = 0;
 			// The arguments are passed as one tab-separated string, filling <0> and <1> in order.
-			text = MyFormBase.LT("<0>は校内に <1>個あり、", GameForm.KentikuName[GameForm.KentikuIndex] + "\t" + (int)GameForm.KaishaPListMax[(int)GameForm.KentikuPoint[GameForm.KentikuIndex]]);
+			text = MyFormBase.LT("<0>は校内に <1>個あり、", GameForm.KentikuName[GameForm.KentikuIndex] + "\t" + (int)GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.KentikuIndex]]);
 			// A nonzero first growth maximum marks a harvest-type building. Those get only the
 			// harvest sentence and skip the research, ability, aura and spot text.
 			if (GameForm.KentikuSeichoMax[GameForm.KentikuIndex][0] >= 1)
@@ -171,7 +171,7 @@ namespace form
 					GameForm.SenmonListMax = 0;
 					for (num = 0; num < GameForm.SenmonMax; num++)
 					{
-						if ((int)GameForm.BillSenmon[GameForm.BillIndex][num] > 0)
+						if (GameForm.BillSenmon[GameForm.BillIndex][num] > 0)
 						{
 							// SenmonList must hold at least SenmonMax entries, since every
 							// speciality can qualify.
@@ -258,7 +258,7 @@ namespace form
 			// List.Length, so BillMax qualifying buildings must fit in it.
 			for (int i = 0; i < GameForm.BillMax; i++)
 			{
-				if ((int)GameForm.BillEnabled[i] > 0 && (int)GameForm.KentikuMode[(int)GameForm.BillKentiku[i]] == 1)
+				if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[i]] == 1)
 				{
 					array4[num2++] = i;
 				}
@@ -271,16 +271,16 @@ namespace form
 					// gives 20..29, j = 10..19 gives 10..19, and j = 20..29 gives 0..9. Students
 					// are therefore listed by descending year, then ascending class number within
 					// a year. The ushort casts do not change the result for j in 0..29.
-					if ((int)GameForm.BillClass[array4[k]] == (int)((ushort)(2 - j / 10) * 10 + (ushort)j % 10))
+					if (GameForm.BillClass[array4[k]] == (ushort)(2 - j / 10) * 10 + (ushort)j % 10)
 					{
-						for (int l = 0; l < (int)GameForm.BillInMax[array4[k]]; l++)
+						for (int l = 0; l < GameForm.BillInMax[array4[k]]; l++)
 						{
-							if ((int)GameForm.BillHuman[array4[k]][l] >= 0)
+							if (GameForm.BillHuman[array4[k]][l] >= 0)
 							{
-								array[num++] = (int)GameForm.BillHuman[array4[k]][l];
+								array[num++] = GameForm.BillHuman[array4[k]][l];
 								// Marks the human as already listed so the fallback pass below
 								// does not add the same student twice.
-								array2[(int)GameForm.BillHuman[array4[k]][l]] = 1;
+								array2[GameForm.BillHuman[array4[k]][l]] = 1;
 							}
 						}
 					}
@@ -291,7 +291,7 @@ namespace form
 			// at the end in index order.
 			for (int m = 0; m < GameForm.HumanMax; m++)
 			{
-				if ((int)GameForm.HumanEnabled[m] > 0 && (int)GameForm.HumanSyurui[m] == 0 && array2[m] == 0)
+				if (GameForm.HumanEnabled[m] > 0 && GameForm.HumanSyurui[m] == 0 && array2[m] == 0)
 				{
 					array[num++] = m;
 					array2[m] = 1;
@@ -313,19 +313,19 @@ namespace form
 			int num;
 			// HumanSyurui 2 is not placed by the building. It goes to the position of the current
 			// event's target human, and the building is not consulted.
-			if ((int)GameForm.HumanSyurui[t] == 2)
+			if (GameForm.HumanSyurui[t] == 2)
 			{
-				GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)GameForm.HumanX[GameForm.EventTargetHuman];
-				GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)GameForm.HumanY[GameForm.EventTargetHuman];
+				GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanX[GameForm.EventTargetHuman];
+				GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanY[GameForm.EventTargetHuman];
 				return;
 			}
-			if ((int)GameForm.KentikuMode[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 1)
+			if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 1)
 			{
-				if ((int)GameForm.HumanSyurui[t] == 0)
+				if (GameForm.HumanSyurui[t] == 0)
 				{
 					// A student is seated only in its own home building. In any other building it
 					// is logged as an error and gets no new position.
-					if ((int)GameForm.HumanBill[t] == (int)GameForm.HumanHome[t])
+					if (GameForm.HumanBill[t] == GameForm.HumanHome[t])
 					{
 						// HumanData[t][0] marks the first arrival at home. Its counter in
 						// EventMonthCall[1] triggers the balloon only for the first two such
@@ -336,39 +336,39 @@ namespace form
 							GameForm.EventMonthCall[1] += 1;
 							if (GameForm.EventMonthCall[1] <= 2)
 							{
-								GameForm.CallFuki(0, 30, 0, 36, (int)GameForm.HumanObjec[t]);
+								GameForm.CallFuki(0, 30, 0, 36, GameForm.HumanObjec[t]);
 							}
 						}
 						// The seat is the student's slot in BillHuman, and slots 0..3 map to four
 						// corners. Slot 3 and every higher slot share the last corner, so more
 						// than four occupants overlap.
-						for (num = 0; num < (int)GameForm.BillInMax[(int)GameForm.HumanBill[t]]; num++)
+						for (num = 0; num < GameForm.BillInMax[GameForm.HumanBill[t]]; num++)
 						{
-							if ((int)GameForm.BillHuman[(int)GameForm.HumanBill[t]][num] == t)
+							if (GameForm.BillHuman[GameForm.HumanBill[t]][num] == t)
 							{
 								if (num == 0)
 								{
-									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 								}
 								else
 								{
 									if (num == 1)
 									{
-										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 									}
 									else
 									{
 										if (num == 2)
 										{
-											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 										}
 										else
 										{
-											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 										}
 									}
 								}
@@ -389,10 +389,10 @@ namespace form
 				{
 					// HumanSyurui 1 stands at one fixed spot in a mode-1 building. Any other type
 					// keeps its previous waypoint.
-					if ((int)GameForm.HumanSyurui[t] == 1)
+					if (GameForm.HumanSyurui[t] == 1)
 					{
-						GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 700);
-						GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 300);
+						GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 700;
+						GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 300;
 					}
 				}
 			}
@@ -400,40 +400,40 @@ namespace form
 			{
 				// In all other buildings the spot depends on the building's KentikuPoint. Many
 				// types also use HumanBillMax[t] as the person's slot number.
-				if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 10)
+				if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 10)
 				{
-					GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-					GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 200);
+					GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+					GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 200;
 				}
 				else
 				{
-					if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 11)
+					if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 11)
 					{
-						if ((int)GameForm.HumanBillMax[t] == 1)
+						if (GameForm.HumanBillMax[t] == 1)
 						{
-							GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 560);
-							GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 380);
+							GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 560;
+							GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 380;
 						}
 						else
 						{
-							if ((int)GameForm.HumanBillMax[t] == 2)
+							if (GameForm.HumanBillMax[t] == 2)
 							{
-								GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 560);
-								GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 50);
+								GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 560;
+								GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 50;
 							}
 							else
 							{
-								if ((int)GameForm.HumanBillMax[t] == 3)
+								if (GameForm.HumanBillMax[t] == 3)
 								{
-									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
-									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 350);
+									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 100;
+									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 350;
 								}
 								else
 								{
-									if ((int)GameForm.HumanBillMax[t] == 4)
+									if (GameForm.HumanBillMax[t] == 4)
 									{
-										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
-										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 50);
+										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 100;
+										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 50;
 									}
 									else
 									{
@@ -441,13 +441,13 @@ namespace form
 										// each slot 150 higher. Slot 5 is at +100 and slot 10 at
 										// -650, and the cap at 5 stacks any further slots on the
 										// slot-10 spot.
-										num = (int)GameForm.HumanBillMax[t] - 5;
+										num = GameForm.HumanBillMax[t] - 5;
 										if (num > 5)
 										{
 											num = 5;
 										}
-										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 150);
-										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + (100 - num * 150));
+										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 150;
+										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + (100 - num * 150);
 									}
 								}
 							}
@@ -455,96 +455,96 @@ namespace form
 					}
 					else
 					{
-						if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 21)
+						if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 21)
 						{
-							GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 20);
-							GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 100);
+							GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 20;
+							GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 100;
 						}
 						else
 						{
-							if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 23)
+							if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 23)
 							{
 								// Queue-type buildings (23 and 31) do not set an absolute spot.
 								// They nudge the existing waypoint by 100 in the direction
 								// HumanNarabuDirec, so each call moves it again. Type 23 handles
 								// directions 1–3 and type 31 handles 1–4.
-								if ((int)GameForm.HumanNarabuDirec[t] == 1)
+								if (GameForm.HumanNarabuDirec[t] == 1)
 								{
-									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] - 100;
+									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] - 100;
 								}
-								if ((int)GameForm.HumanNarabuDirec[t] == 2)
+								if (GameForm.HumanNarabuDirec[t] == 2)
 								{
-									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] + 100;
+									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] + 100;
 								}
-								if ((int)GameForm.HumanNarabuDirec[t] == 3)
+								if (GameForm.HumanNarabuDirec[t] == 3)
 								{
-									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] + 100;
+									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] + 100;
 								}
 							}
 							else
 							{
-								if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 24)
+								if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 24)
 								{
-									if ((int)GameForm.HumanBillMax[t] == 1)
+									if (GameForm.HumanBillMax[t] == 1)
 									{
-										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
-										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 300);
+										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 100;
+										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 300;
 									}
 									else
 									{
-										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
-										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 150);
+										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 100;
+										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 150;
 									}
 								}
 								else
 								{
-									if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 29)
+									if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 29)
 									{
 										// For these types, slots not listed keep their previous
 										// waypoint unchanged.
-										if ((int)GameForm.HumanBillMax[t] == 1)
+										if (GameForm.HumanBillMax[t] == 1)
 										{
-											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 250);
-											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
+											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 250;
+											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 100;
 										}
 										else
 										{
-											if ((int)GameForm.HumanBillMax[t] == 2)
+											if (GameForm.HumanBillMax[t] == 2)
 											{
-												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 250);
-												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 430);
+												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 250;
+												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 430;
 											}
 										}
 									}
 									else
 									{
-										if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 30)
+										if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 30)
 										{
-											if ((int)GameForm.HumanBillMax[t] == 1)
+											if (GameForm.HumanBillMax[t] == 1)
 											{
-												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 											}
 											else
 											{
-												if ((int)GameForm.HumanBillMax[t] == 2)
+												if (GameForm.HumanBillMax[t] == 2)
 												{
-													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 												}
 												else
 												{
-													if ((int)GameForm.HumanBillMax[t] == 3)
+													if (GameForm.HumanBillMax[t] == 3)
 													{
-														GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-														GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+														GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+														GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 													}
 													else
 													{
-														if ((int)GameForm.HumanBillMax[t] == 4)
+														if (GameForm.HumanBillMax[t] == 4)
 														{
-															GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-															GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+															GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+															GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 														}
 													}
 												}
@@ -552,125 +552,125 @@ namespace form
 										}
 										else
 										{
-											if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 31)
+											if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 31)
 											{
-												if ((int)GameForm.HumanNarabuDirec[t] == 1)
+												if (GameForm.HumanNarabuDirec[t] == 1)
 												{
-													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] - 100;
+													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] - 100;
 												}
-												if ((int)GameForm.HumanNarabuDirec[t] == 2)
+												if (GameForm.HumanNarabuDirec[t] == 2)
 												{
-													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] + 100;
+													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] + 100;
 												}
-												if ((int)GameForm.HumanNarabuDirec[t] == 3)
+												if (GameForm.HumanNarabuDirec[t] == 3)
 												{
-													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] + 100;
+													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] + 100;
 												}
-												if ((int)GameForm.HumanNarabuDirec[t] == 4)
+												if (GameForm.HumanNarabuDirec[t] == 4)
 												{
-													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] - 100;
+													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] - 100;
 												}
 											}
 											else
 											{
-												if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 32 || GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 75 || GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 76 || GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 77)
+												if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 32 || GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 75 || GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 76 || GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 77)
 												{
-													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 200);
-													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300);
+													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 200;
+													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300;
 												}
 												else
 												{
-													if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 33)
+													if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 33)
 													{
-														GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 50);
-														GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 100);
+														GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 50;
+														GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 100;
 													}
 													else
 													{
-														if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 34)
+														if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 34)
 														{
-															GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-															GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 150);
+															GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+															GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 150;
 														}
 														else
 														{
-															if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] >= 35 && GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] <= 39)
+															if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] >= 35 && GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] <= 39)
 															{
-																GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-																GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 200);
+																GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+																GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 200;
 															}
 															else
 															{
-																if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 40)
+																if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 40)
 																{
-																	if ((int)GameForm.HumanBillMax[t] == 1)
+																	if (GameForm.HumanBillMax[t] == 1)
 																	{
-																		GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 50);
-																		GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 200);
+																		GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 50;
+																		GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 200;
 																	}
 																	else
 																	{
-																		if ((int)GameForm.HumanBillMax[t] == 2)
+																		if (GameForm.HumanBillMax[t] == 2)
 																		{
-																			GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 50);
-																			GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 150);
+																			GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 50;
+																			GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 150;
 																		}
 																	}
 																}
 																else
 																{
-																	if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 41)
+																	if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 41)
 																	{
-																		GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-																		GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 150);
+																		GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+																		GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 150;
 																	}
 																	else
 																	{
-																		if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 42)
+																		if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 42)
 																		{
-																			if ((int)GameForm.HumanBillMax[t] == 1)
+																			if (GameForm.HumanBillMax[t] == 1)
 																			{
-																				GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 100);
-																				GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300);
+																				GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 100;
+																				GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300;
 																			}
 																			else
 																			{
-																				if ((int)GameForm.HumanBillMax[t] == 2)
+																				if (GameForm.HumanBillMax[t] == 2)
 																				{
-																					GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 600);
-																					GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300);
+																					GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 600;
+																					GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300;
 																				}
 																			}
 																		}
 																		else
 																		{
-																			if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 43)
+																			if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 43)
 																			{
-																				if ((int)GameForm.HumanBillMax[t] == 1)
+																				if (GameForm.HumanBillMax[t] == 1)
 																				{
-																					GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																					GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																					GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																					GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																				}
 																				else
 																				{
-																					if ((int)GameForm.HumanBillMax[t] == 2)
+																					if (GameForm.HumanBillMax[t] == 2)
 																					{
-																						GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																						GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																						GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																						GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																					}
 																					else
 																					{
-																						if ((int)GameForm.HumanBillMax[t] == 3)
+																						if (GameForm.HumanBillMax[t] == 3)
 																						{
-																							GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																							GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																							GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																							GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																						}
 																						else
 																						{
-																							if ((int)GameForm.HumanBillMax[t] == 4)
+																							if (GameForm.HumanBillMax[t] == 4)
 																							{
-																								GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																								GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																								GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																								GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																							}
 																						}
 																					}
@@ -678,51 +678,51 @@ namespace form
 																			}
 																			else
 																			{
-																				if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 44)
+																				if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 44)
 																				{
-																					if ((int)GameForm.HumanBillMax[t] == 1)
+																					if (GameForm.HumanBillMax[t] == 1)
 																					{
-																						GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 50);
-																						GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 100);
+																						GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 50;
+																						GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 100;
 																					}
 																					else
 																					{
-																						if ((int)GameForm.HumanBillMax[t] == 2)
+																						if (GameForm.HumanBillMax[t] == 2)
 																						{
-																							GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 300);
-																							GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 100);
+																							GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 300;
+																							GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 100;
 																						}
 																					}
 																				}
 																				else
 																				{
-																					if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 45)
+																					if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 45)
 																					{
-																						if ((int)GameForm.HumanBillMax[t] == 1)
+																						if (GameForm.HumanBillMax[t] == 1)
 																						{
-																							GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																							GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																							GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																							GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																						}
 																						else
 																						{
-																							if ((int)GameForm.HumanBillMax[t] == 2)
+																							if (GameForm.HumanBillMax[t] == 2)
 																							{
-																								GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																								GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																								GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																								GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																							}
 																							else
 																							{
-																								if ((int)GameForm.HumanBillMax[t] == 3)
+																								if (GameForm.HumanBillMax[t] == 3)
 																								{
-																									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																								}
 																								else
 																								{
-																									if ((int)GameForm.HumanBillMax[t] == 4)
+																									if (GameForm.HumanBillMax[t] == 4)
 																									{
-																										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																									}
 																								}
 																							}
@@ -730,33 +730,33 @@ namespace form
 																					}
 																					else
 																					{
-																						if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 46)
+																						if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 46)
 																						{
-																							if ((int)GameForm.HumanBillMax[t] == 1)
+																							if (GameForm.HumanBillMax[t] == 1)
 																							{
-																								GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																								GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 550);
+																								GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																								GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 550;
 																							}
 																							else
 																							{
-																								if ((int)GameForm.HumanBillMax[t] == 2)
+																								if (GameForm.HumanBillMax[t] == 2)
 																								{
-																									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 50);
+																									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 50;
 																								}
 																								else
 																								{
-																									if ((int)GameForm.HumanBillMax[t] == 3)
+																									if (GameForm.HumanBillMax[t] == 3)
 																									{
-																										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 30);
-																										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 550);
+																										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 30;
+																										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 550;
 																									}
 																									else
 																									{
-																										if ((int)GameForm.HumanBillMax[t] == 4)
+																										if (GameForm.HumanBillMax[t] == 4)
 																										{
-																											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 30);
-																											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 50);
+																											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 30;
+																											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 50;
 																										}
 																									}
 																								}
@@ -764,33 +764,33 @@ namespace form
 																						}
 																						else
 																						{
-																							if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 47)
+																							if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 47)
 																							{
-																								if ((int)GameForm.HumanBillMax[t] == 1)
+																								if (GameForm.HumanBillMax[t] == 1)
 																								{
-																									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																								}
 																								else
 																								{
-																									if ((int)GameForm.HumanBillMax[t] == 2)
+																									if (GameForm.HumanBillMax[t] == 2)
 																									{
-																										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																									}
 																									else
 																									{
-																										if ((int)GameForm.HumanBillMax[t] == 3)
+																										if (GameForm.HumanBillMax[t] == 3)
 																										{
-																											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																										}
 																										else
 																										{
-																											if ((int)GameForm.HumanBillMax[t] == 4)
+																											if (GameForm.HumanBillMax[t] == 4)
 																											{
-																												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																											}
 																										}
 																									}
@@ -798,33 +798,33 @@ namespace form
 																							}
 																							else
 																							{
-																								if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 48)
+																								if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 48)
 																								{
-																									if ((int)GameForm.HumanBillMax[t] == 1)
+																									if (GameForm.HumanBillMax[t] == 1)
 																									{
-																										GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																										GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																									}
 																									else
 																									{
-																										if ((int)GameForm.HumanBillMax[t] == 2)
+																										if (GameForm.HumanBillMax[t] == 2)
 																										{
-																											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 400);
-																											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
+																											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																										}
 																										else
 																										{
-																											if ((int)GameForm.HumanBillMax[t] == 3)
+																											if (GameForm.HumanBillMax[t] == 3)
 																											{
-																												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 580);
+																												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 																											}
 																											else
 																											{
-																												if ((int)GameForm.HumanBillMax[t] == 4)
+																												if (GameForm.HumanBillMax[t] == 4)
 																												{
-																													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 + 80);
-																													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
+																													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																												}
 																											}
 																										}
@@ -832,84 +832,84 @@ namespace form
 																								}
 																								else
 																								{
-																									if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 49)
+																									if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 49)
 																									{
-																										if ((int)GameForm.HumanBillMax[t] == 1)
+																										if (GameForm.HumanBillMax[t] == 1)
 																										{
-																											GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 500);
-																											GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
+																											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 500;
+																											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 100;
 																										}
 																										else
 																										{
-																											if ((int)GameForm.HumanBillMax[t] == 2)
+																											if (GameForm.HumanBillMax[t] == 2)
 																											{
-																												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 100);
-																												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 500);
+																												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 100;
+																												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 500;
 																											}
 																										}
 																									}
 																									else
 																									{
-																										if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 73)
+																										if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 73)
 																										{
-																											if ((int)GameForm.HumanBillMax[t] == 1)
+																											if (GameForm.HumanBillMax[t] == 1)
 																											{
-																												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 450);
-																												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 450;
+																												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																											}
 																											else
 																											{
-																												if ((int)GameForm.HumanBillMax[t] == 2)
+																												if (GameForm.HumanBillMax[t] == 2)
 																												{
-																													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-																													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 20);
+																													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+																													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 																												}
 																											}
 																										}
 																										else
 																										{
-																											if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 74)
+																											if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 74)
 																											{
-																												GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-																												GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 450);
+																												GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+																												GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 450;
 																											}
 																											else
 																											{
 																												// Default placement for any other type uses four
 																												// corners of a 600-unit square by slot, and slot 4
 																												// and above take the last corner.
-																												if ((int)GameForm.HumanBillMax[t] == 1)
+																												if (GameForm.HumanBillMax[t] == 1)
 																												{
-																													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-																													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300);
+																													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+																													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300;
 																												}
 																												else
 																												{
-																													if ((int)GameForm.HumanBillMax[t] == 2)
+																													if (GameForm.HumanBillMax[t] == 2)
 																													{
-																														GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 600);
-																														GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300);
+																														GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 600;
+																														GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300;
 																													}
 																													else
 																													{
-																														if ((int)GameForm.HumanBillMax[t] == 3)
+																														if (GameForm.HumanBillMax[t] == 3)
 																														{
-																															GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300);
-																															GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 600);
+																															GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300;
+																															GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 600;
 																														}
 																														else
 																														{
-																															GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 600);
-																															GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 - 600);
+																															GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 600;
+																															GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 600;
 																														}
 																													}
 																												}
 																												// Type 5 overrides the slot-based default above, so
 																												// every slot ends at one spot.
-																												if (GameForm.KentikuPoint[(int)GameForm.BillKentiku[(int)GameForm.HumanBill[t]]] == 5)
+																												if (GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.HumanBill[t]]] == 5)
 																												{
-																													GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointX[(int)GameForm.HumanBill[t]] * 600 + 300 - 50);
-																													GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] = (int)(GameForm.BillPointY[(int)GameForm.HumanBill[t]] * 600 + 300 + 50);
+																													GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 50;
+																													GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 50;
 																												}
 																											}
 																										}

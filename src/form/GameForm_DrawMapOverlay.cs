@@ -115,7 +115,7 @@ namespace form {
                 if (TimeDay / 4 % 12 + 1 >= 10) {
                     num += 10;
                 }
-                g.DrawImage(imgInterface, (float)(29 + num), 0f, 3, 0, 61, 23);
+                g.DrawImage(imgInterface, 29 + num, 0f, 3, 0, 61, 23);
                 num = 0;
                 // TimeDay counts quarters of a month, so 48 units make a year and 4 make a month.
                 // The year starts at 1 and is capped at 9999 so it never needs more than four
@@ -129,48 +129,48 @@ namespace form {
                     g.DrawImage(imgInterface, 41f, 0f, 3, 0, 60, 23);
                     // Digit glyphs are 10 pixels wide, starting at x=131 in imgMain. Digit d is at
                     // 131 + 10*d.
-                    g.DrawImage(imgMain, (float)(6 + num), 6f, 131 + 10 * (ayear / 1000 % 10), 85, 10, 12);
+                    g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 1000 % 10), 85, 10, 12);
                     num += 10;
                 }
                 if (ayear >= 100) {
-                    g.DrawImage(imgMain, (float)(6 + num), 6f, 131 + 10 * (ayear / 100 % 10), 85, 10, 12);
+                    g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 100 % 10), 85, 10, 12);
                     num += 10;
                 }
                 if (ayear >= 10) {
-                    g.DrawImage(imgMain, (float)(6 + num), 6f, 131 + 10 * (ayear / 10 % 10), 85, 10, 12);
+                    g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 10 % 10), 85, 10, 12);
                     num += 10;
                 }
-                g.DrawImage(imgMain, (float)(6 + num), 6f, 131 + 10 * (ayear / 1 % 10), 85, 10, 12);
-                g.DrawImage(imgMain, (float)(18 + num), 5f, 91, 84, 13, 13);
+                g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 1 % 10), 85, 10, 12);
+                g.DrawImage(imgMain, 18 + num, 5f, 91, 84, 13, 13);
                 // Two-digit months always begin with 1, and the glyph at x=141 is the digit 1.
                 // Only the last digit is taken from the modulo.
                 if (TimeDay / 4 % 12 + 1 >= 10) {
-                    g.DrawImage(imgMain, (float)(32 + num), 6f, 141, 85, 10, 12);
+                    g.DrawImage(imgMain, 32 + num, 6f, 141, 85, 10, 12);
                     num += 10;
                 }
-                g.DrawImage(imgMain, (float)(33 + num), 6f, 131 + 10 * ((TimeDay / 4 % 12 + 1) % 10), 85, 10, 12);
-                g.DrawImage(imgMain, (float)(44 + num), 6f, 104, 85, 13, 12);
+                g.DrawImage(imgMain, 33 + num, 6f, 131 + 10 * ((TimeDay / 4 % 12 + 1) % 10), 85, 10, 12);
+                g.DrawImage(imgMain, 44 + num, 6f, 104, 85, 13, 12);
                 // The final number is the week of the month, 1 to 4, taken from TimeDay % 4.
-                g.DrawImage(imgMain, (float)(60 + num), 6f, 131 + 10 * (TimeDay % 4 + 1), 85, 10, 12);
-                g.DrawImage(imgMain, (float)(71 + num), 6f, 117, 85, 14, 12);
+                g.DrawImage(imgMain, 60 + num, 6f, 131 + 10 * (TimeDay % 4 + 1), 85, 10, 12);
+                g.DrawImage(imgMain, 71 + num, 6f, 117, 85, 14, 12);
                 if (RefreshEvent[0] != Shikin) {
                     RefreshEvent[0] = Shikin;
                     g.SetColor(51, 26, 89);
                     OutputString = YEN(Shikin);
                     // soubi is 0 here, so the whole funds area from x=144 is cleared before the
                     // right-aligned amount is drawn at x=232.
-                    g.DrawImage(imgInterface, (float)(144 - soubi), 0f, 144 - soubi, 0, 106 + soubi, 23);
+                    g.DrawImage(imgInterface, 144 - soubi, 0f, 144 - soubi, 0, 106 + soubi, 23);
                     g.DrawString(OutputString, 232f, 5f, 4);
                 }
                 soubi = 116;
                 Y = 4;
                 g.SetColor(210, 136, 32);
                 g.FillRect(soubi, Y + 20, 123f, 15f);
-                g.DrawImage(imgMain, (float)(soubi + 4), (float)(Y + 21), 0, 53, 118, 13);
+                g.DrawImage(imgMain, soubi + 4, Y + 21, 0, 53, 118, 13);
                 // The three research point icons are spaced 40 apart. Each value
                 // is right-aligned 39 pixels past its icon.
                 for (i = 0; i < 3; i++) {
-                    g.DrawImage(imgDataIcon, (float)(soubi + 40 * i - 1), (float)(Y + 20 - 1), 0 + 16 * i, 16, 16, 16);
+                    g.DrawImage(imgDataIcon, soubi + 40 * i - 1, Y + 20 - 1, 0 + 16 * i, 16, 16, 16);
                     DrawYen(g, soubi + 40 * i + 39, Y + 23, KenkyuPoint[i], 0, 1);
                 }
                 // Takes a snapshot of the research points after drawing them.
@@ -199,9 +199,9 @@ namespace form {
                             g.FillRect(X + 2, Y + 2, 98f, 18f);
                             g.SetColor(255, 255, 255);
                             g.FillRect(X + 3 - 1, Y + 3 - 1, 96f, 16f);
-                            g.DrawImage(imgMain, (float)(X + 3 + 1), (float)(Y + 3 + 1), 0, 52, 95, 15);
+                            g.DrawImage(imgMain, X + 3 + 1, Y + 3 + 1, 0, 52, 95, 15);
                             g.SetColor(51, 26, 89);
-                            g.DrawString(TimeBarString + string.Empty, (float)(X + 1 + 50), (float)(Y + 5 + 12 - 12), 2);
+                            g.DrawString(TimeBarString + string.Empty, X + 1 + 50, Y + 5 + 12 - 12, 2);
                         }
                     }
                 }
@@ -214,11 +214,11 @@ namespace form {
                 // The width is kept at least 240 plus both side margins, so kenkyuRate is always 1
                 // or more. Example: width 400 with 40-pixel sides gives 320/240, about 1.33.
                 int num1 = main.AppData.ClampMin(view_.GetGameWidth(), 240 + sideSoftWidth * 2);
-                float kenkyuRate = (float)(num1 - sideSoftWidth * 2) / 240.0F;
-                float f = (float)sideSoftWidth - 1.0F * kenkyuRate;
-                float f1 = (float)(0 + VIEW_H) - 21.0F;
-                float f2 = (float)triSideWidth * kenkyuRate;
-                float f3 = (float)triH;
+                float kenkyuRate = (num1 - sideSoftWidth * 2) / 240.0F;
+                float f = sideSoftWidth - 1.0F * kenkyuRate;
+                float f1 = 0 + VIEW_H - 21.0F;
+                float f2 = triSideWidth * kenkyuRate;
+                float f3 = triH;
                 // In these forms, and in the form-0 menu, the research bar opens from the bottom.
                 // MenuTime[0] is divided by 3, so the bar reaches full height at MenuTime[0] = 3.
                 if (ModeForm == 0 && ModeMenu == 1 || ModeForm == 8 || ModeForm == 17 || ModeForm == 19) {
@@ -238,11 +238,11 @@ namespace form {
                         g.FillRect(X + 2 + 75 * i, Y + 2, 74f, 18 * MenuTime[0] / 3);
                         g.SetColor(255, 255, 255);
                         g.FillRect(X + 2 + 75 * i + 1, Y + 2 + 1, 72f, 16 * MenuTime[0] / 3);
-                        g.DrawImage(imgMain, (float)(X + 3 + 75 * i + 1), (float)(Y + 3 + 1), 0, 52, 71, 15 * MenuTime[0] / 3);
-                        g.DrawImage(imgDataIcon, (float)(X + 5 + 75 * i - 2), (float)(Y + 4 - 1), 0 + 16 * i, 16, 16, 16 * MenuTime[0] / 3);
+                        g.DrawImage(imgMain, X + 3 + 75 * i + 1, Y + 3 + 1, 0, 52, 71, 15 * MenuTime[0] / 3);
+                        g.DrawImage(imgDataIcon, X + 5 + 75 * i - 2, Y + 4 - 1, 0 + 16 * i, 16, 16, 16 * MenuTime[0] / 3);
                         DrawYen(g, X + 5 + 75 * i + 66, Y + 5 + 12 - 10, KenkyuPoint[i], 0, 1);
                         g.SetColor(51, 26, 89);
-                        g.DrawString(LT(KenkyuString[i]), (float)(X + 4 + 13 + 4 + 75 * i), (float)(Y + 5 + 12 - 12));
+                        g.DrawString(LT(KenkyuString[i]), X + 4 + 13 + 4 + 75 * i, Y + 5 + 12 - 12);
                     }
                     g.SetOrigin(0, 0);
                 }
@@ -250,14 +250,14 @@ namespace form {
                 int h = 0;
                 if (PointerMode == 2) {
                     g.SetOrigin(sideSoftWidth, view_.GetGameHeight() - 240);
-                    g.DrawImage(imgInterface, 0f, (float)(219 - h), 0, 23, 240, 21);
+                    g.DrawImage(imgInterface, 0f, 219 - h, 0, 23, 240, 21);
                     // The clip holds the portrait to a 16x19 box so a larger sprite cannot spill
                     // over the text.
                     g.SetClip(6f, 219 - h, 16f, 19f);
                     if (HumanSyurui[PointerHuman] == 2) {
-                        g.DrawImage(imgAnimal[0], 6f, (float)(221 - h), 0, 17, 15, 17);
+                        g.DrawImage(imgAnimal[0], 6f, 221 - h, 0, 17, 15, 17);
                     } else {
-                        DrawHuman(g, 6, 219 - h, (int)HumanFace[PointerHuman], HumanBody(PointerHuman), 3);
+                        DrawHuman(g, 6, 219 - h, HumanFace[PointerHuman], HumanBody(PointerHuman), 3);
                     }
                     g.ClearClip();
                     soubi = 0;
@@ -269,7 +269,7 @@ namespace form {
                         } else if (TargetBoxColor == 1) {
                             g.SetColor(205, 26, 39);
                         }
-                        g.DrawString(TargetBoxText, (float) (26 + soubi), (float) (236 - h - 12));
+                        g.DrawString(TargetBoxText, 26 + soubi, 236 - h - 12);
                     }
                     h += 21;
                     g.SetOrigin(0, 0);
@@ -307,21 +307,21 @@ namespace form {
                             // The clip extends 30 pixels above the strip so the icon and any
                             // wrapped line above it are not cut off.
                             g.SetClip(0f, 240 - h - 30, 240f, 21 * MessageAnime[i] / 3 + 30);
-                            g.DrawImage(imgInterface, 0f, (float)(240 - h), 0, 23, 240, 21 * MessageAnime[i] / 3);
+                            g.DrawImage(imgInterface, 0f, 240 - h, 0, 23, 240, 21 * MessageAnime[i] / 3);
                             soubi = 0;
                             if (MessageIcon[i] == 0) {
                                 // If the text leaves room before x=206, the icon goes on the same
                                 // line. Otherwise it moves up one 19-pixel row.
                                 if (8 + currFont.StringWidth(MessageText[i]) + 6 < 206) {
-                                    g.DrawImage(imgMain, 200f, (float)(238 - h), 78, 191, 31, 21);
+                                    g.DrawImage(imgMain, 200f, 238 - h, 78, 191, 31, 21);
                                 } else {
-                                    g.DrawImage(imgMain, 200f, (float)(238 - h - 19), 78, 191, 31, 21);
+                                    g.DrawImage(imgMain, 200f, 238 - h - 19, 78, 191, 31, 21);
                                 }
                                 soubi = 0;
                             } else if (MessageIcon[i] == 1) {
                                 // The icon bobs 1 pixel, alternating every 5 ticks. soubi then
                                 // moves the text 11 pixels right to clear it.
-                                g.DrawImage(imgMain, 8f, (float)(223 - MessageTime[i] / 5 % 2 * 1 + 21 - h), 186, 0, 17, 14);
+                                g.DrawImage(imgMain, 8f, 223 - MessageTime[i] / 5 % 2 * 1 + 21 - h, 186, 0, 17, 14);
                                 soubi = 11;
                             }
                             if (MessageColor[i] == 0) {
@@ -329,7 +329,7 @@ namespace form {
                             } else if (MessageColor[i] == 1) {
                                 g.SetColor(205, 26, 39);
                             }
-                            g.DrawString(MessageText[i], (float)(10 + soubi), (float)(257 - h - 12));
+                            g.DrawString(MessageText[i], 10 + soubi, 257 - h - 12);
                         }
                     }
                     g.SetOrigin(0, 0);
@@ -348,19 +348,19 @@ namespace form {
                     if (PointerMode == 1 && view_.CheckFirstTouch(17) && touchBuildDrag_) {
                         if (lastTouchY < 47) {
                             apdat_.DrawSebScale(g, 0, 23, apdat_.resComTouch_.seb[0], 0, centerX, -1);
-                            apdat_.resComTouch_.DrawSeb(g, (float)((0 + centerX) / 2), 23f, 1, 0);
+                            apdat_.resComTouch_.DrawSeb(g, (0 + centerX) / 2, 23f, 1, 0);
                         }
                         if (lastTouchX > 0 + centerX - 24) {
                             apdat_.DrawSebScale(g, 0 + centerX, 23, apdat_.resComTouch_.seb[0], 1, -1, centerY);
-                            apdat_.resComTouch_.DrawSeb(g, (float)(0 + centerX), (float)(23 + centerY / 2), 1, 1);
+                            apdat_.resComTouch_.DrawSeb(g, 0 + centerX, 23 + centerY / 2, 1, 1);
                         }
                         if (lastTouchY > 23 + centerY - 22 - 24) {
                             apdat_.DrawSebScale(g, 0, 1 + centerY, apdat_.resComTouch_.seb[0], 2, centerX, -1);
-                            apdat_.resComTouch_.DrawSeb(g, (float)((0 + centerX) / 2), (float)(-1 + centerY), 1, 2);
+                            apdat_.resComTouch_.DrawSeb(g, (0 + centerX) / 2, -1 + centerY, 1, 2);
                         }
                         if (lastTouchX < 24) {
                             apdat_.DrawSebScale(g, 0, 23, apdat_.resComTouch_.seb[0], 3, -1, centerY);
-                            apdat_.resComTouch_.DrawSeb(g, 0f, (float)(23 + centerY / 2), 1, 3);
+                            apdat_.resComTouch_.DrawSeb(g, 0f, 23 + centerY / 2, 1, 3);
                         }
                     }
                     g.SetOrigin(sideSoftWidth, view_.GetGameHeight() - 240);
@@ -427,7 +427,7 @@ namespace form {
                             // A 2-tile border on every side can never be built on or demolished,
                             // so costs are only shown inside it.
                             if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2) {
-                                g.DrawString(LT("費用 <0>", YEN(HakaiCost(PointX, PointY))), (float)(232 - currFont.StringWidth(LT("費用 <0>", YEN(HakaiCost(PointX, PointY))))), 224f);
+                                g.DrawString(LT("費用 <0>", YEN(HakaiCost(PointX, PointY))), 232 - currFont.StringWidth(LT("費用 <0>", YEN(HakaiCost(PointX, PointY)))), 224f);
                             }
                         } else {
                             int i4 = 0;
@@ -509,7 +509,7 @@ namespace form {
                     h += 26;
                     X = 78;
                     Y = 198 - h + 52;
-                    g.DrawImage(imgInterface, 4f, (float)(240 - h), 0, 64, 232, 22);
+                    g.DrawImage(imgInterface, 4f, 240 - h, 0, 64, 232, 22);
                     int i5 = 0;
                     // This four-step walk cycle changes frame every 5 ticks. Frame 3 alternates
                     // with frames 28 and 29.
@@ -524,16 +524,16 @@ namespace form {
                     }
                     if (ReportMode == 0) {
                         g.SetColor(60, 100, 255);
-                        g.DrawString(LT("まとめ"), 14f, (float)(Y + 7 - 12));
+                        g.DrawString(LT("まとめ"), 14f, Y + 7 - 12);
                         if (ReportShikin >= 0) {
                             g.SetColor(30, 30, 255);
-                            g.DrawString("+" + YEN(ReportShikin), 130f, (float)(Y + 7 - 12), 4);
+                            g.DrawString("+" + YEN(ReportShikin), 130f, Y + 7 - 12, 4);
                         } else {
                             g.SetColor(255, 30, 30);
-                            g.DrawString((YEN(ReportShikin) + string.Empty), 130f, (float)(Y + 7 - 12), 4);
+                            g.DrawString((YEN(ReportShikin) + string.Empty), 130f, Y + 7 - 12, 4);
                         }
                         for (i = 0; i < 3; i++) {
-                            g.DrawImage(imgDataIcon, (float)(142 + 34 * i), (float)(Y - 26 + 19), 16 * i, 16, 16, 16);
+                            g.DrawImage(imgDataIcon, 142 + 34 * i, Y - 26 + 19, 16 * i, 16, 16, 16);
                         }
                         // As ReportTime counts down, the point badges rise. They start at 0 for
                         // ReportTime 10 or less and reach 50 pixels at ReportTime 35 or more. The
@@ -549,15 +549,15 @@ namespace form {
                         for (i = 0; i < 3; i++) {
                             soubi = 150 + 34 * i;
                             int k6 = Y - 20 - 26 + 19;
-                            g.DrawImage(imgMain, (float)(soubi - 16), (float)k6, 0, 195, 18, 18);
-                            g.DrawImage(imgMain, (float)(soubi - 16 + 32 - 16), (float)k6, 56, 195, 16, 18);
-                            g.DrawImage(imgMain, (float)(soubi - 2), (float)(k6 + 16), 72, 195, 5, 5);
-                            DrawYen(g, 151 + 34 * i, k6 + 4, (int)ReportPoint[i], 2, -1);
+                            g.DrawImage(imgMain, soubi - 16, k6, 0, 195, 18, 18);
+                            g.DrawImage(imgMain, soubi - 16 + 32 - 16, k6, 56, 195, 16, 18);
+                            g.DrawImage(imgMain, soubi - 2, k6 + 16, 72, 195, 5, 5);
+                            DrawYen(g, 151 + 34 * i, k6 + 4, ReportPoint[i], 2, -1);
                         }
                         g.ClearClip();
                     } else {
-                        DrawHuman(g, 14, Y - 20, 0, (int)SeifukuKigae[0][0], i5);
-                        DrawHuman(g, 34, Y - 20, 35, (int)SeifukuKigae[1][0], i5);
+                        DrawHuman(g, 14, Y - 20, 0, SeifukuKigae[0][0], i5);
+                        DrawHuman(g, 34, Y - 20, 35, SeifukuKigae[1][0], i5);
                         g.SetClip(54f, 0f, 176f, 240f);
                         // The month strip scrolls left as ReportTime counts down. Example:
                         // ReportTime 25 gives 0, and ReportTime 47 or more gives -44.
@@ -605,7 +605,7 @@ namespace form {
                             } else {
                                 g.SetColor(255, 30, 30);
                             }
-                            g.DrawString(OutputString, (float)(37 + 42 * (1 + i) + l6), (float)(Y + 7 - 12), 2);
+                            g.DrawString(OutputString, 37 + 42 * (1 + i) + l6, Y + 7 - 12, 2);
                             for (j = 0; j < TListMax; j++) {
                                 if (TList[j] == 7) {
                                     // Event bubbles stack upward from the month label, one every
@@ -642,7 +642,7 @@ namespace form {
                     // This debug overlay, shown when visibleTouchRange_ is set, draws the TDownPo
                     // polygon as a closed loop. The modulo links the last point back to the first.
                     for (i = 0; i < TDownPo[0].Length; i++) {
-                        g.DrawLine(TDownPo[0][i % TDownPo[0].Length], TDownPo[1][i % TDownPo[0].Length], TDownPo[0][(i + 1) % TDownPo[0].Length], TDownPo[1][(i + 1) % TDownPo[0].Length], (float)2);
+                        g.DrawLine(TDownPo[0][i % TDownPo[0].Length], TDownPo[1][i % TDownPo[0].Length], TDownPo[0][(i + 1) % TDownPo[0].Length], TDownPo[1][(i + 1) % TDownPo[0].Length], 2);
                     }
                 }
 
@@ -653,7 +653,7 @@ namespace form {
                 MainModeZenkai = MainMode;
             } catch (System.Exception ex) {
                 if (Config.PRINT) {
-                    Log.Info("errLine=" + errorFunc_, (Exception)null);
+                    Log.Info("errLine=" + errorFunc_, null);
                 }
                 // `throw ex` restarts the stack trace here. `throw;` would keep the original
                 // trace.

@@ -263,7 +263,7 @@ namespace form
 						if (TSaiki == 0 && TTakaOK == 0){
 								for (int z1 = 0; z1 < MapMaxY; z1++){
 										for (int z2 = 0; z2 < MapMaxX; z2++){
-												MapTakasa[z2][z1] = (sbyte) TTakasa[z2][z1];
+												MapTakasa[z2][z1] = TTakasa[z2][z1];
 										}
 								}
 						}

@@ -37,7 +37,7 @@ namespace form {
                     }
                     // If the building a human is using or heading to has been removed (BillEnabled
                     // 0), the human falls back to idle mode 0 and picks something new.
-                    if (HumanMode[HumanIndex] != 0 && HumanBill[HumanIndex] >= 0 && BillEnabled[(int)HumanBill[HumanIndex]] == 0) {
+                    if (HumanMode[HumanIndex] != 0 && HumanBill[HumanIndex] >= 0 && BillEnabled[HumanBill[HumanIndex]] == 0) {
                         HumanMode[HumanIndex] = 0; //帰宅 中止
                     }
                     DebugCode = 721;
@@ -67,7 +67,7 @@ namespace form {
 
                                 // Status 0 (not yet at school) and 60 (gone home) hide the human's
                                 // object. It is shown again at 740 once a route is accepted.
-                                if (HumanStatus[HumanIndex] == 0 || HumanStatus[HumanIndex] == 60) ObjecVisible[(int)HumanObjec[HumanIndex]] = 0;
+                                if (HumanStatus[HumanIndex] == 0 || HumanStatus[HumanIndex] == 60) ObjecVisible[HumanObjec[HumanIndex]] = 0;
                                 int HumanMeetRndm = 0;
                                 // Only students (type 0) with a resident record, no meet, and no
                                 // lesson lock are considered for starting a meet, and only in
@@ -79,7 +79,7 @@ namespace form {
                                         if (Rndm (1) == 0) {
                                             HumanMeetRndm = 1;
                                         }
-                                    } else if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][2] >= 4) {
+                                    } else if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][2] >= 4) {
                                         if (Rndm (8) == 0) {
                                             //ガツガツしてる子はちょっと高め
                                             HumanMeetRndm = 1;
@@ -237,7 +237,7 @@ namespace form {
                                                                     // rolls. Opposite-sex candidates only qualify if the
                                                                     // host is outgoing (level 3 or more) or already a
                                                                     // friend, and then get 1 to 5.
-                                                                    if (ZyuminSeibetu[(int)HumanZyumin[HumanIndex]] == ZyuminSeibetu[(int)HumanZyumin[MeetLoop]]) {
+                                                                    if (ZyuminSeibetu[HumanZyumin[HumanIndex]] == ZyuminSeibetu[HumanZyumin[MeetLoop]]) {
 
                                                                         //同性の場合
                                                                         if (HumanFriend[HumanIndex][MeetLoop] >= 10) {
@@ -259,7 +259,7 @@ namespace form {
                                                                         }
                                                                     } else {
                                                                         //異性の場合
-                                                                        if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][2] >= 3 ||
+                                                                        if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][2] >= 3 ||
                                                                             HumanFriend[HumanIndex][MeetLoop] >= 1) {
                                                                             if (HumanFriend[HumanIndex][MeetLoop] >= 10) {
                                                                                 MeetRaisu = 5;
@@ -283,9 +283,9 @@ namespace form {
                                                                     // about 61 of 100 rolls, and others on about 91.
                                                                     if (HumanClass[HumanIndex] / 10 < HumanClass[MeetLoop] / 10 &&
                                                                         HumanFriend[HumanIndex][MeetLoop] <= 2) {
-                                                                        if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][2] >= 5) {
+                                                                        if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][2] >= 5) {
                                                                         }
-                                                                        else if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][2] >= 3) {
+                                                                        else if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][2] >= 3) {
                                                                             if (Rndm (100) <= 60) {
                                                                                 MeetRaisu = 0;
                                                                             }
@@ -401,7 +401,7 @@ namespace form {
                                                     }
                                                     // A home that is under construction (BillKouzi)
                                                     // blocks the trip.
-                                                    if (GakuenCall == 1 && BillKouzi[(int)HumanHome[HumanIndex]] == 0) {
+                                                    if (GakuenCall == 1 && BillKouzi[HumanHome[HumanIndex]] == 0) {
                                                         HumanGoBill = HumanHome[HumanIndex];
                                                     }
                                                 }
@@ -450,17 +450,17 @@ namespace form {
                                                     // KentikuPoint 11 is never chosen here.
                                                     for (int Loop = 0; Loop < BillEnabled.Length; Loop++) {
                                                         if (BillEnabled[Loop] == 1 && BillKouzi[Loop] == 0 &&
-                                                            (KentikuMode[(int)BillKentiku[Loop]] == 1 ||
-                                                            KentikuMode[(int)BillKentiku[Loop]] == 2 ||
-                                                            KentikuMode[(int)BillKentiku[Loop]] == 3)) {
+                                                            (KentikuMode[BillKentiku[Loop]] == 1 ||
+                                                            KentikuMode[BillKentiku[Loop]] == 2 ||
+                                                            KentikuMode[BillKentiku[Loop]] == 3)) {
 
                                                             if (HumanInBill != Loop) {
 
-                                                                if (KentikuMode[(int)BillKentiku[Loop]] != 1 || 
-                                                                    (KentikuMode[(int)BillKentiku[Loop]] == 1 && 
+                                                                if (KentikuMode[BillKentiku[Loop]] != 1 || 
+                                                                    (KentikuMode[BillKentiku[Loop]] == 1 && 
                                                                     HumanHome[HumanIndex] == Loop)) {
 
-                                                                    if (KentikuPoint[(int)BillKentiku[Loop]] != 11) {
+                                                                    if (KentikuPoint[BillKentiku[Loop]] != 11) {
                                                                         // A building with pending BillMast uses consumes one
                                                                         // and becomes the only choice, ending the search at
                                                                         // once.
@@ -477,29 +477,29 @@ namespace form {
                                                                         // there is still a small random chance. A student on
                                                                         // fire accepts any distance.
                                                                         int ResultDistan = Distan(
-                                                                            BillPointX[(int)HumanHome[HumanIndex]],
-                                                                            BillPointY[(int)HumanHome[HumanIndex]],
+                                                                            BillPointX[HumanHome[HumanIndex]],
+                                                                            BillPointY[HumanHome[HumanIndex]],
                                                                             BillPointX[Loop],
                                                                             BillPointY[Loop]
                                                                             );
                                                                         int LocationOk = 0;
-                                                                        if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][0] == 1) {
+                                                                        if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][0] == 1) {
                                                                             if (ResultDistan <= 12) {
                                                                                 LocationOk = 1;
                                                                             }
-                                                                        } else if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][0] == 2) {
+                                                                        } else if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][0] == 2) {
                                                                             if (ResultDistan <= 15) {
                                                                                 LocationOk = 1;
                                                                             }
-                                                                        } else if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][0] == 3) {
+                                                                        } else if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][0] == 3) {
                                                                             if (ResultDistan <= 18) {
                                                                                 LocationOk = 1;
                                                                             }
-                                                                        } else if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][0] == 4) {
+                                                                        } else if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][0] == 4) {
                                                                             if (ResultDistan <= 25) {
                                                                                 LocationOk = 1;
                                                                             }
-                                                                        } else if (ZyuminSeikakuLevel[(int)HumanZyumin[HumanIndex]][0] == 5) {
+                                                                        } else if (ZyuminSeikakuLevel[HumanZyumin[HumanIndex]][0] == 5) {
                                                                             LocationOk = 1;
                                                                         }
                                                                         if (ResultDistan <= 20 && LocationOk == 0) {
@@ -513,8 +513,8 @@ namespace form {
                                                                         // Once HumanDayAction[][1] is set, facilities with
                                                                         // KentikuPoint 10 or 35 to 39 are excluded.
                                                                         if (HumanDayAction[HumanIndex][1] >= 1) {
-                                                                            if (KentikuPoint[(int)BillKentiku[Loop]] == 10 ||
-                                                                                (KentikuPoint[(int)BillKentiku[Loop]] >= 35 && KentikuPoint[(int)BillKentiku[Loop]] <= 39)) {
+                                                                            if (KentikuPoint[BillKentiku[Loop]] == 10 ||
+                                                                                (KentikuPoint[BillKentiku[Loop]] >= 35 && KentikuPoint[BillKentiku[Loop]] <= 39)) {
                                                                                 LocationOk = 0;
                                                                             }
                                                                         }
@@ -584,14 +584,14 @@ namespace form {
                                             if (HumanBackTime[HumanIndex] < GakuenKoumonMax) {
                                                 TListMax = 0;
                                                 for (int Loop = 0; Loop < GakuenKoumonMax; Loop++) {
-                                                    if (BillKouzi[(int)GakuenKoumonBill[Loop]] == 0) {
+                                                    if (BillKouzi[GakuenKoumonBill[Loop]] == 0) {
                                                         TList[TListMax++] = (short)Loop;
                                                     }
                                                 }
                                                 int SwapTemp = 0;
                                                 for (int Loop = 1; Loop < TListMax; Loop++) {
                                                     for (int Loop2 = Loop; Loop2 > 0; Loop2--) {
-                                                        if (Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[(int)GakuenKoumonBill[TList[Loop2]]], BillPointY[(int)GakuenKoumonBill[TList[Loop2]]]) < Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[(int)GakuenKoumonBill[TList[Loop2 - 1]]], BillPointY[(int)GakuenKoumonBill[TList[Loop2 - 1]]])) {
+                                                        if (Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[GakuenKoumonBill[TList[Loop2]]], BillPointY[GakuenKoumonBill[TList[Loop2]]]) < Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[GakuenKoumonBill[TList[Loop2 - 1]]], BillPointY[GakuenKoumonBill[TList[Loop2 - 1]]])) {
                                                             SwapTemp = TList[Loop2 - 1];
                                                             TList[Loop2 - 1] = TList[Loop2];
                                                             TList[Loop2] = (short)SwapTemp;
@@ -624,7 +624,7 @@ namespace form {
                                             if (HumanStatus[HumanIndex] == 0) {
                                                 if (HumanInBill < 0 ||
                                                     (HumanInBill >= 0 && BillKaburi[HumanInBill] == 0)) {
-                                                    if (BillKouzi[(int)HumanHome[HumanIndex]] == 0) {
+                                                    if (BillKouzi[HumanHome[HumanIndex]] == 0) {
                                                         HumanGoBill = HumanHome[HumanIndex];
                                                     }
                                                 }
@@ -641,7 +641,7 @@ namespace form {
                                                 if (GakuenSeason < 10) {
                                                     for (int Loop = 0; Loop < BillEnabled.Length; Loop++) {
                                                         if (BillEnabled[Loop] == 1 && BillKouzi[Loop] == 0 &&
-                                                            KentikuMode[(int)BillKentiku[Loop]] == 1 &&
+                                                            KentikuMode[BillKentiku[Loop]] == 1 &&
                                                             BillDayTeacher[Loop] == 0 &&
                                                             HumanInBill != Loop) {
                                                             int KyoushitsuOk2 = 0;
@@ -667,7 +667,7 @@ namespace form {
                                                     if (GakuenSeason < 10) {
                                                         for (int Loop = 0; Loop < BillEnabled.Length; Loop++) {
                                                             if (BillEnabled[Loop] == 1 && BillKouzi[Loop] == 0 &&
-                                                                KentikuMode[(int)BillKentiku[Loop]] == 1 &&
+                                                                KentikuMode[BillKentiku[Loop]] == 1 &&
                                                                 BillDayTeacher[Loop] == 0 &&
                                                                 HumanInBill != Loop) {
                                                                 int KyoushitsuOk2 = 0;
@@ -702,7 +702,7 @@ namespace form {
                                                             if (GakuenMonth[0] == 1) {
                                                                 GakuenMonth[0] = 2;
                                                             }
-                                                            if (HumanMonthAction[HumanIndex][0] == 1 && HumanInBill >= 0 && KentikuPoint[(int)BillKentiku[HumanInBill]] == 11) {
+                                                            if (HumanMonthAction[HumanIndex][0] == 1 && HumanInBill >= 0 && KentikuPoint[BillKentiku[HumanInBill]] == 11) {
                                                                 CallFuki (0, 50, 0, 36, HumanObjec[HumanIndex]);
                                                                 HumanMonthAction[HumanIndex][0] = 2;
                                                             }
@@ -710,17 +710,17 @@ namespace form {
 
                                                             for (int Loop = 0; Loop < BillEnabled.Length; Loop++) {
                                                                 if (BillEnabled[Loop] == 1 && BillKouzi[Loop] == 0 &&
-                                                                    (KentikuMode[(int)BillKentiku[Loop]] == 2 ||
-                                                                    KentikuMode[(int)BillKentiku[Loop]] == 4)) {
-                                                                    if (Loop >= 0 && KentikuMode[(int)BillKentiku[Loop]] != 6 &&
+                                                                    (KentikuMode[BillKentiku[Loop]] == 2 ||
+                                                                    KentikuMode[BillKentiku[Loop]] == 4)) {
+                                                                    if (Loop >= 0 && KentikuMode[BillKentiku[Loop]] != 6 &&
                                                                         HumanInBill != Loop) {
-                                                                        if (KentikuPoint[(int)BillKentiku[Loop]] != 11 ||
-                                                                            (KentikuPoint[(int)BillKentiku[Loop]] == 11 && HumanHome[HumanIndex] == Loop)) {
+                                                                        if (KentikuPoint[BillKentiku[Loop]] != 11 ||
+                                                                            (KentikuPoint[BillKentiku[Loop]] == 11 && HumanHome[HumanIndex] == Loop)) {
 
                                                                             int YorokobiOk = 1;
                                                                             if (HumanDayAction[HumanIndex][1] >= 1) {
-                                                                                if (KentikuPoint[(int)BillKentiku[Loop]] == 10 ||
-                                                                                    (KentikuPoint[(int)BillKentiku[Loop]] >= 35 && KentikuPoint[(int)BillKentiku[Loop]] <= 39)) {
+                                                                                if (KentikuPoint[BillKentiku[Loop]] == 10 ||
+                                                                                    (KentikuPoint[BillKentiku[Loop]] >= 35 && KentikuPoint[BillKentiku[Loop]] <= 39)) {
                                                                                     YorokobiOk = 0;
                                                                                 }
                                                                             }
@@ -742,7 +742,7 @@ namespace form {
                                                     // If another teacher is already bound to the chosen
                                                     // classroom, the trip is cancelled and no
                                                     // destination is chosen.
-                                                    if (HumanGoBill >= 0 && KentikuMode[(int)BillKentiku[HumanGoBill]] == 1) {
+                                                    if (HumanGoBill >= 0 && KentikuMode[BillKentiku[HumanGoBill]] == 1) {
                                                         int TeacherFound = 0;
                                                         for (int Loop = 0; Loop < HumanMax; Loop++) {
                                                             if (HumanEnabled[Loop] == 1 && HumanSyurui[Loop] == 1 && HumanBill[Loop] == HumanGoBill) {
@@ -769,14 +769,14 @@ namespace form {
                                             if (HumanBackTime[HumanIndex] < GakuenKoumonMax) {
                                                 TListMax = 0;
                                                 for (int Loop = 0; Loop < GakuenKoumonMax; Loop++) {
-                                                    if (BillKouzi[(int)GakuenKoumonBill[Loop]] == 0) {
+                                                    if (BillKouzi[GakuenKoumonBill[Loop]] == 0) {
                                                         TList[TListMax++] = (short)Loop;
                                                     }
                                                 }
                                                 int SwapTemp = 0;
                                                 for (int Loop = 1; Loop < TListMax; Loop++) {
                                                     for (int Loop2 = Loop; Loop2 > 0; Loop2--) {
-                                                        if (Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[(int)GakuenKoumonBill[TList[Loop2]]], BillPointY[(int)GakuenKoumonBill[TList[Loop2]]]) < Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[(int)GakuenKoumonBill[TList[Loop2 - 1]]], BillPointY[(int)GakuenKoumonBill[TList[Loop2 - 1]]])) {
+                                                        if (Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[GakuenKoumonBill[TList[Loop2]]], BillPointY[GakuenKoumonBill[TList[Loop2]]]) < Distan (HumanX[HumanIndex] / 600, HumanY[HumanIndex] / 600, BillPointX[GakuenKoumonBill[TList[Loop2 - 1]]], BillPointY[GakuenKoumonBill[TList[Loop2 - 1]]])) {
                                                             SwapTemp = TList[Loop2 - 1];
                                                             TList[Loop2 - 1] = TList[Loop2];
                                                             TList[Loop2] = (short)SwapTemp;
@@ -794,7 +794,7 @@ namespace form {
                                         // A teacher inside a point-11 building with no target
                                         // stays put and does not wander.
                                         if (HumanGoX == -1 && HumanGoY == -1 && MapIndex[HumanX[HumanIndex] / 600][HumanY[HumanIndex] / 600] != 1 &&
-                                            HumanInBill >= 0 && KentikuPoint[(int)BillKentiku[HumanInBill]] == 11) {
+                                            HumanInBill >= 0 && KentikuPoint[BillKentiku[HumanInBill]] == 11) {
                                             HumanStayLock = 1;
                                         }
                                     }
@@ -804,17 +804,17 @@ namespace form {
                                 // goal and head for the meet point, but only while idle or inside
                                 // a non-mode-6 building.
                                 if (HumanGoMeet[HumanIndex] >= 0 && HumanMeetHost[HumanIndex] >= 2) {
-                                    if (HumanMode[HumanIndex] == 0 || (HumanInBill >= 0 && KentikuMode[(int)BillKentiku[HumanInBill]] != 6)) {
+                                    if (HumanMode[HumanIndex] == 0 || (HumanInBill >= 0 && KentikuMode[BillKentiku[HumanInBill]] != 6)) {
                                         HumanGoBill = -1;
-                                        HumanGoX = MeetPointX[(int)HumanGoMeet[HumanIndex]];
-                                        HumanGoY = MeetPointY[(int)HumanGoMeet[HumanIndex]];
+                                        HumanGoX = MeetPointX[HumanGoMeet[HumanIndex]];
+                                        HumanGoY = MeetPointY[HumanGoMeet[HumanIndex]];
                                     }
                                 }
                                 HumanTanka[HumanIndex] = 0;
                                 // A price is charged only for facilities that sell something
                                 // (CallKentikuHanbai above 0) and have no growth cap at their
                                 // current level.
-                                if (HumanGoBill >= 0 && CallKentikuHanbai (BillKentiku[HumanGoBill]) > 0 && KentikuSeichoMax[(int)BillKentiku[HumanGoBill]][KentikuLevel[(int)BillKentiku[HumanGoBill]] - 1] == 0) {
+                                if (HumanGoBill >= 0 && CallKentikuHanbai (BillKentiku[HumanGoBill]) > 0 && KentikuSeichoMax[BillKentiku[HumanGoBill]][KentikuLevel[BillKentiku[HumanGoBill]] - 1] == 0) {
                                     HumanTanka[HumanIndex] = CallKentikuHanbai (BillKentiku[HumanGoBill]);
                                 }
                                 if (HumanGoBill >= 0) {
@@ -862,8 +862,8 @@ namespace form {
                                         } else {
                                             if (HumanInBill != HumanHome[HumanIndex]) {
                                                 HumanGoBill = HumanHome[HumanIndex];
-                                                HumanGoX = BillPointX[(int)HumanHome[HumanIndex]];
-                                                HumanGoY = BillPointY[(int)HumanHome[HumanIndex]];
+                                                HumanGoX = BillPointX[HumanHome[HumanIndex]];
+                                                HumanGoY = BillPointY[HumanHome[HumanIndex]];
                                             }
                                         }
                                     }
@@ -900,10 +900,10 @@ namespace form {
                                         DebugCode = 743;
                                     }
                                     DebugCode = 744;
-                                    int GoalLong = SerchRoad (HumanIndex, (int)HumanLastPX[HumanIndex] / 600, (int)HumanLastPY[HumanIndex] / 600, HumanGoX, HumanGoY, 1, 0);
+                                    int GoalLong = SerchRoad (HumanIndex, HumanLastPX[HumanIndex] / 600, HumanLastPY[HumanIndex] / 600, HumanGoX, HumanGoY, 1, 0);
                                     DebugCode = 745;
                                     //道がありました
-                                    if (GoalLong >= 0 && (Back >= 0 || (HumanGoBill >= 0 && KentikuMode[(int)BillKentiku[HumanGoBill]] == 1))) {
+                                    if (GoalLong >= 0 && (Back >= 0 || (HumanGoBill >= 0 && KentikuMode[BillKentiku[HumanGoBill]] == 1))) {
                                         DebugCode = 740;
                                         CallHumanNarabuUp (HumanIndex);
                                         HumanRoadCancel[HumanIndex] = 0;
@@ -912,43 +912,43 @@ namespace form {
                                         HumanBackTime[HumanIndex] = 0;
                                         HumanWalkLong[HumanIndex] = 0;
                                         HumanGoalLong[HumanIndex] = (short)GoalLong;
-                                        ObjecVisible[(int)HumanObjec[HumanIndex]] = 1;
+                                        ObjecVisible[HumanObjec[HumanIndex]] = 1;
                                         if (HumanNextFuki[HumanIndex] > 0) {
                                             CallFuki (0, HumanNextFuki[HumanIndex], 0, 36, HumanObjec[HumanIndex]);
                                             HumanNextFuki[HumanIndex] = 0;
                                         }
                                         // Leaving a mode-6 building marks it with BillKaburi 6,
                                         // which the checks at 298/495 look at.
-                                        if (HumanInBill >= 0 && KentikuMode[(int)BillKentiku[HumanInBill]] == 6) {
+                                        if (HumanInBill >= 0 && KentikuMode[BillKentiku[HumanInBill]] == 6) {
                                             if (PointerHuman == HumanIndex && HumanSyurui[PointerHuman] <= 1) {
-                                                HukiSt = LT ("<0>登校中", Seibetu (HumanZyumin[PointerHuman], ZyuminName[(int)HumanZyumin[HumanIndex]]));
+                                                HukiSt = LT ("<0>登校中", Seibetu (HumanZyumin[PointerHuman], ZyuminName[HumanZyumin[HumanIndex]]));
                                                 AddTargetBox (HukiSt);
                                             }
                                             BillKaburi[HumanInBill] = 6;
                                         }
-                                        if (HumanGoBill >= 0 && KentikuMode[(int)BillKentiku[HumanGoBill]] == 6 && HumanSyurui[HumanIndex] == 0) {
+                                        if (HumanGoBill >= 0 && KentikuMode[BillKentiku[HumanGoBill]] == 6 && HumanSyurui[HumanIndex] == 0) {
                                             if (PointerMode == 2 && PointerHuman == HumanIndex) {
-                                                AddTargetBox (LT ("<0>が下校します", Seibetu (HumanZyumin[PointerHuman], ZyuminName[(int)HumanZyumin[PointerHuman]])));
+                                                AddTargetBox (LT ("<0>が下校します", Seibetu (HumanZyumin[PointerHuman], ZyuminName[HumanZyumin[PointerHuman]])));
                                             }
                                             // A departure balloon is shown only when the object is
                                             // on screen below the top 22 pixels, and only while
                                             // GakuenFukiTalk[1] still has uses left.
-                                            if (-CameraX + ObjecX[(int)HumanObjec[HumanIndex]] + ObjecWX[(int)HumanObjec[HumanIndex]] > 0 && -CameraX + ObjecX[(int)HumanObjec[HumanIndex]] < DisplayX && -CameraY + ObjecY[(int)HumanObjec[HumanIndex]] + ObjecWY[(int)HumanObjec[HumanIndex]] > 22 && -CameraY + ObjecY[(int)HumanObjec[HumanIndex]] < DisplayY) {
+                                            if (-CameraX + ObjecX[HumanObjec[HumanIndex]] + ObjecWX[HumanObjec[HumanIndex]] > 0 && -CameraX + ObjecX[HumanObjec[HumanIndex]] < DisplayX && -CameraY + ObjecY[HumanObjec[HumanIndex]] + ObjecWY[HumanObjec[HumanIndex]] > 22 && -CameraY + ObjecY[HumanObjec[HumanIndex]] < DisplayY) {
                                                 if (GakuenFukiTalk[1] > 0) {
-                                                    if (ObjecFukidasiTime[(int)HumanObjec[HumanIndex]][0] == 0) {
+                                                    if (ObjecFukidasiTime[HumanObjec[HumanIndex]][0] == 0) {
                                                         GakuenFukiTalk[1]--;
                                                         CallFuki (0, 22, 0, 60, HumanObjec[HumanIndex]);
                                                     }
                                                 }
                                             }
                                         }
-                                        if (HumanGoBill >= 0 && KentikuMode[(int)BillKentiku[HumanGoBill]] == 1 && HumanSyurui[HumanIndex] == 1) {
+                                        if (HumanGoBill >= 0 && KentikuMode[BillKentiku[HumanGoBill]] == 1 && HumanSyurui[HumanIndex] == 1) {
                                             BillDayTeacher[HumanGoBill] = 1;
                                         }
                                         // Teachers heading to a classroom, and humans of type 2,
                                         // never queue. They walk straight to the last point.
                                         if ((HumanGoBill >= 0 && HumanSyurui[HumanIndex] == 1 && 
-                                            KentikuMode[(int)BillKentiku[HumanGoBill]] == 1) || 
+                                            KentikuMode[BillKentiku[HumanGoBill]] == 1) || 
                                             HumanSyurui[HumanIndex] == 2) {
                                             HumanNarabuNon[HumanIndex] = 1;
                                         } else {
@@ -980,7 +980,7 @@ namespace form {
                                         // When no route is found, the human waits before retrying:
                                         // 150 ticks from a mode-6 building, 50 ticks elsewhere.
                                         HumanRoadCancel[HumanIndex]++;
-                                        if (HumanInBill >= 0 && KentikuMode[(int)BillKentiku[(int)HumanInBill]] == 6) {
+                                        if (HumanInBill >= 0 && KentikuMode[BillKentiku[HumanInBill]] == 6) {
                                             HumanStop[HumanIndex] = 150;
                                         } else {
                                             HumanStop[HumanIndex] = 50;
@@ -1010,7 +1010,7 @@ namespace form {
                                 // non-mode-6 building and not yet queued drops the target and goes
                                 // idle. The exit logic at 459/616 then sends them to a gate.
                                 // Walkers heading to a meet are excluded.
-                                if (HumanBill[HumanIndex] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] != 6 && HumanGoMeet[HumanIndex] == -1) {
+                                if (HumanBill[HumanIndex] >= 0 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] != 6 && HumanGoMeet[HumanIndex] == -1) {
                                     if (HumanSyurui[HumanIndex] == 0 && GakuenMode == 3 ||
                                         ((HumanSyurui[HumanIndex] == 1 && GakuenTeacherMode == 3))) {
                                         if (HumanNarabuLock[HumanIndex] == 0) {
@@ -1026,9 +1026,9 @@ namespace form {
                                 // the last point.
                                 if (HumanMeetMode == 0 && HumanPNow[HumanIndex] == HumanPMax[HumanIndex] - 2) {
                                     //目的地直前だったら並び隊形開始
-                                    if (HumanSyurui[HumanIndex] == 0 && HumanBill[HumanIndex] >=0 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 1 &&
+                                    if (HumanSyurui[HumanIndex] == 0 && HumanBill[HumanIndex] >=0 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] == 1 &&
                                         HumanStatus[HumanIndex] >= 20 && HumanStatus[HumanIndex] < 50 && 
-                                        ObjecFukidasiTime[(int)HumanObjec[HumanIndex]][0] == 0 && Rndm (10) <= 3) {
+                                        ObjecFukidasiTime[HumanObjec[HumanIndex]][0] == 0 && Rndm (10) <= 3) {
                                         CallFuki (0, 29, 0, 50, HumanObjec[HumanIndex]);
                                     }
                                     if (HumanBill[HumanIndex] >= 0 && HumanNarabuNon[HumanIndex] == 0) {
@@ -1037,8 +1037,8 @@ namespace form {
                                             // counter is bumped. Lock 1 keeps this from running
                                             // again on the next tick, so each walker draws exactly
                                             // one number per visit.
-                                            HumanNarabuIndex[HumanIndex] = BillWaitMax[(int)HumanBill[HumanIndex]];
-                                            BillWaitMax[(int)HumanBill[HumanIndex]]++;
+                                            HumanNarabuIndex[HumanIndex] = BillWaitMax[HumanBill[HumanIndex]];
+                                            BillWaitMax[HumanBill[HumanIndex]]++;
                                             HumanBillWaitCount[HumanIndex] = 1;
                                         }
                                         HumanPNow[HumanIndex] = (sbyte)(HumanPMax[HumanIndex] - 2);
@@ -1066,13 +1066,13 @@ namespace form {
                             if (HumanBill[HumanIndex] >= 0 && HumanNarabuLock[HumanIndex] == 1) {
                                 int NarabuOk = 1;
                                 if (HumanBill[HumanIndex] >= 0) {
-                                    NarabuOk = BillInMax[(int)HumanBill[HumanIndex]];
+                                    NarabuOk = BillInMax[HumanBill[HumanIndex]];
                                 }
                                 // A queuer enters once its queue number is below the building's
                                 // capacity, BillInMax. A building with capacity 0 is treated as
                                 // open. Entering jumps the route to the final point and sets lock
                                 // 2 (walking, not queued).
-                                if ( HumanNarabuIndex[HumanIndex] < NarabuOk || BillInMax[(int)HumanBill[HumanIndex]] == 0) {
+                                if ( HumanNarabuIndex[HumanIndex] < NarabuOk || BillInMax[HumanBill[HumanIndex]] == 0) {
                                     HumanNarabuLock[HumanIndex] = 2;
                                     HumanPNow[HumanIndex] = (sbyte)(HumanPMax[HumanIndex] - 1);
                                 } else {
@@ -1142,13 +1142,13 @@ namespace form {
                                 if (HumanPMax[HumanIndex] > 0 && HumanLastPX[HumanIndex] == 0 && HumanLastPY[HumanIndex] == 0) {
                                     HumanLastPX[HumanIndex] = (short)HumanPX[HumanIndex][HumanPMax[HumanIndex] - 1];
                                     HumanLastPY[HumanIndex] = (short)HumanPY[HumanIndex][HumanPMax[HumanIndex] - 1];
-                                    if (HumanBill[HumanIndex] >=0 && HumanBill[HumanIndex] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]]!=6 ) {
+                                    if (HumanBill[HumanIndex] >=0 && HumanBill[HumanIndex] >= 0 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] !=6 ) {
                             
                                         if (HumanNarabuNon[HumanIndex] == 0) {
                                             // Only people who actually queued count toward
                                             // BillInNow. Teachers heading to classrooms and type-2
                                             // humans skip this (see 768).
-                                            BillInNow[(int)HumanBill[HumanIndex]]++;
+                                            BillInNow[HumanBill[HumanIndex]]++;
                                         }
                                         // This allocates the smallest seat number in the building
                                         // that no other occupant holds. TList[0] is preset to 1,
@@ -1206,54 +1206,54 @@ namespace form {
                                     DebugCode = 235;
                                     if (HumanGoMeet[HumanIndex] >= 0) {
 
-                                        if (MeetFirstTime[(int)HumanGoMeet[HumanIndex]] == 0) {
-                                            MeetFirstTime[(int)HumanGoMeet[HumanIndex]] = 1;
+                                        if (MeetFirstTime[HumanGoMeet[HumanIndex]] == 0) {
+                                            MeetFirstTime[HumanGoMeet[HumanIndex]] = 1;
                                         }
                                         // Each arrival appends itself to the meet's arrival list.
                                         // The friendship update below runs only once, when the
                                         // last invited member arrives and the count equals
                                         // MeetHumanMax.
-                                        MeetHumanNowList[(int)HumanGoMeet[HumanIndex]][MeetHumanNow[(int)HumanGoMeet[HumanIndex]]++] = (short)HumanIndex;
-                                        if (MeetHumanNow[(int)HumanGoMeet[HumanIndex]] == MeetHumanMax[(int)HumanGoMeet[HumanIndex]]) {
-                                            MeetTime[(int)HumanGoMeet[HumanIndex]] = 1;
+                                        MeetHumanNowList[HumanGoMeet[HumanIndex]][MeetHumanNow[HumanGoMeet[HumanIndex]]++] = (short)HumanIndex;
+                                        if (MeetHumanNow[HumanGoMeet[HumanIndex]] == MeetHumanMax[HumanGoMeet[HumanIndex]]) {
+                                            MeetTime[HumanGoMeet[HumanIndex]] = 1;
                                             int MeetType = 0;
                                             int FriendTemp = 0;
-                                            for (int Loop = 0; Loop < MeetHumanMax[(int)HumanGoMeet[HumanIndex]]; Loop++) {
-                                                if (HumanEnabled[(int)MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]] > 0 && HumanIndex != MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]) {
+                                            for (int Loop = 0; Loop < MeetHumanMax[HumanGoMeet[HumanIndex]]; Loop++) {
+                                                if (HumanEnabled[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]] > 0 && HumanIndex != MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]) {
                                                     // Friendship is raised by one in both directions and
                                                     // capped at 30. A pair is counted as a new friend
                                                     // exactly when its value first reaches 1, which
                                                     // fires the first-friend message or a message at
                                                     // every fifth friend (5, 10, ...).
-                                                    if (HumanFriend[HumanIndex][MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]] < 30) {
-                                                        HumanFriend[HumanIndex][MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]]++;
+                                                    if (HumanFriend[HumanIndex][MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]] < 30) {
+                                                        HumanFriend[HumanIndex][MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]]++;
                                                     }
-                                                    if (HumanFriend[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]][HumanIndex] < 30) {
-                                                        HumanFriend[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]][HumanIndex]++;
+                                                    if (HumanFriend[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]][HumanIndex] < 30) {
+                                                        HumanFriend[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]][HumanIndex]++;
                                                     }
-                                                    FriendTemp = HumanFriend[HumanIndex][MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]];
-                                                    if (HumanFriend[HumanIndex][MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]] == 1) {
+                                                    FriendTemp = HumanFriend[HumanIndex][MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]];
+                                                    if (HumanFriend[HumanIndex][MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]] == 1) {
                                                         HumanFriendMax[HumanIndex]++;
                                                         if (HumanFriendMax[HumanIndex] == 1) {
-                                                            AddMessage (0, 0, LT ("<0>に友達誕生", Seibetu (HumanZyumin[HumanIndex], ZyuminName[(int)HumanZyumin[HumanIndex]])));
+                                                            AddMessage (0, 0, LT ("<0>に友達誕生", Seibetu (HumanZyumin[HumanIndex], ZyuminName[HumanZyumin[HumanIndex]])));
                                                         } else if (HumanFriendMax[HumanIndex] % 5 == 0) {
-                                                            AddMessage (0, 0, LT ("<0>の友達が <1>人に増加", Seibetu (HumanZyumin[HumanIndex], ZyuminName[(int)HumanZyumin[HumanIndex]]) + "\t" + HumanFriendMax[HumanIndex]));
+                                                            AddMessage (0, 0, LT ("<0>の友達が <1>人に増加", Seibetu (HumanZyumin[HumanIndex], ZyuminName[HumanZyumin[HumanIndex]]) + "\t" + HumanFriendMax[HumanIndex]));
                                                         }
                                                     }
-                                                    if (HumanFriend[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]][HumanIndex] == 1) {
-                                                        HumanFriendMax[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]]++;
+                                                    if (HumanFriend[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]][HumanIndex] == 1) {
+                                                        HumanFriendMax[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]]++;
 
-                                                        if (HumanFriendMax[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]] == 1) {
-                                                            AddMessage (0, 0, LT ("<0>に友達誕生", Seibetu (HumanZyumin[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]], ZyuminName[(int)HumanZyumin[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]]])));
-                                                        } else if (HumanFriendMax[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]] % 5 == 0) {
-                                                            AddMessage (0, 0, LT ("<0>の友達が <1>人に増加", Seibetu (HumanZyumin[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]], ZyuminName[(int)HumanZyumin[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]]]) + "\t" + HumanFriendMax[MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]]));
+                                                        if (HumanFriendMax[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]] == 1) {
+                                                            AddMessage (0, 0, LT ("<0>に友達誕生", Seibetu (HumanZyumin[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]], ZyuminName[HumanZyumin[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]]])));
+                                                        } else if (HumanFriendMax[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]] % 5 == 0) {
+                                                            AddMessage (0, 0, LT ("<0>の友達が <1>人に増加", Seibetu (HumanZyumin[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]], ZyuminName[HumanZyumin[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]]]) + "\t" + HumanFriendMax[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]]));
                                                         }
                                                     }
                                                 }
                                             }
                                             int MeetLocation = 0;
-                                            for (int Loop = 0; Loop < MeetHumanMax[(int)HumanGoMeet[HumanIndex]]; Loop++) {
-                                                if (HumanEnabled[(int)MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop]] > 0 && MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop] == PointerHuman && HumanSyurui[PointerHuman] <= 1) {
+                                            for (int Loop = 0; Loop < MeetHumanMax[HumanGoMeet[HumanIndex]]; Loop++) {
+                                                if (HumanEnabled[MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop]] > 0 && MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop] == PointerHuman && HumanSyurui[PointerHuman] <= 1) {
                                                     MeetLocation = 1;
                                                 }
                                             }
@@ -1265,7 +1265,7 @@ namespace form {
                                             // a close friend.
                                             if (FriendTemp <= 1) {
                                                 MeetType = 30;
-                                            } else if (MeetFirstTime[(int)HumanGoMeet[HumanIndex]] >= 125 && Rndm (3) <= 1) {
+                                            } else if (MeetFirstTime[HumanGoMeet[HumanIndex]] >= 125 && Rndm (3) <= 1) {
                                                 MeetType = 20;
                                             } else if (FriendTemp >= 5) {
                                                 MeetType = 60;
@@ -1282,15 +1282,15 @@ namespace form {
                                             if (MeetLocation == 1) {
                                                 HukiSt = "";
                                                 int MeetYoko = 0;
-                                                for (int Loop = 0; Loop < MeetHumanMax[(int)HumanGoMeet[HumanIndex]]; Loop++) {
-                                                    if (MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop] != PointerHuman) {
-                                                        MeetYoko = MeetHumanMaxList[(int)HumanGoMeet[HumanIndex]][Loop];
+                                                for (int Loop = 0; Loop < MeetHumanMax[HumanGoMeet[HumanIndex]]; Loop++) {
+                                                    if (MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop] != PointerHuman) {
+                                                        MeetYoko = MeetHumanMaxList[HumanGoMeet[HumanIndex]][Loop];
                                                     }
                                                 }
-                                                if (MeetHumanMax[(int)HumanGoMeet[HumanIndex]] > 2) {
-                                                    HukiSt = LT ("<0>らと合流", Seibetu (HumanZyumin[MeetYoko], ZyuminName[(int)HumanZyumin[MeetYoko]]));
+                                                if (MeetHumanMax[HumanGoMeet[HumanIndex]] > 2) {
+                                                    HukiSt = LT ("<0>らと合流", Seibetu (HumanZyumin[MeetYoko], ZyuminName[HumanZyumin[MeetYoko]]));
                                                 } else {
-                                                    HukiSt = LT ("<0>と合流", Seibetu (HumanZyumin[MeetYoko], ZyuminName[(int)HumanZyumin[MeetYoko]]));
+                                                    HukiSt = LT ("<0>と合流", Seibetu (HumanZyumin[MeetYoko], ZyuminName[HumanZyumin[MeetYoko]]));
                                                 }
                                                 AddTargetBox (HukiSt);
                                             }
@@ -1302,24 +1302,24 @@ namespace form {
                                     // Reaching a mode-6 building while the school day is running
                                     // (status 1 to 59) ends the day: status becomes 60 and the
                                     // human goes idle.
-                                    if (HumanInBill >= 0 && KentikuMode[(int)BillKentiku[(int)HumanInBill]] == 6 && HumanStatus[HumanIndex] > 0 && HumanStatus[HumanIndex] < 60) {
+                                    if (HumanInBill >= 0 && KentikuMode[BillKentiku[HumanInBill]] == 6 && HumanStatus[HumanIndex] > 0 && HumanStatus[HumanIndex] < 60) {
                                         HumanMode[HumanIndex] = 0;
                                         HumanStatus[HumanIndex] = 60;
                                     } else {
                                         if (HumanBill[HumanIndex] >= 0) {
-                                            BillRaikyaku[(int)HumanBill[HumanIndex]]++;
-                                            KentikuRaikyaku[(int)BillKentiku[(int)HumanBill[HumanIndex]]]++;
-                                            KentikuUse[(int)BillKentiku[(int)HumanBill[HumanIndex]]]++;
+                                            BillRaikyaku[HumanBill[HumanIndex]]++;
+                                            KentikuRaikyaku[BillKentiku[HumanBill[HumanIndex]]]++;
+                                            KentikuUse[BillKentiku[HumanBill[HumanIndex]]]++;
                                             // A level-up event is raised once the facility's
                                             // visitor count reaches the threshold for its current
                                             // level. A first threshold of 0 disables this, and
                                             // levels above 4 never qualify. KentikuLevel must be
                                             // at least 1 for the index.
-                                            if (KentikuLvUpRaikyaku[(int)BillKentiku[(int)HumanBill[HumanIndex]]][0] > 0 &&
-                                                KentikuLevel[(int)BillKentiku[(int)HumanBill[HumanIndex]]] <= 4 &&
-                                                KentikuLvUpRaikyaku[(int)BillKentiku[(int)HumanBill[HumanIndex]]][KentikuLevel[(int)BillKentiku[(int)HumanBill[HumanIndex]]] - 1] <= KentikuRaikyaku[(int)BillKentiku[(int)HumanBill[HumanIndex]]]) {
+                                            if (KentikuLvUpRaikyaku[BillKentiku[HumanBill[HumanIndex]]][0] > 0 &&
+                                                KentikuLevel[BillKentiku[HumanBill[HumanIndex]]] <= 4 &&
+                                                KentikuLvUpRaikyaku[BillKentiku[HumanBill[HumanIndex]]][KentikuLevel[BillKentiku[HumanBill[HumanIndex]]] - 1] <= KentikuRaikyaku[BillKentiku[HumanBill[HumanIndex]]]) {
                                                 //Levelup
-                                                AddEvent (18, BillKentiku[(int)HumanBill[HumanIndex]], 0);
+                                                AddEvent (18, BillKentiku[HumanBill[HumanIndex]], 0);
                                             }
                                             // A student arriving at their home classroom while
                                             // travelling (status 10 to 19) starts class with
@@ -1329,11 +1329,11 @@ namespace form {
                                             if (HumanStatus[HumanIndex] >= 10 && HumanStatus[HumanIndex] <= 19 && HumanBill[HumanIndex]==HumanHome[HumanIndex]) {
                                                 //到着でたら授業開始
                                                 HumanStatus[HumanIndex] = 20;
-                                                if (HumanSyurui[HumanIndex] == 0 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 1 && BillDayTeacher[(int)HumanBill[HumanIndex]] <= 2 && GakuenSeason < 10) {
+                                                if (HumanSyurui[HumanIndex] == 0 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] == 1 && BillDayTeacher[HumanBill[HumanIndex]] <= 2 && GakuenSeason < 10) {
                                                     HumanStudyLock[HumanIndex] = 1;
                                                     // TimeDay % 4 + 1 == 1 holds on every fourth day,
                                                     // when TimeDay % 4 is 0.
-                                                    if (BillDayTeacher[(int)HumanBill[HumanIndex]] == 2 && TimeDay % 4 + 1 == 1) {
+                                                    if (BillDayTeacher[HumanBill[HumanIndex]] == 2 && TimeDay % 4 + 1 == 1) {
                                                         CallFuki (0, 52, 0, 36, HumanObjec[HumanIndex]);
                                                     }
                                                 }
@@ -1359,13 +1359,13 @@ namespace form {
                                     if (PointerHuman == HumanIndex && HumanSyurui[PointerHuman] <= 1 &&
                                         HumanBill[HumanIndex] >= 0 ) {
                                         HukiSt = "";
-                                        if (HumanBill[HumanIndex] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 6) {
-                                            HukiSt = LT ("<0>が下校しました", Seibetu (HumanZyumin[HumanIndex], ZyuminName[(int)HumanZyumin[HumanIndex]]));
+                                        if (HumanBill[HumanIndex] >= 0 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] == 6) {
+                                            HukiSt = LT ("<0>が下校しました", Seibetu (HumanZyumin[HumanIndex], ZyuminName[HumanZyumin[HumanIndex]]));
                                         }
-                                        else if (KentikuPoint[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 16 || KentikuPoint[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 21) {
+                                        else if (KentikuPoint[BillKentiku[HumanBill[HumanIndex]]] == 16 || KentikuPoint[BillKentiku[HumanBill[HumanIndex]]] == 21) {
                                         }
                                         else {
-                                            HukiSt = LT ("<0>に到着", KentikuName[(int)BillKentiku[(int)HumanBill[HumanIndex]]]);
+                                            HukiSt = LT ("<0>に到着", KentikuName[BillKentiku[HumanBill[HumanIndex]]]);
                                         }
                                         AddTargetBox (HukiSt);
                                     }
@@ -1435,23 +1435,23 @@ namespace form {
                                     // the step is replaced by a fixed size. This keeps
                                     // axis-aligned walks on a fixed lattice.
                                     if (HumanPX2 == 38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
+                                        HumanX[HumanIndex] = (short)(HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)(HumanY[HumanIndex] / 40 * 40);
                                         HumanPX2 = 40;
                                     }
                                     if (HumanPX2 == -38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
+                                        HumanX[HumanIndex] = (short)(HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)(HumanY[HumanIndex] / 40 * 40);
                                         HumanPX2 = -40;
                                     }
                                     if (HumanPY2 == 38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
+                                        HumanX[HumanIndex] = (short)(HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)(HumanY[HumanIndex] / 40 * 40);
                                         HumanPY2 = 40;
                                     }
                                     if (HumanPY2 == -38) {
-                                        HumanX[HumanIndex] = (short)((int)HumanX[HumanIndex] / 40 * 40);
-                                        HumanY[HumanIndex] = (short)((int)HumanY[HumanIndex] / 40 * 40);
+                                        HumanX[HumanIndex] = (short)(HumanX[HumanIndex] / 40 * 40);
+                                        HumanY[HumanIndex] = (short)(HumanY[HumanIndex] / 40 * 40);
                                         HumanPY2 = -40;
                                     }
                                     HumanX[HumanIndex] += (short)HumanPX2;
@@ -1499,55 +1499,55 @@ namespace form {
                             // a classroom (kind 1). The lesson end at 1376 also releases it.
                             if (HumanStudyLock[HumanIndex] == 1) {
                                 DebugCode = 301;
-                                if (KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] != 1) {
+                                if (KentikuMode[BillKentiku[HumanBill[HumanIndex]]] != 1) {
                                     //ごっこゲームになった
                                     HumanStudyLock[HumanIndex] = 0;
                                 }
                             } else {
                                 DebugCode = 302;
                                 if (HumanSyurui[HumanIndex] == 0 || (
-                                    HumanSyurui[HumanIndex] == 1 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] != 1)) {
+                                    HumanSyurui[HumanIndex] == 1 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] != 1)) {
                                     DebugCode = 3020;
                                     if (HumanSyurui[HumanIndex] == 1 && 
-                                        KentikuPoint[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 11 &&
+                                        KentikuPoint[BillKentiku[HumanBill[HumanIndex]]] == 11 &&
                                         HumanTime[HumanIndex] >= 10 &&
                                         GakuenTeacherMode == 3) {
                                         // These three rules force an immediate end of the stay: a
                                         // teacher in a point-11 room at closing, a student at home
                                         // at closing, and a student due at a meet.
-                                        HumanTime[HumanIndex] = KentikuActionMax[(int)BillKentiku[(int)HumanBill[HumanIndex]]];
+                                        HumanTime[HumanIndex] = KentikuActionMax[BillKentiku[HumanBill[HumanIndex]]];
                                     }
                                     if (HumanSyurui[HumanIndex] == 0 && HumanBill[HumanIndex] == HumanHome[HumanIndex] && GakuenMode == 3) {
-                                        HumanTime[HumanIndex] = KentikuActionMax[(int)BillKentiku[(int)HumanBill[HumanIndex]]];
+                                        HumanTime[HumanIndex] = KentikuActionMax[BillKentiku[HumanBill[HumanIndex]]];
                                     }
                                     if (HumanSyurui[HumanIndex] == 0 && HumanZisyuMode[HumanIndex] == 0 && HumanGoMeet[HumanIndex]>=0) {
-                                        HumanTime[HumanIndex] = KentikuActionMax[(int)BillKentiku[(int)HumanBill[HumanIndex]]];
+                                        HumanTime[HumanIndex] = KentikuActionMax[BillKentiku[HumanBill[HumanIndex]]];
                                     }
                                     DebugCode = 3024;
-                                    if (HumanTime[HumanIndex] >= KentikuActionMax[(int)BillKentiku[(int)HumanBill[HumanIndex]]]) {
+                                    if (HumanTime[HumanIndex] >= KentikuActionMax[BillKentiku[HumanBill[HumanIndex]]]) {
                                         //時刻になったら帰ることにする
                                         HumanTime[HumanIndex] = 0;
                                         HumanMode[HumanIndex] = 0;
                                         HumanZX[HumanIndex] = 0;
                                         HumanZY[HumanIndex] = 0;
-                                        if (HumanSyurui[HumanIndex] == 0 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 1) {
+                                        if (HumanSyurui[HumanIndex] == 0 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] == 1) {
                                             // A student leaving a classroom is held for 10 ticks
                                             // per person still inside, which staggers the exits
                                             // from a full room.
-                                            HumanStop[HumanIndex] = (short)(10 * BillInNow[(int)HumanBill[HumanIndex]]);
+                                            HumanStop[HumanIndex] = (short)(10 * BillInNow[HumanBill[HumanIndex]]);
                                         }
                                     }
                                     DebugCode = 3025;
                                 }
-                                else if (HumanSyurui[HumanIndex] == 1 && KentikuMode[(int)BillKentiku[(int)HumanBill[HumanIndex]]] == 1) {
+                                else if (HumanSyurui[HumanIndex] == 1 && KentikuMode[BillKentiku[HumanBill[HumanIndex]]] == 1) {
                                     DebugCode = 3026;
                                     // At tick 10 of a teacher's classroom stay, the room is marked
                                     // as having a lesson under way (BillDayTeacher 2). A balloon
                                     // shows whether students are present, and in a test month
                                     // (GakuenMonth[0] not 0) HumanMonthAction[0] is set to 1.
                                     if (HumanTime[HumanIndex] == 10) {
-                                        BillDayTeacher[(int)HumanBill[HumanIndex]] = 2;
-                                        if (BillInNow[(int)HumanBill[HumanIndex]] > 0) {
+                                        BillDayTeacher[HumanBill[HumanIndex]] = 2;
+                                        if (BillInNow[HumanBill[HumanIndex]] > 0) {
                                             if (GakuenMonth[0] == 0) {
                                                 CallFuki (0, 34, 0, 36, HumanObjec[HumanIndex]);
                                                 //授業中
@@ -1567,7 +1567,7 @@ namespace form {
                                         //自動授業
                                         for (int Loop = 0; Loop < HumanMax; Loop++) {
                                             if (HumanEnabled[Loop] == 1 &&
-                                                ObjecFukidasiTime[(int)HumanObjec[Loop]][5] == 0 &&
+                                                ObjecFukidasiTime[HumanObjec[Loop]][5] == 0 &&
                                                 Rndm (65) == 1 && HumanMode[Loop] == 2 && HumanSyurui[Loop] == 0 &&
                                                 HumanBill[Loop] == HumanBill[HumanIndex] && Rndm (10) <= 7) {
                                                 int[] TempKamoku = new int[5];
@@ -1614,19 +1614,19 @@ namespace form {
                                                 // If the teacher's score is below the student's, the
                                                 // gain is halved but kept at least 1. For example, a
                                                 // gain of 3 becomes 1 and a gain of 1 stays 1.
-                                                if (CallKamokuNow (HumanZyumin[HumanIndex], KamokuType) < ZyuminKamokuNow[(int)HumanZyumin[Loop]][KamokuType]) {
+                                                if (CallKamokuNow (HumanZyumin[HumanIndex], KamokuType) < ZyuminKamokuNow[HumanZyumin[Loop]][KamokuType]) {
                                                     KamokuTarget = KamokuTarget / 2;
                                                     if (KamokuTarget < 1) {
                                                         KamokuTarget = 1;
                                                     }
                                                 }
                                                 //最大値を超えたら補正
-                                                if (ZyuminKamokuNow[(int)HumanZyumin[Loop]][KamokuType] + KamokuTarget > 100) {
-                                                    KamokuTarget = 100 - ZyuminKamokuNow[(int)HumanZyumin[Loop]][KamokuType];
+                                                if (ZyuminKamokuNow[HumanZyumin[Loop]][KamokuType] + KamokuTarget > 100) {
+                                                    KamokuTarget = 100 - ZyuminKamokuNow[HumanZyumin[Loop]][KamokuType];
                                                 }
-                                                ZyuminKamokuNow[(int)HumanZyumin[Loop]][KamokuType] += (short)KamokuTarget;
+                                                ZyuminKamokuNow[HumanZyumin[Loop]][KamokuType] += (short)KamokuTarget;
                                                 if (KamokuTarget > 0) {
-                                                    DebugPrint ("授業中 " + LT (KamokuName[KamokuType]) + " " + KamokuTarget + " " + ZyuminName[(int)HumanZyumin[Loop]]);
+                                                    DebugPrint ("授業中 " + LT (KamokuName[KamokuType]) + " " + KamokuTarget + " " + ZyuminName[HumanZyumin[Loop]]);
                                                 }
                                                 // The subject balloon appears only if CallKamokuNow
                                                 // actually reports a higher value than before the
@@ -1702,8 +1702,8 @@ namespace form {
                                         HumanMode[HumanIndex] = 0;
                                         HumanZX[HumanIndex] = 0;
                                         HumanZY[HumanIndex] = 0;
-                                        if (BillDayTeacher[(int)HumanBill[HumanIndex]] <= 2) {
-                                            BillDayTeacher[(int)HumanBill[HumanIndex]] = 3;
+                                        if (BillDayTeacher[HumanBill[HumanIndex]] <= 2) {
+                                            BillDayTeacher[HumanBill[HumanIndex]] = 3;
                                         }
                                         int YameteroOkureruKazu = 0;
                                         int TestSeiseki = 0;
@@ -1771,7 +1771,7 @@ namespace form {
                             // While the meet is running (MeetTime > 0), the host faces one way
                             // (frame 3) and the others face the opposite way (frame 9). Before
                             // that, waiting humans cycle idle frames over 130 ticks.
-                            if (MeetTime[(int)HumanGoMeet[HumanIndex]] > 0) {
+                            if (MeetTime[HumanGoMeet[HumanIndex]] > 0) {
                                 if (HumanMeetHost[HumanIndex] == 1) {
                                     HumanAnime[HumanIndex] = 3;
                                 } else {
@@ -1795,12 +1795,12 @@ namespace form {
                             // ticks once the day is past GakuenTime[2] + 10 of the 240-part day.
                             // Otherwise it is cancelled after waiting more than 140 +
                             // SchoolStar*15 ticks, so a SchoolStar of 2 allows 170 ticks.
-                            if (MeetTime[(int)HumanGoMeet[HumanIndex]] == 0 && HumanTime[HumanIndex] > 50) {
+                            if (MeetTime[HumanGoMeet[HumanIndex]] == 0 && HumanTime[HumanIndex] > 50) {
                                 if (GakuenDayTimeNow >= GakuenDayTimeMax * (GakuenTime[2] + 10) / 240 && HumanTime[HumanIndex] > 50) {
-                                    MeetTime[(int)HumanGoMeet[HumanIndex]] = 999;
+                                    MeetTime[HumanGoMeet[HumanIndex]] = 999;
                                     Print ("集合キャンセル");
                                 } else if (GakuenDayTimeNow <= GakuenDayTimeMax * (GakuenTime[2] + 10) / 240 && HumanTime[HumanIndex] > 140 + SchoolStar * 15) {
-                                    MeetTime[(int)HumanGoMeet[HumanIndex]] = 999;
+                                    MeetTime[HumanGoMeet[HumanIndex]] = 999;
                                     Print ("集合キャンセル");
                                 }
                             }
@@ -1832,13 +1832,13 @@ namespace form {
                         // Type-2 humans use a smaller object box than students and teachers. The
                         // box size also feeds the screen offset at 1490.
                         if (HumanSyurui[HumanIndex] == 2) {
-                            ObjecWX[(int)HumanObjec[HumanIndex]] = 17;
-                            ObjecWY[(int)HumanObjec[HumanIndex]] = 15;
-                            ObjecSY[(int)HumanObjec[HumanIndex]] = 15;
+                            ObjecWX[HumanObjec[HumanIndex]] = 17;
+                            ObjecWY[HumanObjec[HumanIndex]] = 15;
+                            ObjecSY[HumanObjec[HumanIndex]] = 15;
                         } else {
-                            ObjecWX[(int)HumanObjec[HumanIndex]] = 16;
-                            ObjecWY[(int)HumanObjec[HumanIndex]] = 29;
-                            ObjecSY[(int)HumanObjec[HumanIndex]] = 30;
+                            ObjecWX[HumanObjec[HumanIndex]] = 16;
+                            ObjecWY[HumanObjec[HumanIndex]] = 29;
+                            ObjecSY[HumanObjec[HumanIndex]] = 30;
                         }
                         for (int Loop = 0; Loop < HumanAverageX[0].Length - 1; Loop++) {
                             HumanAverageX[HumanIndex][Loop] = HumanAverageX[HumanIndex][Loop + 1];
@@ -1849,8 +1849,8 @@ namespace form {
                         // 600-unit tile along X adds 600*60/12/100 = 30 to screen x and
                         // 600*30/12/100 = 15 to screen y. Moving along Y gives -30 and +15. Each
                         // new sample goes into the last slot of a sliding window.
-                        HumanAverageX[HumanIndex][HumanAverageX[0].Length - 1] = (short)(((((int)HumanX[HumanIndex] * 60 / 12) / 100) - (((int)HumanY[HumanIndex] * 60 / 12) / 100)) + ObjecWX[(int)HumanObjec[HumanIndex]] + 6);
-                        HumanAverageY[HumanIndex][HumanAverageX[0].Length - 1] = (short)(((((int)HumanX[HumanIndex] * 30 / 12) / 100) + (((int)HumanY[HumanIndex] * 30 / 12) / 100)) - ObjecWY[(int)HumanObjec[HumanIndex]] + 1 + TakasaY (HumanIndex));
+                        HumanAverageX[HumanIndex][HumanAverageX[0].Length - 1] = (short)((((HumanX[HumanIndex] * 60 / 12) / 100) - ((HumanY[HumanIndex] * 60 / 12) / 100)) + ObjecWX[HumanObjec[HumanIndex]] + 6);
+                        HumanAverageY[HumanIndex][HumanAverageX[0].Length - 1] = (short)((((HumanX[HumanIndex] * 30 / 12) / 100) + ((HumanY[HumanIndex] * 30 / 12) / 100)) - ObjecWY[HumanObjec[HumanIndex]] + 1 + TakasaY (HumanIndex));
 
                         // If the new screen point is more than 50 from the previous one on either
                         // axis, the whole window is overwritten with it. A jump such as a teleport
@@ -1882,11 +1882,11 @@ namespace form {
                         // smoothed one. Both are cleared back to zero when an activity ends (1219,
                         // 1368), and (0,0) means "not set".
                         if (HumanZX[HumanIndex] == 0 && HumanZY[HumanIndex] == 0) {
-                            ObjecX[(int)HumanObjec[HumanIndex]] = (short)WorkX;
-                            ObjecY[(int)HumanObjec[HumanIndex]] = (short)WorkY;
+                            ObjecX[HumanObjec[HumanIndex]] = (short)WorkX;
+                            ObjecY[HumanObjec[HumanIndex]] = (short)WorkY;
                         } else {
-                            ObjecX[(int)HumanObjec[HumanIndex]] = HumanZX[HumanIndex];
-                            ObjecY[(int)HumanObjec[HumanIndex]] = HumanZY[HumanIndex];
+                            ObjecX[HumanObjec[HumanIndex]] = HumanZX[HumanIndex];
+                            ObjecY[HumanObjec[HumanIndex]] = HumanZY[HumanIndex];
                         }
                     }
                     // Every human currently on fire is counted, whether or not it moved this tick.

@@ -377,7 +377,7 @@ namespace form
         {
             if ((DM_On[2] == 1 && Config.PRINT))
             {
-                Log.Info(S, (System.Exception)null);
+                Log.Info(S, null);
             }
         }
         /// <summary>

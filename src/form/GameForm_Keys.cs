@@ -937,24 +937,24 @@ namespace form
 												// The footprint is cleared according to the shape.
 												// Shape 1 also covers x-1, shape 2 covers y-1, and
 												// shape 3 covers the 2x2 block towards x-1 and y-1.
-												MapIndex[(int)BillPointX[PointerBill]][(int)BillPointY[PointerBill]] = 0;
-												MapData[(int)BillPointX[PointerBill]][(int)BillPointY[PointerBill]] = 1;
+												MapIndex[BillPointX[PointerBill]][BillPointY[PointerBill]] = 0;
+												MapData[BillPointX[PointerBill]][BillPointY[PointerBill]] = 1;
 												if (KentikuKatati[BillKentiku[PointerBill]] == 1)
 												{
-													MapIndex[BillPointX[PointerBill] - 1][(int)BillPointY[PointerBill]] = 0;
-													MapData[BillPointX[PointerBill] - 1][(int)BillPointY[PointerBill]] = 1;
+													MapIndex[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 0;
+													MapData[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 1;
 												}
 												else if (KentikuKatati[BillKentiku[PointerBill]] == 2)
 												{
-													MapIndex[(int)BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
-													MapData[(int)BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
+													MapIndex[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
+													MapData[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
 												}
 												else if (KentikuKatati[BillKentiku[PointerBill]] == 3)
 												{
-													MapIndex[BillPointX[PointerBill] - 1][(int)BillPointY[PointerBill]] = 0;
-													MapData[BillPointX[PointerBill] - 1][(int)BillPointY[PointerBill]] = 1;
-													MapIndex[(int)BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
-													MapData[(int)BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
+													MapIndex[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 0;
+													MapData[BillPointX[PointerBill] - 1][BillPointY[PointerBill]] = 1;
+													MapIndex[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 0;
+													MapData[BillPointX[PointerBill]][BillPointY[PointerBill] - 1] = 1;
 													MapIndex[BillPointX[PointerBill] - 1][BillPointY[PointerBill] - 1] = 0;
 													MapData[BillPointX[PointerBill] - 1][BillPointY[PointerBill] - 1] = 1;
 												}

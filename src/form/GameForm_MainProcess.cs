@@ -351,7 +351,7 @@ namespace form
 										ReportTime		= 0;
 										TimeBarTime		= 60;
 										TimeBarString	= LT("登校開始");
-										GakuenFukiTalk[0]	= (short)2;
+										GakuenFukiTalk[0]	= 2;
 										GakuenMode		= 1;
 									}
 								}
@@ -1115,7 +1115,7 @@ namespace form
 									if ( GakuenSeason >= 10 ) {
 										lw	= 1;
 									}
-									AddMessage( 0, 0, LT("施設の維持費 -<0>", YEN( (long)ghk ) ), lw );
+									AddMessage( 0, 0, LT("施設の維持費 -<0>", YEN(ghk) ), lw );
 								}
 
 								if ( TimeDay % 4 + 1 == 1 && GakuenDayTimeNow >= GakuenDayTimeMax * 90 / 240 && EventMonthCall[6] == 0 ) {
@@ -1161,7 +1161,7 @@ namespace form
 									if ( GakuenSeason >= 10 ) {
 										lw	= 1;
 									}
-									AddMessage( 0, 0, LT("教員のお給料 -<0>", YEN( (long)dgk ) ), lw );
+									AddMessage( 0, 0, LT("教員のお給料 -<0>", YEN(dgk) ), lw );
 								}
 
 								if ( TimeDay % 4 + 1 == 4 && GakuenDayTimeNow >= GakuenDayTimeMax * 180 / 240 && EventMonthCall[2] == 0 ) {
@@ -1181,7 +1181,7 @@ namespace form
 									if ( GakuenSeason >= 10 ) {
 										lw	= 1;
 									}
-									AddMessage( 0, 0, LT("授業料入金 <0>人 +<1>", bz + "\t" + YEN( (long)gbk ) ), lw );
+									AddMessage( 0, 0, LT("授業料入金 <0>人 +<1>", bz + "\t" + YEN(gbk) ), lw );
 								}
 
 								if ( GakuenMode >= 3 && GakuenDayTimeNow >= GakuenDayTimeMax * 190 / 240 && EventMonthCall[0] == 0 ) {
@@ -1710,7 +1710,7 @@ namespace form
 								}
 
 								//-
-								if ( ( int )( KeyAnimeT % 10 ) == 0 ) {
+								if (KeyAnimeT % 10 == 0 ) {
 									for ( int i = 0; i < KentikuMax; i ++ ) {
 										if ( KentikuEnabled[i] > 0 && KentikuBillMax[i] > KaishaPListMax[KentikuPoint[i]] ) {
 											if ( KentikuEnabled[i] < 3 ) {
@@ -2045,7 +2045,7 @@ namespace form
 													ObjecSyurui[BillObjec[i]]	= 1;
 													ObjecX[BillObjec[i]]		= (short)( ux * 30 - ue * 30 + 30 - KentikuHX[BillKentiku[i]] / 2 + KentikuZX[BillKentiku[i]] );
 													ObjecY[BillObjec[i]]		= (short)( ux * 15 + ue * 15 - ( KentikuHY[BillKentiku[i]] - 29 ) - MapTakasa[ux][ue] / 20 * 15 + KentikuZY[BillKentiku[i]] );
-													ObjecCX[BillObjec[i]]		= (short)( 0 );
+													ObjecCX[BillObjec[i]]		= 0;
 													ObjecSY[BillObjec[i]]		= (short)KentikuSY[BillKentiku[i]];
 													ObjecWX[BillObjec[i]]		= (short)KentikuHX[BillKentiku[i]];
 													ObjecWY[BillObjec[i]]		= (short)KentikuHY[BillKentiku[i]];
@@ -2067,8 +2067,8 @@ namespace form
 
 														ObjecSyurui[BillPlusObjec[i][0]]	= 1;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ObjecX[BillObjec[i]] + 60 );
-														ObjecY[BillPlusObjec[i][0]]		= (short)( ObjecY[BillObjec[i]] );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 60 );
+														ObjecY[BillPlusObjec[i][0]]		= ObjecY[BillObjec[i]];
+														ObjecCX[BillPlusObjec[i][0]]		= 60;
 														ObjecSY[BillPlusObjec[i][0]]		= (short)( KentikuSY[BillKentiku[i]] + 2 );
 														ObjecWX[BillPlusObjec[i][0]]		= (short)( KentikuHX[BillKentiku[i]] - 60 );
 														ObjecWY[BillPlusObjec[i][0]]		= (short)KentikuHY[BillKentiku[i]];
@@ -2080,8 +2080,8 @@ namespace form
 
 														ObjecSyurui[BillPlusObjec[i][0]]	= 1;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ObjecX[BillObjec[i]] + 60 );
-														ObjecY[BillPlusObjec[i][0]]		= (short)( ObjecY[BillObjec[i]] );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 60 );
+														ObjecY[BillPlusObjec[i][0]]		= ObjecY[BillObjec[i]];
+														ObjecCX[BillPlusObjec[i][0]]		= 60;
 														ObjecSY[BillPlusObjec[i][0]]		= (short)( KentikuSY[BillKentiku[i]] - 2 );
 														ObjecWX[BillPlusObjec[i][0]]		= (short)( KentikuHX[BillKentiku[i]] - 60 );
 														ObjecWY[BillPlusObjec[i][0]]		= (short)KentikuHY[BillKentiku[i]];
@@ -2118,10 +2118,10 @@ namespace form
 																	ObjecX[BillPlusObjec[i][BillPlusObjecMax[i]]]		= (short)( ObjecX[BillObjec[i]] + 52 );
 																	ObjecY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= (short)( ObjecY[BillObjec[i]] - 10 );
 																	ObjecCX[BillPlusObjec[i][BillPlusObjecMax[i]]]		= 120;
-																	ObjecCY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= ( short )60;
-																	ObjecWX[BillPlusObjec[i][BillPlusObjecMax[i]]]		= (short)37;
-																	ObjecWY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= (short)28;
-																	ObjecSY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= (short)25;
+																	ObjecCY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= 60;
+																	ObjecWX[BillPlusObjec[i][BillPlusObjecMax[i]]]		= 37;
+																	ObjecWY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= 28;
+																	ObjecSY[BillPlusObjec[i][BillPlusObjecMax[i]]]		= 25;
 																}
 															}
 
@@ -2130,111 +2130,111 @@ namespace form
 													}
 												}
 												else if ( BillKouzi[i] == 1 ) {
-													ObjecTY[BillObjec[i]]		= (short)88;
-													ObjecWX[BillObjec[i]]		= (short)60;
-													ObjecWY[BillObjec[i]]		= (short)55;
+													ObjecTY[BillObjec[i]]		= 88;
+													ObjecWX[BillObjec[i]]		= 60;
+													ObjecWY[BillObjec[i]]		= 55;
 													ObjecX[BillObjec[i]]		= (short)( ux * 30 - ue * 30 );
 													ObjecY[BillObjec[i]]		= (short)( ux * 15 + ue * 15 - 26 - MapTakasa[ux][ue] / 20 * 15 );
-													ObjecCX[BillObjec[i]]		= (short)( 0 );
-													ObjecSY[BillObjec[i]]		= (short)37;
+													ObjecCX[BillObjec[i]]		= 0;
+													ObjecSY[BillObjec[i]]		= 37;
 
 
 													if ( KentikuKatati[BillKentiku[i]] == 1 ) {
-														ObjecTY[BillPlusObjec[i][0]]	= (short)88;
-														ObjecWX[BillPlusObjec[i][0]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][0]]	= (short)55;
+														ObjecTY[BillPlusObjec[i][0]]	= 88;
+														ObjecWX[BillPlusObjec[i][0]]	= 60;
+														ObjecWY[BillPlusObjec[i][0]]	= 55;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 30 - ue * 30 );
 														ObjecY[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 15 + ue * 15 - 26 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][0]]		= (short)37;
+														ObjecCX[BillPlusObjec[i][0]]		= 0;
+														ObjecSY[BillPlusObjec[i][0]]		= 37;
 													}
 													else if ( KentikuKatati[BillKentiku[i]] == 2 ) {
-														ObjecTY[BillPlusObjec[i][0]]	= (short)88;
-														ObjecWX[BillPlusObjec[i][0]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][0]]	= (short)55;
+														ObjecTY[BillPlusObjec[i][0]]	= 88;
+														ObjecWX[BillPlusObjec[i][0]]	= 60;
+														ObjecWY[BillPlusObjec[i][0]]	= 55;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ux * 30 - ( ue - 1 ) * 30 );
 														ObjecY[BillPlusObjec[i][0]]		= (short)( ux * 15 + ( ue - 1 ) * 15 - 26 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][0]]		= (short)37;
+														ObjecCX[BillPlusObjec[i][0]]		= 0;
+														ObjecSY[BillPlusObjec[i][0]]		= 37;
 													}
 													else if ( KentikuKatati[BillKentiku[i]] == 3 ) {
-														ObjecTY[BillPlusObjec[i][0]]	= (short)88;
-														ObjecWX[BillPlusObjec[i][0]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][0]]	= (short)55;
+														ObjecTY[BillPlusObjec[i][0]]	= 88;
+														ObjecWX[BillPlusObjec[i][0]]	= 60;
+														ObjecWY[BillPlusObjec[i][0]]	= 55;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 30 - ue * 30 );
 														ObjecY[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 15 + ue * 15 - 26 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][0]]		= (short)37;
+														ObjecCX[BillPlusObjec[i][0]]		= 0;
+														ObjecSY[BillPlusObjec[i][0]]		= 37;
 
-														ObjecTY[BillPlusObjec[i][1]]	= (short)88;
-														ObjecWX[BillPlusObjec[i][1]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][1]]	= (short)55;
+														ObjecTY[BillPlusObjec[i][1]]	= 88;
+														ObjecWX[BillPlusObjec[i][1]]	= 60;
+														ObjecWY[BillPlusObjec[i][1]]	= 55;
 														ObjecX[BillPlusObjec[i][1]]		= (short)( ux * 30 - ( ue - 1 ) * 30 );
 														ObjecY[BillPlusObjec[i][1]]		= (short)( ux * 15 + ( ue - 1 ) * 15 - 26 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][1]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][1]]		= (short)37;
+														ObjecCX[BillPlusObjec[i][1]]		= 0;
+														ObjecSY[BillPlusObjec[i][1]]		= 37;
 
-														ObjecTY[BillPlusObjec[i][2]]	= (short)88;
-														ObjecWX[BillPlusObjec[i][2]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][2]]	= (short)55;
+														ObjecTY[BillPlusObjec[i][2]]	= 88;
+														ObjecWX[BillPlusObjec[i][2]]	= 60;
+														ObjecWY[BillPlusObjec[i][2]]	= 55;
 														ObjecX[BillPlusObjec[i][2]]		= (short)( ( ux - 1 ) * 30 - ( ue - 1 ) * 30 );
 														ObjecY[BillPlusObjec[i][2]]		= (short)( ( ux - 1 ) * 15 + ( ue - 1 ) * 15 - 26 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][2]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][2]]		= (short)37;
+														ObjecCX[BillPlusObjec[i][2]]		= 0;
+														ObjecSY[BillPlusObjec[i][2]]		= 37;
 													}
 												}
 												else if ( BillKouzi[i] == 2 ) {
-													ObjecTY[BillObjec[i]]		= (short)41;
-													ObjecWX[BillObjec[i]]		= (short)60;
-													ObjecWY[BillObjec[i]]		= (short)47;
+													ObjecTY[BillObjec[i]]		= 41;
+													ObjecWX[BillObjec[i]]		= 60;
+													ObjecWY[BillObjec[i]]		= 47;
 													ObjecX[BillObjec[i]]		= (short)( ux * 30 - ue * 30 );
 													ObjecY[BillObjec[i]]		= (short)( ux * 15 + ue * 15 - 18 - MapTakasa[ux][ue] / 20 * 15 );
-													ObjecCX[BillObjec[i]]		= (short)( 0 );
-													ObjecSY[BillObjec[i]]		= (short)33;
+													ObjecCX[BillObjec[i]]		= 0;
+													ObjecSY[BillObjec[i]]		= 33;
 
 
 													if ( KentikuKatati[BillKentiku[i]] == 1 ) {
-														ObjecTY[BillPlusObjec[i][0]]	= (short)41;
-														ObjecWX[BillPlusObjec[i][0]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][0]]	= (short)47;
+														ObjecTY[BillPlusObjec[i][0]]	= 41;
+														ObjecWX[BillPlusObjec[i][0]]	= 60;
+														ObjecWY[BillPlusObjec[i][0]]	= 47;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 30 - ue * 30 );
 														ObjecY[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 15 + ue * 15 - 18 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][0]]		= (short)33;
+														ObjecCX[BillPlusObjec[i][0]]		= 0;
+														ObjecSY[BillPlusObjec[i][0]]		= 33;
 													}
 													else if ( KentikuKatati[BillKentiku[i]] == 2 ) {
-														ObjecTY[BillPlusObjec[i][0]]	= (short)41;
-														ObjecWX[BillPlusObjec[i][0]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][0]]	= (short)47;
+														ObjecTY[BillPlusObjec[i][0]]	= 41;
+														ObjecWX[BillPlusObjec[i][0]]	= 60;
+														ObjecWY[BillPlusObjec[i][0]]	= 47;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ux * 30 - ( ue - 1 ) * 30 );
 														ObjecY[BillPlusObjec[i][0]]		= (short)( ux * 15 + ( ue - 1 ) * 15 - 18 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][0]]		= (short)33;
+														ObjecCX[BillPlusObjec[i][0]]		= 0;
+														ObjecSY[BillPlusObjec[i][0]]		= 33;
 													}
 													else if ( KentikuKatati[BillKentiku[i]] == 3 ) {
-														ObjecTY[BillPlusObjec[i][0]]	= (short)41;
-														ObjecWX[BillPlusObjec[i][0]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][0]]	= (short)47;
+														ObjecTY[BillPlusObjec[i][0]]	= 41;
+														ObjecWX[BillPlusObjec[i][0]]	= 60;
+														ObjecWY[BillPlusObjec[i][0]]	= 47;
 														ObjecX[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 30 - ue * 30 );
 														ObjecY[BillPlusObjec[i][0]]		= (short)( ( ux - 1 ) * 15 + ue * 15 - 18 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][0]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][0]]		= (short)33;
+														ObjecCX[BillPlusObjec[i][0]]		= 0;
+														ObjecSY[BillPlusObjec[i][0]]		= 33;
 
-														ObjecTY[BillPlusObjec[i][1]]	= (short)41;
-														ObjecWX[BillPlusObjec[i][1]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][1]]	= (short)47;
+														ObjecTY[BillPlusObjec[i][1]]	= 41;
+														ObjecWX[BillPlusObjec[i][1]]	= 60;
+														ObjecWY[BillPlusObjec[i][1]]	= 47;
 														ObjecX[BillPlusObjec[i][1]]		= (short)( ux * 30 - ( ue - 1 ) * 30 );
 														ObjecY[BillPlusObjec[i][1]]		= (short)( ux * 15 + ( ue - 1 ) * 15 - 18 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][1]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][1]]		= (short)33;
+														ObjecCX[BillPlusObjec[i][1]]		= 0;
+														ObjecSY[BillPlusObjec[i][1]]		= 33;
 
-														ObjecTY[BillPlusObjec[i][2]]	= (short)41;
-														ObjecWX[BillPlusObjec[i][2]]	= (short)60;
-														ObjecWY[BillPlusObjec[i][2]]	= (short)47;
+														ObjecTY[BillPlusObjec[i][2]]	= 41;
+														ObjecWX[BillPlusObjec[i][2]]	= 60;
+														ObjecWY[BillPlusObjec[i][2]]	= 47;
 														ObjecX[BillPlusObjec[i][2]]		= (short)( ( ux - 1 ) * 30 - ( ue - 1 ) * 30 );
 														ObjecY[BillPlusObjec[i][2]]		= (short)( ( ux - 1 ) * 15 + ( ue - 1 ) * 15 - 18 - MapTakasa[ux][ue] / 20 * 15 );
-														ObjecCX[BillPlusObjec[i][2]]		= (short)( 0 );
-														ObjecSY[BillPlusObjec[i][2]]		= (short)33;
+														ObjecCX[BillPlusObjec[i][2]]		= 0;
+														ObjecSY[BillPlusObjec[i][2]]		= 33;
 													}
 												}
 											}

@@ -162,20 +162,20 @@ namespace form
                 // Unlock levels set by hand here only matter for types that get no building. The
                 // counting loop further down raises any type that has a placed building to at
                 // least 3.
-                KentikuEnabled[(int)KentikuPointIndex[34]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[5]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[21]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[24]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[46]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[17]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[41]] = 3;
-                KentikuEnabled[(int)KentikuPointIndex[42]] = 2;
-                KentikuEnabled[(int)KentikuPointIndex[45]] = 2;
+                KentikuEnabled[KentikuPointIndex[34]] = 3;
+                KentikuEnabled[KentikuPointIndex[5]] = 3;
+                KentikuEnabled[KentikuPointIndex[21]] = 3;
+                KentikuEnabled[KentikuPointIndex[24]] = 3;
+                KentikuEnabled[KentikuPointIndex[46]] = 3;
+                KentikuEnabled[KentikuPointIndex[17]] = 3;
+                KentikuEnabled[KentikuPointIndex[41]] = 3;
+                KentikuEnabled[KentikuPointIndex[42]] = 2;
+                KentikuEnabled[KentikuPointIndex[45]] = 2;
                 // Starting values. For types with KentikuFormX 2, the count of placed buildings is
                 // added to these further down.
-                KentikuBillMax[(int)KentikuPointIndex[10]] = 1;
-                KentikuBillMax[(int)KentikuPointIndex[35]] = 2;
-                KentikuBillMax[(int)KentikuPointIndex[36]] = 2;
+                KentikuBillMax[KentikuPointIndex[10]] = 1;
+                KentikuBillMax[KentikuPointIndex[35]] = 2;
+                KentikuBillMax[KentikuPointIndex[36]] = 2;
             }
             else
             {
@@ -196,15 +196,15 @@ namespace form
                     GameForm.SimKentiku(35, 18, 6, 0, 1);
                     GameForm.SimKentiku(8, 21, 14, 0, 1);
                     GameForm.SimKentiku(8, 21, 15, 0, 1);
-                    KentikuEnabled[(int)KentikuPointIndex[5]] = 3;
-                    KentikuEnabled[(int)KentikuPointIndex[21]] = 3;
-                    KentikuEnabled[(int)KentikuPointIndex[24]] = 3;
-                    KentikuEnabled[(int)KentikuPointIndex[17]] = 3;
-                    KentikuEnabled[(int)KentikuPointIndex[41]] = 2;
-                    KentikuEnabled[(int)KentikuPointIndex[34]] = 2;
-                    KentikuBillMax[(int)KentikuPointIndex[10]] = 2;
-                    KentikuBillMax[(int)KentikuPointIndex[35]] = 2;
-                    KentikuBillMax[(int)KentikuPointIndex[36]] = 2;
+                    KentikuEnabled[KentikuPointIndex[5]] = 3;
+                    KentikuEnabled[KentikuPointIndex[21]] = 3;
+                    KentikuEnabled[KentikuPointIndex[24]] = 3;
+                    KentikuEnabled[KentikuPointIndex[17]] = 3;
+                    KentikuEnabled[KentikuPointIndex[41]] = 2;
+                    KentikuEnabled[KentikuPointIndex[34]] = 2;
+                    KentikuBillMax[KentikuPointIndex[10]] = 2;
+                    KentikuBillMax[KentikuPointIndex[35]] = 2;
+                    KentikuBillMax[KentikuPointIndex[36]] = 2;
                 }
                 else
                 {
@@ -234,11 +234,11 @@ namespace form
                         GameForm.SimKentiku(41, 4, 4, 0, 1);
                         GameForm.SimKentiku(42, 11, 12, 0, 1);
                         GameForm.SimKentiku(42, 11, 13, 0, 1);
-                        KentikuEnabled[(int)KentikuPointIndex[34]] = 2;
-                        KentikuEnabled[(int)KentikuPointIndex[21]] = 2;
-                        KentikuBillMax[(int)KentikuPointIndex[10]] = 2;
-                        KentikuBillMax[(int)KentikuPointIndex[35]] = 2;
-                        KentikuBillMax[(int)KentikuPointIndex[36]] = 2;
+                        KentikuEnabled[KentikuPointIndex[34]] = 2;
+                        KentikuEnabled[KentikuPointIndex[21]] = 2;
+                        KentikuBillMax[KentikuPointIndex[10]] = 2;
+                        KentikuBillMax[KentikuPointIndex[35]] = 2;
+                        KentikuBillMax[KentikuPointIndex[36]] = 2;
                     }
                     else
                     {
@@ -255,16 +255,16 @@ namespace form
                             GameForm.SimKentiku(8, 3, 7, 0, 1);
                             GameForm.SimKentiku(8, 3, 4, 0, 1);
                             GameForm.SimKentiku(35, 8, 15, 0, 1);
-                            KentikuEnabled[(int)KentikuPointIndex[5]] = 3;
-                            KentikuEnabled[(int)KentikuPointIndex[21]] = 3;
-                            KentikuEnabled[(int)KentikuPointIndex[17]] = 3;
-                            KentikuEnabled[(int)KentikuPointIndex[41]] = 2;
-                            KentikuEnabled[(int)KentikuPointIndex[46]] = 2;
-                            KentikuEnabled[(int)KentikuPointIndex[42]] = 2;
-                            KentikuEnabled[(int)KentikuPointIndex[45]] = 2;
-                            KentikuBillMax[(int)KentikuPointIndex[10]] = 2;
-                            KentikuBillMax[(int)KentikuPointIndex[35]] = 2;
-                            KentikuBillMax[(int)KentikuPointIndex[36]] = 2;
+                            KentikuEnabled[KentikuPointIndex[5]] = 3;
+                            KentikuEnabled[KentikuPointIndex[21]] = 3;
+                            KentikuEnabled[KentikuPointIndex[17]] = 3;
+                            KentikuEnabled[KentikuPointIndex[41]] = 2;
+                            KentikuEnabled[KentikuPointIndex[46]] = 2;
+                            KentikuEnabled[KentikuPointIndex[42]] = 2;
+                            KentikuEnabled[KentikuPointIndex[45]] = 2;
+                            KentikuBillMax[KentikuPointIndex[10]] = 2;
+                            KentikuBillMax[KentikuPointIndex[35]] = 2;
+                            KentikuBillMax[KentikuPointIndex[36]] = 2;
                         }
                         else
                         {
@@ -307,14 +307,14 @@ namespace form
                                 GameForm.SimKentiku(8, 9, 3, 0, 1);
                                 GameForm.SimKentiku(8, 9, 4, 0, 1);
                                 GameForm.SimKentiku(8, 9, 5, 0, 1);
-                                KentikuEnabled[(int)KentikuPointIndex[5]] = 3;
-                                KentikuEnabled[(int)KentikuPointIndex[24]] = 2;
-                                KentikuEnabled[(int)KentikuPointIndex[41]] = 2;
-                                KentikuEnabled[(int)KentikuPointIndex[42]] = 2;
-                                KentikuEnabled[(int)KentikuPointIndex[45]] = 2;
-                                KentikuBillMax[(int)KentikuPointIndex[10]] = 2;
-                                KentikuBillMax[(int)KentikuPointIndex[35]] = 2;
-                                KentikuBillMax[(int)KentikuPointIndex[36]] = 2;
+                                KentikuEnabled[KentikuPointIndex[5]] = 3;
+                                KentikuEnabled[KentikuPointIndex[24]] = 2;
+                                KentikuEnabled[KentikuPointIndex[41]] = 2;
+                                KentikuEnabled[KentikuPointIndex[42]] = 2;
+                                KentikuEnabled[KentikuPointIndex[45]] = 2;
+                                KentikuBillMax[KentikuPointIndex[10]] = 2;
+                                KentikuBillMax[KentikuPointIndex[35]] = 2;
+                                KentikuBillMax[KentikuPointIndex[36]] = 2;
                             }
                         }
                     }
@@ -351,7 +351,7 @@ namespace form
             // TListMax ends as the number found, from 0 to 10.
             for (int l = 0; l < 10; l++)
             {
-                bool flag15 = ZyuminSyurui[(int)ZyuminPointIndex[110 + l]] == 1;
+                bool flag15 = ZyuminSyurui[ZyuminPointIndex[110 + l]] == 1;
                 if (flag15)
                 {
                     TList[TListMax++] = 110 + l;
@@ -363,7 +363,7 @@ namespace form
             {
                 // Only enabled buildings whose type has KentikuPoint 11 are candidates for the
                 // first teacher.
-                bool flag16 = BillEnabled[m] == 1 && KentikuPoint[(int)BillKentiku[m]] == 11;
+                bool flag16 = BillEnabled[m] == 1 && KentikuPoint[BillKentiku[m]] == 11;
                 if (flag16)
                 {
                     for (int n = 0; n < BillInMax[m]; n++)
@@ -396,14 +396,14 @@ namespace form
                 if (flag19)
                 {
                     // Each enabled building counts once toward its type's KentikuPoint bucket.
-                    array3[(int)KentikuPoint[(int)BillKentiku[num5]]]++;
+                    array3[KentikuPoint[BillKentiku[num5]]]++;
                 }
             }
             for (int num6 = 0; num6 < KentikuMax; num6++)
             {
                 // The count is looked up by the type's KentikuPoint value, so types that share a
                 // value also share one count.
-                bool flag20 = array3[(int)KentikuPoint[num6]] > 0;
+                bool flag20 = array3[KentikuPoint[num6]] > 0;
                 if (flag20)
                 {
                     // Raises levels 2 and below to 3 and never lowers a higher value.
@@ -417,7 +417,7 @@ namespace form
                     {
                         // Adds the building count to the preset maximum. A preset of 2 with two
                         // such buildings gives 4. The sum is stored as sbyte.
-                        KentikuBillMax[num6] += (sbyte)array3[(int)KentikuPoint[num6]];
+                        KentikuBillMax[num6] += (sbyte)array3[KentikuPoint[num6]];
                     }
                 }
             }
@@ -427,10 +427,10 @@ namespace form
             {
                 // Only enabled buildings whose type has KentikuMode 1 get a name, built by JClass
                 // from their BillClass.
-                bool flag23 = BillEnabled[num7] > 0 && KentikuMode[(int)BillKentiku[num7]] == 1;
+                bool flag23 = BillEnabled[num7] > 0 && KentikuMode[BillKentiku[num7]] == 1;
                 if (flag23)
                 {
-                    BillName[num7] = GameForm.JClass((int)BillClass[num7]);
+                    BillName[num7] = GameForm.JClass(BillClass[num7]);
                 }
             }
             // These flags and modes are set last, once the map, buildings and names are all

@@ -171,7 +171,7 @@ namespace form
             int y = 0;
             // HumanX and HumanY must lie inside the map so that dividing by 600 gives a valid
             // tile.
-            if (MapTakasa[(int)(HumanX[n] / 600)][HumanY[n] / 600] > 0) {
+            if (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] > 0) {
                 y -= 15 * (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] / 20);
                 if (MapTakasa[HumanX[n] / 600][HumanY[n] / 600] % 20 == 1) {
                     // Ramps 1 and 2 subtract most at the low edge of the tile and almost nothing
@@ -457,19 +457,19 @@ namespace form
         /// </summary>
         public static String BillName_(int TBill) {
             String ret = "";
-            if (KentikuMode[(int)BillKentiku[TBill]] == 1) {
-                ret = JClass((int)BillClass[TBill]);
+            if (KentikuMode[BillKentiku[TBill]] == 1) {
+                ret = JClass(BillClass[TBill]);
             }
-            else if (KentikuMode[(int)BillKentiku[TBill]] == 2
-             || KentikuMode[(int)BillKentiku[TBill]] == 3
-             || KentikuMode[(int)BillKentiku[TBill]] == 4
-             || KentikuMode[(int)BillKentiku[TBill]] == 7
-             || KentikuMode[(int)BillKentiku[TBill]] == 8) {
-                ret = LT("第<1> <0>", LT(KentikuName[(int)BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
+            else if (KentikuMode[BillKentiku[TBill]] == 2
+             || KentikuMode[BillKentiku[TBill]] == 3
+             || KentikuMode[BillKentiku[TBill]] == 4
+             || KentikuMode[BillKentiku[TBill]] == 7
+             || KentikuMode[BillKentiku[TBill]] == 8) {
+                ret = LT("第<1> <0>", LT(KentikuName[BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
             }
             else
             {
-                ret = LT("<0> その<1>", LT(KentikuName[(int)BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
+                ret = LT("<0> その<1>", LT(KentikuName[BillKentiku[TBill]]) + "\t" + BillNumber[TBill]);
             }
             return ret;
         }

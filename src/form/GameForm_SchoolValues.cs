@@ -11,10 +11,10 @@ internal static void CheckSchool() {
   }
   for (index = 0; index < BillMax; index++) {
     if (BillEnabled[index] == 1) {
-      KaishaPList[KentikuPoint[(int)(BillKentiku[index])]][(int)(KaishaPListMax[(int)KentikuPoint[(int)(BillKentiku[index])]])] = (short)index; KaishaPListMax[(int)KentikuPoint[(int)(BillKentiku[index])]]++;
+      KaishaPList[KentikuPoint[BillKentiku[index]]][KaishaPListMax[KentikuPoint[BillKentiku[index]]]] = (short)index; KaishaPListMax[KentikuPoint[BillKentiku[index]]]++;
       if (BillKouzi[index] == 0) {
-        if (KaishaPListNew[(int)KentikuPoint[(int)(BillKentiku[index])]] == 0) {
-          KaishaPListNew[(int)KentikuPoint[(int)(BillKentiku[index])]] = 1;
+        if (KaishaPListNew[KentikuPoint[BillKentiku[index]]] == 0) {
+          KaishaPListNew[KentikuPoint[BillKentiku[index]]] = 1;
           BillMast[index] = 3;
         }
       }
@@ -23,7 +23,7 @@ internal static void CheckSchool() {
   KentikuPointMax = new int[KentikuPointMax.Length];
   for (index = 0; index < BillMax; index++) {
     if (BillEnabled[index] == 1) {
-      KentikuPointMax[(int)KentikuPoint[(int)(BillKentiku[index])]]++;
+      KentikuPointMax[KentikuPoint[BillKentiku[index]]]++;
     }
   }
   SchoolHumanMax = new int[SchoolHumanMax.Length];
@@ -32,11 +32,11 @@ SchoolSeibetu.Length, SchoolSeibetu[0].Length });
   for (index = 0; index < HumanMax; index++) {
     if (HumanEnabled[index] > 0) {
       if (HumanDream[index] >= 0) {
-        DreamPointMax[(int)DreamPointIndex[(int)HumanDream[index]]]++;
+        DreamPointMax[DreamPointIndex[HumanDream[index]]]++;
       }
       if (HumanSyurui[index] <= 1) {
-        SchoolSeibetu[(int)HumanSyurui[index]][(int)ZyuminSeibetu[(int)HumanZyumin[index]]]++;
-        SchoolHumanMax[(int)HumanSyurui[index]]++;
+        SchoolSeibetu[HumanSyurui[index]][ZyuminSeibetu[HumanZyumin[index]]]++;
+        SchoolHumanMax[HumanSyurui[index]]++;
       }
     }
   }
@@ -64,8 +64,8 @@ SchoolSeibetu.Length, SchoolSeibetu[0].Length });
   GakuenKoumonMax = 0;
   for (index = 0; index < BillMax; index++) {
     if (BillEnabled[index] > 0) {
-      if (KentikuMode[(int)BillKentiku[index]] == 6) {
-        GakuenKoumonBill[(int)GakuenKoumonMax++] = (short)index;
+      if (KentikuMode[BillKentiku[index]] == 6) {
+        GakuenKoumonBill[GakuenKoumonMax++] = (short)index;
       }
     }
   }
@@ -120,12 +120,12 @@ public static void LoadForm(int TModeForm)
 
 internal static string Seibetu(int TZyuminIndex, string name) {
   string str = string.Empty;
-  if (ZyuminSyurui[(int)TZyuminIndex] ==
+  if (ZyuminSyurui[TZyuminIndex] ==
 1) {
     str = LT(">ガク<<0>\u3000を<記録者>\ufffdused>", name);
   }
   else {
-    if (ZyuminSeibetu[(int)TZyuminIndex] ==
+    if (ZyuminSeibetu[TZyuminIndex] ==
 0) {
       str = LT(">ガク<<0>\u3000を<記録者>\ufffdused>", name);
     }
@@ -151,7 +151,7 @@ internal static int CallHuamnKadaiPer(int THumanIndex, int TKadaiIndex)
   int index;
   int SeikakuCount = 0;
   for (index = 0; index < 3; index++) {
-    if (KadaiUpPara[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex]
+    if (KadaiUpPara[TKadaiIndex][KadaiLevelNow[TKadaiIndex]
 + 1][index] > 0) {
       SeikakuCount++;
     }
@@ -159,69 +159,69 @@ internal static int CallHuamnKadaiPer(int THumanIndex, int TKadaiIndex)
   if(SeikakuCount == 0) SeikakuCount = 1;
   int KamokuCount = 0;
   for (index = 0; index < 5; index++) {
-    if (KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex]
+    if (KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex]
 + 1][index] > 0) {
       KamokuCount++;
     }
   }
   if(KamokuCount == 0) KamokuCount = 1;
   for (index = 0; index < 3; index++) {
-    if (KadaiUpPara[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex]
+    if (KadaiUpPara[TKadaiIndex][KadaiLevelNow[TKadaiIndex]
 + 1][index] == 0) {
     }
     else {
-      if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
->= KadaiUpPara[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] + 1) {
+      if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
+>= KadaiUpPara[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] + 1) {
         SeikakuPer += 10;
       }
       else {
-        if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
->= KadaiUpPara[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index]) {
+        if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
+>= KadaiUpPara[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index]) {
           SeikakuPer += 8;
         }
         else {
-          if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
->= KadaiUpPara[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] - 1) {
+          if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
+>= KadaiUpPara[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] - 1) {
             SeikakuPer += 4;
           }
         }
       }
     }
   }
-  SeikakuPer /= (int)SeikakuCount;
+  SeikakuPer /= SeikakuCount;
   SeikakuPer = SeikakuPer * 100 / 8;
   for (index = 0; index < 5; index++) {
-    if (KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex]
+    if (KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex]
 + 1][index] == 0) {
     }
     else {
-      if (CallKamokuNow(HumanZyumin[THumanIndex], (int)index)
->= KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] * 200 / 100) {
+      if (CallKamokuNow(HumanZyumin[THumanIndex], index)
+>= KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] * 200 / 100) {
         KamokuPer += 16;
       }
       else {
-        if (CallKamokuNow(HumanZyumin[THumanIndex], (int)index)
->= KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] * 160 / 100) {
+        if (CallKamokuNow(HumanZyumin[THumanIndex], index)
+>= KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] * 160 / 100) {
           KamokuPer += 14;
         }
         else {
-          if (CallKamokuNow(HumanZyumin[THumanIndex], (int)index)
->= KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] * 120 / 100) {
+          if (CallKamokuNow(HumanZyumin[THumanIndex], index)
+>= KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] * 120 / 100) {
             KamokuPer += 12;
           }
           else {
-            if (CallKamokuNow(HumanZyumin[THumanIndex], (int)index)
->= KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] * 100 / 100) {
+            if (CallKamokuNow(HumanZyumin[THumanIndex], index)
+>= KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] * 100 / 100) {
               KamokuPer += 10;
             }
             else {
-              if (CallKamokuNow(HumanZyumin[THumanIndex], (int)index)
->= KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] * 85 / 100) {
+              if (CallKamokuNow(HumanZyumin[THumanIndex], index)
+>= KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] * 85 / 100) {
                 KamokuPer += 5;
               }
               else {
-                if (CallKamokuNow(HumanZyumin[THumanIndex], (int)index)
->= KadaiKamoku[TKadaiIndex][(int)KadaiLevelNow[TKadaiIndex] + 1][index] * 70 / 100) {
+                if (CallKamokuNow(HumanZyumin[THumanIndex], index)
+>= KadaiKamoku[TKadaiIndex][KadaiLevelNow[TKadaiIndex] + 1][index] * 70 / 100) {
                   KamokuPer++;
                 }
               }
@@ -231,9 +231,9 @@ internal static int CallHuamnKadaiPer(int THumanIndex, int TKadaiIndex)
       }
     }
   }
-  KamokuPer /= (int)KamokuCount;
+  KamokuPer /= KamokuCount;
   KamokuPer = KamokuPer * 100 / 12;
-  Result = ((int)SeikakuPer + (int)KamokuPer) / 2;
+  Result = (SeikakuPer + KamokuPer) / 2;
   if (HumanFireNow[THumanIndex] > 0) {
     Result += 15;
   }
@@ -241,7 +241,7 @@ internal static int CallHuamnKadaiPer(int THumanIndex, int TKadaiIndex)
     Result = 10;
   }
   if (Result >= 100) {
-    Result = (int)100;
+    Result = 100;
   }
   return Result;
 }
@@ -252,19 +252,19 @@ internal static int CallHuamnDreamPer(int THumanIndex, int TIndex, int TMode)
   int Result = 0;
   int index;
   if (DreamPoint[TIndex] <= 1) {
-    Result = (int)100;
+    Result = 100;
   }
   else {
     int TokuTen = 0;
     for (index = 0; index < 5; index++) {
-      if (ZyuminTestTen[(int)HumanZyumin[THumanIndex]][index]
+      if (ZyuminTestTen[HumanZyumin[THumanIndex]][index]
 >= 0) {
-        TokuTen += ZyuminTestTen[(int)HumanZyumin[THumanIndex]][index];
+        TokuTen += ZyuminTestTen[HumanZyumin[THumanIndex]][index];
       }
     }
     if (TokuTen == 0) {
       for (index = 0; index < 5; index++) {
-        TokuTen += CallKamokuNow(HumanZyumin[THumanIndex], (int)index);
+        TokuTen += CallKamokuNow(HumanZyumin[THumanIndex], index);
       }
     }
     int HakkenCount = 0;
@@ -284,35 +284,35 @@ internal static int CallHuamnDreamPer(int THumanIndex, int TIndex, int TMode)
       if (DreamHakkenPara[TIndex][index] == 0) {
       }
       else {
-        if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 200) / 100) {
           HakkenPer += 120;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 150) / 100) {
           HakkenPer += 105;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 120) / 100) {
           HakkenPer += 95;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 105) / 100) {
           HakkenPer += 85;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 95) / 100) {
           HakkenPer += 80;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 85) / 100) {
           HakkenPer += 70;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 80) / 100) {
           HakkenPer += 60;
         }
-        else if (ZyuminSeikakuLevel[(int)HumanZyumin[THumanIndex]][index]
+        else if (ZyuminSeikakuLevel[HumanZyumin[THumanIndex]][index]
 >= (DreamHakkenPara[TIndex][index] * 70) / 100) {
           HakkenPer += 20;
         }
@@ -345,7 +345,7 @@ internal static int CallHuamnDreamPer(int THumanIndex, int TIndex, int TMode)
     }
     int FavoritePer = 0;
     if (DreamFavoriteKamoku[TIndex] >= 0) {
-      int Ten = ZyuminTestTen[(int)HumanZyumin[THumanIndex]][DreamFavoriteKamoku[TIndex]];
+      int Ten = ZyuminTestTen[HumanZyumin[THumanIndex]][DreamFavoriteKamoku[TIndex]];
       if (Ten <= 0) {
         Ten = CallKamokuNow(HumanZyumin[THumanIndex], DreamFavoriteKamoku[TIndex]);
       }
@@ -388,10 +388,10 @@ internal static int CallHuamnDreamPer(int THumanIndex, int TIndex, int TMode)
       }
     }
     if (Result < 0) {
-      Result = (int)0;
+      Result = 0;
     }
     if (Result >= 100) {
-      Result = (int)100;
+      Result = 100;
     }
   }
   return Result;
@@ -419,21 +419,21 @@ num;
 
 internal static void CommonClass()
 {
-  FormX = (int)0;
-  FormY = (int)0;
-  StatusX = (int)0;
-  StatusY = (int)0;
-  TClassListMax = (int)0;
+  FormX = 0;
+  FormY = 0;
+  StatusX = 0;
+  StatusY = 0;
+  TClassListMax = 0;
   int index, dummy;
   for (index = 0; index < BillMax; index++) {
     if (BillEnabled[index] == 1
-&& KentikuMode[(int)BillKentiku[index]] == 1) {
+&& KentikuMode[BillKentiku[index]] == 1) {
       TClassList[TClassListMax++] = index;
     }
   }
   for (index = 1; index < TClassListMax; index++) {
     for (dummy = index; dummy > 0; dummy--) {
-      if (BillClass[(int)TClassList[dummy]] < BillClass[(int)TClassList[dummy - 1]]) {
+      if (BillClass[TClassList[dummy]] < BillClass[TClassList[dummy - 1]]) {
         int swap = TClassList[dummy - 1]; TClassList[dummy - 1] = TClassList[dummy]; TClassList[dummy] = swap;
       }
       else {
@@ -445,8 +445,8 @@ internal static void CommonClass()
     AddKaiwa(LT("なんと学内に教室が存在しないようです…急いで教室を建設しましょう!!"), 0);
   }
   else {
-    StatusY = (int)4;
-    ModeForm = (int)44;
+    StatusY = 4;
+    ModeForm = 44;
   }
 }
 
@@ -472,15 +472,15 @@ internal static void CallSikenNext()
       if (HumanEnabled[index] > 0
 && HumanSyurui[index] == 0 && HumanStatus[index] >= 10) {
         for (index2 = 0; index2 < 5; index2++) {
-          TokuTen[index][0] += ZyuminTestTen[(int)HumanZyumin[index]][index2];
-          TokuTen[index][index2 + 1] += ZyuminTestTen[(int)HumanZyumin[index]][index2];
+          TokuTen[index][0] += ZyuminTestTen[HumanZyumin[index]][index2];
+          TokuTen[index][index2 + 1] += ZyuminTestTen[HumanZyumin[index]][index2];
         }
         List[ListMax++] = index;
       }
     }
     for (index = 0; index < ListMax; index++) {
       for (dummy = index; dummy > 0; dummy--) {
-        if (TokuTen[(int)List[dummy]][TestIndex] > TokuTen[(int)List[dummy - 1]][TestIndex]) {
+        if (TokuTen[List[dummy]][TestIndex] > TokuTen[List[dummy - 1]][TestIndex]) {
           int swap = List[dummy - 1]; List[dummy - 1] = List[dummy]; List[dummy] = swap;
         }
         else {
@@ -489,7 +489,7 @@ internal static void CallSikenNext()
       }
     }
     for (index = 1; index < ListMax; index++) {
-      if (TokuTen[(int)List[index]][TestIndex] == TokuTen[(int)List[index - 1]][TestIndex]) {
+      if (TokuTen[List[index]][TestIndex] == TokuTen[List[index - 1]][TestIndex]) {
         TokuTenIndex[index] = TokuTenIndex[index - 1];
       }
       else {
@@ -497,7 +497,7 @@ internal static void CallSikenNext()
       }
     }
     for (index = 0; index < ListMax; index++) {
-      ZyuminZenkaiZyuni[(int)HumanZyumin[List[index]]][TestIndex] = (sbyte)(TokuTenIndex[index] + 1);
+      ZyuminZenkaiZyuni[HumanZyumin[List[index]]][TestIndex] = (sbyte)(TokuTenIndex[index] + 1);
     }
   }
   if (SchoolSeiseki[0]> 0) {
@@ -505,31 +505,31 @@ internal static void CallSikenNext()
     if (SchoolSeiseki[1] == 0) {
       strMessage += LT("全国での成績順位は…/");
     }
-    else if ((int)SchoolSeiseki[0] - (int)SchoolSeiseki[1] == 0) {
+    else if (SchoolSeiseki[0] - SchoolSeiseki[1] == 0) {
       strMessage += LT("前回とちょうど同じ点数で、わが校の全国順位は…/"
 );
     }
-    else if ((int)SchoolSeiseki[0] - (int)SchoolSeiseki[1] > 0) {
+    else if (SchoolSeiseki[0] - SchoolSeiseki[1] > 0) {
       strMessage += LT("前回から <0>点増えて、わが校の全国順位は…/", (long)(SchoolSeiseki[0] - SchoolSeiseki[1]));
     }
     else {
       strMessage += LT("前回から <0>点減ってしまい、わが校の全国順位は…/", (long)(SchoolSeiseki[0] - SchoolSeiseki[1]));
     }
     strMessage += LT("<0>位だったようです!!", (long)SchoolRank[0]);
-    StatusX = (int)0;
-    StatusY = (int)0;
-    ModeFormBack = (int)0;
+    StatusX = 0;
+    StatusY = 0;
+    ModeFormBack = 0;
     AddKaiwa(strMessage, 41);
   }
   else {
-    StatusX = (int)0;
-    StatusY = (int)0;
-    ModeFormBack = (int)0;
-    ModeForm = (int)41;
+    StatusX = 0;
+    StatusY = 0;
+    ModeFormBack = 0;
+    ModeForm = 41;
   }
-  SchoolZenkaiRank = (int)SchoolRank[0];
+  SchoolZenkaiRank = SchoolRank[0];
   if (SchoolMaxRank > SchoolRank[0]) {
-    SchoolMaxRank = (int)SchoolRank[0];
+    SchoolMaxRank = SchoolRank[0];
   }
 }
 
@@ -538,13 +538,13 @@ internal static void CallHumanNarabuUp(int THumanIndex)
   int index;
   int dummy = THumanIndex;
   if (HumanBill[THumanIndex] >= 0) {
-    HumanBillWaitCount[THumanIndex] = (sbyte)0;
+    HumanBillWaitCount[THumanIndex] = 0;
     if (HumanNarabuNon[THumanIndex] == 0
 && HumanMode[THumanIndex] != 1) {
-      BillWaitMax[(int)HumanBill[THumanIndex]]--;
-      BillInNow[(int)HumanBill[THumanIndex]]--;
-      if (BillInNow[(int)HumanBill[THumanIndex]] < 0) {
-        BillInNow[(int)HumanBill[THumanIndex]] = (sbyte)0;
+      BillWaitMax[HumanBill[THumanIndex]]--;
+      BillInNow[HumanBill[THumanIndex]]--;
+      if (BillInNow[HumanBill[THumanIndex]] < 0) {
+        BillInNow[HumanBill[THumanIndex]] = 0;
       }
     }
     else {
@@ -569,7 +569,7 @@ internal static int SchoolGessya()
   int Result = 0;
   for (int Index = 0; Index < KadaiMax; Index++) {
     if (KadaiEnabled[Index] == 2) {
-      for (int Lv = 1; Lv < (int)KadaiLevelNow[Index] + 1;
+      for (int Lv = 1; Lv < KadaiLevelNow[Index] + 1;
 Lv++) {
         Result += KadaiUpGessya[Index][Lv];
       }
@@ -588,7 +588,7 @@ internal static int SubKentikuKenkyu(int TMode, int TIndex, int TKenkyuIndex)
     TargetIndex = BillKentiku[TIndex];
     BillIndex = TIndex;
     for (index = 0; index < SenmonMax; index++) {
-      if (BillSenmon[(int)BillIndex][index] > 0) {
+      if (BillSenmon[BillIndex][index] > 0) {
         kenkyunVal += SenmonUpKenkyu[index][TKenkyuIndex];
       }
     }
@@ -612,7 +612,7 @@ internal static int SubKentikuSeikaku(int TMode, int TIndex, int TSeikakuIndex)
     TargetIndex = BillKentiku[TIndex];
     BillIndex = TIndex;
     for (index = 0; index < SenmonMax; index++) {
-      if (BillSenmon[(int)BillIndex][index] > 0) {
+      if (BillSenmon[BillIndex][index] > 0) {
         seikakuVal += SenmonUpSeikaku[index][TSeikakuIndex];
       }
     }
@@ -631,10 +631,10 @@ public void SerchNewDream(int THumanIndex)
   int SchoolClass = -1;
   int SchoolBillIndex = -1;
   if (THumanIndex >= 0
-&& MapIndex[(int)HumanX[THumanIndex] / 600][(int)HumanY[THumanIndex] / 600] == 3) {
-    SchoolBillIndex =(int)MapData[(int)HumanX[THumanIndex] / 600][(int)HumanY[THumanIndex]
+&& MapIndex[HumanX[THumanIndex] / 600][HumanY[THumanIndex] / 600] == 3) {
+    SchoolBillIndex = MapData[HumanX[THumanIndex] / 600][HumanY[THumanIndex]
 / 600];
-    SchoolClass = KentikuPoint[(int)BillKentiku[(int)MapData[(int)HumanX[THumanIndex] / 600][(int)HumanY[THumanIndex]
+    SchoolClass = KentikuPoint[BillKentiku[MapData[HumanX[THumanIndex] / 600][HumanY[THumanIndex]
 / 600]]];
   }
   int[] DreamHantei = new int[DreamEnabled.Length];
@@ -647,16 +647,16 @@ public void SerchNewDream(int THumanIndex)
   if (SchoolBillIndex >= 0) {
     for (index = 0; index < 25; index++) {
       if (MapIndex[BillPointX[SchoolBillIndex] + AroundX[index]][BillPointY[SchoolBillIndex] + AroundY[index]] == 3) {
-        TKBillCount =(int)MapData[(int)BillPointX[SchoolBillIndex] + (int)AroundX[index]][(int)BillPointY[SchoolBillIndex] + (int)AroundY[index]];
+        TKBillCount = MapData[BillPointX[SchoolBillIndex] + AroundX[index]][BillPointY[SchoolBillIndex] + AroundY[index]];
         if (BillKouzi[TKBillCount] == 0) {
           for (index2 = 0; index2 < SenmonMax; index2++) {
-            if (BillSenmon[(int)TKBillCount][index2] > 0) {
-              SenmonKind[(int)SenmonPoint[index2]]++;
+            if (BillSenmon[TKBillCount][index2] > 0) {
+              SenmonKind[SenmonPoint[index2]]++;
             }
           }
         }
         if (BillKind[TKBillCount] == 0 && TKBillCount != SchoolBillIndex) {
-          BillKind[TKBillCount] = 1; KentikuKind[(int)KentikuPoint[(int)BillKentiku[(int)TKBillCount]]]++;
+          BillKind[TKBillCount] = 1; KentikuKind[KentikuPoint[BillKentiku[TKBillCount]]]++;
         }
       }
       int _x = BillPointX[SchoolBillIndex] + AroundX[index];
@@ -668,7 +668,7 @@ public void SerchNewDream(int THumanIndex)
         if (MapIndex[_x][_y] == 2) {
           TKCastleCount++;
         }else if (MapIndex[_x][_y] == 3
-&& KentikuMode[(int)BillKentiku[(int)MapData[_x][_y]]] == 5) {
+&& KentikuMode[BillKentiku[MapData[_x][_y]]] == 5) {
           TKHighCount++;
         }
       }
@@ -679,13 +679,13 @@ public void SerchNewDream(int THumanIndex)
       index2 = 0;
       if (DreamPoint[index] == 22) {
         if (SchoolClass == 53
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[53]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[53]] > 0) {
           index2++;
         }
       }
       else if (DreamPoint[index] == 13) {
         if (SchoolClass == 43
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[46]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[46]] > 0) {
           index2++;
         }
       }
@@ -700,13 +700,13 @@ public void SerchNewDream(int THumanIndex)
         }
       }
       else if (DreamPoint[index] == 18) {
-        if (SchoolClass == 47 && SenmonKind[5] > 0 && ZyugyoKaisai[(int)ZyugyoPointIndex[57]] > 0) {
+        if (SchoolClass == 47 && SenmonKind[5] > 0 && ZyugyoKaisai[ZyugyoPointIndex[57]] > 0) {
           index2++;
         }
       }
       else if (DreamPoint[index] == 20) {
         if (SchoolClass == 45
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[55]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[55]] > 0) {
           index2++;
         }
       }
@@ -727,7 +727,7 @@ public void SerchNewDream(int THumanIndex)
       }
       else if (DreamPoint[index] == 24) {
         if (SchoolClass == 48
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[53]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[53]] > 0) {
           index2++;
         }
       }
@@ -738,13 +738,13 @@ public void SerchNewDream(int THumanIndex)
       }
       else if (DreamPoint[index] == 36) {
         if (SchoolClass == 49
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[42]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[42]] > 0) {
           index2++;
         }
       }
       else if (DreamPoint[index] == 37) {
         if (SchoolClass == 29
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[42]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[42]] > 0) {
           index2++;
         }
       }
@@ -770,7 +770,7 @@ public void SerchNewDream(int THumanIndex)
       }
       else if (DreamPoint[index] == 17) {
         if (SchoolClass == 20
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[44]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[44]] > 0) {
           index2++;
         }
       }
@@ -781,7 +781,7 @@ public void SerchNewDream(int THumanIndex)
       }
       else if (DreamPoint[index] == 11) {
         if (SchoolClass == 31 && SenmonKind[4] > 0
-&& ZyugyoKaisai[(int)ZyugyoPointIndex[45]] > 0) {
+&& ZyugyoKaisai[ZyugyoPointIndex[45]] > 0) {
           index2++;
         }
       }
@@ -794,20 +794,20 @@ public void SerchNewDream(int THumanIndex)
         index2++;
       }
       if (index2 >= 1) {
-        DreamHantei[(int)DreamPoint[index]] = 1;
+        DreamHantei[DreamPoint[index]] = 1;
       }
     }
   }
   int[] DreamPointIndexCount = new int[DreamMax];
   for (index = 0; index < HumanMax; index++) {
     if (HumanEnabled[index] > 0 && HumanSyurui[index] == 0) {
-      DreamPointIndexCount[(int)HumanDream[index]]++;
+      DreamPointIndexCount[HumanDream[index]]++;
     }
   }
   TListMax = 0;
   int TempNarabu = 0;
   for (index = 1; index < DreamMax; index++) {
-    if (DreamEnabled[index] > 0 && DreamHantei[(int)DreamPoint[index]] == 1 && DreamRank[index] <= SchoolStar) {
+    if (DreamEnabled[index] > 0 && DreamHantei[DreamPoint[index]] == 1 && DreamRank[index] <= SchoolStar) {
       TempNarabu = 100;
       if (DreamSyurui[index] == 1) {
         if (DreamOB[index] >= 3
@@ -832,7 +832,7 @@ public void SerchNewDream(int THumanIndex)
   int TDreamIndex = -1;
   if (TListMax > 0) {
     int FlagA = 0;
-    if (DreamPoint[(int)HumanDream[THumanIndex]] <= 1
+    if (DreamPoint[HumanDream[THumanIndex]] <= 1
 && HumanZenkaiDreamDay[THumanIndex] >= 8) {
       FlagA = 1;
     }
@@ -845,22 +845,22 @@ public void SerchNewDream(int THumanIndex)
   }
   if (TDreamIndex >= 0
 && HumanDream[THumanIndex] != TDreamIndex) {
-    EventCall[59] = (int)0;
-    if (DreamPoint[(int)HumanDream[THumanIndex]] > 2)
+    EventCall[59] = 0;
+    if (DreamPoint[HumanDream[THumanIndex]] > 2)
 {
-      AddMessage(0, 0, LT("<0> 進路『<1>』変更", Seibetu(HumanZyumin[THumanIndex], ZyuminName[(int)HumanZyumin[THumanIndex]]) + "\t" + DreamName[TDreamIndex]));
+      AddMessage(0, 0, LT("<0> 進路『<1>』変更", Seibetu(HumanZyumin[THumanIndex], ZyuminName[HumanZyumin[THumanIndex]]) + "\t" + DreamName[TDreamIndex]));
     }
     HumanDream[THumanIndex] = (sbyte)TDreamIndex;
-    HumanZenkaiDreamDay[THumanIndex] = (sbyte)0;
+    HumanZenkaiDreamDay[THumanIndex] = 0;
     if (DreamEnabled[TDreamIndex] == 1) {
-      DreamEnabled[TDreamIndex] = (sbyte)2;
+      DreamEnabled[TDreamIndex] = 2;
       AddMessage(0, 0, LT("新しい進路『<0>』発見!!", DreamName[TDreamIndex]));
       if (DreamPoint[TDreamIndex] >= 2) {
         AddEvent(13, 1, THumanIndex);
       }
       if (EventCall[22] < DreamNenpo[TDreamIndex])
 {
-        EventCall[22] = (int)DreamNenpo[TDreamIndex];
+        EventCall[22] = DreamNenpo[TDreamIndex];
       }
     }
   }

@@ -513,7 +513,7 @@ namespace form
 				}
 			}
 			if (bririlin.common.cfg.Config.PRINT)
-				Log.Info("ゲームのセーブデータの準備完了", (System.Exception)null);
+				Log.Info("ゲームのセーブデータの準備完了", null);
 		}
 		
 	
@@ -571,7 +571,7 @@ namespace form
 				// Errors are only logged, and only when PRINT is set. Fields read before the
 				// failure keep their new values, and later ones keep their old values.
 				if (bririlin.common.cfg.Config.PRINT)
-					Log.Info("エラー:GameForm_deseroalize_sys \n" + errorFunc_+ " " + e.ToString(), (System.Exception)null);
+					Log.Info("エラー:GameForm_deseroalize_sys \n" + errorFunc_+ " " + e.ToString(), null);
 			}
 		}
         

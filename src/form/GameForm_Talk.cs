@@ -391,7 +391,7 @@ namespace form
             // chosen by the mode (0x28 pixels apart) and by BodySeibetu (20 pixels apart).
             if (((TMode == 0x2c) || (TMode == 0x2d)))
             {
-                g.DrawImage(imgBill[0x12], ((float) (x + BodyFace[TMode][6])), ((float) (y + BodyFace[TMode][7])), 120, 0 + (0x28 * (TMode - 0x2c)) + (20 * BodySeibetu[TBody]), 0x17, 20);
+                g.DrawImage(imgBill[0x12], x + BodyFace[TMode][6], y + BodyFace[TMode][7], 120, 0 + (0x28 * (TMode - 0x2c)) + (20 * BodySeibetu[TBody]), 0x17, 20);
             }
             else
             {
@@ -513,11 +513,11 @@ namespace form
                     {
                         fireFrame = 0;
                     }
-                    g.DrawImage(imgFire, ((float) (x - 2)), ((float) y), (0x13 * ((KeyAnimeT / 3) % 2)), (0x1d * fireFrame), 0x13, 0x1a);
+                    g.DrawImage(imgFire, x - 2, y, (0x13 * ((KeyAnimeT / 3) % 2)), (0x1d * fireFrame), 0x13, 0x1a);
                 }
                 if (((BodyFace[TMode][12] == 0) && ((BodyFace[TMode][4] > 0) && (BodyFace[TMode][5] > 0))))
                 {
-                    g.DrawImage(imgBody[TBody], ((float) (x + BodyFace[TMode][0])), ((float) (y + BodyFace[TMode][1])), BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
+                    g.DrawImage(imgBody[TBody], x + BodyFace[TMode][0], y + BodyFace[TMode][1], BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
                 }
                 if ((((BodyFace[TMode][10] > 0) && (BodyFace[TMode][11] > 0)) && (drawFace == 1)))
                 {
@@ -527,20 +527,20 @@ namespace form
                     // TFace 0x2a + 15 gives column 1 and row 1.
                     if ((TFace < 0x15))
                     {
-                        g.DrawImage(imgFace[TFace / 0x2a], ((float) (x + BodyFace[TMode][6] + offsetX)), ((float) (y + BodyFace[TMode][7] + offsetY)), BodyFace[TMode][8] + (((TFace % 0x2a) / 7) * 0x40), BodyFace[TMode][9] + ((TFace % 0x2a) % 7) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
+                        g.DrawImage(imgFace[TFace / 0x2a], x + BodyFace[TMode][6] + offsetX, y + BodyFace[TMode][7] + offsetY, BodyFace[TMode][8] + (((TFace % 0x2a) / 7) * 0x40), BodyFace[TMode][9] + ((TFace % 0x2a) % 7) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
                     }
                     else if ((TFace < 0x2a))
                     {
-                        g.DrawImage(imgFace[(TFace - 0x15) / 0x2a], ((float) (x + BodyFace[TMode][6] + offsetX)), ((float) (y + BodyFace[TMode][7] + offsetY)), BodyFace[TMode][8] + ((((TFace - 0x15) % 0x2a) / 7) * 0x40), (BodyFace[TMode][9] + ((((TFace - 0x15) % 0x2a) % 7) * 0x10)) + 0x70, BodyFace[TMode][10], BodyFace[TMode][11]);
+                        g.DrawImage(imgFace[(TFace - 0x15) / 0x2a], x + BodyFace[TMode][6] + offsetX, y + BodyFace[TMode][7] + offsetY, BodyFace[TMode][8] + ((((TFace - 0x15) % 0x2a) / 7) * 0x40), (BodyFace[TMode][9] + ((((TFace - 0x15) % 0x2a) % 7) * 0x10)) + 0x70, BodyFace[TMode][10], BodyFace[TMode][11]);
                     }
                     else
                     {
-                        g.DrawImage(imgFace[((TFace - 0x2a) / 0x2a) + 2], ((float) (x + BodyFace[TMode][6] + offsetX)), ((float) (y + BodyFace[TMode][7] + offsetY)), BodyFace[TMode][8] + ((((TFace - 0x2a) % 0x2a) / 14) * 0x40), BodyFace[TMode][9] + (((TFace - 0x2a) % 0x2a) % 14) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
+                        g.DrawImage(imgFace[((TFace - 0x2a) / 0x2a) + 2], x + BodyFace[TMode][6] + offsetX, y + BodyFace[TMode][7] + offsetY, BodyFace[TMode][8] + ((((TFace - 0x2a) % 0x2a) / 14) * 0x40), BodyFace[TMode][9] + (((TFace - 0x2a) % 0x2a) % 14) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
                     }
                 }
                 if (((BodyFace[TMode][12] == 1) && ((BodyFace[TMode][4] > 0) && (BodyFace[TMode][5] > 0))))
                 {
-                    g.DrawImage(imgBody[TBody], ((float) (x + BodyFace[TMode][0])), ((float) (y + BodyFace[TMode][1])), BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
+                    g.DrawImage(imgBody[TBody], x + BodyFace[TMode][0], y + BodyFace[TMode][1], BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
                 }
             }
             // Debug overlay: the mode number is drawn white at four one-pixel offsets and then red
@@ -548,12 +548,12 @@ namespace form
             if ((DebugVisNumber == 1))
             {
                 g.SetColor(0xff, 0xff, 0xff);
-                g.DrawString(string.Concat(new object[] { TMode, "" }), ((float) ((x - 6) - 1)), ((float) ((y + 12) - 12)));
-                g.DrawString(string.Concat(new object[] { TMode, "" }), ((float) ((x - 6) + 1)), ((float) ((y + 12) - 12)));
-                g.DrawString(string.Concat(new object[] { TMode, "" }), ((float) (x - 6)), ((float) ((((y + 1) + 12) - 12))));
-                g.DrawString(string.Concat(new object[] { TMode, "" }), ((float) (x - 6)), ((float) ((((y - 1) + 12) - 12))));
+                g.DrawString(string.Concat(new object[] { TMode, "" }), (x - 6) - 1, (y + 12) - 12);
+                g.DrawString(string.Concat(new object[] { TMode, "" }), (x - 6) + 1, (y + 12) - 12);
+                g.DrawString(string.Concat(new object[] { TMode, "" }), x - 6, (((y + 1) + 12) - 12));
+                g.DrawString(string.Concat(new object[] { TMode, "" }), x - 6, (((y - 1) + 12) - 12));
                 g.SetColor(0xff, 30, 30);
-                g.DrawString(string.Concat(new object[] { TMode, "" }), ((float) (x - 6)), ((float) ((y + 12) - 12)));
+                g.DrawString(string.Concat(new object[] { TMode, "" }), x - 6, (y + 12) - 12);
             }
         }
 
@@ -658,26 +658,26 @@ namespace form
                 }
                 if ((((BodyFace[TMode][12] == 0) && (BodyFace[TMode][4] > 0)) && (BodyFace[TMode][5] > 0)))
                 {
-                    g2.DrawImage(imgBody[TBody], ((float) (x + BodyFace[TMode][0])), ((float) (y + BodyFace[TMode][1])), BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
+                    g2.DrawImage(imgBody[TBody], x + BodyFace[TMode][0], y + BodyFace[TMode][1], BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
                 }
                 if (((((BodyFace[TMode][10] > 0) && (BodyFace[TMode][11] > 0)) && (drawFace == 1)) && (TFace < 0x15)))
                 {
-                    g2.DrawImage(imgFace[TFace / 0x2a], ((float) (x + BodyFace[TMode][6] + offsetX)), ((float) (y + BodyFace[TMode][7] + offsetY)), BodyFace[TMode][8] + (((TFace % 0x2a) / 7) * 0x40), BodyFace[TMode][9] + ((TFace % 0x2a) % 7) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
+                    g2.DrawImage(imgFace[TFace / 0x2a], x + BodyFace[TMode][6] + offsetX, y + BodyFace[TMode][7] + offsetY, BodyFace[TMode][8] + (((TFace % 0x2a) / 7) * 0x40), BodyFace[TMode][9] + ((TFace % 0x2a) % 7) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
                 }
                 else if ((((BodyFace[TMode][10] > 0) && (BodyFace[TMode][11] > 0)) && (drawFace == 1)))
                 {
                     if ((TFace < 0x2a))
                     {
-                        g2.DrawImage(imgFace[(TFace - 0x15) / 0x2a], ((float) (x + BodyFace[TMode][6] + offsetX)), ((float) (y + BodyFace[TMode][7] + offsetY)), BodyFace[TMode][8] + ((((TFace - 0x15) % 0x2a) / 7) * 0x40), (BodyFace[TMode][9] + ((((TFace - 0x15) % 0x2a) % 7) * 0x10)) + 0x70, BodyFace[TMode][10], BodyFace[TMode][11]);
+                        g2.DrawImage(imgFace[(TFace - 0x15) / 0x2a], x + BodyFace[TMode][6] + offsetX, y + BodyFace[TMode][7] + offsetY, BodyFace[TMode][8] + ((((TFace - 0x15) % 0x2a) / 7) * 0x40), (BodyFace[TMode][9] + ((((TFace - 0x15) % 0x2a) % 7) * 0x10)) + 0x70, BodyFace[TMode][10], BodyFace[TMode][11]);
                     }
                     else
                     {
-                        g2.DrawImage(imgFace[((TFace - 0x2a) / 0x2a) + 2], ((float) (x + BodyFace[TMode][6] + offsetX)), ((float) (y + BodyFace[TMode][7] + offsetY)), BodyFace[TMode][8] + ((((TFace - 0x2a) % 0x2a) / 14) * 0x40), BodyFace[TMode][9] + (((TFace - 0x2a) % 0x2a) % 14) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
+                        g2.DrawImage(imgFace[((TFace - 0x2a) / 0x2a) + 2], x + BodyFace[TMode][6] + offsetX, y + BodyFace[TMode][7] + offsetY, BodyFace[TMode][8] + ((((TFace - 0x2a) % 0x2a) / 14) * 0x40), BodyFace[TMode][9] + (((TFace - 0x2a) % 0x2a) % 14) * 0x10, BodyFace[TMode][10], BodyFace[TMode][11]);
                     }
                 }
                 if ((((BodyFace[TMode][12] == 1) && (BodyFace[TMode][4] > 0)) && (BodyFace[TMode][5] > 0)))
                 {
-                    g2.DrawImage(imgBody[TBody], ((float) (x + BodyFace[TMode][0])), ((float) (y + BodyFace[TMode][1])), BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
+                    g2.DrawImage(imgBody[TBody], x + BodyFace[TMode][0], y + BodyFace[TMode][1], BodyFace[TMode][2], BodyFace[TMode][3], BodyFace[TMode][4], BodyFace[TMode][5]);
                 }
             }
             g2.SetRenderMode(0, 0xff, 0);

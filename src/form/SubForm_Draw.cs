@@ -312,7 +312,7 @@ namespace form {
                                     (15));
                             g.SetColor(51, 26, 89);
                             g.DrawString(LF("11,,+1"), MyFormBase.LT("\u884c\u4e8b\u6e96\u5099\u4e2d"), (bdX + 8), (bdY + 5 + 12 - (12)));
-                            GameForm.DrawHuman(g, (bdX + 5), (bdY - 27), (int)GameForm.HumanFace[GameForm.ZyugyoZikkoHuman], GameForm.HumanBody(GameForm.ZyugyoZikkoHuman), 3);
+                            GameForm.DrawHuman(g, (bdX + 5), (bdY - 27), GameForm.HumanFace[GameForm.ZyugyoZikkoHuman], GameForm.HumanBody(GameForm.ZyugyoZikkoHuman), 3);
                         }
                         // kY lifts further status boxes by 26 pixels each; it is set after the
                         // research box and not read again in this method.
@@ -446,8 +446,8 @@ namespace form {
                                                         - (2)
                                                         - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow
                                                                 * 2 + i]] + GameForm.KenPlusY[j],
-                                                (int)GameForm.KenPlusCX[j], (int)GameForm.KenPlusCY[j],
-                                                (int)GameForm.KenPlusWX[j], (int)GameForm.KenPlusWY[j]);
+                                                GameForm.KenPlusCX[j], GameForm.KenPlusCY[j],
+                                                GameForm.KenPlusWX[j], GameForm.KenPlusWY[j]);
                                     }
                                 }
                             } else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -1) {
@@ -483,15 +483,15 @@ namespace form {
                             } else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -12) {
                                 g.DrawImage(GameForm.imgSeason, (mX + 7 + (cav + 5) * (i % 2)), (mY - 24 + 49 + (cah + 4) * (i / 2)) + (48) - (2)
                                         - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]],
-                                        (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0],
-                                        (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
+                                        GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0],
+                                        GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
                                         GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]],
                                         GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
                             } else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -13) {
                                 g.DrawImage(GameForm.imgBill[13], (mX + 7 + (cav + 5) * (i % 2)), (mY - 24 + 49 + (cah + 4) * (i / 2)) + (48) - (2)
                                         - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]],
-                                        (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0],
-                                        (int)GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
+                                        GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0],
+                                        GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1],
                                         GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]],
                                         GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
                             } else {

@@ -317,8 +317,8 @@ namespace form
 					120, 70, 2);
 				
 				g.SetClip(0, 66, 240, 19);
-				GameForm.DrawHuman(g, 26, 66, 0, (int)GameForm.SeifukuKigae[0][0], 3);
-				GameForm.DrawHuman(g, 198, 66, 35, (int)GameForm.SeifukuKigae[1][0], 6);
+				GameForm.DrawHuman(g, 26, 66, 0, GameForm.SeifukuKigae[0][0], 3);
+				GameForm.DrawHuman(g, 198, 66, 35, GameForm.SeifukuKigae[1][0], 6);
 				g.ClearClip();
 
 				g.SetColor(0, 128, 0);
@@ -535,7 +535,7 @@ namespace form
 									if (GameForm.KenPlusPoint[m] == GameForm.KentikuPoint[_index])
 									{
 										g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[_index]], _x + GameForm.KenPlusX[m], _y + GameForm.KenPlusY[m],
-											(int)GameForm.KenPlusCX[m], (int)GameForm.KenPlusCY[m], (int)GameForm.KenPlusWX[m], (int)GameForm.KenPlusWY[m]);
+                                            GameForm.KenPlusCX[m], GameForm.KenPlusCY[m], GameForm.KenPlusWX[m], GameForm.KenPlusWY[m]);
 									}
 								}
 							}
@@ -549,11 +549,11 @@ namespace form
 							}
 							else if (GameForm.KentikuGraph[_index] == -12)
 							{
-								g.DrawImage(GameForm.imgSeason, 24 + 64 * n, 169 - GameForm.KentikuHY[_index], (int)GameForm.KentikuShort[_index][0], (int)GameForm.KentikuShort[_index][1], GameForm.KentikuHX[_index], GameForm.KentikuHY[_index]);
+								g.DrawImage(GameForm.imgSeason, 24 + 64 * n, 169 - GameForm.KentikuHY[_index], GameForm.KentikuShort[_index][0], GameForm.KentikuShort[_index][1], GameForm.KentikuHX[_index], GameForm.KentikuHY[_index]);
 							}
 							else if (GameForm.KentikuGraph[_index] == -13)
 							{
-								g.DrawImage(GameForm.imgBill[13], 24 + 64 * n, 169 - GameForm.KentikuHY[_index], (int)GameForm.KentikuShort[_index][0], (int)GameForm.KentikuShort[_index][1], GameForm.KentikuHX[_index], GameForm.KentikuHY[_index]);
+								g.DrawImage(GameForm.imgBill[13], 24 + 64 * n, 169 - GameForm.KentikuHY[_index], GameForm.KentikuShort[_index][0], GameForm.KentikuShort[_index][1], GameForm.KentikuHX[_index], GameForm.KentikuHY[_index]);
 							}
 
 							// The full clip is restored so the name above the cell is not cut off.
@@ -622,7 +622,7 @@ namespace form
 				// BillIndex is set again on every frame from StatusX, so anything else that reads
 				// it sees the class shown here.
 				GameForm.BillIndex = GameForm.TClassList[GameForm.StatusX];
-				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>の生徒", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex])));
+				GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>の生徒", GameForm.JClass(GameForm.BillClass[GameForm.BillIndex])));
 
 				if (GameForm.TClassListMax > 1)
 				{
@@ -697,7 +697,7 @@ namespace form
 				}
 
 				g.SetColor(60, 100, 200);
-				g.DrawString(MyFormBase.LT("<0>の平均学力", GameForm.JClass((int)GameForm.BillClass[GameForm.BillIndex])), 34, 77);
+				g.DrawString(MyFormBase.LT("<0>の平均学力", GameForm.JClass(GameForm.BillClass[GameForm.BillIndex])), 34, 77);
 
 				g.SetColor(30, 30, 30);
 				int _total = 0;
@@ -743,7 +743,7 @@ namespace form
 
 							for (int m = 0; m <= 3; m++)
 							{
-								GameForm.DrawYen(g, 115 + 16 * m, _yenY, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][m], 0, 0, 2);
+								GameForm.DrawYen(g, 115 + 16 * m, _yenY, GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][m], 0, 0, 2);
 							}
 						}
 
@@ -830,8 +830,8 @@ namespace form
 					g.DrawString(GameForm.KaiwaLine[0], 26, 183);
 					g.DrawString(GameForm.KaiwaLine[1], 26, 198);
 
-					GameForm.DrawHuman(g, 176, 182, 0, (int)GameForm.SeifukuKigae[0][GameForm.ZyugyoKigae[GameForm.List[_select]]], 6);
-					GameForm.DrawHuman(g, 196, 182, 35, (int)GameForm.SeifukuKigae[1][GameForm.ZyugyoKigae[GameForm.List[_select]]], 6);
+					GameForm.DrawHuman(g, 176, 182, 0, GameForm.SeifukuKigae[0][GameForm.ZyugyoKigae[GameForm.List[_select]]], 6);
+					GameForm.DrawHuman(g, 196, 182, 35, GameForm.SeifukuKigae[1][GameForm.ZyugyoKigae[GameForm.List[_select]]], 6);
 
 					// AddKaiwa is given the memo of the selected event.
 					GameForm.AddKaiwa(GameForm.ZyugyoMemo[GameForm.List[_select]], 0, 0, 14, 3);
@@ -862,7 +862,7 @@ namespace form
 					if (GameForm.KenPlusPoint[m] == GameForm.KentikuPoint[GameForm.KentikuIndex])
 					{
 						g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.KentikuIndex]], _bx + GameForm.KenPlusX[m], _by + GameForm.KenPlusY[m],
-							(int)GameForm.KenPlusCX[m], (int)GameForm.KenPlusCY[m], (int)GameForm.KenPlusWX[m], (int)GameForm.KenPlusWY[m]);
+                            GameForm.KenPlusCX[m], GameForm.KenPlusCY[m], GameForm.KenPlusWX[m], GameForm.KenPlusWY[m]);
 					}
 				}
 

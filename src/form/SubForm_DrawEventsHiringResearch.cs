@@ -213,14 +213,14 @@ namespace form {
                                 GameForm.AddKaiwa(
                                     LT("なんと<0>に|ノラ犬がなついています!!",
                                         GameForm.Seibetu(GameForm.HumanZyumin[GameForm.EventTargetHuman], 
-                                            GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.EventTargetHuman]])), 
+                                            GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.EventTargetHuman]])), 
                                     0, 0, 14, 3);
                             } else {
                                 GameForm.SoundPlay(1, 4);
                                 GameForm.AddKaiwa(
                                     LT("なんと<0>が|ノラ犬に噛まれました!!",
                                         GameForm.Seibetu(GameForm.HumanZyumin[GameForm.EventTargetHuman], 
-                                            GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.EventTargetHuman]])), 
+                                            GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.EventTargetHuman]])), 
                                     0, 0, 14, 3);
                             }
                         }
@@ -477,7 +477,7 @@ namespace form {
                     }
                     if (p >= 0 && p <= 3) {
                         g.SetColor(255, 30, 30);
-                        g.DrawString(LT("<0>ﾎﾟｲﾝﾄが足りません", LT(GameForm.KenkyuString[(int)p])), 120f, 198f, 2);
+                        g.DrawString(LT("<0>ﾎﾟｲﾝﾄが足りません", LT(GameForm.KenkyuString[p])), 120f, 198f, 2);
                     } else {
                         g.SetColor(30, 30, 30);
                         g.DrawString(LT("決定キーで研究をします"), 120f, 198f, 2);
@@ -543,7 +543,7 @@ namespace form {
                     GameForm.DrawFuki(g, p, q, r, false);
                     g.SetColor(60, 100, 200);
                     g.DrawString(LT("<0>を研究します",
-                        GameForm.KentikuName[(int)GameForm.KentikuIndex]), 120f, 70f, 2);
+                        GameForm.KentikuName[GameForm.KentikuIndex]), 120f, 70f, 2);
                     g.SetColor(159, 189, 255);
                     // YesNoX 0 or 1 moves the highlight between the buttons at x = 58 and x = 130,
                     // 72 px apart. The touch values 851968 and 851969 differ only in the low bit,
@@ -957,22 +957,22 @@ namespace form {
                             if (GameForm.HumanSyurui[GameForm.HumanSceneHuman[arr_[m]]] == 1) {
                                 GameForm.DrawHuman(g, 
                                     p, q, 
-                                    GameForm.HumanSceneFaceG[(int)arr_[m]], 
-                                    GameForm.HumanBody(GameForm.HumanSceneHuman[(int)arr_[m]]),
-                                    GameForm.HumanSceneAnime[(int)arr_[m]]);
+                                    GameForm.HumanSceneFaceG[arr_[m]], 
+                                    GameForm.HumanBody(GameForm.HumanSceneHuman[arr_[m]]),
+                                    GameForm.HumanSceneAnime[arr_[m]]);
                             } else {
                                 GameForm.DrawHuman(g, 
                                     p, q, 
-                                    GameForm.HumanSceneFaceG[(int)arr_[m]], 
-                                    GameForm.HumanBody(GameForm.HumanSceneHuman[(int)arr_[m]]),
-                                    GameForm.HumanSceneAnime[(int)arr_[m]], (int)GameForm.HumanFireNow[GameForm.HumanSceneHuman[(int)arr_[m]]]);
+                                    GameForm.HumanSceneFaceG[arr_[m]], 
+                                    GameForm.HumanBody(GameForm.HumanSceneHuman[arr_[m]]),
+                                    GameForm.HumanSceneAnime[arr_[m]], GameForm.HumanFireNow[GameForm.HumanSceneHuman[arr_[m]]]);
                             }
                         } else {
                             GameForm.DrawHuman(g, 
                                 p, q, 
-                                GameForm.HumanSceneFaceG[(int)arr_[m]], 
-                                GameForm.HumanSceneBodyG[(int)arr_[m]],
-                                GameForm.HumanSceneAnime[(int)arr_[m]]);
+                                GameForm.HumanSceneFaceG[arr_[m]], 
+                                GameForm.HumanSceneBodyG[arr_[m]],
+                                GameForm.HumanSceneAnime[arr_[m]]);
                         }
                     }
                 }
@@ -987,22 +987,22 @@ namespace form {
                             if (GameForm.HumanSyurui[GameForm.HumanSceneHuman[arr_[m]]] == 1) {
                                 GameForm.DrawHuman(g, 
                                     p, q, 
-                                    GameForm.HumanSceneFaceG[(int)arr_[m]], 
-                                    GameForm.HumanBody(GameForm.HumanSceneHuman[(int)arr_[m]]),
-                                    GameForm.HumanSceneAnime[(int)arr_[m]]);
+                                    GameForm.HumanSceneFaceG[arr_[m]], 
+                                    GameForm.HumanBody(GameForm.HumanSceneHuman[arr_[m]]),
+                                    GameForm.HumanSceneAnime[arr_[m]]);
                             } else {
                                 GameForm.DrawHuman(g, 
                                     p, q, 
-                                    GameForm.HumanSceneFaceG[(int)arr_[m]], 
-                                    GameForm.HumanBody(GameForm.HumanSceneHuman[(int)arr_[m]]),
-                                    GameForm.HumanSceneAnime[(int)arr_[m]], (int)GameForm.HumanFireNow[GameForm.HumanSceneHuman[(int)arr_[m]]]);
+                                    GameForm.HumanSceneFaceG[arr_[m]], 
+                                    GameForm.HumanBody(GameForm.HumanSceneHuman[arr_[m]]),
+                                    GameForm.HumanSceneAnime[arr_[m]], GameForm.HumanFireNow[GameForm.HumanSceneHuman[arr_[m]]]);
                             }
                         } else {
                             GameForm.DrawHuman(g, 
                                 p, q, 
-                                GameForm.HumanSceneFaceG[(int)arr_[m]], 
-                                GameForm.HumanSceneBodyG[(int)arr_[m]],
-                                GameForm.HumanSceneAnime[(int)arr_[m]]);
+                                GameForm.HumanSceneFaceG[arr_[m]], 
+                                GameForm.HumanSceneBodyG[arr_[m]],
+                                GameForm.HumanSceneAnime[arr_[m]]);
                         }
                     }
                 }
@@ -1094,7 +1094,7 @@ namespace form {
                         // bubble with an icon and an optional signed number.
                         if(GameForm.HumanSceneFukiMode[arr_[m]] == 0){
                             GameForm.DrawFuki(g, p + 8, q - 24, 
-                                GameForm.HumanSceneFukiIndex[(int)arr_[m]], false);
+                                GameForm.HumanSceneFukiIndex[arr_[m]], false);
                         } else if(GameForm.HumanSceneFukiMode[arr_[m]] == 2){
                             u = 30;
                             p += 8; q -= 24;
@@ -1121,7 +1121,7 @@ namespace form {
                                 GameForm.DrawYen(g, p + 15 + 9 - v / 2, q + 4, GameForm.HumanSceneFukiPlus[arr_[m]], 0, 0);
                             }
                             g.DrawImage(GameForm.imgDataIcon, p - v / 2 - 2, q, 
-                                0 + 16 * GameForm.HumanSceneFukiIndex[(int)arr_[m]], 16, 16, 16);
+                                0 + 16 * GameForm.HumanSceneFukiIndex[arr_[m]], 16, 16, 16);
                         }
                     }
                 }
@@ -1137,15 +1137,15 @@ namespace form {
                     } else if (GameForm.SceneStringMode == 3) {
                         if (GameForm.HumanIndex >= 0) {
                             g.SetColor(60, 100, 200);
-                            g.DrawString(GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]])
+                            g.DrawString(GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])
                                 + string.Empty, 120f, 168f, 2);
-                            if (GameForm.DreamTempOB[(int)GameForm.HumanDream[GameForm.HumanIndex]] == 0) {
+                            if (GameForm.DreamTempOB[GameForm.HumanDream[GameForm.HumanIndex]] == 0) {
                                 g.SetColor(255, 30, 30);
                                 g.DrawString(LT("初"), 65f, 184f, 4);
                             }
                             g.SetColor(30, 30, 30);
-                            g.DrawString(GameForm.DreamName[(int)GameForm.HumanDream[GameForm.HumanIndex]] + string.Empty, 66f, 184f);
-                            g.DrawString(YEN("万", GameForm.DreamNenpo[(int)GameForm.HumanDream[GameForm.HumanIndex]]), 174f, 184f, 4);
+                            g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]] + string.Empty, 66f, 184f);
+                            g.DrawString(YEN("万", GameForm.DreamNenpo[GameForm.HumanDream[GameForm.HumanIndex]]), 174f, 184f, 4);
                         }
                     } else if (GameForm.SceneStringMode == 4) {
                         if (GameForm.HumanIndex >= 0) {
@@ -1196,21 +1196,21 @@ namespace form {
                     } else if (GameForm.SceneStringMode == 1) {
                         g.SetColor(220, 240, 255);
                         g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex])
-                            + " " + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]), 120, 177, 2);
+                            + " " + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]), 120, 177, 2);
                         g.SetColor(30, 70, 170);
                         g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex])
-                            + " " + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]), 120, 176, 2);
+                            + " " + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]), 120, 176, 2);
                     } else if (GameForm.SceneStringMode == 2) {
                         g.SetColor(220, 240, 255);
                         g.DrawString(LT("<0> <1>\n卒業後     <2>", 
                             GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex])
-                                + "\t" + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]])
-                                + "\t" + GameForm.DreamName[(int)GameForm.HumanDream[GameForm.HumanIndex]]), 120, 171, 2);
+                                + "\t" + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])
+                                + "\t" + GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]]), 120, 171, 2);
                         g.SetColor(30, 70, 170);
                         g.DrawString(LT("<0> <1>\n卒業後     <2>", 
                             GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex])
-                                + "\t" + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]])
-                                + "\t" + GameForm.DreamName[(int)GameForm.HumanDream[GameForm.HumanIndex]]), 120, 170, 2);
+                                + "\t" + GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])
+                                + "\t" + GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]]), 120, 170, 2);
                     }
                 }
                 // Per-category research gains bounce: ZyugyoUpTime indexes a 0..5..0 height table,
@@ -1278,7 +1278,7 @@ namespace form {
                                                     + 16 * n, GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + c]], m), 0, -1, 1);
                                         } else {
                                             int ss_ = 1;
-                                            ss_ = (int)GameForm.HumanSceneUpTime[1 + c][m] * 2;
+                                            ss_ = GameForm.HumanSceneUpTime[1 + c][m] * 2;
                                             if (ss_ > 12) ss_ = 12;
                                             g.SetClip(0f, q + 2 + 16 * n + 12 - ss_, 240f, (ss_));
                                             if(GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + c]][m] != 0){
@@ -1330,7 +1330,7 @@ namespace form {
                             if(n > 0){
                                 i2 /= n;
                             } else i2 = 0;
-                            c = (int)(i2 - GameForm.ZyugyoZenkaiKamoku);
+                            c = i2 - GameForm.ZyugyoZenkaiKamoku;
 
                             g.SetClip(0f, 209 - i3, 240f, i3);
                             if (c == 0) {
@@ -1445,8 +1445,8 @@ namespace form {
                             TouchOption.Create().Margin(20,20,0,0));
                         // The face is clipped to 16x18, so only the head shows in the row.
                         g.SetClip(27f, 94 + 16 * m - 13 + 12 - 4, 16f, 18f);
-                        GameForm.DrawHuman(g, 27, 94 + 16 * m - 13 + 12 - 4, 
-                            (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + m]],
+                        GameForm.DrawHuman(g, 27, 94 + 16 * m - 13 + 12 - 4,
+                            GameForm.HumanFace[GameForm.List[GameForm.FormY + m]],
                             GameForm.HumanBody(GameForm.List[GameForm.FormY + m]), 3);
                         g.ClearClip();
                         //名前とか…

@@ -352,7 +352,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 
 						g.DrawImage(GameForm.imgYorokobi,25,161,155,62,14,28);
 
-						GameForm.DrawHuman(g,195,160,0,(int)GameForm.SeifukuKigae[0][0],6);
+						GameForm.DrawHuman(g,195,160,0, GameForm.SeifukuKigae[0][0], 6);
 
 						if(dd==0){
 							// At level 5 or above only the max-level message is shown, so the
@@ -612,10 +612,10 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable {
 				
 				GameForm.DrawHuman(g,		
 					56-ii/2+6,122+ii/4,
-					(int)GameForm.HumanFace[GameForm.HumanIndex],
+                    GameForm.HumanFace[GameForm.HumanIndex],
 					GameForm.HumanBody(GameForm.HumanIndex),
 					6+GameForm.WalkAnime[GameForm.KeyAnimeT/6%4],
-					(int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+                    GameForm.HumanFireNow[GameForm.HumanIndex]);
 				
 				
 				// Cursor rows 0 to 4 highlight a subject's value cell; any higher row highlights

@@ -85,7 +85,7 @@ namespace form
 						// Centres the sprite horizontally on x 120 and rests its bottom on y 157,
 						// then applies the per-facility ZX/ZY nudge and the shape offset. For
 						// example, width 40 and ZX 0 with Katati 1 gives x = 120 - 20 + 15 = 115.
-						g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset), (float)(157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]]), 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+						g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset, 157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]], 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 						int plus = 0;
 						// Overlays every KenPlus part whose point matches this facility's point.
 						// Each part is cut from the same sheet at (CX, CY, WX, WY) and placed
@@ -95,7 +95,7 @@ namespace form
 						{
 							if (GameForm.KenPlusPoint[plus] == GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]])
 							{
-								g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus]), (float)(157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus]), (int)GameForm.KenPlusCX[plus], (int)GameForm.KenPlusCY[plus], (int)GameForm.KenPlusWX[plus], (int)GameForm.KenPlusWY[plus]);
+								g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus], 157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus], GameForm.KenPlusCX[plus], GameForm.KenPlusCY[plus], GameForm.KenPlusWX[plus], GameForm.KenPlusWY[plus]);
 							}
 							plus += 1;
 						}
@@ -105,11 +105,11 @@ namespace form
 					}
 					else if (GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]] == -12)
 					{
-						g.DrawImage(GameForm.imgSeason, (float)(120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]]), (float)(144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]), (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+						g.DrawImage(GameForm.imgSeason, 120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]], 144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 					}
 					else if (GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]] == -13)
 					{
-						g.DrawImage(GameForm.imgBill[13], (float)(120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]]), (float)(144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]), (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+						g.DrawImage(GameForm.imgBill[13], 120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]], 144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 					}
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.LT("近くを通る人にリラックス"), 120.00F, 158.00F, 2);
@@ -158,13 +158,13 @@ namespace form
 					{
 						offset = -15;
 					}
-					g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset), (float)(157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]]), 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+					g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset, 157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]], 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 					int plus = 0;
 					while (plus < GameForm.KenPlusMax)
 					{
 						if (GameForm.KenPlusPoint[plus] == GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]])
 						{
-							g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus]), (float)(157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus]), (int)GameForm.KenPlusCX[plus], (int)GameForm.KenPlusCY[plus], (int)GameForm.KenPlusWX[plus], (int)GameForm.KenPlusWY[plus]);
+							g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 120 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus], 157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus], GameForm.KenPlusCX[plus], GameForm.KenPlusCY[plus], GameForm.KenPlusWX[plus], GameForm.KenPlusWY[plus]);
 						}
 						plus += 1;
 					}
@@ -205,13 +205,13 @@ namespace form
 					{
 						offset = -15;
 					}
-					g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset), (float)(187 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]]), 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+					g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset, 187 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]], 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 					int plus = 0;
 					while (plus < GameForm.KenPlusMax)
 					{
 						if (GameForm.KenPlusPoint[plus] == GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]])
 						{
-							g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus]), (float)(187 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus]), (int)GameForm.KenPlusCX[plus], (int)GameForm.KenPlusCY[plus], (int)GameForm.KenPlusWX[plus], (int)GameForm.KenPlusWY[plus]);
+							g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus], 187 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus], GameForm.KenPlusCX[plus], GameForm.KenPlusCY[plus], GameForm.KenPlusWX[plus], GameForm.KenPlusWY[plus]);
 						}
 						plus += 1;
 					}
@@ -222,7 +222,7 @@ namespace form
 					g.FillRect(112.00F, 90 + 19 * (1 + GameForm.StatusY) - 12 - 1, 100.00F, 14.00F);
 					// KeyAnimeT / 6 % 3 makes the cursor arrow sway 0..2 px, advancing one step
 					// every six ticks.
-					g.DrawImage(GameForm.imgMain, (float)(208 + GameForm.KeyAnimeT / 6 % 3), (float)(90 + 19 * (1 + GameForm.StatusY) - 11), 66, 0, 16, 10);
+					g.DrawImage(GameForm.imgMain, 208 + GameForm.KeyAnimeT / 6 % 3, 90 + 19 * (1 + GameForm.StatusY) - 11, 66, 0, 16, 10);
 					int member = 0;
 					// Draws only BillInMax slots. A negative BillHuman entry is an empty slot and
 					// is drawn grey.
@@ -235,15 +235,15 @@ namespace form
 							// occupied member.
 							GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][member];
 							g.SetClip(117.00F, 90 + 19 * (1 + member) - 12 - 5, 16.00F, 18.00F);
-							GameForm.DrawHuman(g, 117, 90 + 19 * (1 + member) - 12 - 5, (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3, (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+							GameForm.DrawHuman(g, 117, 90 + 19 * (1 + member) - 12 - 5, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3, GameForm.HumanFireNow[GameForm.HumanIndex]);
 							g.ClearClip();
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 136.00F, (float)(90 + 19 * (1 + member) - 12));
+							g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], 136.00F, 90 + 19 * (1 + member) - 12);
 						}
 						else
 						{
 							g.SetColor(96, 96, 96);
-							g.DrawString(MyFormBase.LT("空き"), 140.00F, (float)(90 + 19 * (1 + member) - 12));
+							g.DrawString(MyFormBase.LT("空き"), 140.00F, 90 + 19 * (1 + member) - 12);
 						}
 						member += 1;
 					}
@@ -308,13 +308,13 @@ namespace form
 							{
 								offset = -15;
 							}
-							g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset), (float)(157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]]), 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+							g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset, 157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]], 0, 0, GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 							int plus = 0;
 							while (plus < GameForm.KenPlusMax)
 							{
 								if (GameForm.KenPlusPoint[plus] == GameForm.KentikuPoint[GameForm.BillKentiku[GameForm.BillIndex]])
 								{
-									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], (float)(64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus]), (float)(157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus]), (int)GameForm.KenPlusCX[plus], (int)GameForm.KenPlusCY[plus], (int)GameForm.KenPlusWX[plus], (int)GameForm.KenPlusWY[plus]);
+									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]]], 64 - GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]] / 2 + GameForm.KentikuZX[GameForm.BillKentiku[GameForm.BillIndex]] + offset + GameForm.KenPlusX[plus], 157 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KentikuZY[GameForm.BillKentiku[GameForm.BillIndex]] + GameForm.KenPlusY[plus], GameForm.KenPlusCX[plus], GameForm.KenPlusCY[plus], GameForm.KenPlusWX[plus], GameForm.KenPlusWY[plus]);
 								}
 								plus += 1;
 							}
@@ -322,11 +322,11 @@ namespace form
 						}
 						else if (GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]] == -12)
 						{
-							g.DrawImage(GameForm.imgSeason, 30.00F, (float)(144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]), (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+							g.DrawImage(GameForm.imgSeason, 30.00F, 144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 						}
 						else if (GameForm.KentikuGraph[GameForm.BillKentiku[GameForm.BillIndex]] == -13)
 						{
-							g.DrawImage(GameForm.imgBill[13], 30.00F, (float)(144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]), (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], (int)GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
+							g.DrawImage(GameForm.imgBill[13], 30.00F, 144 - GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][0], GameForm.KentikuShort[GameForm.BillKentiku[GameForm.BillIndex]][1], GameForm.KentikuHX[GameForm.BillKentiku[GameForm.BillIndex]], GameForm.KentikuHY[GameForm.BillKentiku[GameForm.BillIndex]]);
 						}
 						if (GameForm.KentikuSeichoMax[GameForm.BillKentiku[GameForm.BillIndex]][0] >= 1)
 						{
@@ -408,7 +408,7 @@ namespace form
 										// PlantGraph picks a tile from a 15-column grid that
 										// starts at y 37 on imgBill[13]. For example, graph 17
 										// gives column 2, row 1.
-										g.DrawImage(GameForm.imgBill[13], (float)(105 + 22 * slot + 1), 169.00F, 16 * (GameForm.PlantGraph[plant] % 15), 37 + 16 * (GameForm.PlantGraph[plant] / 15), 16, 16);
+										g.DrawImage(GameForm.imgBill[13], 105 + 22 * slot + 1, 169.00F, 16 * (GameForm.PlantGraph[plant] % 15), 37 + 16 * (GameForm.PlantGraph[plant] / 15), 16, 16);
 									}
 									slot += 1;
 								}
@@ -441,7 +441,7 @@ namespace form
 							int kind = 0;
 							while (kind < 3)
 							{
-								g.DrawImage(GameForm.imgDataIcon, (float)(44 + 21 * kind), 158.00F, 0 + 16 * kind, 16, 16, 16);
+								g.DrawImage(GameForm.imgDataIcon, 44 + 21 * kind, 158.00F, 0 + 16 * kind, 16, 16, 16);
 								if (GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind) != 0)
 								{
 									// Values at or above 10 and values below it use
@@ -461,7 +461,7 @@ namespace form
 							kind = 0;
 							while (kind < 4)
 							{
-								g.DrawImage(GameForm.imgDataIcon, (float)(114 + 19 * kind), 158.00F, 0 + 16 * kind, 0, 16, 16);
+								g.DrawImage(GameForm.imgDataIcon, 114 + 19 * kind, 158.00F, 0 + 16 * kind, 0, 16, 16);
 								int power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, kind));
 								// The sign of the personality power picks the sprite (y 66 for
 								// positive, y 76 for negative), and the magnitude sets how many
@@ -474,11 +474,11 @@ namespace form
 									{
 										if (bar > 0)
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 66, 8, 8);
+											g.DrawImage(GameForm.imgMain, 114 + 19 * kind + 10, 180 - bar * 7, 223, 66, 8, 8);
 										}
 										else
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 66, 8, 9);
+											g.DrawImage(GameForm.imgMain, 114 + 19 * kind + 10, 180 - bar * 7, 223, 66, 8, 9);
 										}
 										bar += 1;
 									}
@@ -490,11 +490,11 @@ namespace form
 									{
 										if (bar > 0)
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 76, 8, 8);
+											g.DrawImage(GameForm.imgMain, 114 + 19 * kind + 10, 180 - bar * 7, 223, 76, 8, 8);
 										}
 										else
 										{
-											g.DrawImage(GameForm.imgMain, (float)(114 + 19 * kind + 10), (float)(180 - bar * 7), 223, 76, 8, 9);
+											g.DrawImage(GameForm.imgMain, 114 + 19 * kind + 10, 180 - bar * 7, 223, 76, 8, 9);
 										}
 										bar += 1;
 									}
@@ -502,7 +502,7 @@ namespace form
 								kind += 1;
 							}
 							g.DrawImage(GameForm.imgYorokobi, 25.00F, 161.00F, 155, 62, 14, 28);
-							GameForm.DrawHuman(g, 193, 160, 0, (int)GameForm.SeifukuKigae[0][0], 6);
+							GameForm.DrawHuman(g, 193, 160, 0, GameForm.SeifukuKigae[0][0], 6);
 							if (localValue == 0)
 							{
 								// Level 5 is treated as the cap. Below it, the remaining count
@@ -540,7 +540,7 @@ namespace form
 							{
 								if (GameForm.PlantEnabled[plant] >= 2)
 								{
-									g.DrawImage(GameForm.imgBill[13], (float)(32 + 96 * (plant / 5)), (float)(94 + 19 * (plant % 5)), 16 * (GameForm.PlantGraph[plant] % 15), 37 + 16 * (GameForm.PlantGraph[plant] / 15), 16, 16);
+									g.DrawImage(GameForm.imgBill[13], 32 + 96 * (plant / 5), 94 + 19 * (plant % 5), 16 * (GameForm.PlantGraph[plant] % 15), 37 + 16 * (GameForm.PlantGraph[plant] / 15), 16, 16);
 									GameForm.DrawYen(g, 32 + 96 * (plant / 5) + 74, 94 + 19 * (plant % 5) + 4, GameForm.PlantNedan[plant], 1, 1);
 								}
 								plant += 1;
@@ -582,7 +582,7 @@ namespace form
 							{
 								if (GameForm.BillPlantKakoIndex[GameForm.BillIndex][slot] >= 0)
 								{
-									g.DrawImage(GameForm.imgBill[13], 32.00F, (float)(94 + 19 * slot + 1 - 2 + 1), 16 * (graph % 15), 37 + 16 * (graph / 15), 16, 16);
+									g.DrawImage(GameForm.imgBill[13], 32.00F, 94 + 19 * slot + 1 - 2 + 1, 16 * (graph % 15), 37 + 16 * (graph / 15), 16, 16);
 									GameForm.DrawYen(g, 116, 94 + 19 * slot + 1 + 4, GameForm.BillPlantKakoNedan[GameForm.BillIndex][slot], 1, 1);
 								}
 								slot += 1;
@@ -597,8 +597,8 @@ namespace form
 							g.DrawString(MyFormBase.LT("歴代最高額"), 170.00F, 140.00F, 2);
 							int humanX = 126;
 							int humanY = 155;
-							GameForm.DrawHuman(g, humanX, humanY, 0, (int)GameForm.SeifukuKigae[0][0], 15);
-							g.DrawImage(GameForm.imgBill[13], (float)(humanX + 9), (float)(humanY + 6), 16 * (graph % 15), 37 + 16 * (graph / 15), 16, 16);
+							GameForm.DrawHuman(g, humanX, humanY, 0, GameForm.SeifukuKigae[0][0], 15);
+							g.DrawImage(GameForm.imgBill[13], humanX + 9, humanY + 6, 16 * (graph % 15), 37 + 16 * (graph / 15), 16, 16);
 							GameForm.DrawYen(g, 208, 167, GameForm.BillPlantMost[GameForm.BillIndex], 1, 1);
 						}
 					}
@@ -615,7 +615,7 @@ namespace form
 							// - 1) * 6 + 5. Rows past SenmonListMax are left blank.
 							if ((GameForm.FormY - 1) * 6 + row < GameForm.SenmonListMax)
 							{
-								g.DrawString(GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row]] + string.Empty, 28.00F, (float)(106 + 16 * row - 12));
+								g.DrawString(GameForm.SenmonName[GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row]] + string.Empty, 28.00F, 106 + 16 * row - 12);
 								int senmon = GameForm.SenmonList[(GameForm.FormY - 1) * 6 + row];
 								int iconX = 0;
 								int kind = 0;
@@ -626,7 +626,7 @@ namespace form
 								{
 									if (GameForm.SenmonUpKenkyu[senmon][kind] != 0)
 									{
-										g.DrawImage(GameForm.imgDataIcon, (float)(102 + iconX), (float)(106 + 16 * row - 15), 16 * kind, 16, 16, 16);
+										g.DrawImage(GameForm.imgDataIcon, 102 + iconX, 106 + 16 * row - 15, 16 * kind, 16, 16, 16);
 										GameForm.DrawYen(g, 129 + iconX, 106 + 16 * row + 6 - 15, GameForm.SenmonUpKenkyu[senmon][kind], 2, 1);
 										iconX += 30;
 									}
@@ -638,7 +638,7 @@ namespace form
 									int power = GameForm.CallSeikakuPower(GameForm.SenmonUpSeikaku[senmon][kind]);
 									if (power != 0)
 									{
-										g.DrawImage(GameForm.imgDataIcon, (float)(102 + iconX), (float)(106 + 16 * row - 15), 16 * kind, 0, 16, 16);
+										g.DrawImage(GameForm.imgDataIcon, 102 + iconX, 106 + 16 * row - 15, 16 * kind, 0, 16, 16);
 										if (power >= 0)
 										{
 											int bar = 0;
@@ -646,11 +646,11 @@ namespace form
 											{
 												if (kind > 0)
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 66, 8, 8);
+													g.DrawImage(GameForm.imgMain, 102 + iconX + 10, 106 + 16 * row + 8 - bar * 7 - 15, 223, 66, 8, 8);
 												}
 												else
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 66, 8, 9);
+													g.DrawImage(GameForm.imgMain, 102 + iconX + 10, 106 + 16 * row + 8 - bar * 7 - 15, 223, 66, 8, 9);
 												}
 												bar += 1;
 											}
@@ -662,11 +662,11 @@ namespace form
 											{
 												if (kind > 0)
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 76, 8, 8);
+													g.DrawImage(GameForm.imgMain, 102 + iconX + 10, 106 + 16 * row + 8 - bar * 7 - 15, 223, 76, 8, 8);
 												}
 												else
 												{
-													g.DrawImage(GameForm.imgMain, (float)(102 + iconX + 10), (float)(106 + 16 * row + 8 - bar * 7 - 15), 223, 76, 8, 9);
+													g.DrawImage(GameForm.imgMain, 102 + iconX + 10, 106 + 16 * row + 8 - bar * 7 - 15, 223, 76, 8, 9);
 												}
 												bar += 1;
 											}
@@ -870,7 +870,7 @@ namespace form
 						if (GameForm.FormPageNow == 0)
 						{
 							g.SetClip(27.00F, 94 + 16 * row - 13 + 12 - 4, 16.00F, 18.00F);
-							GameForm.DrawHuman(g, 27, 89 + 16 * row, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + row]]);
+							GameForm.DrawHuman(g, 27, 89 + 16 * row, GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3, GameForm.HumanFireNow[GameForm.List[GameForm.FormY + row]]);
 							g.ClearClip();
 							if (GameForm.FormX == 0)
 							{
@@ -882,8 +882,8 @@ namespace form
 								{
 									g.SetColor(30, 30, 30);
 								}
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 48.00F, (float)(106 + 16 * row - 12));
-								g.DrawImage(GameForm.imgMain, 124.00F, (float)(106 + 16 * row - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + row]] / 10), 18, 11);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 48.00F, 106 + 16 * row - 12);
+								g.DrawImage(GameForm.imgMain, 124.00F, 106 + 16 * row - 12 + 1, 43, 157 + 11 * (GameForm.HumanClass[GameForm.List[GameForm.FormY + row]] / 10), 18, 11);
 								int score = 0;
 								int kamoku = 0;
 								while (kamoku < 5)
@@ -901,18 +901,18 @@ namespace form
 								{
 									GameForm.DrawYen(g, 178, 106 + 16 * row - 10, score, 0, 1, 1);
 								}
-								g.DrawString(MyFormBase.LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + row]]), 212.00F, (float)(106 + 16 * row - 12), 4);
+								g.DrawString(MyFormBase.LT("<0>人", GameForm.HumanFriendMax[GameForm.List[GameForm.FormY + row]]), 212.00F, 106 + 16 * row - 12, 4);
 							}
 							else if (GameForm.FormX == 1)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] + string.Empty, 48.00F, (float)(106 + 16 * row - 12));
+								g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] + string.Empty, 48.00F, 106 + 16 * row - 12);
 								// A non-zero HumanGokakuDream means the path is already fixed. The
 								// rate bar and graduate count are then skipped for that row.
 								if (GameForm.HumanGokakuDream[GameForm.List[GameForm.FormY + row]] != 0)
 								{
 									g.SetColor(30, 30, 255);
-									g.DrawString(MyFormBase.LT("確定済"), 144.00F, (float)(106 + 16 * row - 12), 2);
+									g.DrawString(MyFormBase.LT("確定済"), 144.00F, 106 + 16 * row - 12, 2);
 								}
 								else
 								{
@@ -920,18 +920,18 @@ namespace form
 									// is drawn instead of a bar.
 									if (GameForm.DreamPoint[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]] == 0)
 									{
-										g.DrawString(MyFormBase.LT("--") + " ", 162.00F, (float)(106 + 16 * row - 12), 4);
+										g.DrawString(MyFormBase.LT("--") + " ", 162.00F, 106 + 16 * row - 12, 4);
 									}
 									else
 									{
 										int per = GameForm.CallHuamnDreamPer(GameForm.List[GameForm.FormY + row], GameForm.HumanDream[GameForm.List[GameForm.FormY + row]], 0);
-										g.DrawImage(GameForm.imgMain, 114.00F, (float)(106 + 16 * row - 8), 0, 115, 33, 5);
-										g.DrawImage(GameForm.imgMain, 147.00F, (float)(106 + 16 * row - 8), 0, 115, 1, 5);
+										g.DrawImage(GameForm.imgMain, 114.00F, 106 + 16 * row - 8, 0, 115, 33, 5);
+										g.DrawImage(GameForm.imgMain, 147.00F, 106 + 16 * row - 8, 0, 115, 1, 5);
 										// Scales the percentage to a 33 px bar: 60% gives 19 px.
 										// The number is then styled high at 80 and above, low
 										// below 30 (passed as a negative value with style 3), and
 										// normal otherwise.
-										g.DrawImage(GameForm.imgMain, 114.00F, (float)(106 + 16 * row - 8), 0, 120, per * 33 / 100, 5);
+										g.DrawImage(GameForm.imgMain, 114.00F, 106 + 16 * row - 8, 0, 120, per * 33 / 100, 5);
 										if (per >= 80)
 										{
 											GameForm.DrawYen(g, 174, 106 + 16 * row - 3 - 8, per, 0, 1, 0);
@@ -945,7 +945,7 @@ namespace form
 											GameForm.DrawYen(g, 174, 106 + 16 * row - 3 - 8, per, 0, 1, 1);
 										}
 									}
-									g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + 16 * row - 12), 4);
+									g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.HumanDream[GameForm.List[GameForm.FormY + row]]]), 212.00F, 106 + 16 * row - 12, 4);
 								}
 							}
 						}
@@ -964,7 +964,7 @@ namespace form
 							if (GameForm.FormPageNow == 3)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + 16 * row - 12));
+								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + row]], 28.00F, 106 + 16 * row - 12);
 								int total = 0;
 								int item = 0;
 								while (item < GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]])
@@ -972,29 +972,29 @@ namespace form
 									total += GameForm.KentikuIzihi[GameForm.List[GameForm.FormY + row]];
 									item += 1;
 								}
-								g.DrawString(MyFormBase.YEN(total), 212.00F, (float)(106 + 16 * row - 12), 4);
-								g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]]), 134.00F, (float)(106 + 16 * row - 12), 4);
+								g.DrawString(MyFormBase.YEN(total), 212.00F, 106 + 16 * row - 12, 4);
+								g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + row]]]), 134.00F, 106 + 16 * row - 12, 4);
 							}
 							else if (GameForm.FormPageNow == 4)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + row]], 28.00F, (float)(106 + 16 * row - 12));
+								g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + row]], 28.00F, 106 + 16 * row - 12);
 								if (localValue2 == 1)
 								{
 									g.SetColor(30, 30, 30);
-									g.DrawString(MyFormBase.LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + row]]), 208.00F, (float)(106 + 16 * row - 12), 4);
+									g.DrawString(MyFormBase.LT("<0>人", GameForm.BillRaikyaku[GameForm.List[GameForm.FormY + row]]), 208.00F, 106 + 16 * row - 12, 4);
 								}
 							}
 							else if (GameForm.FormPageNow == 5)
 							{
 								g.SetClip(27.00F, 94 + 16 * row - 13 + 12 - 2, 16.00F, 16.00F);
-								GameForm.DrawHuman(g, 27, 94 + 16 * row - 13 + 12 - 2, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3);
+								GameForm.DrawHuman(g, 27, 94 + 16 * row - 13 + 12 - 2, GameForm.HumanFace[GameForm.List[GameForm.FormY + row]], GameForm.HumanBody(GameForm.List[GameForm.FormY + row]), 3);
 								g.ClearClip();
-								g.DrawImage(GameForm.imgMain, 120.00F, (float)(94 + 16 * row - 10 + 12), 73, 84, 12, 10);
-								GameForm.DrawYen(g, 134, 94 + 16 * row - 10 + 12, (int)GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]][0], 0, 0, 0);
+								g.DrawImage(GameForm.imgMain, 120.00F, 94 + 16 * row - 10 + 12, 73, 84, 12, 10);
+								GameForm.DrawYen(g, 134, 94 + 16 * row - 10 + 12, GameForm.ZyuminSeikakuLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]][0], 0, 0, 0);
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 47.00F, (float)(106 + 16 * row - 12));
-								g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]]), 212.00F, (float)(106 + 16 * row - 12), 4);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]], 47.00F, 106 + 16 * row - 12);
+								g.DrawString(MyFormBase.YEN(GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + row]]]), 212.00F, 106 + 16 * row - 12, 4);
 							}
 						}
 					}

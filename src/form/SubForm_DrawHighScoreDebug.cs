@@ -192,13 +192,13 @@ namespace form
 				g.SetColor(175, 175, 255);
 				// The highlight and its arrows follow DebugStatusY in 14 px steps, matching the
 				// spacing of the face, body and direction rows.
-				g.FillRect((float)(HSPTemp49 - 2f), (float)(baseY + GameForm.DebugStatusY * 14), 40f, 14f);
-				g.DrawImage(GameForm.imgMain, (float)((short)(HSPTemp49 - 4 - 4 - GameForm.KeyAnimeT / 4 % 3)), (float)((short)(baseY + 2 + GameForm.DebugStatusY * 14)), 20, 0, 4, 8);
-				g.DrawImage(GameForm.imgMain, (float)((short)(HSPTemp49 + 36 + 4 + GameForm.KeyAnimeT / 4 % 3)), (float)((short)(baseY + 2 + GameForm.DebugStatusY * 14)), 16, 0, 4, 8);
+				g.FillRect((float)(HSPTemp49 - 2f), baseY + GameForm.DebugStatusY * 14, 40f, 14f);
+				g.DrawImage(GameForm.imgMain, (short)(HSPTemp49 - 4 - 4 - GameForm.KeyAnimeT / 4 % 3), (short)(baseY + 2 + GameForm.DebugStatusY * 14), 20, 0, 4, 8);
+				g.DrawImage(GameForm.imgMain, (short)(HSPTemp49 + 36 + 4 + GameForm.KeyAnimeT / 4 % 3), (short)(baseY + 2 + GameForm.DebugStatusY * 14), 16, 0, 4, 8);
 				g.SetColor(0, 0, 0);
-				g.DrawString(LT("顔 <0>", (long)GameForm.DebugFaceIndex), (float)((short)HSPTemp49), (float)((short)(baseY + 14 - 14)));
-				g.DrawString(LT("体 <0>", (long)GameForm.DebugBodyIndex), (float)((short)HSPTemp49), (float)((short)(baseY + 14 + 14 - 14)));
-				g.DrawString(LT("向き <0>", (long)GameForm.DebugHumanDirec), (float)((short)HSPTemp49), (float)((short)(baseY + 14 + 14 + 14 - 14)));
+				g.DrawString(LT("顔 <0>", (long)GameForm.DebugFaceIndex), (short)HSPTemp49, (short)(baseY + 14 - 14));
+				g.DrawString(LT("体 <0>", (long)GameForm.DebugBodyIndex), (short)HSPTemp49, (short)(baseY + 14 + 14 - 14));
+				g.DrawString(LT("向き <0>", (long)GameForm.DebugHumanDirec), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 - 14));
 				g.DrawString(LT("体"), 16f, 202f);
 				// BodySeibetu and BodySyurui are indexed by DebugBodyIndex, so that index must
 				// stay within those arrays.
@@ -218,16 +218,16 @@ namespace form
 					g.DrawString(LT("教員"), 60f, 202f);
 				}
 				if (GameForm.DebugVisNumber == 0) {
-					g.DrawString(LT("数字ｵﾌ"), (float)((short)HSPTemp49), (float)((short)(baseY + 14 + 14 + 14 + 14 - 14)));
+					g.DrawString(LT("数字ｵﾌ"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 - 14));
 				}
 				else {
-					g.DrawString(LT("数字ON"), (float)((short)HSPTemp49), (float)((short)(baseY + 14 + 14 + 14 + 14 - 14)));
+					g.DrawString(LT("数字ON"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 - 14));
 				}
 				if (GameForm.DebugHumanAlpha == 0) {
-					g.DrawString(LT("ｱﾙﾌｧｵﾌ"), (float)((short)HSPTemp49), (float)((short)(baseY + 14 + 14 + 14 + 14 + 14 - 14)));
+					g.DrawString(LT("ｱﾙﾌｧｵﾌ"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 + 14 - 14));
 				}
 				else {
-					g.DrawString(LT("ｱﾙﾌｧON"), (float)((short)HSPTemp49), (float)((short)(baseY + 14 + 14 + 14 + 14 + 14 - 14)));
+					g.DrawString(LT("ｱﾙﾌｧON"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 + 14 - 14));
 				}
 			}
 			if (GameForm.ModeForm == 99) {
@@ -238,16 +238,16 @@ namespace form
 				// A DebugFormY of 99 hides the row cursor.
 				if (GameForm.DebugFormY != 99) {
 					g.SetColor(65, 65, 145);
-					g.FillRect(10f, (float)((short)(35 + 15 * GameForm.DebugStatusY)), 220f, 15f);
+					g.FillRect(10f, (short)(35 + 15 * GameForm.DebugStatusY), 220f, 15f);
 				}
 				if (GameForm.DebugFormY == 0) {
 					for (int i = 0; i < 3; i++) {
 						g.SetColor(145, 65, 65);
 						// DM_On[i] is 1 for ON or 0 for OFF. That moves the red box 36 px between
 						// the ON and OFF labels.
-						g.FillRect((float)((short)(139 + 36 * (1 - GameForm.DM_On[i]))), (float)((short)(50 + 15 * i)), 24f, 15f);
+						g.FillRect((short)(139 + 36 * (1 - GameForm.DM_On[i])), (short)(50 + 15 * i), 24f, 15f);
 						g.SetColor(255, 255, 255);
-						g.DrawString("ON    OFF", 142f, (float)((short)(65 + 15 * i - 12)));
+						g.DrawString("ON    OFF", 142f, (short)(65 + 15 * i - 12));
 					}
 					if (GameForm.DM_On[4] == 0) {
 						g.DrawString(LT("< 消す >"), 70f, 98f);
@@ -433,8 +433,8 @@ namespace form
 			// The clip keeps only the top 19 px of the two figures, so they act as heads for the
 			// boys and girls column headers.
 			g.SetClip(0f, 90f, 240f, 19f);
-			GameForm.DrawHuman(g, 82, 90, 0, (int)GameForm.SeifukuKigae[0][0], 6);
-			GameForm.DrawHuman(g, 150, 90, 35, (int)GameForm.SeifukuKigae[1][0], 6);
+			GameForm.DrawHuman(g, 82, 90, 0, GameForm.SeifukuKigae[0][0], 6);
+			GameForm.DrawHuman(g, 150, 90, 35, GameForm.SeifukuKigae[1][0], 6);
 			g.ClearClip();
 			g.SetColor(60, 100, 200);
 			g.DrawString(LT("男子"), 109f, 95f);
@@ -457,10 +457,10 @@ namespace form
 						// blink off.
 						if ((GameForm.FormTime >= 6 && GameForm.FormTime <= 15) || (GameForm.FormTime >= 23 && GameForm.FormTime <= 43)) {
 							if (GameForm.NinkiHenka[i % 4][i / 4] > 0) {
-								GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10, (int)GameForm.NinkiHenka[i % 4][i / 4], 2, 1, 0);
+								GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10, GameForm.NinkiHenka[i % 4][i / 4], 2, 1, 0);
 							}
 							else if (GameForm.NinkiHenka[i % 4][i / 4] < 0) {
-								GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10, (int)GameForm.NinkiHenka[i % 4][i / 4], 2, 1, 1);
+								GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10, GameForm.NinkiHenka[i % 4][i / 4], 2, 1, 1);
 							}
 						}
 					}
@@ -470,7 +470,7 @@ namespace form
 					int num4 = 0;
 					// This clip is one 12 px row high, so the sliding number is hidden while it is
 					// outside its own row.
-					g.SetClip(0f, (float)((short)(128 + 18 * (i % 4) - 10)), 240f, 12f);
+					g.SetClip(0f, (short)(128 + 18 * (i % 4) - 10), 240f, 12f);
 					if (GameForm.NinkiHenka[i % 4][i / 4] > 0) {
 						g.SetColor(30, 30, 255);
 						// The new total starts 18 px below its row and moves up 1 px per frame
@@ -480,7 +480,7 @@ namespace form
 						if (num4 < 0) {
 							num4 = 0;
 						}
-						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + num4, (int)GameForm.SchoolNinki[i % 4][i / 4] + (int)GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 0);
+						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + num4, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 0);
 					}
 					else if (GameForm.NinkiHenka[i % 4][i / 4] < 0) {
 						g.SetColor(255, 30, 30);
@@ -524,11 +524,11 @@ namespace form
 					num5 = 1;
 				}
 				if (num5 > 0) {
-					g.DrawImage(GameForm.imgMain, (float)((short)(101 + i / 4 * 68)), (float)((short)(128 + 18 * (i % 4) - 8)), 131, 107, num5, 8);
-					g.DrawImage(GameForm.imgMain, (float)((short)(101 + i / 4 * 68)), (float)((short)(128 + 18 * (i % 4) - 8)), 131, 115, num5, 8);
+					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68), (short)(128 + 18 * (i % 4) - 8), 131, 107, num5, 8);
+					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68), (short)(128 + 18 * (i % 4) - 8), 131, 115, num5, 8);
 					// A 1 px wide slice is drawn at x + num5, just past the bar, to close off its
 					// right end.
-					g.DrawImage(GameForm.imgMain, (float)((short)(101 + i / 4 * 68 + num5)), (float)((short)(128 + 18 * (i % 4) - 8)), 131, 107, 1, 8);
+					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68 + num5), (short)(128 + 18 * (i % 4) - 8), 131, 107, 1, 8);
 				}
 				// In change mode, once the slide has finished plus 5 more frames (FormTime > 66),
 				// a blinking marker appears. Its height alternates between 0 and 3 every 8 frames.

@@ -47,17 +47,17 @@ namespace form
 						g.SetColor(159, 189, 255);
 						if (Jp())
 						{
-							g.FillRect((float)(num - 1), (float)(num2 - 1), (float)(num5 + 2), 14f);
+							g.FillRect(num - 1, num2 - 1, num5 + 2, 14f);
 						}
 						else
 						{
-							g.FillRect((float)(num - 1), (float)(num2 - 1), 56f, 14f);
+							g.FillRect(num - 1, num2 - 1, 56f, 14f);
 						}
 					}
 					int num6 = num + 30;
 					surface.GameView.AddTouch(g, 6, -120, num2 - 6, 120 + num6, 24, 0x20000 | i);
 					g.SetColor(30, 30, 30);
-					g.DrawString(CONFIG_NAMES[i], (float)num, (float)num2);
+					g.DrawString(CONFIG_NAMES[i], num, num2);
 					int num7 = GetTouchValue(CONFIG_VALUES[i], 0);
 					if (CONFIG_VALUE_REVERSE[i])
 					{
@@ -66,7 +66,7 @@ namespace form
 					if (i == CONFIG_BGM || i == CONFIG_SE)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString((long)num7, (float)(num3 - 12), (float)num2, 4);
+						g.DrawString(num7, num3 - 12, num2, 4);
 						surface.GameView.AddTouch(g, 21, num6, num2 - 6, num3 + 20 - num6, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10010));
 						surface.GameView.AddTouch(g, 20, num4 - 20, num2 - 6, 240, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10012));
 						surface.GameView.AddTouch(g, 19, num3 + 25, num2 - 6, num4 - num3 - 25 - 25, 24, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + num3 + 25, g.GetOriginY(), num4 - num3 - 25 - 25, 0, 6, 0).Flag(4).ExtendValues(0x20000 | i));
@@ -95,7 +95,7 @@ namespace form
 							if (condition)
 							{
 								g.SetColor(159, 189, 255);
-								g.FillRect((float)(array[0] + (array[1] - array[0]) / 2 - 26 - 1), (float)(num2 - 1), 54f, 14f);
+								g.FillRect(array[0] + (array[1] - array[0]) / 2 - 26 - 1, num2 - 1, 54f, 14f);
 							}
 							g.SetColor(30, 30, 30);
 							if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
@@ -106,7 +106,7 @@ namespace form
 							{
 								g.SetColor(128, 128, 128);
 							}
-							g.DrawString(CONFIG_VALUE_NAMES[i][j], (float)(array[0] + (array[1] - array[0]) / 2), (float)num2, 2);
+							g.DrawString(CONFIG_VALUE_NAMES[i][j], array[0] + (array[1] - array[0]) / 2, num2, 2);
 							int num8;
 							if (i == CONFIG_ORIENTATION)
 							{
@@ -144,8 +144,8 @@ namespace form
 								surface.GameView.AddTouch(g, 6, array[0] - 2, num2 - 6, 240, 24, Tv(CONFIG_VALUES[i], num8), TouchOption.Create().ExtendValues(0x20000 | i));
 							}
 						}
-						apdat_.resCom_.DrawSeb(g, (float)(num3 - 7 - loopCounter_ % 20 / 5), (float)(num2 + 4), 0, 3);
-						apdat_.resCom_.DrawSeb(g, (float)(num4 + loopCounter_ % 20 / 5), (float)(num2 + 4), 0, 1);
+						apdat_.resCom_.DrawSeb(g, num3 - 7 - loopCounter_ % 20 / 5, num2 + 4, 0, 3);
+						apdat_.resCom_.DrawSeb(g, num4 + loopCounter_ % 20 / 5, num2 + 4, 0, 1);
 					}
 					num2 += 24;
 				}
@@ -153,41 +153,41 @@ namespace form
 				if (select_ == CONFIG_QUALITY)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u901f\u5ea6\u512a\u5148\u306b\u3059\u308b\u3068\u4e00\u90e8\u306e\u6f14\u51fa\u3084"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-					g.DrawString(LT("\u8868\u793a\u304c\u524a\u9664\u3055\u308c\u307e\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+					g.DrawString(LT("\u901f\u5ea6\u512a\u5148\u306b\u3059\u308b\u3068\u4e00\u90e8\u306e\u6f14\u51fa\u3084"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
+					g.DrawString(LT("\u8868\u793a\u304c\u524a\u9664\u3055\u308c\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
 				}
 				else if (select_ == CONFIG_SPEED)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u30b2\u30fc\u30e0\u306e\u52d5\u4f5c\u901f\u5ea6\u3092\u5909\u66f4\u3057\u307e\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
+					g.DrawString(LT("\u30b2\u30fc\u30e0\u306e\u52d5\u4f5c\u901f\u5ea6\u3092\u5909\u66f4\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
 					g.SetColor(Graphics.GetColorOfRGB(200, 0, 0));
-					g.DrawString(LT("\uff79\uff9e\uff70\uff91\u3092\uff78\uff98\uff71\u3059\u308b\u3068\u5909\u66f4\u3067\u304d\u307e\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18));
+					g.DrawString(LT("\uff79\uff9e\uff70\uff91\u3092\uff78\uff98\uff71\u3059\u308b\u3068\u5909\u66f4\u3067\u304d\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18);
 				}
 				else if (select_ == CONFIG_BGM || select_ == CONFIG_SE)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u30b2\u30fc\u30e0\u4e2d\u306e\u30dc\u30ea\u30e5\u30fc\u30e0\u3092"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-					g.DrawString(LT("\u8a2d\u5b9a\u3057\u307e\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+					g.DrawString(LT("\u30b2\u30fc\u30e0\u4e2d\u306e\u30dc\u30ea\u30e5\u30fc\u30e0\u3092"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
+					g.DrawString(LT("\u8a2d\u5b9a\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
 				}
 				else if (select_ == CONFIG_CURRENCY)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u304a\u91d1\u306e\u8868\u8a18\u3092\u5909\u66f4\u3067\u304d\u307e\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-					g.DrawString(LT("\\100 = $1\u3068\u3044\u3046\u30ec\u30fc\u30c8\u3067\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+					g.DrawString(LT("\u304a\u91d1\u306e\u8868\u8a18\u3092\u5909\u66f4\u3067\u304d\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
+					g.DrawString(LT("\\100 = $1\u3068\u3044\u3046\u30ec\u30fc\u30c8\u3067\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
 				}
 				else if (select_ == CONFIG_ORIENTATION)
 				{
 					if (Config.TRIAL_VERSION)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
-						g.DrawString(LT("\u6a2a\u753b\u9762\u30e2\u30fc\u30c9\u306f"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-						g.DrawString(LT("\u6b63\u5f0f\u7248\u3067\u3054\u5229\u7528\u9802\u3051\u307e\u3059!!"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+						g.DrawString(LT("\u6a2a\u753b\u9762\u30e2\u30fc\u30c9\u306f"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
+						g.DrawString(LT("\u6b63\u5f0f\u7248\u3067\u3054\u5229\u7528\u9802\u3051\u307e\u3059!!"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
 					}
 					else
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(LT("\u672c\u4f53\u306e\u5411\u304d\u306b\u5408\u308f\u305b\u3066"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-						g.DrawString(LT("\u753b\u9762\u3092\u56de\u8ee2\u3059\u308b\u304b\u8a2d\u5b9a\u3057\u307e\u3059"), (float)(pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+						g.DrawString(LT("\u672c\u4f53\u306e\u5411\u304d\u306b\u5408\u308f\u305b\u3066"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
+						g.DrawString(LT("\u753b\u9762\u3092\u56de\u8ee2\u3059\u308b\u304b\u8a2d\u5b9a\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
 					}
 				}
 				errorFunc_ = 20999;
@@ -195,7 +195,7 @@ namespace form
 			if (GameForm.ModeForm == 10)
 			{
 				GameForm.HumanIndex = GameForm.SeitoList[GameForm.StatusX];
-				GameForm.ZyuminIndex = (int)GameForm.HumanZyumin[GameForm.HumanIndex];
+				GameForm.ZyuminIndex = GameForm.HumanZyumin[GameForm.HumanIndex];
 				if (GameForm.FormPageNow == 0)
 				{
 					GameForm.FriendListMax = 0;
@@ -253,8 +253,8 @@ namespace form
 						if (GameForm.SeitoListMax >= 2)
 						{
 							GameForm.DrawWindow(g, 220, 170, 11, LT("\u59c9\u5987\u6821\u306b\u7559\u5b66") + " " + (GameForm.StatusX + 1) + "/" + GameForm.SeitoListMax);
-							g.DrawImage(GameForm.imgMain, (float)(30 - GameForm.KeyAnimeT / 4 % 3), 50f, 20, 0, 4, 8);
-							g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 50f, 16, 0, 4, 8);
+							g.DrawImage(GameForm.imgMain, 30 - GameForm.KeyAnimeT / 4 % 3, 50f, 20, 0, 4, 8);
+							g.DrawImage(GameForm.imgMain, 206 + GameForm.KeyAnimeT / 4 % 3, 50f, 16, 0, 4, 8);
 							surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 							surface.GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 						}
@@ -323,7 +323,7 @@ namespace form
 						if (GameForm.HumanClass[GameForm.HumanIndex] % 10 == 0)
 						{
 							g.SetColor(255, 30, 30);
-							g.DrawString(LT("<0>\u5e74 \u7121\u6240\u5c5e", (long)((int)(GameForm.HumanClass[GameForm.HumanIndex] / 10 + 1))), 212f, 70f, 4);
+							g.DrawString(LT("<0>\u5e74 \u7121\u6240\u5c5e", (long)(GameForm.HumanClass[GameForm.HumanIndex] / 10 + 1)), 212f, 70f, 4);
 						}
 						else
 						{
@@ -335,7 +335,7 @@ namespace form
 							{
 								g.SetColor(255, 30, 30);
 							}
-							g.DrawString(GameForm.JClass((int)GameForm.HumanClass[GameForm.HumanIndex]), 182f, 70f, 2);
+							g.DrawString(GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]), 182f, 70f, 2);
 						}
 						if (GameForm.FormX == 4)
 						{
@@ -377,21 +377,21 @@ namespace form
 					g.SetColor(30, 30, 30);
 					if (GameForm.FormY == 0)
 					{
-						GameForm.EventGChange(1, GameForm.DreamHomeGraph[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]);
+						GameForm.EventGChange(1, GameForm.DreamHomeGraph[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]);
 						g.SetClip(0f, 93f, 240f, 147f);
-						g.DrawImage(GameForm.imgEvent[1], (float)(64 - GameForm.imgEvent[1].GetWidth() / 2), (float)(150 - GameForm.imgEvent[1].GetHeight()), 0, 0, GameForm.imgEvent[1].GetWidth(), GameForm.imgEvent[1].GetHeight());
+						g.DrawImage(GameForm.imgEvent[1], 64 - GameForm.imgEvent[1].GetWidth() / 2, 150 - GameForm.imgEvent[1].GetHeight(), 0, 0, GameForm.imgEvent[1].GetWidth(), GameForm.imgEvent[1].GetHeight());
 						g.ClearClip();
 						GameForm.FormTime2++;
 						if (GameForm.FormTime2 > 80)
 						{
 							GameForm.FormTime2 = 0;
 						}
-						int num10 = (int)GameForm.FormTime2;
+						int num10 = GameForm.FormTime2;
 						if (num10 > 20)
 						{
 							num10 = 20;
 						}
-						GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+						GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
 						if (GameForm.FormX == 1)
 						{
 							GameForm.DrawFuki(g, 56 - num10 / 2 + 8, 122 + num10 / 4 - 20, 13, false);
@@ -399,18 +399,18 @@ namespace form
 						for (int j = 0; j < 4; j++)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(LT(GameForm.SeikakuName[j]), 132f, (float)(106 + 16 * j - 12));
-							g.DrawImage(GameForm.imgMain, 159f, (float)(96 + 16 * j), 73, 84, 12, 10);
-							GameForm.DrawYen(g, 172, 96 + 16 * j, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][j], 0, 0, 1);
-							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + 16 * j), 0, 0x73, GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50, 5);
-							g.DrawImage(GameForm.imgMain, (float)(183 + GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50), (float)(100 + 16 * j), 0, 0x73, 1, 5);
-							g.DrawImage(GameForm.imgMain, 183f, (float)(100 + 16 * j), 0, 0x78, GameForm.ZyuminSeikakuNow[GameForm.ZyuminIndex][j] * 28 / 50, 5);
-							g.DrawImage(GameForm.imgDataIcon, 112f, (float)(106 + 16 * j - 14), 0 + 16 * j, 0, 16, 16);
+							g.DrawString(LT(GameForm.SeikakuName[j]), 132f, 106 + 16 * j - 12);
+							g.DrawImage(GameForm.imgMain, 159f, 96 + 16 * j, 73, 84, 12, 10);
+							GameForm.DrawYen(g, 172, 96 + 16 * j, GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][j], 0, 0, 1);
+							g.DrawImage(GameForm.imgMain, 183f, 100 + 16 * j, 0, 0x73, GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50, 5);
+							g.DrawImage(GameForm.imgMain, 183 + GameForm.CallSeikakuMax(GameForm.ZyuminIndex, j) * 28 / 50, 100 + 16 * j, 0, 0x73, 1, 5);
+							g.DrawImage(GameForm.imgMain, 183f, 100 + 16 * j, 0, 0x78, GameForm.ZyuminSeikakuNow[GameForm.ZyuminIndex][j] * 28 / 50, 5);
+							g.DrawImage(GameForm.imgDataIcon, 112f, 106 + 16 * j - 14, 0 + 16 * j, 0, 16, 16);
 						}
 						int num11 = 0;
 						for (int j = 0; j < 5; j++)
 						{
-							num11 += (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
+							num11 += GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
 						}
 						g.SetColor(60, 100, 200);
 						g.DrawString(LT("5\u79d1\u76ee\u6210\u7e3e"), 32f, 161f);
@@ -426,7 +426,7 @@ namespace form
 						if (num12 > 0)
 						{
 							g.DrawImage(GameForm.imgMain, 54f, 179f, 0x83, 0x6b, num12, 8);
-							g.DrawImage(GameForm.imgMain, (float)(54 + num12), 179f, 0x83, 0x6b, 1, 8);
+							g.DrawImage(GameForm.imgMain, 54 + num12, 179f, 0x83, 0x6b, 1, 8);
 							g.DrawImage(GameForm.imgMain, 54f, 179f, 0x83, 0x73, num12, 7);
 						}
 						if (GameForm.FormX != 1 && GameForm.FormX != 4)
@@ -434,7 +434,7 @@ namespace form
 							g.SetColor(60, 100, 200);
 							if (GameForm.HumanGokakuDream[GameForm.HumanIndex] == 0)
 							{
-								if (GameForm.DreamPoint[(int)GameForm.HumanDream[GameForm.HumanIndex]] == 0)
+								if (GameForm.DreamPoint[GameForm.HumanDream[GameForm.HumanIndex]] == 0)
 								{
 									g.SetColor(60, 100, 200);
 									g.DrawString(LT("\u5e0c\u671b\u9032\u8def\u306f\u3042\u308a\u307e\u305b\u3093"), 120f, 198f, 2);
@@ -444,8 +444,8 @@ namespace form
 									g.SetColor(60, 100, 200);
 									g.DrawString(LT("\u5e0c\u671b\u9032\u8def"), 28f, 198f);
 									g.SetColor(30, 30, 30);
-									g.DrawString(GameForm.DreamName[(int)GameForm.HumanDream[GameForm.HumanIndex]], 88f, 198f);
-									int num2 = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, (int)GameForm.HumanDream[GameForm.HumanIndex], 0);
+									g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]], 88f, 198f);
+									int num2 = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, GameForm.HumanDream[GameForm.HumanIndex], 0);
 									g.DrawImage(GameForm.imgMain, 154f, 198f, 0, 0x73, 61, 5);
 									g.DrawImage(GameForm.imgMain, 215f, 198f, 0, 0x73, 1, 5);
 									g.DrawImage(GameForm.imgMain, 154f, 198f, 0, 0x78, num2 * 61 / 100, 5);
@@ -469,7 +469,7 @@ namespace form
 							else
 							{
 								g.SetColor(60, 100, 200);
-								g.DrawString(LT("\u9032\u8def\u306f <0>\u306b\u78ba\u5b9a\u6e08", GameForm.DreamName[(int)GameForm.HumanDream[GameForm.HumanIndex]]), 120f, 198f, 2);
+								g.DrawString(LT("\u9032\u8def\u306f <0>\u306b\u78ba\u5b9a\u6e08", GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]]), 120f, 198f, 2);
 							}
 						}
 						if (GameForm.FormX == 0)
@@ -479,7 +479,7 @@ namespace form
 							g.SetColor(30, 30, 30);
 							surface.GameView.AddTouch(g, 3, 119, 172 + 16 * GameForm.StatusY + 8 - 12 - 1, 85, 14, 0x20000);
 							g.DrawString("   " + LT("\u9032\u8def\u6307\u5c0e"), 120f, 168f);
-							g.DrawImage(GameForm.imgMain, (float)(201 + GameForm.KeyAnimeT / 6 % 3), (float)(172 + 16 * GameForm.StatusY + 8 - 10), 66, 0, 16, 10);
+							g.DrawImage(GameForm.imgMain, 201 + GameForm.KeyAnimeT / 6 % 3, 172 + 16 * GameForm.StatusY + 8 - 10, 66, 0, 16, 10);
 						}
 						else if (GameForm.FormX == 1)
 						{
@@ -487,8 +487,8 @@ namespace form
 							g.DrawString(LT("\u5b9f\u5bb6"), 102f, 161f);
 							g.DrawString(LT("\u5e74\u53ce"), 102f, 177f);
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.DreamName[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]], 172f, 161f, 2);
-							g.DrawString(YEN("\u4e07\u5186", (long)GameForm.DreamNenpo[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]), 208f, 177f, 4);
+							g.DrawString(GameForm.DreamName[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]], 172f, 161f, 2);
+							g.DrawString(YEN("\u4e07\u5186", GameForm.DreamNenpo[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]), 208f, 177f, 4);
 							g.SetColor(60, 100, 200);
 							g.DrawString(LT("\u751f\u5f92\u6570\u304c <0>\u4eba\u306b\u306a\u308a\u307e\u3057\u305f", (long)GameForm.SchoolHumanMax[0]), 120f, 198f, 2);
 						}
@@ -497,7 +497,7 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
 							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, 16, 10);
+							g.DrawImage(GameForm.imgMain, 203 + GameForm.KeyAnimeT / 6 % 3, 171f, 66, 0, 16, 10);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u9001\u308a\u51fa\u3057\u307e\u3059"), 126f, 168f);
 						}
@@ -506,7 +506,7 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(118f, 167f, 88f, 14f);
 							surface.GameView.AddTouch(g, 3, 118, 167, 88, 14, 0x20000);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 171f, 66, 0, 16, 10);
+							g.DrawImage(GameForm.imgMain, 203 + GameForm.KeyAnimeT / 6 % 3, 171f, 66, 0, 16, 10);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u59d4\u54e1\u9577\u306b\u9078\u51fa"), 126f, 168f);
 						}
@@ -516,8 +516,8 @@ namespace form
 							g.SetColor(159, 189, 255);
 							g.FillRect(106f, 167f, 100f, 14f);
 							g.SetColor(30, 30, 30);
-							g.DrawString(LT("<0>\u3067\u6311\u6226", YEN((long)((int)GameForm.KadaiUpGessya[GameForm.KadaiIndex][0] * (100 + ((int)GameForm.KadaiLevelNow[GameForm.KadaiIndex] - 1) * 50) / 100))), 156f, 168f, 2);
-							g.DrawImage(GameForm.imgMain, (float)(203 + GameForm.KeyAnimeT / 6 % 3), 170f, 66, 0, 16, 10);
+							g.DrawString(LT("<0>\u3067\u6311\u6226", YEN(GameForm.KadaiUpGessya[GameForm.KadaiIndex][0] * (100 + (GameForm.KadaiLevelNow[GameForm.KadaiIndex] - 1) * 50) / 100)), 156f, 168f, 2);
+							g.DrawImage(GameForm.imgMain, 203 + GameForm.KeyAnimeT / 6 % 3, 170f, 66, 0, 16, 10);
 						}
 						if (GameForm.HumanStatus[GameForm.HumanIndex] < 0)
 						{
@@ -552,7 +552,7 @@ namespace form
 						}
 						else if (num9 > 0)
 						{
-							num10 = (int)GameForm.FormTime2;
+							num10 = GameForm.FormTime2;
 							if (num10 > 20)
 							{
 								num10 = 20;
@@ -565,9 +565,9 @@ namespace form
 						int num = 0;
 						for (int j = 0; j < 5; j++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, (float)(32 + j * 29), 162f, 0 + 23 * j, 33, 23, 12);
-							GameForm.DrawYen(g, 52 + j * 29, 178, (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
-							num += (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
+							g.DrawImage(GameForm.imgDataIcon, 32 + j * 29, 162f, 0 + 23 * j, 33, 23, 12);
+							GameForm.DrawYen(g, 52 + j * 29, 178, GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
+							num += GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
 						}
 						GameForm.DrawYen(g, 207, 178, num, 0, 1, 1);
 						g.SetColor(60, 100, 200);
@@ -578,14 +578,14 @@ namespace form
 						g.DrawString("  " + LT("\u6821\u5185"), 128f, 102f);
 						g.DrawString(LT("\u524d\u56de\u8a66\u9a13"), 128f, 123f);
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.DreamName[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]], 92f, 102f, 2);
-						g.DrawString(YEN("\u4e07", (long)GameForm.DreamNenpo[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]), 110f, 123f, 4);
+						g.DrawString(GameForm.DreamName[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]], 92f, 102f, 2);
+						g.DrawString(YEN("\u4e07", GameForm.DreamNenpo[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]), 110f, 123f, 4);
 						int num13 = 0;
 						for (int j = 0; j < 5; j++)
 						{
 							if (GameForm.ZyuminTestTen[GameForm.ZyuminIndex][j] >= 0)
 							{
-								num13 += (int)GameForm.ZyuminTestTen[GameForm.ZyuminIndex][j];
+								num13 += GameForm.ZyuminTestTen[GameForm.ZyuminIndex][j];
 							}
 						}
 						if (num13 == 0)
@@ -613,16 +613,16 @@ namespace form
 							surface.GameView.AddTouch(g, 3, 70, 197, 100, 14, 0x20000);
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u6240\u5c5e\u6559\u5ba4\u306b\u79fb\u52d5"), 120f, 198f, 2);
-							g.DrawImage(GameForm.imgMain, (float)(167 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, 16, 10);
+							g.DrawImage(GameForm.imgMain, 167 + GameForm.KeyAnimeT / 6 % 3, 201f, 66, 0, 16, 10);
 						}
 					}
 					else if (GameForm.FormY >= 2)
 					{
 						g.SetClip(0f, 65f, 240f, 18f);
-						GameForm.DrawHuman(g, 27, 65, (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3);
+						GameForm.DrawHuman(g, 27, 65, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 3);
 						g.ClearClip();
 						g.SetColor(60, 100, 200);
-						g.DrawString(LT("<0>\u3068", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]])), 48f, 70f);
+						g.DrawString(LT("<0>\u3068", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])), 48f, 70f);
 						g.DrawString(LT("\u89aa\u3057\u3055"), 206f, 70f, 4);
 						if (GameForm.FriendListMax == 0)
 						{
@@ -638,32 +638,32 @@ namespace form
 						{
 							if ((GameForm.FormY - 2) * 6 + j < GameForm.FriendListMax)
 							{
-								g.SetClip(27f, (float)(94 + 16 * j - 13 + 12 - 4), 16f, 18f);
-								GameForm.DrawHuman(g, 27, 94 + 16 * j - 13 + 12 - 4, (int)GameForm.HumanFace[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]], GameForm.HumanBody((int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]), 3);
+								g.SetClip(27f, 94 + 16 * j - 13 + 12 - 4, 16f, 18f);
+								GameForm.DrawHuman(g, 27, 94 + 16 * j - 13 + 12 - 4, GameForm.HumanFace[GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]], GameForm.HumanBody(GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]), 3);
 								g.ClearClip();
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[(int)GameForm.HumanZyumin[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, (float)(106 + 16 * j - 12));
-								g.DrawImage(GameForm.imgMain, 136f, (float)(106 + 16 * j - 12 + 1), 43, 157 + 11 * (GameForm.HumanClass[(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / 10), 18, 11);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, 106 + 16 * j - 12);
+								g.DrawImage(GameForm.imgMain, 136f, 106 + 16 * j - 12 + 1, 43, 157 + 11 * (GameForm.HumanClass[GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / 10), 18, 11);
 								int num14 = 0;
-								if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 10)
+								if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 10)
 								{
 									num14 = 4;
 								}
-								else if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 6)
+								else if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 6)
 								{
 									num14 = 3;
 								}
-								else if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 3)
+								else if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 3)
 								{
 									num14 = 2;
 								}
-								else if (GameForm.HumanFriend[GameForm.HumanIndex][(int)GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 1)
+								else if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 1)
 								{
 									num14 = 1;
 								}
 								for (int k = 0; k < num14; k++)
 								{
-									g.DrawImage(GameForm.imgFuki, (float)(164 + 12 * k), (float)(106 + 16 * j - 10), 170, 13, 11, 10);
+									g.DrawImage(GameForm.imgFuki, 164 + 12 * k, 106 + 16 * j - 10, 170, 13, 11, 10);
 								}
 							}
 						}
@@ -695,31 +695,31 @@ namespace form
 					GameForm.DrawBox(g, 17, 85, 219, 195);
 					g.SetColor(60, 100, 200);
 					g.DrawString(GameForm.Seibetu(GameForm.ZyuminIndex, GameForm.ZyuminName[GameForm.ZyuminIndex]), 120f, 70f, 2);
-					GameForm.EventGChange(1, GameForm.DreamHomeGraph[(int)GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]);
+					GameForm.EventGChange(1, GameForm.DreamHomeGraph[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]);
 					g.SetClip(0f, 93f, 240f, 147f);
-					g.DrawImage(GameForm.imgEvent[1], (float)(64 - GameForm.imgEvent[1].GetWidth() / 2), (float)(150 - GameForm.imgEvent[1].GetHeight()), 0, 0, GameForm.imgEvent[1].GetWidth(), GameForm.imgEvent[1].GetHeight());
+					g.DrawImage(GameForm.imgEvent[1], 64 - GameForm.imgEvent[1].GetWidth() / 2, 150 - GameForm.imgEvent[1].GetHeight(), 0, 0, GameForm.imgEvent[1].GetWidth(), GameForm.imgEvent[1].GetHeight());
 					g.ClearClip();
 					GameForm.FormTime2++;
 					if (GameForm.FormTime2 > 80)
 					{
 						GameForm.FormTime2 = 0;
 					}
-					int num10 = (int)GameForm.FormTime2;
+					int num10 = GameForm.FormTime2;
 					if (num10 > 20)
 					{
 						num10 = 20;
 					}
-					GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], (int)GameForm.HumanFireNow[GameForm.HumanIndex]);
+					GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
 					int num15 = 0;
 					for (int j = 0; j < 5; j++)
 					{
-						g.DrawImage(GameForm.imgDataIcon, (float)(72 + j * 29), 162f, 0 + 23 * j, 33, 23, 12);
-						GameForm.DrawYen(g, 92 + j * 29, 178, (int)GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
+						g.DrawImage(GameForm.imgDataIcon, 72 + j * 29, 162f, 0 + 23 * j, 33, 23, 12);
+						GameForm.DrawYen(g, 92 + j * 29, 178, GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
 					}
 					g.SetColor(60, 100, 200);
 					g.DrawString(LT("\u6307\u5c0e\u529b"), 28f, 162f);
 					g.DrawImage(GameForm.imgMain, 32f, 178f, 73, 84, 16, 10);
-					GameForm.DrawYen(g, 50, 178, (int)GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
+					GameForm.DrawYen(g, 50, 178, GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0], 0, 0);
 					if (GameForm.StatusY == 0)
 					{
 						if (GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] >= 5)
@@ -734,10 +734,10 @@ namespace form
 							{
 								if (GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j] > 0)
 								{
-									g.DrawImage(GameForm.imgDataIcon, (float)(92 + num * 40), 196f, 16 * j, 16, 16, 16);
+									g.DrawImage(GameForm.imgDataIcon, 92 + num * 40, 196f, 16 * j, 16, 16, 16);
 									if (GameForm.KenkyuPoint[j] >= GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j])
 									{
-										GameForm.DrawYen(g, 92 + 40 * num + 35, 200, (int)GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
+										GameForm.DrawYen(g, 92 + 40 * num + 35, 200, GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
 									}
 									else
 									{
@@ -746,7 +746,7 @@ namespace form
 									num++;
 								}
 							}
-							g.DrawString(LT("\u3092\u6d88\u8cbb"), (float)(94 + 40 * num), 198f);
+							g.DrawString(LT("\u3092\u6d88\u8cbb"), 94 + 40 * num, 198f);
 						}
 					}
 					else if (GameForm.StatusY == 1)
@@ -757,15 +757,15 @@ namespace form
 					g.SetColor(60, 100, 200);
 					g.DrawString(LT("\u7d66\u6599"), 126f, 96f);
 					g.SetColor(159, 189, 255);
-					g.FillRect(130f, (float)(106 + 20 * (2 + GameForm.StatusY) - 8 - 12 - 1 - 8), 76f, 14f);
+					g.FillRect(130f, 106 + 20 * (2 + GameForm.StatusY) - 8 - 12 - 1 - 8, 76f, 14f);
 					surface.GameView.AddTouch(g, 3, 130, 117, 76, 14, 0x20000);
 					surface.GameView.AddTouch(g, 3, 130, 137, 76, 14, 0x20001);
-					g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 3), (float)(106 + 16 * (2 + GameForm.StatusY) - 8 - 9), 66, 0, 16, 10);
+					g.DrawImage(GameForm.imgMain, 202 + GameForm.KeyAnimeT / 6 % 3, 106 + 16 * (2 + GameForm.StatusY) - 8 - 9, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString(LT("Lv\uff71\uff6f\uff8c\uff9f\u3059\u308b"), 138f, 118f);
 					g.DrawString(LT("\u89e3\u96c7\u3059\u308b"), 138f, 138f);
 					g.SetColor(30, 30, 30);
-					g.DrawString(YEN((long)GameForm.ZyuminKyuyo[GameForm.ZyuminIndex]), 212f, 96f, 4);
+					g.DrawString(YEN(GameForm.ZyuminKyuyo[GameForm.ZyuminIndex]), 212f, 96f, 4);
 				}
 			}
 		}

@@ -58,7 +58,7 @@ namespace form
 					for (int t = 0; t < 5; t++)
 					{
 						g.DrawImage(GameForm.imgDataIcon, 72 + 29 * t, 140f, 0 + 23 * t, 33, 23, 12);
-						GameForm.DrawYen(g, 92 + 29 * t, 158, (int)GameForm.SchoolKamokuTest[t][0], 0, 1, 1);
+						GameForm.DrawYen(g, 92 + 29 * t, 158, GameForm.SchoolKamokuTest[t][0], 0, 1, 1);
 						if (GameForm.SchoolKamokuTest[t][1] > 0 && GameForm.SchoolKamokuTest[t][0] > 0)
 						{
 							int t2 = GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1];
@@ -84,7 +84,7 @@ namespace form
 					g.DrawString(MyFormBase.LT("前回比"), 28f, 173f);
 					g.SetColor(30, 30, 30);
 					g.DrawString(MyFormBase.LT(GameForm.StarName[GameForm.SchoolStar - 1]), 100f, 97f, 2);
-					g.DrawString(MyFormBase.YEN((long)GameForm.SchoolGessya()), 212f, 117f, 4);
+					g.DrawString(MyFormBase.YEN(GameForm.SchoolGessya()), 212f, 117f, 4);
 					g.SetColor(60, 100, 200);
 					g.DrawString(MyFormBase.LT("人気ｽﾎﾟｯﾄ"), 24f, 198f);
 					g.DrawString(MyFormBase.LT("就職進学率"), 122f, 198f);
@@ -125,41 +125,41 @@ namespace form
 					for (int t = 0; t < 5; t++)
 					{
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LT(GameForm.KamokuName[t]), 38f, (float)(111 + 18 * t - 12));
+						g.DrawString(MyFormBase.LT(GameForm.KamokuName[t]), 38f, 111 + 18 * t - 12);
 						g.SetColor(30, 30, 30);
 						if (GameForm.SchoolKamokuTest[t][0] == 0)
 						{
-							g.DrawString(MyFormBase.LT("--点"), 104f, (float)(111 + 18 * t - 12), 4);
+							g.DrawString(MyFormBase.LT("--点"), 104f, 111 + 18 * t - 12, 4);
 						}
 						else
 						{
-							g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0]), 104f, (float)(111 + 18 * t - 12), 4);
+							g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0]), 104f, 111 + 18 * t - 12, 4);
 						}
-						g.DrawImage(GameForm.imgMain, 110f, (float)(111 + 18 * t - 9), 131, 107, 51, 8);
-						g.DrawImage(GameForm.imgMain, 161f, (float)(111 + 18 * t - 9), 131, 107, 1, 8);
-						g.DrawImage(GameForm.imgMain, 110f, (float)(111 + 18 * t - 9), 131, 115, GameForm.SchoolKamokuTest[t][0] * 52 / 101, 7);
+						g.DrawImage(GameForm.imgMain, 110f, 111 + 18 * t - 9, 131, 107, 51, 8);
+						g.DrawImage(GameForm.imgMain, 161f, 111 + 18 * t - 9, 131, 107, 1, 8);
+						g.DrawImage(GameForm.imgMain, 110f, 111 + 18 * t - 9, 131, 115, GameForm.SchoolKamokuTest[t][0] * 52 / 101, 7);
 						if (GameForm.SchoolKamokuTest[t][1] > 0 && GameForm.SchoolKamokuTest[t][0] > 0)
 						{
 							if (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1] > 0)
 							{
 								g.SetColor(30, 30, 255);
-								g.DrawString("+" + MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - 12), 4);
+								g.DrawString("+" + MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, 111 + 18 * t - 12, 4);
 							}
 							else if (GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1] < 0)
 							{
 								g.SetColor(255, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - 12), 4);
+								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, 111 + 18 * t - 12, 4);
 							}
 							else
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, (float)(111 + 18 * t - 12), 4);
+								g.DrawString(MyFormBase.LT("<0>点", GameForm.SchoolKamokuTest[t][0] - GameForm.SchoolKamokuTest[t][1]), 202f, 111 + 18 * t - 12, 4);
 							}
 						}
 						else
 						{
 							g.SetColor(30, 30, 30);
-							g.DrawString(MyFormBase.LT("--点"), 202f, (float)(111 + 18 * t - 12), 4);
+							g.DrawString(MyFormBase.LT("--点"), 202f, 111 + 18 * t - 12, 4);
 						}
 					}
 					g.SetColor(159, 189, 255);
@@ -213,11 +213,11 @@ namespace form
 						if (GameForm.FormY + t < GameForm.ListMax)
 						{
 							g.SetColor(60, 100, 200);
-							g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 138f, (float)(106 + 16 * t - 12), 4);
+							g.DrawString(MyFormBase.YEN("万", GameForm.DreamNenpo[GameForm.List[GameForm.FormY + t]]), 138f, 106 + 16 * t - 12, 4);
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28f, (float)(106 + 16 * t - 12));
-							g.DrawString(MyFormBase.LT("<0>人", temp_int_array2[GameForm.List[GameForm.FormY + t]]), 176f, (float)(106 + 16 * t - 12), 4);
-							g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 212f, (float)(106 + 16 * t - 12), 4);
+							g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + t]], 28f, 106 + 16 * t - 12);
+							g.DrawString(MyFormBase.LT("<0>人", temp_int_array2[GameForm.List[GameForm.FormY + t]]), 176f, 106 + 16 * t - 12, 4);
+							g.DrawString(MyFormBase.LT("<0>人", GameForm.DreamOB[GameForm.List[GameForm.FormY + t]]), 212f, 106 + 16 * t - 12, 4);
 						}
 					}
 					g.SetColor(60, 100, 200);
@@ -275,7 +275,7 @@ namespace form
 				g.SetColor(30, 70, 170);
 				for (int t = 0; t <= 3; t++)
 				{
-					g.DrawString(java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t], 0, temp_int_array2[t]), 36f, (float)(102 + 16 * t - 12));
+					g.DrawString(java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + t], 0, temp_int_array2[t]), 36f, 102 + 16 * t - 12);
 				}
 				if (java.lang.StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 3]) <= GameForm.KaiwaTime)
 				{
@@ -404,7 +404,7 @@ namespace form
 			}
 			int sw = view_.GetSideSoftWidth();
 			int gameWidth = main.AppData.ClampMin(view_.GetGameWidth(), 240 + sw * 2);
-			float s = (float)(gameWidth - sw * 2) / 240f;
+			float s = (gameWidth - sw * 2) / 240f;
 			if (GameForm.ModeForm == 16)
 			{
 				int i = g.GetOriginX();
@@ -565,8 +565,8 @@ namespace form
 				g.DrawRect(WX + GameForm.CameraX / 7, TMapY + GameForm.CameraY / 7, view_.GetGameWidth() * 100 / GameForm.scale_ / 7, view_.GetGameHeight() * 100 / GameForm.scale_ / 7);
 				g.DrawRect(WX + GameForm.PointerX / 7, TMapY + GameForm.PointerY / 7 - 2, 0f, 4f);
 				g.DrawRect(WX + GameForm.PointerX / 7 - 2, TMapY + GameForm.PointerY / 7, 4f, 0f);
-				GameForm.DrawHuman(g, 9, view_.GetGameHeight() - 37, 0, (int)GameForm.SeifukuKigae[0][0], 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / 12 % 4]);
-				GameForm.DrawHuman(g, 216, view_.GetGameHeight() - 37, 35, (int)GameForm.SeifukuKigae[1][0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 12 % 4]);
+				GameForm.DrawHuman(g, 9, view_.GetGameHeight() - 37, 0, GameForm.SeifukuKigae[0][0], 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / 12 % 4]);
+				GameForm.DrawHuman(g, 216, view_.GetGameHeight() - 37, 35, GameForm.SeifukuKigae[1][0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 12 % 4]);
 				g.SetOrigin(i, j);
 			}
 			if (GameForm.ModeForm == 17)

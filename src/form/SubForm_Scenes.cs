@@ -118,8 +118,8 @@ namespace form
 							GameForm.HumanScenePX[u] = 2500;
 							GameForm.HumanScenePY[u] = 1340;
 							GameForm.HumanSceneHuman[u] = GameForm.List[u];
-							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 							GameForm.HumanSceneWalk[u] = GameForm.Rndm(16);
 						}
 					}
@@ -136,8 +136,8 @@ namespace form
 							GameForm.HumanScenePX[u] = GameForm.HumanSceneX[u];
 							GameForm.HumanScenePY[u] = GameForm.HumanSceneY[u];
 							GameForm.HumanSceneHuman[u] = GameForm.TList[u];
-							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 							GameForm.HumanSceneWalk[u] = GameForm.Rndm(16);
 						}
 					}
@@ -148,7 +148,7 @@ namespace form
 						// The home visit uses two slots for the same human, so both get the same
 						// face and body. Slot 0 stands at the door and slot 1 walks in from X
 						// 2400.
-						GameForm.SceneStringMemo = form.MyFormBase.LT("<0>宅へ\n『家庭訪問』", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]));
+						GameForm.SceneStringMemo = form.MyFormBase.LT("<0>宅へ\n『家庭訪問』", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 						GameForm.HumanSceneMax = 2;
 						GameForm.HumanSceneHuman[0] = GameForm.HumanIndex;
 						GameForm.HumanSceneHuman[1] = GameForm.HumanIndex;
@@ -157,16 +157,16 @@ namespace form
 						GameForm.HumanSceneY[u] = 1260;
 						GameForm.HumanScenePX[u] = GameForm.HumanSceneX[u];
 						GameForm.HumanScenePY[u] = GameForm.HumanSceneY[u];
-						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 						GameForm.HumanSceneWalk[u] = 0;
 						u = 1;
 						GameForm.HumanSceneX[u] = 2400;
 						GameForm.HumanSceneY[u] = 1260;
 						GameForm.HumanScenePX[u] = GameForm.HumanSceneX[u];
 						GameForm.HumanScenePY[u] = GameForm.HumanSceneY[u];
-						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 						GameForm.HumanSceneWalk[u] = 0;
 					}
 					if (GameForm.SceneMode == 4)
@@ -184,8 +184,8 @@ namespace form
 							GameForm.HumanScenePX[u] =  - 300;
 							GameForm.HumanScenePY[u] = 1340;
 							GameForm.HumanSceneHuman[u] = GameForm.List[u];
-							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+							GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+							GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 							GameForm.HumanSceneWalk[u] = GameForm.Rndm(16);
 						}
 					}
@@ -208,8 +208,8 @@ namespace form
 							}
 						}
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
-						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = 0;
 						GameForm.HumanSceneMax++;
 						for (u = 0; u < GameForm.BillInMax[GameForm.BillIndex]; u++)
@@ -217,15 +217,15 @@ namespace form
 							// Seats only valid occupants, meaning a non-negative index, SisterDay
 							// 0 and HumanData[...][1] 0. Seat X still uses the occupant's index u,
 							// so skipped seats leave gaps rather than closing up.
-							if (GameForm.BillHuman[GameForm.BillIndex][u] >= 0 && GameForm.HumanSisterDay[(int)GameForm.BillHuman[GameForm.BillIndex][u]] == 0 && GameForm.HumanData[(int)GameForm.BillHuman[GameForm.BillIndex][u]][1] == 0)
+							if (GameForm.BillHuman[GameForm.BillIndex][u] >= 0 && GameForm.HumanSisterDay[GameForm.BillHuman[GameForm.BillIndex][u]] == 0 && GameForm.HumanData[GameForm.BillHuman[GameForm.BillIndex][u]][1] == 0)
 							{
 								GameForm.HumanSceneX[GameForm.HumanSceneMax] = (86 + 35 * u) * 10;
 								GameForm.HumanSceneY[GameForm.HumanSceneMax] = 1430;
 								GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 								GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 								GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.BillHuman[GameForm.BillIndex][u];
-								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 								GameForm.HumanSceneMax++;
 							}
@@ -249,8 +249,8 @@ namespace form
 							}
 						}
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
-						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = 0;
 						GameForm.HumanSceneMax++;
 						GameForm.HumanSceneX[GameForm.HumanSceneMax] = 860;
@@ -258,8 +258,8 @@ namespace form
 						GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 						GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
-						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 						GameForm.HumanSceneMax++;
 					}
@@ -267,7 +267,7 @@ namespace form
 					{
 						GameForm.SceneStringTime = - 1;
 						GameForm.SceneStringMode = 0;
-						GameForm.SceneStringMemo = form.MyFormBase.LT("<0>が\n<1>に出発しました", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]) + "\t" + GameForm.OfferName[GameForm.OfferIndex]);
+						GameForm.SceneStringMemo = form.MyFormBase.LT("<0>が\n<1>に出発しました", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]) + "\t" + GameForm.OfferName[GameForm.OfferIndex]);
 						textYValue = - 6;
 						GameForm.HumanSceneMax = 1;
 						GameForm.HumanSceneHuman[0] = GameForm.HumanIndex;
@@ -276,15 +276,15 @@ namespace form
 						GameForm.HumanSceneY[u] = 1360;
 						GameForm.HumanScenePX[u] = GameForm.HumanSceneX[u];
 						GameForm.HumanScenePY[u] = GameForm.HumanSceneY[u];
-						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 						GameForm.HumanSceneWalk[u] = 0;
 					}
 					if (GameForm.SceneMode == 9)
 					{
 						GameForm.SceneStringTime = - 1;
 						GameForm.SceneStringMode = 0;
-						GameForm.SceneStringMemo = form.MyFormBase.LT("<0>が\n<1>から帰還", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]]) + "\t" + GameForm.OfferName[GameForm.OfferIndex]);
+						GameForm.SceneStringMemo = form.MyFormBase.LT("<0>が\n<1>から帰還", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]) + "\t" + GameForm.OfferName[GameForm.OfferIndex]);
 						textYValue = - 6;
 						GameForm.HumanSceneMax = 1;
 						GameForm.HumanSceneHuman[0] = GameForm.HumanIndex;
@@ -293,8 +293,8 @@ namespace form
 						GameForm.HumanSceneY[u] = 1390;
 						GameForm.HumanScenePX[u] = GameForm.HumanSceneX[u];
 						GameForm.HumanScenePY[u] = GameForm.HumanSceneY[u];
-						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
-						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneFaceG[u] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
+						GameForm.HumanSceneBodyG[u] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[u]]];
 						GameForm.HumanSceneWalk[u] = 0;
 					}
 					// The class scene lines up every present pupil (enabled, Syurui 0, SisterDay
@@ -335,8 +335,8 @@ namespace form
 								GameForm.HumanScenePX[GameForm.HumanSceneMax] = 2500;
 								GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 								GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = u;
-								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(16);
 								GameForm.HumanSceneMax++;
 							}
@@ -360,8 +360,8 @@ namespace form
 								GameForm.HumanScenePX[GameForm.HumanSceneMax] = 2500;
 								GameForm.HumanScenePY[GameForm.HumanSceneMax] = 1380;
 								GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = u;
-								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+								GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+								GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 								GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(16);
 								GameForm.HumanSceneMax++;
 							}
@@ -383,8 +383,8 @@ namespace form
 							}
 						}
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.TList[GameForm.Rndm(GameForm.TListMax)];
-						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = 0;
 						GameForm.HumanSceneMax++;
 						GameForm.HumanSceneX[GameForm.HumanSceneMax] = 860;
@@ -392,8 +392,8 @@ namespace form
 						GameForm.HumanScenePX[GameForm.HumanSceneMax] = GameForm.HumanSceneX[GameForm.HumanSceneMax];
 						GameForm.HumanScenePY[GameForm.HumanSceneMax] = GameForm.HumanSceneY[GameForm.HumanSceneMax];
 						GameForm.HumanSceneHuman[GameForm.HumanSceneMax] = GameForm.HumanIndex;
-						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
-						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneFaceG[GameForm.HumanSceneMax] = GameForm.ZyuminFace[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
+						GameForm.HumanSceneBodyG[GameForm.HumanSceneMax] = GameForm.ZyuminBody[GameForm.HumanZyumin[GameForm.HumanSceneHuman[GameForm.HumanSceneMax]]];
 						GameForm.HumanSceneWalk[GameForm.HumanSceneMax] = GameForm.Rndm(10);
 						GameForm.HumanSceneMax++;
 					}
@@ -909,7 +909,7 @@ namespace form
 								{
 									GameForm.HumanSceneFukiIndex[u] = 86;
 									GameForm.SceneGokaku = 1;
-									GameForm.DreamTempOB[(int)GameForm.HumanDream[GameForm.HumanSceneHuman[u]]]++;
+									GameForm.DreamTempOB[GameForm.HumanDream[GameForm.HumanSceneHuman[u]]]++;
 								}
 								else
 								{
@@ -1274,13 +1274,13 @@ namespace form
 												{
 													y = 100;
 												}
-												else if (GameForm.ZyugyoKamokuMax[GameForm.ZyugyoIndex][c] - GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] <= 0)
+												else if (GameForm.ZyugyoKamokuMax[GameForm.ZyugyoIndex][c] - GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] <= 0)
 												{
 													y = 0;
 												}
 												else
 												{
-													y = GameForm.ZyugyoKamokuMax[GameForm.ZyugyoIndex][c] - GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c];
+													y = GameForm.ZyugyoKamokuMax[GameForm.ZyugyoIndex][c] - GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c];
 												}
 												if (GameForm.HumanFireNow[GameForm.HumanSceneHuman[1 + u]] > 0)
 												{
@@ -1319,13 +1319,13 @@ namespace form
 											// Clamps the score to the 1..100 range. Example: score
 											// 97 with w 6 gives w 3. A negative subject increase
 											// leaves w at 0 unless the score is below 1.
-											if (GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] + w > 100)
+											if (GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] + w > 100)
 											{
-												w = 100 - GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c];
+												w = 100 - GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c];
 											}
-											if (GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] + w < 1)
+											if (GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] + w < 1)
 											{
-												w = GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] - 1;
+												w = GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] - 1;
 											}
 											// x keeps the largest gain among the subjects and
 											// chooses the bubble. With Fire the bubble is always
@@ -1335,7 +1335,7 @@ namespace form
 											{
 												x = w;
 											}
-											GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] += (short)w;
+											GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.HumanSceneHuman[1 + u]]][c] += (short)w;
 											GameForm.HumanPlusPara[GameForm.HumanSceneHuman[1 + u]][c] = (sbyte)w;
 											GameForm.HumanSceneUpTime[1 + u][c] = 1;
 										}

@@ -78,7 +78,7 @@ namespace form
 		public override bool Resume()
 		{
 			if (bririlin.common.cfg.Config.PRINT) {
-				Log.Info("レジュームされました", (Exception)null);
+				Log.Info("レジュームされました", null);
 			}
 			return base.Resume();
 		}

@@ -992,7 +992,7 @@ namespace form
 							{
 								GameForm.AddMessage(0, 0, MyFormBase.LT("転校入学金 <0> 入金", MyFormBase.YEN(entryFee)));
 							}
-							GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+							GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 							// Action 5 shows a one-time help event after this dialogue ends.
 							GameForm.KaiwaNextAction = 5;
 							if (GameForm.SoundNextBGM > 0)
@@ -1110,7 +1110,7 @@ namespace form
 							}
 							else if (GameForm.FormX == 2)
 							{
-								GameForm.AddKaiwa(MyFormBase.LT("<0>への留学ですか!?|<1>だと聞いています。ぜひ行ってみたいです!!", GameForm.SisterName[GameForm.SisterIndex] + "\x0009" + GameForm.SisterMemo[GameForm.SisterIndex]), 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+								GameForm.AddKaiwa(MyFormBase.LT("<0>への留学ですか!?|<1>だと聞いています。ぜひ行ってみたいです!!", GameForm.SisterName[GameForm.SisterIndex] + "\x0009" + GameForm.SisterMemo[GameForm.SisterIndex]), 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 								// Action 3 then asks whether to send them (yes/no 202, CallGoSister).
 								GameForm.KaiwaNextAction = 3;
 							}
@@ -1133,7 +1133,7 @@ namespace form
 									format_ = MyFormBase.LT("かしこまりました。|必ずや<0>を成功に導いて見せます。", GameForm.ZyugyoName[GameForm.ZyugyoIndex]);
 								}
 								format_ += MyFormBase.LT("/着替えもこのように完了しましたので、この姿の生徒が何人まで増えるかご期待下さい。");
-								GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+								GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 							}
 						}
 					}
@@ -1317,7 +1317,7 @@ namespace form
 							}
 							else if (GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] >= 5)
 							{
-								GameForm.AddKaiwa(MyFormBase.LT("おかげさまで私の指導力は既に最大に達しています。他の方々をﾚﾍﾞﾙｱｯﾌﾟしてあげてください。"), GameForm.ModeForm, 1, 14, 4, GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+								GameForm.AddKaiwa(MyFormBase.LT("おかげさまで私の指導力は既に最大に達しています。他の方々をﾚﾍﾞﾙｱｯﾌﾟしてあげてください。"), GameForm.ModeForm, 1, 14, 4, GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 							}
 							else
 							{
@@ -2222,7 +2222,7 @@ namespace form
 						}
 						else if (GameForm.ModeCaption == 200)
 						{
-							GameForm.AddKaiwa(MyFormBase.LT("わたしの青春は終わりました。|次の学校では素行良く頑張ります。さようなら…"), 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+							GameForm.AddKaiwa(MyFormBase.LT("わたしの青春は終わりました。|次の学校では素行良く頑張ります。さようなら…"), 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 							// The farewell dialogue reads the person's class, name, face and body,
 							// so it must be queued before DelHuman removes them.
 							GameForm.DelHuman(GameForm.HumanIndex);
@@ -2232,7 +2232,7 @@ namespace form
 							// The departing teacher's salary (ZyuminKyuyo) is charged once with
 							// mode 5 before the record is deleted.
 							GameForm.Calcu(-GameForm.ZyuminKyuyo[GameForm.HumanZyumin[GameForm.HumanIndex]], 5);
-							GameForm.AddKaiwa(MyFormBase.LT("残念ですが、わかりました。|また機会があったら<0>に来たいと思います。/生徒の皆にはよろしくお伝えください…", GameForm.SchoolName), 0, 1, 14, 4, GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+							GameForm.AddKaiwa(MyFormBase.LT("残念ですが、わかりました。|また機会があったら<0>に来たいと思います。/生徒の皆にはよろしくお伝えください…", GameForm.SchoolName), 0, 1, 14, 4, GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 							GameForm.DelHuman(GameForm.HumanIndex);
 						}
 						else if (GameForm.ModeCaption == 202)
@@ -2684,7 +2684,7 @@ namespace form
 											format_ = MyFormBase.LT("無事に成功して学園全体の学力がアップしてよかったです。/これからも課題の挑戦はお任せ下さい!!");
 										}
 									}
-									GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]), (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+									GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]), GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 								}
 								else
 								{
@@ -2744,7 +2744,7 @@ namespace form
 										GameForm.KaiwaNextKenkyuMode = GameForm.KadaiSippaiIndex[GameForm.KadaiIndex];
 									}
 									format_ += MyFormBase.LT("また機会があったら挑戦させて下さい。");
-									GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]), (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+									GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]), GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 								}
 							}
 							else if (GameForm.EventActionMode == 4)
@@ -2806,7 +2806,7 @@ namespace form
 									{
 										format_ = MyFormBase.LT("楽しい青春の思い出になるように頑張って来ます!!");
 									}
-									GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], (int) GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
+									GameForm.AddKaiwa(format_, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex));
 									GameForm.BackToHome(GameForm.HumanIndex);
 									GameForm.GyouziIndex = GameForm.GyouziPointIndex[13];
 									// The chosen student leaves for home and the matching school

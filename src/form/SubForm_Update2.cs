@@ -79,7 +79,7 @@ namespace form
 							if ( GameForm.EventSuccess == 1 )
 							{
 								GameForm.SoundPlay( 1, 6 );
-								GameForm.AddKaiwa( LT( "<0>の|人気が急上昇しました!!", GameForm.Seibetu( ( (int)GameForm.HumanZyumin[GameForm.EventTargetHuman] ), GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.EventTargetHuman]] ) ), 0, 0, 14, 3 );
+								GameForm.AddKaiwa( LT( "<0>の|人気が急上昇しました!!", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.EventTargetHuman], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.EventTargetHuman]] ) ), 0, 0, 14, 3 );
 								GameForm.EventGChange( 4, 0 );
 								GameForm.ModeForm = 25;
 							}
@@ -88,7 +88,7 @@ namespace form
 								GameForm.HumanData[GameForm.EventTargetHuman][1] = 2;
 								GameForm.BackToHome( GameForm.EventTargetHuman );
 								GameForm.SoundPlay( 1, 2 );
-								GameForm.AddKaiwa( LT( "<0>は|軽傷を負い 2週間の入院を|余儀なくされました…", GameForm.Seibetu( ( (int)GameForm.HumanZyumin[GameForm.EventTargetHuman] ), GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.EventTargetHuman]] ) ), 0, 0, 14, 3 );
+								GameForm.AddKaiwa( LT( "<0>は|軽傷を負い 2週間の入院を|余儀なくされました…", GameForm.Seibetu(GameForm.HumanZyumin[GameForm.EventTargetHuman], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.EventTargetHuman]] ) ), 0, 0, 14, 3 );
 								GameForm.EventGChange( 4, 1 );
 								GameForm.ModeForm = 25;
 							}
@@ -163,22 +163,22 @@ namespace form
 						// over the random pick.
 						j = GameForm.Rndm( 6 );
 						String str = string.Empty;
-						if ( (int)GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 154 )
+						if (GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 154 )
 						{
 							str = LT( "グワァンバリグワグワ、グォロシグワグワシマス!!|(がんばりますので、よろしくお願いします!!)" );
 						}
 						else
-						if ( (int)GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 155 )
+						if (GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 155 )
 						{
 							str = LT( "どうも御無沙汰しております、私の力で<0>が世界的な名門学院になるといいですね。", GameForm.SchoolName );
 						}
 						else
-						if ( (int)GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 156 )
+						if (GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 156 )
 						{
 							str = LT( "わたしが来たからにはバナナ農園の開発に力を入れて頂きたい。/え、そんなものは無いって…？/…/続編に期待ですね。" );
 						}
 						else
-						if ( (int)GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 157 )
+						if (GameForm.ZyuminPoint[GameForm.ZyuminIndex] == 157 )
 						{
 							str = LT( "やあ、今回も発見してくれてありがとう。/わたしが就任した暁には生徒達の学力が大幅ｱｯﾌﾟの可能性があるかもしれません。/今後もカイロパークをよろしくお願いします。" );
 						}
@@ -212,10 +212,10 @@ namespace form
 						{
 							str = LT( "よろしくお願いします。生徒に愛されるような教師になるよう頑張ります!!" );
 						}
-						GameForm.AddKaiwa( str, 0, 1, 14, 4, GameForm.ZyuminName[GameForm.ZyuminIndex], (int)GameForm.ZyuminFace[GameForm.ZyuminIndex], (int)GameForm.ZyuminBody[GameForm.ZyuminIndex] );
+						GameForm.AddKaiwa( str, 0, 1, 14, 4, GameForm.ZyuminName[GameForm.ZyuminIndex], GameForm.ZyuminFace[GameForm.ZyuminIndex], GameForm.ZyuminBody[GameForm.ZyuminIndex]);
 						// The greeting is queued before the human is added. Both read ZyuminIndex,
 						// so it must not change between the two calls.
-						GameForm.AddHuman( (int)GameForm.ZyuminPoint[GameForm.ZyuminIndex], (int)GameForm.ZyuminSyurui[GameForm.ZyuminIndex], GameForm.BillIndex, 0 );
+						GameForm.AddHuman(GameForm.ZyuminPoint[GameForm.ZyuminIndex], GameForm.ZyuminSyurui[GameForm.ZyuminIndex], GameForm.BillIndex, 0 );
 					}
 				}
 				return true;
@@ -288,13 +288,13 @@ namespace form
 							{
 								if ( GameForm.BillHuman[GameForm.BillIndex][i] >= 0 )
 								{
-									GameForm.HumanIndex = (int)GameForm.BillHuman[GameForm.BillIndex][i];
+									GameForm.HumanIndex = GameForm.BillHuman[GameForm.BillIndex][i];
 									int k;
 									for ( k = 0 ; k < 5 ; k+=1 )
 									{
 										// This sums all five subject values of each staff member
 										// seated in the room.
-										GameForm.ZyugyoZenkaiKamoku += GameForm.CallKamokuNow( (int)GameForm.HumanZyumin[GameForm.HumanIndex], k );
+										GameForm.ZyugyoZenkaiKamoku += GameForm.CallKamokuNow(GameForm.HumanZyumin[GameForm.HumanIndex], k );
 									}
 									j+=1;
 								}
@@ -808,25 +808,25 @@ namespace form
 							if ( GameForm.KadaiSuccessOK == 1 )
 							{
 								String s = string.Empty;
-								s = s + LT( "おめでとう!!|『<0>』の試験に|成功しました!!", GameForm.KadaiName[GameForm.KadaiIndex][(int)GameForm.KadaiLevelNow[GameForm.KadaiIndex]] );
+								s = s + LT( "おめでとう!!|『<0>』の試験に|成功しました!!", GameForm.KadaiName[GameForm.KadaiIndex][GameForm.KadaiLevelNow[GameForm.KadaiIndex]] );
 								// Level 5 or above shows the "maximum" message. Below that, the
 								// message shows the next level as level + 1.
-								if ( (int)GameForm.KadaiLevelNow[GameForm.KadaiIndex] >= 5 )
+								if (GameForm.KadaiLevelNow[GameForm.KadaiIndex] >= 5 )
 								{
 									s = s + LT( "/<0>の教育レベルが|最高になりました!!", GameForm.KadaiName[GameForm.KadaiIndex][0] );
 								}
 								else
 								{
-									s = s + LT( "/<0>の教育レベルが|Lv.<1>になりました!!", GameForm.KadaiName[GameForm.KadaiIndex][0] + "\t" + ( (int)GameForm.KadaiLevelNow[GameForm.KadaiIndex] + 1 ) );
+									s = s + LT( "/<0>の教育レベルが|Lv.<1>になりました!!", GameForm.KadaiName[GameForm.KadaiIndex][0] + "\t" + (GameForm.KadaiLevelNow[GameForm.KadaiIndex] + 1 ) );
 								}
 								GameForm.AddKaiwa( s, 0, 0, 14, 3 );
 								// m is read before the level rises and n after. Their difference
 								// is the increase in total monthly tuition, so this order must be
 								// kept.
-								int m = GameForm.SchoolGessya() * (int)GameForm.SchoolHumanMax[0];
+								int m = GameForm.SchoolGessya() * GameForm.SchoolHumanMax[0];
 								GameForm.KadaiLevelNow[GameForm.KadaiIndex] = ( (short)( GameForm.KadaiLevelNow[GameForm.KadaiIndex] + 1 ) );
 
-								int n = GameForm.SchoolGessya() * (int)GameForm.SchoolHumanMax[0];
+								int n = GameForm.SchoolGessya() * GameForm.SchoolHumanMax[0];
 
 								GameForm.AddMessage( 0, 0, LT( "毎月の合計授業料が <0>ｱｯﾌﾟ!!", MyFormBase.YEN( n - m ) ) );
 								GameForm.EventActionMode = 3;
@@ -836,7 +836,7 @@ namespace form
 							}
 							else
 							{
-								String s = LT( "不合格でした…|『<0>』の試験に|挑戦に失敗しました", GameForm.KadaiName[GameForm.KadaiIndex][(int)GameForm.KadaiLevelNow[GameForm.KadaiIndex]] );
+								String s = LT( "不合格でした…|『<0>』の試験に|挑戦に失敗しました", GameForm.KadaiName[GameForm.KadaiIndex][GameForm.KadaiLevelNow[GameForm.KadaiIndex]] );
 								GameForm.AddKaiwa( s, 0, 0, 14, 3 );
 								GameForm.EventActionMode = 3;
 								GameForm.SoundPlay( 1, 2 );
@@ -883,10 +883,10 @@ namespace form
 										// Each graduate's subject values drop to 85%, with a floor
 										// of 5. So 40 becomes 34, and 5 becomes 4 and is raised
 										// back to 5.
-										GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.List[i]]][j] = ( (short)( GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.List[i]]][j] * 85 / 100 ) );
-										if ( GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.List[i]]][j] < 5 )
+										GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.List[i]]][j] = ( (short)( GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.List[i]]][j] * 85 / 100 ) );
+										if ( GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.List[i]]][j] < 5 )
 										{
-											GameForm.ZyuminKamokuNow[(int)GameForm.HumanZyumin[GameForm.List[i]]][j] = 5;
+											GameForm.ZyuminKamokuNow[GameForm.HumanZyumin[GameForm.List[i]]][j] = 5;
 										}
 									}
 									// DelHuman runs after the values are adjusted, because the
@@ -897,10 +897,10 @@ namespace form
 								// The reward applies only at a pass rate of 50% or more. It adds 2
 								// to the building limit, capped at 50, so a limit of 49 becomes
 								// 50.
-								if ( GameForm.SchoolZenkaiGokakuPer >= 50 && (int)GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] < 50 )
+								if ( GameForm.SchoolZenkaiGokakuPer >= 50 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] < 50 )
 								{
 									GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] = ( (sbyte)( GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] + 2 ) );
-									if ( (int)GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] > 50 )
+									if (GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] > 50 )
 									{
 										GameForm.KentikuBillMax[GameForm.KentikuPointIndex[8]] = 50;
 									}
@@ -915,7 +915,7 @@ namespace form
 								GameForm.HumanData[GameForm.HumanIndex][3] = ( (short)GameForm.OfferIndex );
 								String s = string.Empty;
 								int j = GameForm.Rndm( 100 );
-								int hosyu = (int)GameForm.OfferHousyu[GameForm.OfferIndex];
+								int hosyu = GameForm.OfferHousyu[GameForm.OfferIndex];
 								// Below 8, with funds of at least 600000, the fee is halved; below
 								// 4 and 4 to 7 only change the text. Below 23 without that, the
 								// fee is doubled. Below 8 with lower funds also lands in the
@@ -943,7 +943,7 @@ namespace form
 									s = s + LT( "どうもお久しぶりです、|無事に<0>に出演してきました!!大変楽しい思い出になりました。/また出演の報酬を受け取ってきましたので、学園の運営に役立ててください。", GameForm.OfferName[GameForm.OfferIndex] );
 								}
 
-								GameForm.AddKaiwa( s + LT( "/今後はまた<0>に通って勉学にはげみますので、よろしく。", GameForm.SchoolName ), 0, 1, 14, 4, GameForm.Seibetu( (int)GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]] ), (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
+								GameForm.AddKaiwa( s + LT( "/今後はまた<0>に通って勉学にはげみますので、よろしく。", GameForm.SchoolName ), 0, 1, 14, 4, GameForm.Seibetu(GameForm.HumanZyumin[GameForm.HumanIndex], GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]] ), GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 								GameForm.AddMessage( 0, 0, LT( "<0>の報酬 <1>入金", GameForm.OfferName[GameForm.OfferIndex] + "\t" + MyFormBase.YEN( hosyu ) ) );
 								// The fee is not added here. It is handed to KaiwaNextShikin
 								// together with mode 6.
@@ -958,7 +958,7 @@ namespace form
 								{
 									GameForm.KenkyuPoint[i] = ( (short)( GameForm.KenkyuPoint[i] + GameForm.ZyugyoUpKenkyu[i] ) );
 									// Research points are capped at 999 after each gain.
-									if ( (int)GameForm.KenkyuPoint[i] > 999 )
+									if (GameForm.KenkyuPoint[i] > 999 )
 									{
 										GameForm.KenkyuPoint[i] = 999;
 									}
@@ -970,7 +970,7 @@ namespace form
 								GameForm.SoundPlay( 0, -1 );
 								GameForm.SoundPlay( 1, 0 );
 								String s = LT( "いやー、大変思い出に残る<0>でした。/今後も充実した学園生活を過ごしていきたいと思います。", GameForm.ZyugyoName[GameForm.ZyugyoIndex] );
-								GameForm.AddKaiwa( s, 0, 1, 14, 4, GameForm.JClass( (int)GameForm.HumanClass[GameForm.HumanIndex] ) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
+								GameForm.AddKaiwa( s, 0, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 								for ( i = 0 ; i < GameForm.HumanMax ; i+=1 )
 								{
 									if ( GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] == 0 )
@@ -1157,16 +1157,16 @@ namespace form
 					int l = 3;
 					for ( i = 0 ; i < GameForm.HumanMax ; i+=1 )
 					{
-						if ( GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] == 0 && (int)GameForm.HumanClass[i] / 10 == 2 )
+						if ( GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] == 0 && GameForm.HumanClass[i] / 10 == 2 )
 						{
-							GameForm.Print( GameForm.ZyuminName[(int)GameForm.HumanZyumin[i]] + " " + GameForm.DreamNenpo[(int)GameForm.HumanDream[i]] );
+							GameForm.Print( GameForm.ZyuminName[GameForm.HumanZyumin[i]] + " " + GameForm.DreamNenpo[GameForm.HumanDream[i]] );
 							// j sums the annual income of the selected humans in units of 10,000
 							// yen, and l is the donation percentage.
-							j += GameForm.DreamNenpo[(int)GameForm.HumanDream[i]];
+							j += GameForm.DreamNenpo[GameForm.HumanDream[i]];
 						}
 					}
-					String s = LT( "就職進学率は <0>%でした!!|合計年収は<1>に達し、|<2>%の<3>を寄付金として手に入れました!!", GameForm.SchoolZenkaiGokakuPer + "\t" + MyFormBase.YEN( "万", (long) j ) +
-						"\t" + l + "\t" + MyFormBase.YEN( "万円", (long)( j * l / 100 ) ) );
+					String s = LT( "就職進学率は <0>%でした!!|合計年収は<1>に達し、|<2>%の<3>を寄付金として手に入れました!!", GameForm.SchoolZenkaiGokakuPer + "\t" + MyFormBase.YEN( "万", j) +
+						"\t" + l + "\t" + MyFormBase.YEN( "万円", j * l / 100) );
 					// j = 5000 with l = 3 gives 5000 * 3 / 100 = 150, which is 1,500,000 yen. The
 					// integer division runs before the * 10000, so remainders are dropped.
 					GameForm.KaiwaNextShikin = j * l / 100 * 10000;
@@ -1363,7 +1363,7 @@ namespace form
 						{
 							// Cost = base * (100 + (level - 1) * 50) / 100. With base 1000, level
 							// 3 costs 2000 and level 0 costs 500.
-							GameForm.Calcu( -(int) GameForm.KadaiUpGessya[GameForm.KadaiIndex][0] * ( 100 + ( (int)GameForm.KadaiLevelNow[GameForm.KadaiIndex] - 1 ) * 50 ) / 100, 0 );
+							GameForm.Calcu( -GameForm.KadaiUpGessya[GameForm.KadaiIndex][0] * ( 100 + (GameForm.KadaiLevelNow[GameForm.KadaiIndex] - 1 ) * 50 ) / 100, 0 );
 							GameForm.StartScene( 2, GameForm.KadaiIndex );
 						}
 					}
@@ -1405,37 +1405,37 @@ namespace form
 						// marks it as claimed.
 						if ( GameForm.SchoolRank[0] > 0 )
 						{
-							if ( GameForm.SchoolRank[0] <= 150 && (int)GameForm.EventCall[2] == 0 )
+							if ( GameForm.SchoolRank[0] <= 150 && GameForm.EventCall[2] == 0 )
 							{
 								j = 2;
 							}
 							else
-							if ( GameForm.SchoolRank[0] <= 100 && (int)GameForm.EventCall[3] == 0 )
+							if ( GameForm.SchoolRank[0] <= 100 && GameForm.EventCall[3] == 0 )
 							{
 								j = 3;
 							}
 							else
-							if ( GameForm.SchoolRank[0] <= 50 && (int)GameForm.EventCall[4] == 0 )
+							if ( GameForm.SchoolRank[0] <= 50 && GameForm.EventCall[4] == 0 )
 							{
 								j = 4;
 							}
 							else
-							if ( GameForm.SchoolRank[0] <= 30 && (int)GameForm.EventCall[5] == 0 )
+							if ( GameForm.SchoolRank[0] <= 30 && GameForm.EventCall[5] == 0 )
 							{
 								j = 5;
 							}
 							else
-							if ( GameForm.SchoolRank[0] <= 10 && (int)GameForm.EventCall[6] == 0 )
+							if ( GameForm.SchoolRank[0] <= 10 && GameForm.EventCall[6] == 0 )
 							{
 								j = 6;
 							}
 							else
-							if ( GameForm.SchoolRank[0] <= 1 && (int)GameForm.EventCall[7] == 0 )
+							if ( GameForm.SchoolRank[0] <= 1 && GameForm.EventCall[7] == 0 )
 							{
 								j = 7;
 							}
 						}
-						int k = (int)GameForm.SchoolSeiseki[0] / 10;
+						int k = GameForm.SchoolSeiseki[0] / 10;
 						int n = 0;
 						if ( j > 0 )
 						{
@@ -1592,7 +1592,7 @@ namespace form
 				{
 					if ( GameForm.StatusY <= 3 )
 					{
-						if ( (int)GameForm.BillHuman[GameForm.BillIndex][GameForm.StatusY] >= 0 )
+						if (GameForm.BillHuman[GameForm.BillIndex][GameForm.StatusY] >= 0 )
 						{
 							GameForm.SaveForm( GameForm.ModeForm );
 							GameForm.SeitoListMax = 0;
@@ -1602,7 +1602,7 @@ namespace form
 							{
 								if ( GameForm.BillHuman[GameForm.BillIndex][i] >= 0 )
 								{
-									if ( (int)GameForm.BillHuman[GameForm.BillIndex][i] == (int)GameForm.BillHuman[GameForm.BillIndex][GameForm.StatusY] )
+									if (GameForm.BillHuman[GameForm.BillIndex][i] == GameForm.BillHuman[GameForm.BillIndex][GameForm.StatusY])
 									{
 										GameForm.StatusX = GameForm.SeitoListMax;
 									}
@@ -1635,7 +1635,7 @@ namespace form
 								// j3 counts seated humans whose status lies in the accepted range.
 								// j flags seated humans outside it, to choose between the two
 								// "nobody" messages.
-								if ( (int)GameForm.HumanStatus[(int)GameForm.BillHuman[GameForm.BillIndex][i]] >= 10 && (int)GameForm.HumanStatus[(int)GameForm.BillHuman[GameForm.BillIndex][i]] < 60 )
+								if (GameForm.HumanStatus[GameForm.BillHuman[GameForm.BillIndex][i]] >= 10 && GameForm.HumanStatus[GameForm.BillHuman[GameForm.BillIndex][i]] < 60 )
 								{
 									j3+=1;
 								}
@@ -1650,7 +1650,7 @@ namespace form
 						{
 							// Lessons are listed only if they are enabled at state 2, are of kind
 							// 0, and have a rank no higher than SchoolStar.
-							if ( GameForm.ZyugyoEnabled[i] == 2 && GameForm.ZyugyoSyurui[i] == 0 && (int)GameForm.ZyugyoRank[i] <= GameForm.SchoolStar )
+							if ( GameForm.ZyugyoEnabled[i] == 2 && GameForm.ZyugyoSyurui[i] == 0 && GameForm.ZyugyoRank[i] <= GameForm.SchoolStar )
 							{
 								GameForm.List[GameForm.ListMax++] = i;
 							}
@@ -1703,7 +1703,7 @@ namespace form
 							{
 								// The room's current challenge is preselected. Positions past 4
 								// shift into FormY so the cursor stays inside the 5-row window.
-								if ( (int)GameForm.BillKadai[GameForm.BillIndex] == i )
+								if (GameForm.BillKadai[GameForm.BillIndex] == i )
 								{
 									GameForm.StatusY = i;
 								}
@@ -1766,7 +1766,7 @@ namespace form
 				if ( canvas_.CheckKeyPulse( canvas.KEY_BASE2 ) && GameForm.StatusX * 5 + GameForm.StatusY < GameForm.ListMax )
 				{
 					GameForm.ZyugyoIndex = GameForm.List[GameForm.StatusX * 5 + GameForm.StatusY];
-					if ( (int)GameForm.ZyugyoHiyou[GameForm.ZyugyoIndex] > GameForm.Shikin )
+					if (GameForm.ZyugyoHiyou[GameForm.ZyugyoIndex] > GameForm.Shikin )
 					{
 						GameForm.AddKaiwa( LT( "お金が足りません…" ), GameForm.ModeForm );
 					}
@@ -1805,7 +1805,7 @@ namespace form
 			}
 			if ( GameForm.ModeForm == 47 )
 			{
-				if ( canvas_.CheckKeyPulse( canvas.KEY_BASE1 ) && GameForm.KentikuMode[GameForm.KentikuIndex] != 5 && GameForm.KentikuMode[GameForm.KentikuIndex] != 6 && (int)GameForm.KentikuPoint[GameForm.KentikuIndex] != 11 )
+				if ( canvas_.CheckKeyPulse( canvas.KEY_BASE1 ) && GameForm.KentikuMode[GameForm.KentikuIndex] != 5 && GameForm.KentikuMode[GameForm.KentikuIndex] != 6 && GameForm.KentikuPoint[GameForm.KentikuIndex] != 11 )
 				{
 					GameForm.CallKentikuSetumei( 0 );
 				}
@@ -1844,7 +1844,7 @@ namespace form
 							GameForm.KirokuTouroku[0] = 0;
 							j = 1;
 						}
-						if ( (int)GameForm.MapFieldClear[GameForm.MapFieldIndex] < GameForm.ClearPointTotal )
+						if (GameForm.MapFieldClear[GameForm.MapFieldIndex] < GameForm.ClearPointTotal )
 						{
 							GameForm.MapFieldClear[GameForm.MapFieldIndex] = (short)GameForm.ClearPointTotal;
 						}
@@ -1925,10 +1925,10 @@ namespace form
 				{
 					GameForm.DreamIndex = GameForm.List[GameForm.FormY + GameForm.StatusY];
 					// Picking the current career keeps it and returns without a change.
-					if ( (int)GameForm.HumanDream[GameForm.HumanIndex] == GameForm.DreamIndex )
+					if (GameForm.HumanDream[GameForm.HumanIndex] == GameForm.DreamIndex )
 					{
 						String s = LT( "了解しました。引き続き<0>を目指して頑張って参ります。/応援よろしくね。", GameForm.DreamName[GameForm.DreamIndex] );
-						GameForm.AddKaiwa( s, GameForm.ModeFormBack, 1, 14, 4, GameForm.JClass( (int)GameForm.HumanClass[GameForm.HumanIndex] ) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
+						GameForm.AddKaiwa( s, GameForm.ModeFormBack, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 
 						GameForm.LoadForm( GameForm.ModeFormBack );
 						if ( GameForm.ModeFormBack == 12 )
@@ -1949,20 +1949,20 @@ namespace form
 					else
 					if ( GameForm.CallHuamnDreamPer( GameForm.HumanIndex, GameForm.DreamIndex, 0 ) < 30 )
 					{
-						GameForm.AddKaiwa( LT( "<0>は予想合格率が低すぎるので目指す自信がありません…|他の進路にしましょう。", GameForm.DreamName[GameForm.DreamIndex] ), GameForm.ModeForm, 1, 14, 4, GameForm.JClass( (int)GameForm.HumanClass[GameForm.HumanIndex] ) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
+						GameForm.AddKaiwa( LT( "<0>は予想合格率が低すぎるので目指す自信がありません…|他の進路にしましょう。", GameForm.DreamName[GameForm.DreamIndex] ), GameForm.ModeForm, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 					}
 					else
 					{
 						GameForm.HumanDream[GameForm.HumanIndex] = ( (sbyte)GameForm.DreamIndex );
 						String s;
-                        if ((int)GameForm.DreamPoint[GameForm.DreamIndex] == 1)
+                        if (GameForm.DreamPoint[GameForm.DreamIndex] == 1)
 						{
 							s = LT( "えっ、<0>を目指すんですか…/わかりました。絶対合格に決まってますが、機会があったら新しい進路の発掘をして見せます。", GameForm.DreamName[GameForm.DreamIndex] );
 						}
 						else
 						{
 							s = LT( "なるほど、<0>という進路も面白そうですね。", GameForm.DreamName[GameForm.DreamIndex] );
-							if ( (int)GameForm.DreamOB[GameForm.DreamIndex] == 0 )
+							if (GameForm.DreamOB[GameForm.DreamIndex] == 0 )
 							{
 								s = s + LT( "/わが校で初の合格者になれるよう、" );
 							}
@@ -1972,7 +1972,7 @@ namespace form
 							}
 							s = s + LT( "今後は<0>を目指して頑張って行きます。/応援よろしく。", GameForm.DreamName[GameForm.DreamIndex] );
 						}
-						GameForm.AddKaiwa( s, GameForm.ModeFormBack, 1, 14, 4, GameForm.JClass( (int)GameForm.HumanClass[GameForm.HumanIndex] ) + " " + GameForm.ZyuminName[(int)GameForm.HumanZyumin[GameForm.HumanIndex]], (int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
+						GameForm.AddKaiwa( s, GameForm.ModeFormBack, 1, 14, 4, GameForm.JClass(GameForm.HumanClass[GameForm.HumanIndex]) + " " + GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]], GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody( GameForm.HumanIndex ) );
 						
 						GameForm.LoadForm( GameForm.ModeFormBack );
 						if ( GameForm.ModeFormBack == 12 )
@@ -2367,7 +2367,7 @@ namespace form
 								for ( i = 0 ; i < GameForm.KentikuMax ; i+=1 )
 								{
 									GameForm.KentikuEnabled[i] = 3;
-									if ( (int)GameForm.KentikuBillMax[i] >= 0 )
+									if (GameForm.KentikuBillMax[i] >= 0 )
 									{
 										GameForm.KentikuBillMax[i] = 99;
 									}
@@ -2386,7 +2386,7 @@ namespace form
 							{
 								for ( i = 0 ; i < GameForm.HumanMax ; i+=1 )
 								{
-									if ( GameForm.HumanEnabled[i] > 0 && (int)GameForm.HumanSyurui[i] <= 1 )
+									if ( GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] <= 1 )
 									{
 										GameForm.HumanFireNow[i] = ( (sbyte)( GameForm.Rndm( 10 ) + 1 ) );
 									}
@@ -2579,7 +2579,7 @@ namespace form
 						{
 							for ( i = 0 ; i < GameForm.DreamMax ; i+=1 )
 							{
-								if ( (int)GameForm.DreamSyurui[i] <= 1 )
+								if (GameForm.DreamSyurui[i] <= 1 )
 								{
 									GameForm.DreamEnabled[i] = 2;
 								}
@@ -2611,8 +2611,8 @@ namespace form
 									{
 										if ( k == 0 )
 										{
-											AA1[ax][j] = (int)GameForm.MapIndex[ax][j];
-											if ( (int)GameForm.MapIndex[ax][j] == 3 )
+											AA1[ax][j] = GameForm.MapIndex[ax][j];
+											if (GameForm.MapIndex[ax][j] == 3 )
 											{
 												AA1[ax][j] = 0;
 											}
@@ -2620,8 +2620,8 @@ namespace form
 										else
 										if ( k == 1 )
 										{
-											AA1[ax][j] = (int)GameForm.MapData[ax][j];
-											if ( (int)GameForm.MapIndex[ax][j] == 3 )
+											AA1[ax][j] = GameForm.MapData[ax][j];
+											if (GameForm.MapIndex[ax][j] == 3 )
 											{
 												AA1[ax][j] = 1;
 											}
@@ -2629,7 +2629,7 @@ namespace form
 										else
 										if ( k == 2 )
 										{
-											AA1[ax][j] = (int)GameForm.MapTakasa[ax][j];
+											AA1[ax][j] = GameForm.MapTakasa[ax][j];
 										}
 									}
 								}

@@ -722,7 +722,7 @@ namespace form {
 		/// <param name="g">グラフィックオブジェクト</param>
 		public void SmartBeginPaint(Graphics g) {
 			g.SetColor(24, 126, 255);
-			g.FillRect(0f, 0f, (float) view_.GetGameWidth(), (float) view_.GetGameHeight());
+			g.FillRect(0f, 0f, view_.GetGameWidth(), view_.GetGameHeight());
 			// The 240x240 scene is centred horizontally and aligned to the bottom. For example, a
 			// 320x480 view gives an origin of (40, 240).
 			g.SetOrigin((view_.GetGameWidth() - 240) / 2, view_.GetGameHeight() - 240);
@@ -747,10 +747,10 @@ namespace form {
 				GameForm.DrawSakura(g, 0);
 				// The clip extends upward to the top of the screen, so the logo can slide in from
 				// above. It is cut off at y 141 of the scene.
-				g.SetClip(0f, (float) (-(view_.GetGameHeight() - 240)), 240f, (float) (141 + (view_.GetGameHeight() - 240)));
+				g.SetClip(0f, -(view_.GetGameHeight() - 240), 240f, 141 + (view_.GetGameHeight() - 240));
 				// TitleStringY is in tenths. Taller views raise the logo by a third of their extra
 				// height.
-				g.DrawScaledImage(GameForm.imgEvent[3], 0f, (float) (2 + GameForm.TitleStringY / 10 - (view_.GetGameHeight() - 240) / 3), 240f, 118f, 0, 0, 480, 236);
+				g.DrawScaledImage(GameForm.imgEvent[3], 0f, 2 + GameForm.TitleStringY / 10 - (view_.GetGameHeight() - 240) / 3, 240f, 118f, 0, 0, 480, 236);
 				g.ClearClip();
 				GameForm.DrawSakura(g, 1);
 				if (GameForm.TitleTime <= 50) {
@@ -781,7 +781,7 @@ namespace form {
 					if (g.GetOriginY() + i < 1) {
 						i = 1;
 					}
-					g.DrawStringBold(LT("Lite版"), 235f, (float) i, Graphics.GetColorOfRGB(0, 0, 0), 4);
+					g.DrawStringBold(LT("Lite版"), 235f, i, Graphics.GetColorOfRGB(0, 0, 0), 4);
 				}
 				errorFunc_ = 3200;
 				// メニュー操作待ちの場合コンティニュー、ランキングの文字を描画
@@ -803,8 +803,8 @@ namespace form {
 							g.DrawString(LT("ﾎﾟｹ学2をDL"), 120f, 158f + 60f, 2);
 						}
 						// 選択中の項目を強調
-						g.DrawImage(GameForm.imgEvent[1], 74f, (float) (158 + 27 * GameForm.StatusY), 0, 118, 92, 24);
-						g.DrawImage(GameForm.imgMain, (float) (161 + GameForm.KeyAnimeT / 5 % 3), (float) (158 + 27 * GameForm.StatusY + 8), 66, 0, 16, 10);
+						g.DrawImage(GameForm.imgEvent[1], 74f, 158 + 27 * GameForm.StatusY, 0, 118, 92, 24);
+						g.DrawImage(GameForm.imgMain, 161 + GameForm.KeyAnimeT / 5 % 3, 158 + 27 * GameForm.StatusY + 8, 66, 0, 16, 10);
 						// 項目のテキスト色を赤に変更
 						g.SetColor(226, 32, 32); // 赤
 						if (GameForm.StatusY == MENU_START) {
@@ -839,7 +839,7 @@ namespace form {
 							// バナー画像を画面中央に描画
 							if (kA != null) {
 								int m = (view_.GetGameWidth() - kA.GetWidth()) / 2;
-								g.DrawImage(kA, (float) m, 0f);
+								g.DrawImage(kA, m, 0f);
 								// 0x180001 masks to type 0x180000 in SetTouchValue, which sets
 								// cm_. The banner is then sent on the next Update.
 								surface.GameView.AddTouch(g, 4, m, 0, kA.GetWidth(), kA.GetHeight(), 0x180001);
@@ -865,9 +865,9 @@ namespace form {
 					// 文字描画の数をなるべく減らす
 					int y4 = 0;
 					g.SetColor(60, 100, 200);					if (selectSaveType_ == y4) {
-						g.DrawString(LT("中断データから再開"), 120f, (float) (y3 + 0 - 11), 2);
+						g.DrawString(LT("中断データから再開"), 120f, y3 + 0 - 11, 2);
 					} else {
-						g.DrawString(LT("セーブデータを読込"), 120f, (float) (y3 + 0 - 11), 2);
+						g.DrawString(LT("セーブデータを読込"), 120f, y3 + 0 - 11, 2);
 					}
 					int x = 29;
 					int w = 181;
@@ -894,7 +894,7 @@ namespace form {
 						} else if (z == -1 && i == 1) {
 							if (selectSaveType_ == i) {
 								g.SetColor(Graphics.GetColorOfRGB(200, 200, 255));
-								g.FillRect((float) (7 + x + w / 2 - 36 - 5), (float) (y3 + 15 - 1), 82f, 14f);
+								g.FillRect(7 + x + w / 2 - 36 - 5, y3 + 15 - 1, 82f, 14f);
 							}
 							// The touch value 0x20000 | row maps to selectSaveType_ through
 							// SetTouchValue.
@@ -908,7 +908,7 @@ namespace form {
 						} else {
 							if (selectSaveType_ == i) {
 								g.SetColor(Graphics.GetColorOfRGB(200, 200, 255)); // 水色
-								g.FillRect((float) (7 + x + 90 - 48 - 5 - (!Jp() ? 6 : 0)), (float) (y3 + 7 - 1), (float) (106 + (!Jp() ? 18 : 0)), 14f);
+								g.FillRect(7 + x + 90 - 48 - 5 - (!Jp() ? 6 : 0), y3 + 7 - 1, 106 + (!Jp() ? 18 : 0), 14f);
 							}
 							surface.GameView.AddTouch(g, 3, 0, y3 - 5, 240, h + 10, 0x20000 | i);
 							apdat_.resCom_.DrawSeb(g, x + 10, y3 + 6, 5, (i != 0 ? 0 : 1));
@@ -936,7 +936,7 @@ namespace form {
 					errorFunc_ = 3500;
 					y3 -= 2;
 					g.SetColor(Graphics.GetColorOfRGB(125, 158, 116));
-					g.DrawString( LT( "データを選択してください" ), 120f, (float)(y3 + 0), 2 );
+					g.DrawString( LT( "データを選択してください" ), 120f, y3 + 0, 2 );
 					// 描画の原点を戻す
 					g.SetOrigin((view_.GetGameWidth() - 240) / 2, view_.GetGameHeight() - 240);
 				}
@@ -1040,7 +1040,7 @@ namespace form {
 			}
 			// Only the upper 16 bits select the touch type. The low bits carry the index, for
 			// example 0x20001 becomes 0x20000.
-			type = (int) ((long) type & 4294901760L);
+			type = (int) (type & 4294901760L);
 			switch (type) {
 			case 196608:
 				return GameForm.StatusY;
@@ -1068,7 +1068,7 @@ namespace form {
 		/// <param name="type">タイプ</param>
 		/// <param name="value">値</param>
 		public override void SetTouchValue(int type, int value) {
-			type = (int) ((long) type & 4294901760L);
+			type = (int) (type & 4294901760L);
 			switch (type) {
 			case 196608:
 				GameForm.StatusY = value;

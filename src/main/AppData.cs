@@ -25,7 +25,7 @@ namespace main {
 			public virtual void OnResumeRecordStore() {
 				Main.context_.SetExpired();
 				if (!Main.RequestSysSave()) {
-					Log.Info((string)"**保存に失敗しました**");
+					Log.Info("**保存に失敗しました**");
 				}
 				form.FormManager.GetInstance().Destroy(false);
 				Main.JdkDestroy();
@@ -33,11 +33,11 @@ namespace main {
 				AppData.canvas_ = null;
 				Main.context_ = null;
 				java.lang.JSystem.Gc();
-				Log.Info((string)" * * Request SysSave * * ");
+				Log.Info(" * * Request SysSave * * ");
 				if (Config.PTW) {
 					PTWPlugin.finishApp();
 				} else {
-					throw new RuntimeException((string)"LAPTW以外非対応");
+					throw new RuntimeException("LAPTW以外非対応");
 				}
 				;
 			}
@@ -799,7 +799,7 @@ namespace main {
 				save_.Load(a);
 				if (Config.PRINT) {
 					Log.Info("--読み込み完了--");
-					Log.Info("DATE  " + ((int) (save_.ints[SAVEI_YEAR] * 100 * 100 + save_.ints[SAVEI_MONTH] * 100 + save_.ints[SAVEI_WEEK])));
+					Log.Info("DATE  " + (save_.ints[SAVEI_YEAR] * 100 * 100 + save_.ints[SAVEI_MONTH] * 100 + save_.ints[SAVEI_WEEK]));
 					Log.Info("MONEY " + JString.ValueOf(save_.lngs[SAVEL_MONEY]));
 					Log.Info("NAME  " + save_.strs[SAVES_NAME]);
 				}
@@ -853,7 +853,7 @@ namespace main {
 				save_.Load(loadGameOLD_sav);
 				if (Config.PRINT) {
 					Log.Info("--読み込み完了--");
-					Log.Info("DATE  " + ((int) (save_.ints[SAVEI_YEAR] * 100 * 100 + save_.ints[SAVEI_MONTH] * 100 + save_.ints[SAVEI_WEEK])));
+					Log.Info("DATE  " + (save_.ints[SAVEI_YEAR] * 100 * 100 + save_.ints[SAVEI_MONTH] * 100 + save_.ints[SAVEI_WEEK]));
 					Log.Info("MONEY " + JString.ValueOf(save_.lngs[SAVEL_MONEY]));
 					Log.Info("NAME  " + save_.strs[SAVES_NAME]);
 				}
