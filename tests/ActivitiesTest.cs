@@ -6,7 +6,7 @@ using main;
 using surface;
 using Xunit;
 
-// J9 assignments and school events, J10 school information, J13 how to play: each from a new
+// Assignments and school events, school information, how to play: each from a new
 // school on the map, by taps as the host gives them (GameView.Touch, one frame down, one up).
 public class ActivitiesTest : School
 {

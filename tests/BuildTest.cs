@@ -6,7 +6,7 @@ using main;
 using surface;
 using Xunit;
 
-// J4 building from the map, J5 facility info and level up, J6 research, on the first site (school
+// Building from the map, facility info and level up, research, on the first site (school
 // gate at tile 11,23; the start view shows the classroom's tile at 49,151, the library's at 109,80).
 public class BuildTest : School
 {
@@ -52,7 +52,7 @@ public class BuildTest : School
         return said;
     }
 
-    // J4 from the program's start: the classroom is torn down and built again where it stood,
+    // From the program's start: the classroom is torn down and built again where it stood,
     // and a road is laid by dragging from the cursor and tapping its end.
     [Fact]
     public void AClassroomIsRebuiltAndARoadLaidByTaps()
@@ -103,7 +103,7 @@ public class BuildTest : School
         Assert.Equal(bills + 1, GameForm.BillEnabled.Count(b => b > 0));
     }
 
-    // J5: the facility list's upkeep page adds up what the month's end charges, a second shop
+    // The facility list's upkeep page adds up what the month's end charges, a second shop
     // counted twice.
     [Fact]
     public void TheFacilityListsUpkeepTotalIsWhatTheMonthsEndCharges()
@@ -134,7 +134,7 @@ public class BuildTest : School
         Assert.Equal(3, GameForm.MapIndex[11][23]);
     }
 
-    // J5: a tap on the library opens its info (mode 11); when its visitors reach the level's
+    // A tap on the library opens its info (mode 11); when its visitors reach the level's
     // count it levels up (mode 46), and its details from the build menu (47) show the new level.
     [Fact]
     public void TheLibraryLevelsUpWhenItsVisitorsReachTheCount()
@@ -160,7 +160,7 @@ public class BuildTest : School
         Assert.Contains("図書室 Lv." + (level + 1), Screen());
     }
 
-    // J5: the description asked from a kind's details in the build menu (47) tells that kind's
+    // The description asked from a kind's details in the build menu (47) tells that kind's
     // research, not that of the building last chosen (after a new game, a bench with none).
     [Fact]
     public void TheBuildMenusDescriptionTellsTheResearchOfTheKindDescribed()
@@ -175,7 +175,7 @@ public class BuildTest : School
         Assert.Contains("教員が勉学の研究ﾎﾟｲﾝﾄを発見する場合があります。", string.Concat(GameForm.KaiwaLine));
     }
 
-    // J6: the kitchen is researched from the menu with the research points; after its 1600 frames
+    // The kitchen is researched from the menu with the research points; after its 1600 frames
     // it becomes buildable, and closing the news makes the next research cost a tenth more.
     [Fact]
     public void AResearchSpendsItsPointsAndMakesTheFacilityBuildable()

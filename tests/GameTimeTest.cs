@@ -1,7 +1,7 @@
 using form;
 using Xunit;
 
-// J3: on a new school the weeks pass, people walk, and the month's end moves money as the tables say.
+// On a new school the weeks pass, people walk, and the month's end moves money as the tables say.
 public class GameTimeTest : School
 {
     [Fact]

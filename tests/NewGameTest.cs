@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// J2: a new game from the title by taps and typed text gives a named school with its starting state.
+// A new game from the title by taps and typed text gives a named school with its starting state.
 public class NewGameTest
 {
     // Title "スタート", the empty slot, site 1, the school name typed into the keyboard, "次へ",

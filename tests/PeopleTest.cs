@@ -6,7 +6,7 @@ using main;
 using surface;
 using Xunit;
 
-// J7 teachers and J8 students, from a new school on the first site, by taps as the host gives
+// Teachers and students, from a new school on the first site, by taps as the host gives
 // them (GameView.Touch, one frame down, one up); time runs on the game's own Update.
 public class PeopleTest : School
 {
@@ -24,7 +24,7 @@ public class PeopleTest : School
         return Enumerable.Range(0, GameForm.HumanMax).Where(h => GameForm.HumanEnabled[h] > 0 && GameForm.HumanSyurui[h] == kind).ToArray();
     }
 
-    // J7: the staff room's new-hire row shows the candidates; the one hired takes a seat, is paid
+    // The staff room's new-hire row shows the candidates; the one hired takes a seat, is paid
     // at the month's end, and the teacher list shows him beside the first teacher.
     [Fact]
     public void ATeacherIsHiredFromTheStaffRoomAndListed()
@@ -82,7 +82,7 @@ public class PeopleTest : School
         Assert.Equal(GameForm.BillInMax[room], People(1).Length);
     }
 
-    // J7: the teacher's page levels the teacher up for research points; the points that gives are
+    // The teacher's page levels the teacher up for research points; the points that gives are
     // allocated (50) to the first subject, up to 100, and raise the teacher's value in it alone.
     [Fact]
     public void ATeachersLevelUpRaisesTheSubjectItsPointsAreGivenTo()
@@ -151,7 +151,7 @@ public class PeopleTest : School
         Assert.True(raised > 0);
     }
 
-    // J8: the student list, a student's page, and the first career change from it (a help talk,
+    // The student list, a student's page, and the first career change from it (a help talk,
     // then the careers found so far); the page then shows the new career.
     [Fact]
     public void AStudentsCareerIsChangedFromTheStudentsPage()
@@ -175,7 +175,7 @@ public class PeopleTest : School
         Assert.Contains("家業を継ぐ", Screen());
     }
 
-    // J8 over three school years: transfer students are taken in on their own page, each term's
+    // Over three school years: transfer students are taken in on their own page, each term's
     // exam results are shown with the students' grown values, and on graduation day the third
     // years alone take the career exams (the pass rate counts them) and leave at the ceremony.
     [Fact]
@@ -203,7 +203,7 @@ public class PeopleTest : School
         Assert.DoesNotContain(People(0), h => GameForm.HumanClass[h] / 10 == 2);
     }
 
-    // J8: a sister school's invitation opens the student page (FormX 2); the student chosen there
+    // A sister school's invitation opens the student page (FormX 2); the student chosen there
     // is sent after a yes, stays away from school for its weeks and comes back with every subject
     // raised (4 for a sister school of rank 0) and a star for the sister school.
     [Fact]
@@ -241,7 +241,7 @@ public class PeopleTest : School
         Assert.Equal(1, GameForm.SisterStarNow[sister]);
     }
 
-    // J8: students who come together at a meet become friends both ways (the meet's arrival rule,
+    // Students who come together at a meet become friends both ways (the meet's arrival rule,
     // which counts HumanFriendMax), and a student's page shows the friend on its friends rows.
     [Fact]
     public void StudentsWhoMeetBecomeFriendsShownOnTheStudentsPage()

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J11: a game saved from the system menu into slot 2 continues, after a restart, from the title's
+// A game saved from the system menu into slot 2 continues, after a restart, from the title's
 // slot window with the same school, date and money; deleting the slot empties it; a damaged record
 // takes the load's fallback.
 public class SaveTest

@@ -6,7 +6,7 @@ using main;
 using server;
 using Xunit;
 
-// J14, J15: the game's requests reach the server stand-in through the setting; links open in the
+// The game's requests reach the server stand-in through the setting; links open in the
 // browser stand-in.
 public class ServerTest
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// J12: a setting changed by touch on the settings screen (mode 9) is kept in the system data and is
+// A setting changed by touch on the settings screen (mode 9) is kept in the system data and is
 // still changed after a restart.
 public class SettingsTest
 {

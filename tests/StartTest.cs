@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// J1: boot loads or creates the system data and hands on to the title, whose menu answers.
+// Boot loads or creates the system data and hands on to the title, whose menu answers.
 public class StartTest
 {
     [Fact]

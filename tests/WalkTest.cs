@@ -1,7 +1,7 @@
 using form;
 using Xunit;
 
-// J3: people walk along the roads between facilities (GameForm.HumanMove on SerchRoad's routes).
+// People walk along the roads between facilities (GameForm.HumanMove on SerchRoad's routes).
 public class WalkTest
 {
     [Fact]

@@ -63,9 +63,9 @@ namespace form
 			//マップ開始可能枚数(クリアしていれば1枚増える
 			if (GameClear == 1 && MapVersionMax < 5)
 			{
-				// This reads GameClear before line 67 clears it. Moving the clear above this check
-				// would stop the extra map from ever unlocking, and doing it this way means one
-				// clear adds at most one map.
+				// This reads GameClear before it is cleared after this block. Moving the clear above
+				// this check would stop the extra map from ever unlocking, and doing it this way
+				// means one clear adds at most one map.
 				MapVersionMax++;
 			}
 			//および　ゲームクリアの記録をやめる
