@@ -48,10 +48,8 @@ namespace form {
                 int Y;
                 int j;
                 string OutputString;
-                bool flag;
                 int k;
                 int n;
-                int i1;
                 Graphics graphics_0 = g;
                 int k1;
 
@@ -218,7 +216,6 @@ namespace form {
                 float f = sideSoftWidth - 1.0F * kenkyuRate;
                 float f1 = 0 + VIEW_H - 21.0F;
                 float f2 = triSideWidth * kenkyuRate;
-                float f3 = triH;
                 // In these forms, and in the form-0 menu, the research bar opens from the bottom.
                 // MenuTime[0] is divided by 3, so the bar reaches full height at MenuTime[0] = 3.
                 if (ModeForm == 0 && ModeMenu == 1 || ModeForm == 8 || ModeForm == 17 || ModeForm == 19) {
@@ -610,25 +607,25 @@ namespace form {
                                 if (TList[j] == 7) {
                                     // Event bubbles stack upward from the month label, one every
                                     // 16 pixels.
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 110, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 110, false);
                                 }
                                 if (TList[j] == 1) {
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 75, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 75, false);
                                 }
                                 if (TList[j] == 2) {
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 76, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 76, false);
                                 }
                                 if (TList[j] == 3) {
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 77, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 77, false);
                                 }
                                 if (TList[j] == 9) {
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 115, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 115, false);
                                 }
                                 if (TList[j] == 11) {
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 117, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 117, false);
                                 }
                                 if (TList[j] == 15) {
-                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 135, flag = false);
+                                    DrawFuki2(g, 37 + 42 * (1 + i) + l6, Y - 28 - 16 * (TListMax - 1) + j * 16, 135, false);
                                 }
                             }
                         }

@@ -901,7 +901,6 @@ namespace form
 											int ej	= 0;
 											int sj	= 0;
 											int wj	= 0;
-											int qj	= 0;
 											int lf	= 0;
 											for ( int i = 0; i < SenmonMax; i ++ ) {
 												if ( SenmonPointList[i] > 0 ) {

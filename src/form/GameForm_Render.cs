@@ -34,7 +34,6 @@ namespace form
 			g.SetColor(106, 221, 246);
 			g.FillRect(-960, -960, 2000, 2100);
 
-			int fuki = 0;
 			int syutudou = 0;
 
 			try {

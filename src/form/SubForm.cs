@@ -377,7 +377,6 @@ namespace form {
             errorFunc_ = 1011;
 
             // パソコン対応
-            int tr = 0;
             // Screens larger than 240 in either direction centre the 240x240 window layout. For
             // example, width 480 gives an x shift of (480-240)/2 = 120, and height 480 gives a y
             // shift of (480-240-12)/2 = 114; the extra 12 is taken off the height first. The menu
@@ -388,10 +387,7 @@ namespace form {
                 var aafb_ = fb.GetId();
                 errorFunc_ = 1020;
                 if (aafb_ == 2 && IsMenu()) {   // メニュー画面
-                    tr = 1;
                 } else {
-                    tr = 3;
-
                     localX += (view_.GetGameWidth() - 240) / 2;
                     localY += (view_.GetGameHeight() - 240 - 12) / 2;
                 }

@@ -445,14 +445,12 @@ namespace form
 			g.DrawString(LT("文化系"), 32f, 134f);
 			g.DrawString(LT("体育系"), 32f, 152f);
 			g.DrawString(LT("進学派"), 32f, 170f);
-			int HSPTemp43 = 0;
 			for (i = 0; i < 8; i++) {
 				int num3 = 0;
 				// The change animation is split by FormTime: up to 43 the signed deltas blink
 				// (visible at 6-15 and 23-43); after 43 the new totals slide into place.
 				if (GameForm.FormTime <= 43) {
 					if (GameForm.NinkiHenka[i % 4][i / 4] != 0) {
-						HSPTemp43 = 1;
 						// Deltas are drawn only inside these two windows, so between them they
 						// blink off.
 						if ((GameForm.FormTime >= 6 && GameForm.FormTime <= 15) || (GameForm.FormTime >= 23 && GameForm.FormTime <= 43)) {
@@ -466,7 +464,6 @@ namespace form
 					}
 				}
 				else {
-					HSPTemp43 = 1;
 					int num4 = 0;
 					// This clip is one 12 px row high, so the sliding number is hidden while it is
 					// outside its own row.

@@ -710,7 +710,6 @@ namespace form
 						num10 = 20;
 					}
 					GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
-					int num15 = 0;
 					for (int j = 0; j < 5; j++)
 					{
 						g.DrawImage(GameForm.imgDataIcon, 72 + j * 29, 162f, 0 + 23 * j, 33, 23, 12);
