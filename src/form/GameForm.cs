@@ -100,7 +100,7 @@ namespace form
         /// All other state keeps its field initializer or the language default until other code
         /// sets it.
         /// </summary>
-        public GameForm() : base(2)
+        public GameForm() : base(AppData.FORMID_GAME)
         {
             // This static field is shared by every GameForm, so each new instance overwrites it
             // with the current AppData instance. Code that reads apdat_ before any GameForm is

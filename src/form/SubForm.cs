@@ -195,17 +195,17 @@ namespace form {
         /// Every constructor hides the form until it becomes active; type_ defaults to 0
         /// (TYPE_TALK) unless it is set.
         /// </summary>
-        public SubForm() : base(4) {
+        public SubForm() : base(AppData.FORMID_SUB) {
             untilActiveHide_ = true;
         }
 
-        public SubForm(int type) : base(4) {
+        public SubForm(int type) : base(AppData.FORMID_SUB) {
             type_ = type;
             select_ = 0;
             untilActiveHide_ = true;
         }
 
-        public SubForm(int type, int x, int y) : base(4) {
+        public SubForm(int type, int x, int y) : base(AppData.FORMID_SUB) {
             type_ = type;
             x_ = x;
             y_ = y;
@@ -386,7 +386,7 @@ namespace form {
                 FormBase fb = formMan_.GetForm(0);
                 var aafb_ = fb.GetId();
                 errorFunc_ = 1020;
-                if (aafb_ == 2 && IsMenu()) {   // メニュー画面
+                if (aafb_ == AppData.FORMID_GAME && IsMenu()) {   // メニュー画面
                 } else {
                     localX += (view_.GetGameWidth() - 240) / 2;
                     localY += (view_.GetGameHeight() - 240 - 12) / 2;

@@ -24,7 +24,7 @@ namespace form {
             // form on top would be overdrawn.
             if (!IsMenu() && !apdat_.IsTopForm(this)) {
                 tops = formMan_.GetTopForm();
-                if (tops.GetId() != 4) {
+                if (tops.GetId() != main.AppData.FORMID_SUB) {
                     return;
                 }
                 // The cast relies on forms with id 4 always being SubForm instances.

@@ -54,7 +54,7 @@ namespace form {
                     FormBase back_form = formMan_.GetForm(index - 1);
                     // Only the form directly beneath counts: B also confirms when that form has id
                     // 4 and type_ 3.
-                    if (back_form.GetId() == 4 && ((SubForm) back_form).type_ == TYPE_MAIN_MENU)
+                    if (back_form.GetId() == main.AppData.FORMID_SUB && ((SubForm) back_form).type_ == TYPE_MAIN_MENU)
                         is_movie = true;
                 }
             }

@@ -306,7 +306,7 @@ namespace form {
 			focusAnime = (focusAnime + 1) % 1000;
 			// Restarts the title BGM whenever sound TBGM is not in state 2 (playing).
 			if (this.apdat_.resSound_.sound[TBGM].GetState() != 2) {
-				this.apdat_.PlayBgm(9);
+				this.apdat_.PlayBgm(GameForm.BGM_9_TITLE);
 			}
 			int i;
 			// Petal positions are kept in tenths of a pixel. A petal retires once Y/10 passes 170,
