@@ -384,9 +384,9 @@ namespace form {
             if (view_.GetGameWidth() > 240 || view_.GetGameHeight() > 240) {
                 errorFunc_ = 1015;
                 FormBase fb = formMan_.GetForm(0);
-                var aafb_ = fb.GetId();
+                var topFormId = fb.GetId();
                 errorFunc_ = 1020;
-                if (aafb_ == AppData.FORMID_GAME && IsMenu()) {   // メニュー画面
+                if (topFormId == AppData.FORMID_GAME && IsMenu()) {   // メニュー画面
                 } else {
                     localX += (view_.GetGameWidth() - 240) / 2;
                     localY += (view_.GetGameHeight() - 240 - 12) / 2;
