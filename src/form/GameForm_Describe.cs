@@ -9,7 +9,7 @@ namespace form
 	{
 		internal static void CallKentikuSetumei(int TMode)
 		{
-			string text = string.Empty;
+			string message = string.Empty;
 			if (TMode == 1)
 			{
 				// In building mode 1 the selected building instance (BillIndex) decides the type.
@@ -17,10 +17,10 @@ namespace form
 				// changed after return.
 				GameForm.KentikuIndex = GameForm.BillKentiku[GameForm.BillIndex];
 			}
-			int num = 0;
-			int num2 = 0;
+			int kind = 0;
+			int kenkyuCount = 0;
 			// The arguments are passed as one tab-separated string, filling <0> and <1> in order.
-			text = MyFormBase.LT("<0>は校内に <1>個あり、", GameForm.KentikuName[GameForm.KentikuIndex] + "\t" + (int)GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.KentikuIndex]]);
+			message = MyFormBase.LT("<0>は校内に <1>個あり、", GameForm.KentikuName[GameForm.KentikuIndex] + "\t" + (int)GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.KentikuIndex]]);
 			// A nonzero first growth maximum marks a harvest-type building. Those get only the
 			// harvest sentence and skip the research, ability, aura and spot text.
 			if (GameForm.KentikuSeichoMax[GameForm.KentikuIndex][0] >= 1)
@@ -29,137 +29,137 @@ namespace form
 				// plant-harvest wording over the price wording.
 				if (GameForm.KentikuPoint[GameForm.KentikuIndex] == 10)
 				{
-					text += MyFormBase.LT("周囲の環境によって植物が収穫できるようです。");
+					message += MyFormBase.LT("周囲の環境によって植物が収穫できるようです。");
 				}
 				else
 				{
-					text += MyFormBase.LT("周囲の環境によって収穫される商品の価格が変わるようです。");
+					message += MyFormBase.LT("周囲の環境によって収穫される商品の価格が変わるようです。");
 				}
 			}
 			else
 			{
-				text += MyFormBase.LT("教員が");
-				for (num = 0; num < 3; num++)
+				message += MyFormBase.LT("教員が");
+				for (kind = 0; kind < 3; kind++)
 				{
 					// With TMode 0 the research check uses the type index with mode 1; otherwise
 					// the instance with mode 0.
-					if ((TMode == 0 ? GameForm.SubKentikuKenkyu(1, GameForm.KentikuIndex, num) : GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, num)) != 0)
+					if ((TMode == 0 ? GameForm.SubKentikuKenkyu(1, GameForm.KentikuIndex, kind) : GameForm.SubKentikuKenkyu(0, GameForm.BillIndex, kind)) != 0)
 					{
-						// num2 counts the research kinds already written, so "と" is inserted only
+						// kenkyuCount counts the research kinds already written, so "と" is inserted only
 						// between items and never before the first.
-						if (num2 > 0)
+						if (kenkyuCount > 0)
 						{
-							text += MyFormBase.LT("と");
+							message += MyFormBase.LT("と");
 						}
-						text += MyFormBase.LT(GameForm.KenkyuString[num]);
-						num2++;
+						message += MyFormBase.LT(GameForm.KenkyuString[kind]);
+						kenkyuCount++;
 					}
 				}
-				if (num2 == 0)
+				if (kenkyuCount == 0)
 				{
-					text += MyFormBase.LT("発見する研究ﾎﾟｲﾝﾄは無いようです…");
+					message += MyFormBase.LT("発見する研究ﾎﾟｲﾝﾄは無いようです…");
 				}
 				else
 				{
-					text += MyFormBase.LT("の研究ﾎﾟｲﾝﾄを発見する場合があります。");
+					message += MyFormBase.LT("の研究ﾎﾟｲﾝﾄを発見する場合があります。");
 				}
 				// "/" and "|" are control characters in the message text passed to AddKaiwa, so
 				// they must stay inside the localized strings.
-				text += MyFormBase.LT("/生徒の能力は、|");
+				message += MyFormBase.LT("/生徒の能力は、|");
 				// The four abilities are scanned twice, positive effects first and then negative
 				// ones. This lets the connecting phrase be chosen from both counts. With TMode 0
 				// the type index with mode 1 is used; otherwise the instance with mode 0.
-				int num3 = 0;
-				for (num = 0; num < 4; num++)
+				int positiveCount = 0;
+				for (kind = 0; kind < 4; kind++)
 				{
-					int num4 = 0;
+					int power = 0;
 					if (TMode == 0)
 					{
-						num4 = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, num));
+						power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, kind));
 					}
 					else
 					{
-						num4 = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, num));
+						power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, kind));
 					}
-					if (num4 > 0)
+					if (power > 0)
 					{
-						if (num3 > 0)
+						if (positiveCount > 0)
 						{
-							text += MyFormBase.LT("と");
+							message += MyFormBase.LT("と");
 						}
-						text += MyFormBase.LT(GameForm.SeikakuName[num]);
-						num3++;
+						message += MyFormBase.LT(GameForm.SeikakuName[kind]);
+						positiveCount++;
 					}
 				}
-				int num5 = 0;
-				for (num = 0; num < 4; num++)
+				int negativeCount = 0;
+				for (kind = 0; kind < 4; kind++)
 				{
-					int num6 = 0;
+					int power = 0;
 					if (TMode == 0)
 					{
-						num6 = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, num));
+						power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(1, GameForm.KentikuIndex, kind));
 					}
 					else
 					{
-						num6 = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, num));
+						power = GameForm.CallSeikakuPower(GameForm.SubKentikuSeikaku(0, GameForm.BillIndex, kind));
 					}
-					if (num6 < 0)
+					if (power < 0)
 					{
 						// The "rises" phrase for the positive list is emitted only once, and only
 						// when the first negative item appears. If there are no positives, the
 						// sentence starts with that phrase and then the negatives.
-						if (num5 == 0)
+						if (negativeCount == 0)
 						{
-							text += MyFormBase.LT("が高くなる傾向があり、");
+							message += MyFormBase.LT("が高くなる傾向があり、");
 						}
-						if (num5 > 0)
+						if (negativeCount > 0)
 						{
-							text += MyFormBase.LT("と");
+							message += MyFormBase.LT("と");
 						}
-						text += MyFormBase.LT(GameForm.SeikakuName[num]);
-						num5++;
+						message += MyFormBase.LT(GameForm.SeikakuName[kind]);
+						negativeCount++;
 					}
 				}
-				if (num5 > 0)
+				if (negativeCount > 0)
 				{
-					text += MyFormBase.LT("が下がってしまう傾向があるようです。");
+					message += MyFormBase.LT("が下がってしまう傾向があるようです。");
 				}
 				// This closing phrase is needed only when there were positives and no negatives.
 				// When negatives exist, the "rises" phrase was already inserted before them.
-				if (num3 > 0 && num5 == 0)
+				if (positiveCount > 0 && negativeCount == 0)
 				{
-					text += MyFormBase.LT("が高くなる傾向があります。");
+					message += MyFormBase.LT("が高くなる傾向があります。");
 				}
-				if (num3 == 0 && num5 == 0)
+				if (positiveCount == 0 && negativeCount == 0)
 				{
-					text += MyFormBase.LT("特に変化が無いようです…");
+					message += MyFormBase.LT("特に変化が無いようです…");
 				}
-				int num7 = 0;
+				int firePer = 0;
 				if (TMode == 1)
 				{
-					num7 = GameForm.CallBillFirePer(0, GameForm.BillIndex);
+					firePer = GameForm.CallBillFirePer(0, GameForm.BillIndex);
 				}
 				else
 				{
-					num7 = GameForm.CallBillFirePer(1, GameForm.KentikuIndex);
+					firePer = GameForm.CallBillFirePer(1, GameForm.KentikuIndex);
 				}
 				// Aura likelihood bands: 45 and above, 25–44, and 10–24. Below 10 nothing is
 				// added.
-				if (num7 >= 45)
+				if (firePer >= 45)
 				{
-					text += MyFormBase.LT("/そしてオーラが非常に発生しやすいようです。");
+					message += MyFormBase.LT("/そしてオーラが非常に発生しやすいようです。");
 				}
 				else
 				{
-					if (num7 >= 25)
+					if (firePer >= 25)
 					{
-						text += MyFormBase.LT("/そしてオーラが発生しやすいようです。");
+						message += MyFormBase.LT("/そしてオーラが発生しやすいようです。");
 					}
 					else
 					{
-						if (num7 >= 10)
+						if (firePer >= 10)
 						{
-							text += MyFormBase.LT("/そしてオーラが発生することもあるようです。");
+							message += MyFormBase.LT("/そしてオーラが発生することもあるようです。");
 						}
 					}
 				}
@@ -169,24 +169,24 @@ namespace form
 				if (TMode == 1)
 				{
 					GameForm.SenmonListMax = 0;
-					for (num = 0; num < GameForm.SenmonMax; num++)
+					for (kind = 0; kind < GameForm.SenmonMax; kind++)
 					{
-						if (GameForm.BillSenmon[GameForm.BillIndex][num] > 0)
+						if (GameForm.BillSenmon[GameForm.BillIndex][kind] > 0)
 						{
 							// SenmonList must hold at least SenmonMax entries, since every
 							// speciality can qualify.
-							GameForm.SenmonList[GameForm.SenmonListMax++] = num;
+							GameForm.SenmonList[GameForm.SenmonListMax++] = kind;
 						}
 					}
 					Print(string.Empty + GameForm.SenmonListMax);
 					if (GameForm.SenmonListMax > 0)
 					{
-						text += MyFormBase.LT("/またこの<0>は <1>個の人気スポットの指定を受けており他の場所より効果が高くなっています。", GameForm.KentikuName[GameForm.KentikuIndex] + "\t" + GameForm.SenmonListMax);
+						message += MyFormBase.LT("/またこの<0>は <1>個の人気スポットの指定を受けており他の場所より効果が高くなっています。", GameForm.KentikuName[GameForm.KentikuIndex] + "\t" + GameForm.SenmonListMax);
 					}
 				}
 			}
 			// The finished text is shown as dialogue in the current form mode.
-			AddKaiwa(text, GameForm.ModeForm);
+			AddKaiwa(message, GameForm.ModeForm);
 		}
 		internal static int CallSotugyoTime(int t)
 		{
@@ -215,7 +215,7 @@ namespace form
 		/// </summary>
 		public static void HiScoreSave()
 		{
-			int num2 = 0;
+			int recordChanged = 0;
 			if (GameForm.GameClear == 0)
 			{
 				if (GameForm.KirokuSuzi[1] < GameForm.Shikin)
@@ -223,13 +223,13 @@ namespace form
 					GameForm.KirokuName[1] = GameForm.SchoolName;
 					GameForm.KirokuSuzi[1] = GameForm.Shikin;
 					GameForm.KirokuTouroku[1] = 0;
-					num2 = 1;
+					recordChanged = 1;
 				}
 			}
 			// The system save is written only when a record actually changed. A failure is caught
 			// so that ending a game cannot be interrupted, and it is logged only when Config.PRINT
 			// is set.
-			if (num2 == 1)
+			if (recordChanged == 1)
 			{
 				try
 				{
@@ -246,41 +246,41 @@ namespace form
 		}
 		internal static int[] CallSchoolHumanList(int TMode)
 		{
-			int num = 0;
-			// array2 is indexed by human number, so it is sized by HumanEnabled.Length rather than
+			int humanCount = 0;
+			// listed is indexed by human number, so it is sized by HumanEnabled.Length rather than
 			// by the list length.
-			int[] array = new int[GameForm.List.Length];
-			int[] array2 = new int[GameForm.HumanEnabled.Length];
-			int num2 = 0;
-			int[] array4 = new int[GameForm.List.Length];
+			int[] humans = new int[GameForm.List.Length];
+			int[] listed = new int[GameForm.HumanEnabled.Length];
+			int classBillCount = 0;
+			int[] classBills = new int[GameForm.List.Length];
 			// Gathers only the enabled buildings whose KentikuMode is 1, the same mode that
-			// HumanInBillPos treats as a building with numbered seats. array4 is sized by
+			// HumanInBillPos treats as a building with numbered seats. classBills is sized by
 			// List.Length, so BillMax qualifying buildings must fit in it.
 			for (int i = 0; i < GameForm.BillMax; i++)
 			{
 				if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[i]] == 1)
 				{
-					array4[num2++] = i;
+					classBills[classBillCount++] = i;
 				}
 			}
 			for (int j = 0; j < 30; j++)
 			{
-				for (int k = 0; k < num2; k++)
+				for (int k = 0; k < classBillCount; k++)
 				{
 					// j runs 0..29 and maps to class codes from the third year downward. j = 0..9
 					// gives 20..29, j = 10..19 gives 10..19, and j = 20..29 gives 0..9. Students
 					// are therefore listed by descending year, then ascending class number within
 					// a year. The ushort casts do not change the result for j in 0..29.
-					if (GameForm.BillClass[array4[k]] == (ushort)(2 - j / 10) * 10 + (ushort)j % 10)
+					if (GameForm.BillClass[classBills[k]] == (ushort)(2 - j / 10) * 10 + (ushort)j % 10)
 					{
-						for (int l = 0; l < GameForm.BillInMax[array4[k]]; l++)
+						for (int l = 0; l < GameForm.BillInMax[classBills[k]]; l++)
 						{
-							if (GameForm.BillHuman[array4[k]][l] >= 0)
+							if (GameForm.BillHuman[classBills[k]][l] >= 0)
 							{
-								array[num++] = GameForm.BillHuman[array4[k]][l];
+								humans[humanCount++] = GameForm.BillHuman[classBills[k]][l];
 								// Marks the human as already listed so the fallback pass below
 								// does not add the same student twice.
-								array2[GameForm.BillHuman[array4[k]][l]] = 1;
+								listed[GameForm.BillHuman[classBills[k]][l]] = 1;
 							}
 						}
 					}
@@ -291,16 +291,16 @@ namespace form
 			// at the end in index order.
 			for (int m = 0; m < GameForm.HumanMax; m++)
 			{
-				if (GameForm.HumanEnabled[m] > 0 && GameForm.HumanSyurui[m] == 0 && array2[m] == 0)
+				if (GameForm.HumanEnabled[m] > 0 && GameForm.HumanSyurui[m] == 0 && listed[m] == 0)
 				{
-					array[num++] = m;
-					array2[m] = 1;
+					humans[humanCount++] = m;
+					listed[m] = 1;
 				}
 			}
 			// The returned array is List.Length long and unused slots stay 0. Callers must read
 			// only the first CallListMax entries, because index 0 is also a valid human.
-			GameForm.CallListMax = num;
-			return array;
+			GameForm.CallListMax = humanCount;
+			return humans;
 		}
 		/// <summary>
 		/// Sets the last waypoint (index HumanPMax - 1) of human t to a spot inside its current
@@ -310,7 +310,7 @@ namespace form
 		/// </summary>
 		public void HumanInBillPos(int t)
 		{
-			int num;
+			int slot;
 			// HumanSyurui 2 is not placed by the building. It goes to the position of the current
 			// event's target human, and the building is not consulted.
 			if (GameForm.HumanSyurui[t] == 2)
@@ -342,25 +342,25 @@ namespace form
 						// The seat is the student's slot in BillHuman, and slots 0..3 map to four
 						// corners. Slot 3 and every higher slot share the last corner, so more
 						// than four occupants overlap.
-						for (num = 0; num < GameForm.BillInMax[GameForm.HumanBill[t]]; num++)
+						for (slot = 0; slot < GameForm.BillInMax[GameForm.HumanBill[t]]; slot++)
 						{
-							if (GameForm.BillHuman[GameForm.HumanBill[t]][num] == t)
+							if (GameForm.BillHuman[GameForm.HumanBill[t]][slot] == t)
 							{
-								if (num == 0)
+								if (slot == 0)
 								{
 									GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
 									GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
 								}
 								else
 								{
-									if (num == 1)
+									if (slot == 1)
 									{
 										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 - 400;
 										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + 20;
 									}
 									else
 									{
-										if (num == 2)
+										if (slot == 2)
 										{
 											GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 80;
 											GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 - 580;
@@ -441,13 +441,13 @@ namespace form
 										// each slot 150 higher. Slot 5 is at +100 and slot 10 at
 										// -650, and the cap at 5 stacks any further slots on the
 										// slot-10 spot.
-										num = GameForm.HumanBillMax[t] - 5;
-										if (num > 5)
+										slot = GameForm.HumanBillMax[t] - 5;
+										if (slot > 5)
 										{
-											num = 5;
+											slot = 5;
 										}
 										GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointX[GameForm.HumanBill[t]] * 600 + 300 + 150;
-										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + (100 - num * 150);
+										GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] = GameForm.BillPointY[GameForm.HumanBill[t]] * 600 + 300 + (100 - slot * 150);
 									}
 								}
 							}
