@@ -99,22 +99,22 @@ namespace form {
                 RefreshEvent[0] = -1L;
                 g.DrawImage(imgInterface, 0f, 0f, 0, 0, 240, 23);
                 // Each date digit past the first widens the header background by 10 pixels.
-                // Example: year 12, month 11 gives num = 20.
-                int num = 0;
+                // Example: year 12, month 11 gives dateOffset = 20.
+                int dateOffset = 0;
                 if (TimeDay / 48 + 1 >= 1000) {
-                    num += 10;
+                    dateOffset += 10;
                 }
                 if (TimeDay / 48 + 1 >= 100) {
-                    num += 10;
+                    dateOffset += 10;
                 }
                 if (TimeDay / 48 + 1 >= 10) {
-                    num += 10;
+                    dateOffset += 10;
                 }
                 if (TimeDay / 4 % 12 + 1 >= 10) {
-                    num += 10;
+                    dateOffset += 10;
                 }
-                g.DrawImage(imgInterface, 29 + num, 0f, 3, 0, 61, 23);
-                num = 0;
+                g.DrawImage(imgInterface, 29 + dateOffset, 0f, 3, 0, 61, 23);
+                dateOffset = 0;
                 // TimeDay counts quarters of a month, so 48 units make a year and 4 make a month.
                 // The year starts at 1 and is capped at 9999 so it never needs more than four
                 // digits.
@@ -127,30 +127,30 @@ namespace form {
                     g.DrawImage(imgInterface, 41f, 0f, 3, 0, 60, 23);
                     // Digit glyphs are 10 pixels wide, starting at x=131 in imgMain. Digit d is at
                     // 131 + 10*d.
-                    g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 1000 % 10), 85, 10, 12);
-                    num += 10;
+                    g.DrawImage(imgMain, 6 + dateOffset, 6f, 131 + 10 * (ayear / 1000 % 10), 85, 10, 12);
+                    dateOffset += 10;
                 }
                 if (ayear >= 100) {
-                    g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 100 % 10), 85, 10, 12);
-                    num += 10;
+                    g.DrawImage(imgMain, 6 + dateOffset, 6f, 131 + 10 * (ayear / 100 % 10), 85, 10, 12);
+                    dateOffset += 10;
                 }
                 if (ayear >= 10) {
-                    g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 10 % 10), 85, 10, 12);
-                    num += 10;
+                    g.DrawImage(imgMain, 6 + dateOffset, 6f, 131 + 10 * (ayear / 10 % 10), 85, 10, 12);
+                    dateOffset += 10;
                 }
-                g.DrawImage(imgMain, 6 + num, 6f, 131 + 10 * (ayear / 1 % 10), 85, 10, 12);
-                g.DrawImage(imgMain, 18 + num, 5f, 91, 84, 13, 13);
+                g.DrawImage(imgMain, 6 + dateOffset, 6f, 131 + 10 * (ayear / 1 % 10), 85, 10, 12);
+                g.DrawImage(imgMain, 18 + dateOffset, 5f, 91, 84, 13, 13);
                 // Two-digit months always begin with 1, and the glyph at x=141 is the digit 1.
                 // Only the last digit is taken from the modulo.
                 if (TimeDay / 4 % 12 + 1 >= 10) {
-                    g.DrawImage(imgMain, 32 + num, 6f, 141, 85, 10, 12);
-                    num += 10;
+                    g.DrawImage(imgMain, 32 + dateOffset, 6f, 141, 85, 10, 12);
+                    dateOffset += 10;
                 }
-                g.DrawImage(imgMain, 33 + num, 6f, 131 + 10 * ((TimeDay / 4 % 12 + 1) % 10), 85, 10, 12);
-                g.DrawImage(imgMain, 44 + num, 6f, 104, 85, 13, 12);
+                g.DrawImage(imgMain, 33 + dateOffset, 6f, 131 + 10 * ((TimeDay / 4 % 12 + 1) % 10), 85, 10, 12);
+                g.DrawImage(imgMain, 44 + dateOffset, 6f, 104, 85, 13, 12);
                 // The final number is the week of the month, 1 to 4, taken from TimeDay % 4.
-                g.DrawImage(imgMain, 60 + num, 6f, 131 + 10 * (TimeDay % 4 + 1), 85, 10, 12);
-                g.DrawImage(imgMain, 71 + num, 6f, 117, 85, 14, 12);
+                g.DrawImage(imgMain, 60 + dateOffset, 6f, 131 + 10 * (TimeDay % 4 + 1), 85, 10, 12);
+                g.DrawImage(imgMain, 71 + dateOffset, 6f, 117, 85, 14, 12);
                 if (RefreshEvent[0] != Shikin) {
                     RefreshEvent[0] = Shikin;
                     g.SetColor(51, 26, 89);
@@ -211,8 +211,8 @@ namespace form {
                 int sideSoftWidth = view_.GetSideSoftWidth();
                 // The width is kept at least 240 plus both side margins, so kenkyuRate is always 1
                 // or more. Example: width 400 with 40-pixel sides gives 320/240, about 1.33.
-                int num1 = main.AppData.ClampMin(view_.GetGameWidth(), 240 + sideSoftWidth * 2);
-                float kenkyuRate = (num1 - sideSoftWidth * 2) / 240.0F;
+                int clampedWidth = main.AppData.ClampMin(view_.GetGameWidth(), 240 + sideSoftWidth * 2);
+                float kenkyuRate = (clampedWidth - sideSoftWidth * 2) / 240.0F;
                 float f = sideSoftWidth - 1.0F * kenkyuRate;
                 float f1 = 0 + VIEW_H - 21.0F;
                 float f2 = triSideWidth * kenkyuRate;

@@ -398,23 +398,23 @@ internal static int CallHuamnDreamPer(int THumanIndex, int TIndex, int TMode)
 }
 
 public static string Unit(long value, bool cs) {
-  bool isMinus = value < 0; string num = JString.ValueOf(JMath.Abs(value));
+  bool isMinus = value < 0; string formatted = JString.ValueOf(JMath.Abs(value));
   if (cs) {
-    string n = num; num = "";
+    string n = formatted; formatted = "";
     int index = 0;
     for (int i = n.Length-1; i >= 0; i--) {
       if (index > 0 && (index % 3) == 0) {
-        num = ',' + num;
+        formatted = ',' + formatted;
       }
-      num = n[i] + num;
+      formatted = n[i] + formatted;
       index++;
     }
   }
   if (isMinus) {
-    num = "-" +
-num;
+    formatted = "-" +
+formatted;
   }
-  return num;
+  return formatted;
 }
 
 internal static void CommonClass()
