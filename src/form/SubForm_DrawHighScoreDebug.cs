@@ -108,58 +108,58 @@ namespace form
 				}
 				GameForm.DrawHuman(g, 120, 190, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 44);
 				GameForm.DrawHuman(g, 150, 190, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 45);
-				int HSPTemp48 = 0;
+				int pattern = 0;
 				// This cycles through pattern 3, 28, 3, 29, changing every 4 ticks.
 				if (GameForm.KeyAnimeT / 4 % 4 == 0) {
-					HSPTemp48 = 3;
+					pattern = 3;
 				}
 				else if (GameForm.KeyAnimeT / 4 % 4 == 1) {
-					HSPTemp48 = 28;
+					pattern = 28;
 				}
 				else if (GameForm.KeyAnimeT / 4 % 4 == 2) {
-					HSPTemp48 = 3;
+					pattern = 3;
 				}
 				else if (GameForm.KeyAnimeT / 4 % 4 == 3) {
-					HSPTemp48 = 29;
+					pattern = 29;
 				}
-				GameForm.DrawHuman(g, 180, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, HSPTemp48);
+				GameForm.DrawHuman(g, 180, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, pattern);
 				if (GameForm.DebugHumanAlpha == 1) {
-					GameForm.DrawHuman2(g, 180, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, HSPTemp48, 0);
+					GameForm.DrawHuman2(g, 180, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, pattern, 0);
 				}
-				HSPTemp48 = 0;
+				pattern = 0;
 				if (GameForm.KeyAnimeT / 4 % 4 == 0) {
-					HSPTemp48 = 6;
+					pattern = 6;
 				}
 				else if (GameForm.KeyAnimeT / 4 % 4 == 1) {
-					HSPTemp48 = 30;
+					pattern = 30;
 				}
 				else if (GameForm.KeyAnimeT / 4 % 4 == 2) {
-					HSPTemp48 = 6;
+					pattern = 6;
 				}
 				else if (GameForm.KeyAnimeT / 4 % 4 == 3) {
-					HSPTemp48 = 31;
+					pattern = 31;
 				}
-				GameForm.DrawHuman(g, 200, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, HSPTemp48);
+				GameForm.DrawHuman(g, 200, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, pattern);
 				// DebugHumanDirec * 3 picks a direction's group of three frames, and WalkAnime
 				// adds the step within it.
 				GameForm.DrawHuman(g, 206, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, GameForm.DebugHumanDirec * 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4]);
 				if (GameForm.DebugHumanAlpha == 1) {
-					GameForm.DrawHuman2(g, 200, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, HSPTemp48, 0);
+					GameForm.DrawHuman2(g, 200, 40, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, pattern, 0);
 					GameForm.DrawHuman2(g, 206, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, GameForm.DebugHumanDirec * 3 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], 0);
 				}
-				HSPTemp48 = 0;
+				pattern = 0;
 				if (GameForm.KeyAnimeT / 8 % 3 == 0) {
-					HSPTemp48 = 18;
+					pattern = 18;
 				}
 				else if (GameForm.KeyAnimeT / 8 % 3 == 1) {
-					HSPTemp48 = 32;
+					pattern = 32;
 				}
 				else if (GameForm.KeyAnimeT / 8 % 3 == 2) {
-					HSPTemp48 = 33;
+					pattern = 33;
 				}
-				GameForm.DrawHuman(g, 180, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, HSPTemp48);
+				GameForm.DrawHuman(g, 180, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, pattern);
 				if (GameForm.DebugHumanAlpha == 1) {
-					GameForm.DrawHuman2(g, 180, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, HSPTemp48, 0);
+					GameForm.DrawHuman2(g, 180, 70, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, pattern, 0);
 				}
 				if (GameForm.KeyAnimeT / 6 % 2 == 0) {
 					GameForm.DrawHuman(g, 180, 110, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 32);
@@ -187,18 +187,18 @@ namespace form
 						GameForm.DrawHuman2(g, 200, 110, GameForm.DebugFaceIndex, GameForm.DebugBodyIndex, 35, 0);
 					}
 				}
-				int HSPTemp49 = 180;
+				int baseX = 180;
 				int baseY = 148;
 				g.SetColor(175, 175, 255);
 				// The highlight and its arrows follow DebugStatusY in 14 px steps, matching the
 				// spacing of the face, body and direction rows.
-				g.FillRect((float)(HSPTemp49 - 2f), baseY + GameForm.DebugStatusY * 14, 40f, 14f);
-				g.DrawImage(GameForm.imgMain, (short)(HSPTemp49 - 4 - 4 - GameForm.KeyAnimeT / 4 % 3), (short)(baseY + 2 + GameForm.DebugStatusY * 14), 20, 0, 4, 8);
-				g.DrawImage(GameForm.imgMain, (short)(HSPTemp49 + 36 + 4 + GameForm.KeyAnimeT / 4 % 3), (short)(baseY + 2 + GameForm.DebugStatusY * 14), 16, 0, 4, 8);
+				g.FillRect((float)(baseX - 2f), baseY + GameForm.DebugStatusY * 14, 40f, 14f);
+				g.DrawImage(GameForm.imgMain, (short)(baseX - 4 - 4 - GameForm.KeyAnimeT / 4 % 3), (short)(baseY + 2 + GameForm.DebugStatusY * 14), 20, 0, 4, 8);
+				g.DrawImage(GameForm.imgMain, (short)(baseX + 36 + 4 + GameForm.KeyAnimeT / 4 % 3), (short)(baseY + 2 + GameForm.DebugStatusY * 14), 16, 0, 4, 8);
 				g.SetColor(0, 0, 0);
-				g.DrawString(LT("顔 <0>", (long)GameForm.DebugFaceIndex), (short)HSPTemp49, (short)(baseY + 14 - 14));
-				g.DrawString(LT("体 <0>", (long)GameForm.DebugBodyIndex), (short)HSPTemp49, (short)(baseY + 14 + 14 - 14));
-				g.DrawString(LT("向き <0>", (long)GameForm.DebugHumanDirec), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 - 14));
+				g.DrawString(LT("顔 <0>", (long)GameForm.DebugFaceIndex), (short)baseX, (short)(baseY + 14 - 14));
+				g.DrawString(LT("体 <0>", (long)GameForm.DebugBodyIndex), (short)baseX, (short)(baseY + 14 + 14 - 14));
+				g.DrawString(LT("向き <0>", (long)GameForm.DebugHumanDirec), (short)baseX, (short)(baseY + 14 + 14 + 14 - 14));
 				g.DrawString(LT("体"), 16f, 202f);
 				// BodySeibetu and BodySyurui are indexed by DebugBodyIndex, so that index must
 				// stay within those arrays.
@@ -218,16 +218,16 @@ namespace form
 					g.DrawString(LT("教員"), 60f, 202f);
 				}
 				if (GameForm.DebugVisNumber == 0) {
-					g.DrawString(LT("数字ｵﾌ"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 - 14));
+					g.DrawString(LT("数字ｵﾌ"), (short)baseX, (short)(baseY + 14 + 14 + 14 + 14 - 14));
 				}
 				else {
-					g.DrawString(LT("数字ON"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 - 14));
+					g.DrawString(LT("数字ON"), (short)baseX, (short)(baseY + 14 + 14 + 14 + 14 - 14));
 				}
 				if (GameForm.DebugHumanAlpha == 0) {
-					g.DrawString(LT("ｱﾙﾌｧｵﾌ"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 + 14 - 14));
+					g.DrawString(LT("ｱﾙﾌｧｵﾌ"), (short)baseX, (short)(baseY + 14 + 14 + 14 + 14 + 14 - 14));
 				}
 				else {
-					g.DrawString(LT("ｱﾙﾌｧON"), (short)HSPTemp49, (short)(baseY + 14 + 14 + 14 + 14 + 14 - 14));
+					g.DrawString(LT("ｱﾙﾌｧON"), (short)baseX, (short)(baseY + 14 + 14 + 14 + 14 + 14 - 14));
 				}
 			}
 			if (GameForm.ModeForm == 99) {
@@ -391,7 +391,7 @@ namespace form
 				g.DrawString(LT("入学希望者の変化"), 32f, 70f);
 			}
 			g.DrawString(LT("合計"), 148f, 70f);
-			int num = 0;
+			int applicantTotal = 0;
 			// The eight groups are laid out as index i: i % 4 is the row (the four categories), i
 			// / 4 is the column (0 is the boys' side, 1 is the girls' side).
 			for (i = 0; i < 8; i++) {
@@ -399,32 +399,32 @@ namespace form
 				// Otherwise only the stored counts are summed. This must match the per-row rule
 				// further down so the total equals the sum of the bars.
 				if (GameForm.FormUnload == 1 && TMode == 1) {
-					num += GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4];
+					applicantTotal += GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4];
 				}
 				else {
-					num += GameForm.SchoolNinki[i % 4][i / 4];
+					applicantTotal += GameForm.SchoolNinki[i % 4][i / 4];
 				}
 			}
-			GameForm.DrawYen(g, 208, 72, num, 0, 1, 1);
+			GameForm.DrawYen(g, 208, 72, applicantTotal, 0, 1, 1);
 			g.SetColor(60, 100, 200);
 			g.DrawString(LT("昨年からの全体の伸び"), 32f, 198f);
-			int num2 = 0;
+			int growthPercent = 0;
 			// Growth is an integer percentage against last year. For example 120 now against 100
 			// last year gives 20. Division is skipped when last year is 0.
 			if (GameForm.SchoolKakoNinki > 0) {
-				num2 = num * 100 / GameForm.SchoolKakoNinki - 100;
+				growthPercent = applicantTotal * 100 / GameForm.SchoolKakoNinki - 100;
 			}
-			if (num2 > 0 && GameForm.SchoolKakoNinki > 0) {
-				GameForm.DrawYen(g, 198, 200, num * 100 / GameForm.SchoolKakoNinki - 100, 2, 1, 0);
+			if (growthPercent > 0 && GameForm.SchoolKakoNinki > 0) {
+				GameForm.DrawYen(g, 198, 200, applicantTotal * 100 / GameForm.SchoolKakoNinki - 100, 2, 1, 0);
 				g.DrawImage(GameForm.imgMain, 199f, 201f, 213, 113, 9, 9);
 			}
-			else if (num2 < 0 && GameForm.SchoolKakoNinki > 0) {
-				GameForm.DrawYen(g, 198, 200, num * 100 / GameForm.SchoolKakoNinki - 100, 2, 1, 1);
+			else if (growthPercent < 0 && GameForm.SchoolKakoNinki > 0) {
+				GameForm.DrawYen(g, 198, 200, applicantTotal * 100 / GameForm.SchoolKakoNinki - 100, 2, 1, 1);
 				g.DrawImage(GameForm.imgMain, 199f, 201f, 222, 113, 9, 9);
 			}
-			else if (num2 == 0) {
+			else if (growthPercent == 0) {
 				if (GameForm.SchoolKakoNinki == 0) {
-					GameForm.DrawYen(g, 208, 200, num, 2, 1, 0);
+					GameForm.DrawYen(g, 208, 200, applicantTotal, 2, 1, 0);
 				}
 				else {
 					g.DrawString(LT("同じ"), 204f, 198f, 4);
@@ -446,7 +446,7 @@ namespace form
 			g.DrawString(LT("体育系"), 32f, 152f);
 			g.DrawString(LT("進学派"), 32f, 170f);
 			for (i = 0; i < 8; i++) {
-				int num3 = 0;
+				int groupApplicants = 0;
 				// The change animation is split by FormTime: up to 43 the signed deltas blink
 				// (visible at 6-15 and 23-43); after 43 the new totals slide into place.
 				if (GameForm.FormTime <= 43) {
@@ -464,7 +464,7 @@ namespace form
 					}
 				}
 				else {
-					int num4 = 0;
+					int slideY = 0;
 					// This clip is one 12 px row high, so the sliding number is hidden while it is
 					// outside its own row.
 					g.SetClip(0f, (short)(128 + 18 * (i % 4) - 10), 240f, 12f);
@@ -473,59 +473,59 @@ namespace form
 						// The new total starts 18 px below its row and moves up 1 px per frame
 						// after FormTime 43. For example FormTime 50 gives an offset of 11, and
 						// from 61 on it rests at 0.
-						num4 = 18 - (GameForm.FormTime - 43);
-						if (num4 < 0) {
-							num4 = 0;
+						slideY = 18 - (GameForm.FormTime - 43);
+						if (slideY < 0) {
+							slideY = 0;
 						}
-						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + num4, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 0);
+						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + slideY, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 0);
 					}
 					else if (GameForm.NinkiHenka[i % 4][i / 4] < 0) {
 						g.SetColor(255, 30, 30);
 						// A drop mirrors the rise: the total starts 18 px above its row and moves
 						// down to 0.
-						num4 = -18 + (GameForm.FormTime - 43);
-						if (num4 > 0) {
-							num4 = 0;
+						slideY = -18 + (GameForm.FormTime - 43);
+						if (slideY > 0) {
+							slideY = 0;
 						}
 						// The value is negated before drawing with the last argument set to 1,
 						// which appears to select the negative style for DrawYen.
-						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + num4, -(GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4]), 0, 1, 1);
+						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + slideY, -(GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4]), 0, 1, 1);
 					}
 					else {
-						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + num4, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
+						GameForm.DrawYen(g, 98 + i / 4 * 68, 128 + 18 * (i % 4) - 10 + slideY, GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4], 0, 1, 1);
 					}
 					g.ClearClip();
 				}
 				if (GameForm.FormUnload == 1 && TMode == 1) {
-					num3 = GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4];
+					groupApplicants = GameForm.SchoolNinki[i % 4][i / 4] + GameForm.NinkiHenka[i % 4][i / 4];
 				}
 				else {
-					num3 = GameForm.SchoolNinki[i % 4][i / 4];
+					groupApplicants = GameForm.SchoolNinki[i % 4][i / 4];
 				}
-				int num5 = 0;
+				int barWidth = 0;
 				// Bar width is piecewise linear so large counts still fit: 0-299 maps to 0-24 px,
 				// 300-499 to 24-30 px, 500 and up to 30-38 px. For example 150 gives 12, 400 gives
 				// 27, 999 gives 38; values above 999 keep growing past 38.
-				if (num3 < 300) {
-					num5 = 24 * num3 / 300;
+				if (groupApplicants < 300) {
+					barWidth = 24 * groupApplicants / 300;
 				}
-				else if (num3 < 500) {
-					num5 = 24 + 6 * (num3 - 300) / 200;
+				else if (groupApplicants < 500) {
+					barWidth = 24 + 6 * (groupApplicants - 300) / 200;
 				}
 				else {
-					num5 = 30 + 8 * (num3 - 500) / 499;
+					barWidth = 30 + 8 * (groupApplicants - 500) / 499;
 				}
 				// Any group with at least one applicant shows at least a 1 px bar, so small counts
 				// are not drawn as empty.
-				if (num5 == 0 && num3 > 0) {
-					num5 = 1;
+				if (barWidth == 0 && groupApplicants > 0) {
+					barWidth = 1;
 				}
-				if (num5 > 0) {
-					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68), (short)(128 + 18 * (i % 4) - 8), 131, 107, num5, 8);
-					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68), (short)(128 + 18 * (i % 4) - 8), 131, 115, num5, 8);
-					// A 1 px wide slice is drawn at x + num5, just past the bar, to close off its
+				if (barWidth > 0) {
+					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68), (short)(128 + 18 * (i % 4) - 8), 131, 107, barWidth, 8);
+					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68), (short)(128 + 18 * (i % 4) - 8), 131, 115, barWidth, 8);
+					// A 1 px wide slice is drawn at x + barWidth, just past the bar, to close off its
 					// right end.
-					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68 + num5), (short)(128 + 18 * (i % 4) - 8), 131, 107, 1, 8);
+					g.DrawImage(GameForm.imgMain, (short)(101 + i / 4 * 68 + barWidth), (short)(128 + 18 * (i % 4) - 8), 131, 107, 1, 8);
 				}
 				// In change mode, once the slide has finished plus 5 more frames (FormTime > 66),
 				// a blinking marker appears. Its height alternates between 0 and 3 every 8 frames.

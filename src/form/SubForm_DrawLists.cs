@@ -27,75 +27,75 @@ namespace form
 				GameForm.DrawBox(g, 21, 62, 219, 164);
 				errorFunc_ = 20902;
 				int[] pointArr = new int[] { 43, 225, 213, 15, 200, 200, 63, 221, 164, 19 };
-				int num = pointArr[MyFormBase.WNDRET_BOX_LEFT] + 10;
-				int num2 = pointArr[MyFormBase.WNDRET_BOX_TOP] + 10;
-				int num3 = num + 65;
-				int num4 = pointArr[MyFormBase.WNDRET_BOX_RIGHT] - 15;
+				int labelX = pointArr[MyFormBase.WNDRET_BOX_LEFT] + 10;
+				int lineY = pointArr[MyFormBase.WNDRET_BOX_TOP] + 10;
+				int valueLeft = labelX + 65;
+				int valueRight = pointArr[MyFormBase.WNDRET_BOX_RIGHT] - 15;
 				for (int i = 0; i < 4; i++)
 				{
-					int num5 = 0x24;
+					int highlightWidth = 0x24;
 					if (i == CONFIG_BGM || i == CONFIG_SE)
 					{
-						num5 = 0x36;
+						highlightWidth = 0x36;
 					}
 					else if (i == CONFIG_CURRENCY || i == CONFIG_ORIENTATION)
 					{
-						num5 = 0x30;
+						highlightWidth = 0x30;
 					}
 					if (select_ == i)
 					{
 						g.SetColor(159, 189, 255);
 						if (Jp())
 						{
-							g.FillRect(num - 1, num2 - 1, num5 + 2, 14f);
+							g.FillRect(labelX - 1, lineY - 1, highlightWidth + 2, 14f);
 						}
 						else
 						{
-							g.FillRect(num - 1, num2 - 1, 56f, 14f);
+							g.FillRect(labelX - 1, lineY - 1, 56f, 14f);
 						}
 					}
-					int num6 = num + 30;
-					surface.GameView.AddTouch(g, 6, -120, num2 - 6, 120 + num6, 24, 0x20000 | i);
+					int touchSplitX = labelX + 30;
+					surface.GameView.AddTouch(g, 6, -120, lineY - 6, 120 + touchSplitX, 24, 0x20000 | i);
 					g.SetColor(30, 30, 30);
-					g.DrawString(CONFIG_NAMES[i], num, num2);
-					int num7 = GetTouchValue(CONFIG_VALUES[i], 0);
+					g.DrawString(CONFIG_NAMES[i], labelX, lineY);
+					int currentValue = GetTouchValue(CONFIG_VALUES[i], 0);
 					if (CONFIG_VALUE_REVERSE[i])
 					{
-						num7 = (num7 + 1) % 2;
+						currentValue = (currentValue + 1) % 2;
 					}
 					if (i == CONFIG_BGM || i == CONFIG_SE)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(num7, num3 - 12, num2, 4);
-						surface.GameView.AddTouch(g, 21, num6, num2 - 6, num3 + 20 - num6, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10010));
-						surface.GameView.AddTouch(g, 20, num4 - 20, num2 - 6, 240, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10012));
-						surface.GameView.AddTouch(g, 19, num3 + 25, num2 - 6, num4 - num3 - 25 - 25, 24, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + num3 + 25, g.GetOriginY(), num4 - num3 - 25 - 25, 0, 6, 0).Flag(4).ExtendValues(0x20000 | i));
+						g.DrawString(currentValue, valueLeft - 12, lineY, 4);
+						surface.GameView.AddTouch(g, 21, touchSplitX, lineY - 6, valueLeft + 20 - touchSplitX, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10010));
+						surface.GameView.AddTouch(g, 20, valueRight - 20, lineY - 6, 240, 24, 0x20000 | i, TouchOption.Create().ExtendValues(0x10012));
+						surface.GameView.AddTouch(g, 19, valueLeft + 25, lineY - 6, valueRight - valueLeft - 25 - 25, 24, CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + valueLeft + 25, g.GetOriginY(), valueRight - valueLeft - 25 - 25, 0, 6, 0).Flag(4).ExtendValues(0x20000 | i));
 					}
 					else
 					{
 						for (int j = 0; j < CONFIG_VALUE_NAMES[i].Length; j++)
 						{
-							int[] array = apdat_.GetEvenlyDivisionArea(num3, num4, 2, j, 2);
+							int[] optionArea = apdat_.GetEvenlyDivisionArea(valueLeft, valueRight, 2, j, 2);
 							bool condition = false;
 							if (i == CONFIG_ORIENTATION)
 							{
-								if (j == 0 && num7 == -1)
+								if (j == 0 && currentValue == -1)
 								{
 									condition = true;
 								}
-								if (j == 1 && num7 != -1)
+								if (j == 1 && currentValue != -1)
 								{
 									condition = true;
 								}
 							}
-							else if (num7 == j)
+							else if (currentValue == j)
 							{
 								condition = true;
 							}
 							if (condition)
 							{
 								g.SetColor(159, 189, 255);
-								g.FillRect(array[0] + (array[1] - array[0]) / 2 - 26 - 1, num2 - 1, 54f, 14f);
+								g.FillRect(optionArea[0] + (optionArea[1] - optionArea[0]) / 2 - 26 - 1, lineY - 1, 54f, 14f);
 							}
 							g.SetColor(30, 30, 30);
 							if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
@@ -106,88 +106,88 @@ namespace form
 							{
 								g.SetColor(128, 128, 128);
 							}
-							g.DrawString(CONFIG_VALUE_NAMES[i][j], array[0] + (array[1] - array[0]) / 2, num2, 2);
-							int num8;
+							g.DrawString(CONFIG_VALUE_NAMES[i][j], optionArea[0] + (optionArea[1] - optionArea[0]) / 2, lineY, 2);
+							int optionValue;
 							if (i == CONFIG_ORIENTATION)
 							{
 								if (j == 0)
 								{
-									num8 = -1;
+									optionValue = -1;
 								}
 								else
 								{
-									num8 = app_.GetOrientation();
+									optionValue = app_.GetOrientation();
 								}
 								if (i == CONFIG_ORIENTATION && j == 0 && Config.TRIAL_VERSION)
 								{
-									num8 = app_.GetOrientation();
+									optionValue = app_.GetOrientation();
 								}
 							}
 							else
 							{
-								num8 = j;
+								optionValue = j;
 								if (CONFIG_VALUE_REVERSE[i])
 								{
-									num8 = (num8 + 1) % 2;
+									optionValue = (optionValue + 1) % 2;
 								}
 								if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[11] == 0)
 								{
-									num8 = 0;
+									optionValue = 0;
 								}
 							}
 							if (j == 0)
 							{
-								surface.GameView.AddTouch(g, 6, num6, num2 - 6, array[1] + 2 - num6, 24, Tv(CONFIG_VALUES[i], num8), TouchOption.Create().ExtendValues(0x20000 | i));
+								surface.GameView.AddTouch(g, 6, touchSplitX, lineY - 6, optionArea[1] + 2 - touchSplitX, 24, Tv(CONFIG_VALUES[i], optionValue), TouchOption.Create().ExtendValues(0x20000 | i));
 							}
 							else
 							{
-								surface.GameView.AddTouch(g, 6, array[0] - 2, num2 - 6, 240, 24, Tv(CONFIG_VALUES[i], num8), TouchOption.Create().ExtendValues(0x20000 | i));
+								surface.GameView.AddTouch(g, 6, optionArea[0] - 2, lineY - 6, 240, 24, Tv(CONFIG_VALUES[i], optionValue), TouchOption.Create().ExtendValues(0x20000 | i));
 							}
 						}
-						apdat_.resCom_.DrawSeb(g, num3 - 7 - loopCounter_ % 20 / 5, num2 + 4, 0, 3);
-						apdat_.resCom_.DrawSeb(g, num4 + loopCounter_ % 20 / 5, num2 + 4, 0, 1);
+						apdat_.resCom_.DrawSeb(g, valueLeft - 7 - loopCounter_ % 20 / 5, lineY + 4, 0, 3);
+						apdat_.resCom_.DrawSeb(g, valueRight + loopCounter_ % 20 / 5, lineY + 4, 0, 1);
 					}
-					num2 += 24;
+					lineY += 24;
 				}
-				num2 = GetBoxFooterY(pointArr[MyFormBase.WNDRET_BOX_BOTTOM]);
+				lineY = GetBoxFooterY(pointArr[MyFormBase.WNDRET_BOX_BOTTOM]);
 				if (select_ == CONFIG_QUALITY)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u901f\u5ea6\u512a\u5148\u306b\u3059\u308b\u3068\u4e00\u90e8\u306e\u6f14\u51fa\u3084"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
-					g.DrawString(LT("\u8868\u793a\u304c\u524a\u9664\u3055\u308c\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
+					g.DrawString(LT("\u901f\u5ea6\u512a\u5148\u306b\u3059\u308b\u3068\u4e00\u90e8\u306e\u6f14\u51fa\u3084"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY, 17);
+					g.DrawString(LT("\u8868\u793a\u304c\u524a\u9664\u3055\u308c\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY + 18, 17);
 				}
 				else if (select_ == CONFIG_SPEED)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u30b2\u30fc\u30e0\u306e\u52d5\u4f5c\u901f\u5ea6\u3092\u5909\u66f4\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
+					g.DrawString(LT("\u30b2\u30fc\u30e0\u306e\u52d5\u4f5c\u901f\u5ea6\u3092\u5909\u66f4\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY, 17);
 					g.SetColor(Graphics.GetColorOfRGB(200, 0, 0));
-					g.DrawString(LT("\uff79\uff9e\uff70\uff91\u3092\uff78\uff98\uff71\u3059\u308b\u3068\u5909\u66f4\u3067\u304d\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18);
+					g.DrawString(LT("\uff79\uff9e\uff70\uff91\u3092\uff78\uff98\uff71\u3059\u308b\u3068\u5909\u66f4\u3067\u304d\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY + 18);
 				}
 				else if (select_ == CONFIG_BGM || select_ == CONFIG_SE)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u30b2\u30fc\u30e0\u4e2d\u306e\u30dc\u30ea\u30e5\u30fc\u30e0\u3092"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
-					g.DrawString(LT("\u8a2d\u5b9a\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
+					g.DrawString(LT("\u30b2\u30fc\u30e0\u4e2d\u306e\u30dc\u30ea\u30e5\u30fc\u30e0\u3092"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY, 17);
+					g.DrawString(LT("\u8a2d\u5b9a\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY + 18, 17);
 				}
 				else if (select_ == CONFIG_CURRENCY)
 				{
 					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-					g.DrawString(LT("\u304a\u91d1\u306e\u8868\u8a18\u3092\u5909\u66f4\u3067\u304d\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
-					g.DrawString(LT("\\100 = $1\u3068\u3044\u3046\u30ec\u30fc\u30c8\u3067\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
+					g.DrawString(LT("\u304a\u91d1\u306e\u8868\u8a18\u3092\u5909\u66f4\u3067\u304d\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY, 17);
+					g.DrawString(LT("\\100 = $1\u3068\u3044\u3046\u30ec\u30fc\u30c8\u3067\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY + 18, 17);
 				}
 				else if (select_ == CONFIG_ORIENTATION)
 				{
 					if (Config.TRIAL_VERSION)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(255, 30, 30));
-						g.DrawString(LT("\u6a2a\u753b\u9762\u30e2\u30fc\u30c9\u306f"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
-						g.DrawString(LT("\u6b63\u5f0f\u7248\u3067\u3054\u5229\u7528\u9802\u3051\u307e\u3059!!"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
+						g.DrawString(LT("\u6a2a\u753b\u9762\u30e2\u30fc\u30c9\u306f"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY, 17);
+						g.DrawString(LT("\u6b63\u5f0f\u7248\u3067\u3054\u5229\u7528\u9802\u3051\u307e\u3059!!"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY + 18, 17);
 					}
 					else
 					{
 						g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(LT("\u672c\u4f53\u306e\u5411\u304d\u306b\u5408\u308f\u305b\u3066"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2, 17);
-						g.DrawString(LT("\u753b\u9762\u3092\u56de\u8ee2\u3059\u308b\u304b\u8a2d\u5b9a\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, num2 + 18, 17);
+						g.DrawString(LT("\u672c\u4f53\u306e\u5411\u304d\u306b\u5408\u308f\u305b\u3066"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY, 17);
+						g.DrawString(LT("\u753b\u9762\u3092\u56de\u8ee2\u3059\u308b\u304b\u8a2d\u5b9a\u3057\u307e\u3059"), pointArr[MyFormBase.WNDRET_BOX_LEFT] + 15, lineY + 18, 17);
 					}
 				}
 				errorFunc_ = 20999;
@@ -315,7 +315,7 @@ namespace form
 						}));
 					}
 					GameForm.DrawBox(g, 17, 85, 219, 195);
-					int num9 = 0;
+					int bubbleId = 0;
 					if (GameForm.FormY <= 1)
 					{
 						g.SetColor(60, 100, 200);
@@ -341,35 +341,35 @@ namespace form
 						{
 							g.SetColor(30, 30, 30);
 							g.DrawString(LT("\u4e88\u60f3\u6210\u529f\u7387"), 34f, 198f);
-							int num = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex);
-							if (num >= 80)
+							int successPercent = GameForm.CallHuamnKadaiPer(GameForm.HumanIndex, GameForm.KadaiIndex);
+							if (successPercent >= 80)
 							{
-								num9 = 49;
+								bubbleId = 49;
 							}
-							else if (num <= 20)
+							else if (successPercent <= 20)
 							{
-								num9 = 106;
+								bubbleId = 106;
 							}
 							else
 							{
-								num9 = 32;
+								bubbleId = 32;
 							}
 							g.DrawImage(GameForm.imgMain, 106f, 203f, 0, 0x73, 61, 5);
 							g.DrawImage(GameForm.imgMain, 167f, 203f, 0, 0x73, 1, 5);
-							g.DrawImage(GameForm.imgMain, 106f, 203f, 0, 0x78, num * 61 / 100, 5);
-							if (num >= 80)
+							g.DrawImage(GameForm.imgMain, 106f, 203f, 0, 0x78, successPercent * 61 / 100, 5);
+							if (successPercent >= 80)
 							{
-								GameForm.DrawYen(g, 194, 200, num, 0, 1, 0);
+								GameForm.DrawYen(g, 194, 200, successPercent, 0, 1, 0);
 								g.DrawImage(GameForm.imgMain, 195f, 201f, 213, 0x71, 9, 9);
 							}
-							else if (num <= 20)
+							else if (successPercent <= 20)
 							{
-								GameForm.DrawYen(g, 194, 200, -num, 0, 1, 0);
+								GameForm.DrawYen(g, 194, 200, -successPercent, 0, 1, 0);
 								g.DrawImage(GameForm.imgMain, 195f, 201f, 222, 0x71, 9, 9);
 							}
 							else
 							{
-								GameForm.DrawYen(g, 194, 200, num, 0, 1, 1);
+								GameForm.DrawYen(g, 194, 200, successPercent, 0, 1, 1);
 								g.DrawImage(GameForm.imgMain, 195f, 201f, 231, 0x71, 9, 9);
 							}
 						}
@@ -386,15 +386,15 @@ namespace form
 						{
 							GameForm.FormTime2 = 0;
 						}
-						int num10 = GameForm.FormTime2;
-						if (num10 > 20)
+						int walkTime = GameForm.FormTime2;
+						if (walkTime > 20)
 						{
-							num10 = 20;
+							walkTime = 20;
 						}
-						GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
+						GameForm.DrawHuman(g, 56 - walkTime / 2, 122 + walkTime / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
 						if (GameForm.FormX == 1)
 						{
-							GameForm.DrawFuki(g, 56 - num10 / 2 + 8, 122 + num10 / 4 - 20, 13, false);
+							GameForm.DrawFuki(g, 56 - walkTime / 2 + 8, 122 + walkTime / 4 - 20, 13, false);
 						}
 						for (int j = 0; j < 4; j++)
 						{
@@ -407,27 +407,27 @@ namespace form
 							g.DrawImage(GameForm.imgMain, 183f, 100 + 16 * j, 0, 0x78, GameForm.ZyuminSeikakuNow[GameForm.ZyuminIndex][j] * 28 / 50, 5);
 							g.DrawImage(GameForm.imgDataIcon, 112f, 106 + 16 * j - 14, 0 + 16 * j, 0, 16, 16);
 						}
-						int num11 = 0;
+						int subjectTotal = 0;
 						for (int j = 0; j < 5; j++)
 						{
-							num11 += GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
+							subjectTotal += GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
 						}
 						g.SetColor(60, 100, 200);
 						g.DrawString(LT("5\u79d1\u76ee\u6210\u7e3e"), 32f, 161f);
-						GameForm.DrawYen(g, 26, 177, num11, 0, 0, 1);
-						int num12 = 0;
-						num12 = num11 * 38 / 500;
+						GameForm.DrawYen(g, 26, 177, subjectTotal, 0, 0, 1);
+						int barWidth = 0;
+						barWidth = subjectTotal * 38 / 500;
 						g.DrawImage(GameForm.imgMain, 61f, 185f, 0x83, 0x71, 1, 2);
 						g.DrawImage(GameForm.imgMain, 69f, 184f, 0x83, 0x70, 1, 3);
 						g.DrawImage(GameForm.imgMain, 76f, 183f, 0x83, 0x6f, 1, 4);
 						g.DrawImage(GameForm.imgMain, 84f, 182f, 0x83, 0x6e, 1, 5);
 						g.DrawImage(GameForm.imgMain, 92f, 181f, 0x83, 0x6d, 1, 6);
 						g.DrawImage(GameForm.imgMain, 54f, 186f, 0x83, 0x72, 38, 1);
-						if (num12 > 0)
+						if (barWidth > 0)
 						{
-							g.DrawImage(GameForm.imgMain, 54f, 179f, 0x83, 0x6b, num12, 8);
-							g.DrawImage(GameForm.imgMain, 54 + num12, 179f, 0x83, 0x6b, 1, 8);
-							g.DrawImage(GameForm.imgMain, 54f, 179f, 0x83, 0x73, num12, 7);
+							g.DrawImage(GameForm.imgMain, 54f, 179f, 0x83, 0x6b, barWidth, 8);
+							g.DrawImage(GameForm.imgMain, 54 + barWidth, 179f, 0x83, 0x6b, 1, 8);
+							g.DrawImage(GameForm.imgMain, 54f, 179f, 0x83, 0x73, barWidth, 7);
 						}
 						if (GameForm.FormX != 1 && GameForm.FormX != 4)
 						{
@@ -445,23 +445,23 @@ namespace form
 									g.DrawString(LT("\u5e0c\u671b\u9032\u8def"), 28f, 198f);
 									g.SetColor(30, 30, 30);
 									g.DrawString(GameForm.DreamName[GameForm.HumanDream[GameForm.HumanIndex]], 88f, 198f);
-									int num2 = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, GameForm.HumanDream[GameForm.HumanIndex], 0);
+									int dreamPercent = GameForm.CallHuamnDreamPer(GameForm.HumanIndex, GameForm.HumanDream[GameForm.HumanIndex], 0);
 									g.DrawImage(GameForm.imgMain, 154f, 198f, 0, 0x73, 61, 5);
 									g.DrawImage(GameForm.imgMain, 215f, 198f, 0, 0x73, 1, 5);
-									g.DrawImage(GameForm.imgMain, 154f, 198f, 0, 0x78, num2 * 61 / 100, 5);
-									if (num2 >= 80)
+									g.DrawImage(GameForm.imgMain, 154f, 198f, 0, 0x78, dreamPercent * 61 / 100, 5);
+									if (dreamPercent >= 80)
 									{
-										GameForm.DrawYen(g, 206, 202, num2, 0, 1, 0);
+										GameForm.DrawYen(g, 206, 202, dreamPercent, 0, 1, 0);
 										g.DrawImage(GameForm.imgMain, 207f, 202f, 213, 0x71, 9, 9);
 									}
-									else if (num2 < 30)
+									else if (dreamPercent < 30)
 									{
-										GameForm.DrawYen(g, 206, 202, -num2, 0, 1, 0);
+										GameForm.DrawYen(g, 206, 202, -dreamPercent, 0, 1, 0);
 										g.DrawImage(GameForm.imgMain, 207f, 202f, 222, 0x71, 9, 9);
 									}
 									else
 									{
-										GameForm.DrawYen(g, 206, 202, num2, 0, 1, 1);
+										GameForm.DrawYen(g, 206, 202, dreamPercent, 0, 1, 1);
 										g.DrawImage(GameForm.imgMain, 207f, 202f, 231, 0x71, 9, 9);
 									}
 								}
@@ -550,26 +550,26 @@ namespace form
 								GameForm.DrawFuki(g, 64, 92, 73, false);
 							}
 						}
-						else if (num9 > 0)
+						else if (bubbleId > 0)
 						{
-							num10 = GameForm.FormTime2;
-							if (num10 > 20)
+							walkTime = GameForm.FormTime2;
+							if (walkTime > 20)
 							{
-								num10 = 20;
+								walkTime = 20;
 							}
-							GameForm.DrawFuki(g, 56 - num10 / 2 + 8, 122 + num10 / 4 - 20, num9, false);
+							GameForm.DrawFuki(g, 56 - walkTime / 2 + 8, 122 + walkTime / 4 - 20, bubbleId, false);
 						}
 					}
 					else if (GameForm.FormY == 1)
 					{
-						int num = 0;
+						int subjectTotal = 0;
 						for (int j = 0; j < 5; j++)
 						{
 							g.DrawImage(GameForm.imgDataIcon, 32 + j * 29, 162f, 0 + 23 * j, 33, 23, 12);
 							GameForm.DrawYen(g, 52 + j * 29, 178, GameForm.CallKamokuNow(GameForm.ZyuminIndex, j), 0, 1, 1);
-							num += GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
+							subjectTotal += GameForm.CallKamokuNow(GameForm.ZyuminIndex, j);
 						}
-						GameForm.DrawYen(g, 207, 178, num, 0, 1, 1);
+						GameForm.DrawYen(g, 207, 178, subjectTotal, 0, 1, 1);
 						g.SetColor(60, 100, 200);
 						g.DrawString(LT("\u5408\u8a08"), 196f, 161f, 2);
 						g.SetColor(60, 100, 200);
@@ -580,21 +580,21 @@ namespace form
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.DreamName[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]], 92f, 102f, 2);
 						g.DrawString(YEN("\u4e07", GameForm.DreamNenpo[GameForm.ZyuminZikkaDream[GameForm.ZyuminIndex]]), 110f, 123f, 4);
-						int num13 = 0;
+						int testTotal = 0;
 						for (int j = 0; j < 5; j++)
 						{
 							if (GameForm.ZyuminTestTen[GameForm.ZyuminIndex][j] >= 0)
 							{
-								num13 += GameForm.ZyuminTestTen[GameForm.ZyuminIndex][j];
+								testTotal += GameForm.ZyuminTestTen[GameForm.ZyuminIndex][j];
 							}
 						}
-						if (num13 == 0)
+						if (testTotal == 0)
 						{
 							g.DrawString("-- ", 208f, 123f, 4);
 						}
 						else
 						{
-							g.DrawString(LT("", (long)num13), 208f, 123f, 4);
+							g.DrawString(LT("", (long)testTotal), 208f, 123f, 4);
 						}
 						if (GameForm.ZyuminZenkaiZyuni[GameForm.ZyuminIndex][0] == 0)
 						{
@@ -644,24 +644,24 @@ namespace form
 								g.SetColor(30, 30, 30);
 								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]]], 48f, 106 + 16 * j - 12);
 								g.DrawImage(GameForm.imgMain, 136f, 106 + 16 * j - 12 + 1, 43, 157 + 11 * (GameForm.HumanClass[GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] / 10), 18, 11);
-								int num14 = 0;
+								int closenessLevel = 0;
 								if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 10)
 								{
-									num14 = 4;
+									closenessLevel = 4;
 								}
 								else if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 6)
 								{
-									num14 = 3;
+									closenessLevel = 3;
 								}
 								else if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 3)
 								{
-									num14 = 2;
+									closenessLevel = 2;
 								}
 								else if (GameForm.HumanFriend[GameForm.HumanIndex][GameForm.FriendList[(GameForm.FormY - 2) * 6 + j]] >= 1)
 								{
-									num14 = 1;
+									closenessLevel = 1;
 								}
-								for (int k = 0; k < num14; k++)
+								for (int k = 0; k < closenessLevel; k++)
 								{
 									g.DrawImage(GameForm.imgFuki, 164 + 12 * k, 106 + 16 * j - 10, 170, 13, 11, 10);
 								}
@@ -704,12 +704,12 @@ namespace form
 					{
 						GameForm.FormTime2 = 0;
 					}
-					int num10 = GameForm.FormTime2;
-					if (num10 > 20)
+					int walkTime = GameForm.FormTime2;
+					if (walkTime > 20)
 					{
-						num10 = 20;
+						walkTime = 20;
 					}
-					GameForm.DrawHuman(g, 56 - num10 / 2, 122 + num10 / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
+					GameForm.DrawHuman(g, 56 - walkTime / 2, 122 + walkTime / 4, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4], GameForm.HumanFireNow[GameForm.HumanIndex]);
 					for (int j = 0; j < 5; j++)
 					{
 						g.DrawImage(GameForm.imgDataIcon, 72 + j * 29, 162f, 0 + 23 * j, 33, 23, 12);
@@ -728,24 +728,24 @@ namespace form
 						else
 						{
 							g.DrawString(LT("Lv\uff71\uff6f\uff8c\uff9f\u306b\u306f"), 28f, 198f);
-							int num = 0;
+							int iconCount = 0;
 							for (int j = 0; j < 3; j++)
 							{
 								if (GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j] > 0)
 								{
-									g.DrawImage(GameForm.imgDataIcon, 92 + num * 40, 196f, 16 * j, 16, 16, 16);
+									g.DrawImage(GameForm.imgDataIcon, 92 + iconCount * 40, 196f, 16 * j, 16, 16, 16);
 									if (GameForm.KenkyuPoint[j] >= GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j])
 									{
-										GameForm.DrawYen(g, 92 + 40 * num + 35, 200, GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
+										GameForm.DrawYen(g, 92 + 40 * iconCount + 35, 200, GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
 									}
 									else
 									{
-										GameForm.DrawYen(g, 92 + 40 * num + 35, 200, -GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
+										GameForm.DrawYen(g, 92 + 40 * iconCount + 35, 200, -GameForm.SenseiLevelUpKenkyu[GameForm.ZyuminSeikakuLevel[GameForm.ZyuminIndex][0] - 1][j], 0, 1);
 									}
-									num++;
+									iconCount++;
 								}
 							}
-							g.DrawString(LT("\u3092\u6d88\u8cbb"), 94 + 40 * num, 198f);
+							g.DrawString(LT("\u3092\u6d88\u8cbb"), 94 + 40 * iconCount, 198f);
 						}
 					}
 					else if (GameForm.StatusY == 1)
