@@ -377,8 +377,6 @@ namespace form
 		public void DrawNinki(Graphics g, int TMode)
 		{
 			int i;
-			// A 5x2 array that this method never reads.
-			short[][] array = java.util.JTool.MakeArray<short[][]>((new int[]{5,2}));
 			
 			
 			GameForm.DrawBox(g, 17, 85, 219, 195);
