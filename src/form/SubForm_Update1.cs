@@ -94,7 +94,7 @@ namespace form
 			}
 			if (GameForm.ModeForm > 0)
 			{
-				// The forms listed here handle key 0x400000 themselves. Every other form above 0
+				// The forms listed here handle KEY_BASE3 themselves. Every other form above 0
 				// closes on that key with this shared reset.
 				if (GameForm.ModeForm == 0 || GameForm.ModeForm == 1 || GameForm.ModeForm == 6 || GameForm.ModeForm == 8 || GameForm.ModeForm == 9 || GameForm.ModeForm == 10 || GameForm.ModeForm == 11 || GameForm.ModeForm == 12 || GameForm.ModeForm == 14 || GameForm.ModeForm == 15 || GameForm.ModeForm == 16 || GameForm.ModeForm == 17 || GameForm.ModeForm == 18 || GameForm.ModeForm == 19 || GameForm.ModeForm == 22 || GameForm.ModeForm == 25 || GameForm.ModeForm == 26 || GameForm.ModeForm == 27 || GameForm.ModeForm == 28 || GameForm.ModeForm == 30 || GameForm.ModeForm == 32 || GameForm.ModeForm == 33 || GameForm.ModeForm == 34 || GameForm.ModeForm == 35 || GameForm.ModeForm == 37 || GameForm.ModeForm == 38 || GameForm.ModeForm == 39 || GameForm.ModeForm == 41 || GameForm.ModeForm == 45 || GameForm.ModeForm == 46 || GameForm.ModeForm == 47 || GameForm.ModeForm == 48 || GameForm.ModeForm == 49 || GameForm.ModeForm == 50 || GameForm.ModeForm == 80 || GameForm.ModeForm == 99 || GameForm.ModeForm == 100)
 				{
@@ -232,7 +232,7 @@ namespace form
 						GameForm.ModeForm = 0;
 						GameForm.KeyTime = -999;
 					}
-					// Column FormX 0 ignores key 0x200000. On the other columns it opens the item,
+					// Column FormX 0 ignores KEY_BASE1. On the other columns it opens the item,
 					// or, for KentikuPoint 11, only explains the four-teacher limit.
 					if (canvas_.CheckKeyPulse(canvas.KEY_BASE1) && GameForm.FormX > 0 && GameForm.ListMax > GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX)
 					{
@@ -2174,13 +2174,13 @@ namespace form
 						GameForm.YesNoX = 0;
 					}
 				}
-				// && binds tighter than ||, so key 0x400000 only takes this branch while
-				// ModeCaption is below 150. Key 0x100000 always takes it. Captions from 150 up
-				// cannot be dismissed with 0x400000.
+				// && binds tighter than ||, so KEY_BASE3 only takes this branch while
+				// ModeCaption is below 150. KEY_BASE2 always takes it. Captions from 150 up
+				// cannot be dismissed with KEY_BASE3.
 				if (canvas_.CheckKeyPulse(canvas.KEY_BASE3) && GameForm.ModeCaption < 150 || (canvas_.CheckKeyPulse(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS))))
 				{
 					// Captions of 150 and above act only on "yes" (YesNoX 0) confirmed with key
-					// 0x100000. Any other way in falls to the else branch, which goes back to
+					// KEY_BASE2. Any other way in falls to the else branch, which goes back to
 					// ModeFormBack. The state check is safe here because the outer test already
 					// saw a pulse of the same key on this frame.
 					if (GameForm.ModeCaption >= 150 && (canvas_.CheckKeyState(canvas.KEY_BASE2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(canvas.KEY_CROSS))) && GameForm.YesNoX == 0)
