@@ -149,8 +149,7 @@ public class BuildTest : School
         Frames(30);
         Assert.Contains("図書室が Lv." + (level + 1) + "になりました", Screen());
         Key(20);
-        // back on the map with no event waiting to open its window over the menu
-        RunUntil(() => GameForm.ModeForm == 0 && GameForm.EventMode.All(m => m == 0), 3000);
+        ToTheMap();
         // menu, 建築, the 施設 tab (the library first), 説明
         Tap(180, 250);
         Choose(40, 40, () => GameForm.ModeForm == 1);

@@ -45,6 +45,7 @@ public class PeopleTest : School
         // the month's end pays the new teacher's salary with the first one's
         string pay = "教員のお給料 -" + MyFormBase.YEN(People(1).Sum(h => (long)GameForm.ZyuminKyuyo[GameForm.HumanZyumin[h]]));
         RunUntil(() => GameForm.MessageText.Contains(pay), 20000);
+        ToTheMap();
 
         // menu, 一覧, 教員一覧
         Tap(180, 250);
@@ -247,6 +248,7 @@ public class PeopleTest : School
     public void StudentsWhoMeetBecomeFriendsShownOnTheStudentsPage()
     {
         RunUntil(() => People(0).Any(h => GameForm.HumanFriendMax[h] > 0), 40000);
+        ToTheMap();
         int a = People(0).First(h => GameForm.HumanFriendMax[h] > 0);
         int b = People(0).First(h => GameForm.HumanFriend[a][h] > 0);
         Assert.Equal(GameForm.HumanFriend[a][b], GameForm.HumanFriend[b][a]);

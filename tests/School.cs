@@ -88,6 +88,13 @@ public abstract class School : IDisposable
         return string.Join("\n", Canvas.GetInstance().BeginPaint().DrawnStrings.Select(s => s.Text));
     }
 
+    // Runs until the map is bare: no window open and no event waiting to open its window over a
+    // menu that a test is about to open.
+    protected void ToTheMap()
+    {
+        RunUntil(() => GameForm.ModeForm == 0 && GameForm.EventMode.All(m => m == 0), 3000);
+    }
+
     // Runs until done; the windows the game opens meanwhile are answered as a player in a hurry
     // would: the select key, but back on an event's choices (45, 10) and the career results (37),
     // where select can lead to a window that asks again.
