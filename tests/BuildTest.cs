@@ -28,6 +28,16 @@ public class BuildTest : School
         return string.Join("\n", GameForm.MessageText.Where((t, i) => GameForm.MessageTime[i] > 0));
     }
 
+    // menu, 建築, the 施設 tab (the library first), 説明: the library's details (mode 47)
+    private void ToTheLibrarysDetails()
+    {
+        Tap(180, 250);
+        Choose(40, 40, () => GameForm.ModeForm == 1);
+        Tap(122, 36);
+        Key(21);
+        Assert.Equal(47, GameForm.ModeForm);
+    }
+
     // The build cursor of facility kind `point` put on tile (x, y) and the select key given, as
     // a tap on the cursor gives it, then back to the map; the messages and the talk it gives.
     private string BuildKey(int point, int x, int y)
@@ -150,12 +160,7 @@ public class BuildTest : School
         Assert.Contains("図書室が Lv." + (level + 1) + "になりました", Screen());
         Key(20);
         ToTheMap();
-        // menu, 建築, the 施設 tab (the library first), 説明
-        Tap(180, 250);
-        Choose(40, 40, () => GameForm.ModeForm == 1);
-        Tap(122, 36);
-        Key(21);
-        Assert.Equal(47, GameForm.ModeForm);
+        ToTheLibrarysDetails();
         Assert.Contains("図書室 Lv." + (level + 1), Screen());
     }
 
@@ -164,12 +169,8 @@ public class BuildTest : School
     [Fact]
     public void TheBuildMenusDescriptionTellsTheResearchOfTheKindDescribed()
     {
-        // menu, 建築, the 施設 tab (the library first), 説明, then its description
-        Tap(180, 250);
-        Choose(40, 40, () => GameForm.ModeForm == 1);
-        Tap(122, 36);
-        Key(21);
-        Assert.Equal(47, GameForm.ModeForm);
+        ToTheLibrarysDetails();
+        // its description
         Key(21);
         Assert.Contains("教員が勉学の研究ﾎﾟｲﾝﾄを発見する場合があります。", string.Concat(GameForm.KaiwaLine));
     }
