@@ -49,6 +49,14 @@ public class GameTimeTest : School
         Assert.Equal(money + tuition - upkeep - wages, GameForm.Shikin - Others());
     }
 
+    // The day's news check counts the weeks; from the fifth the school letter comes out.
+    [Fact]
+    public void TheSchoolLetterComesOutFromTheFifthWeek()
+    {
+        RunUntil(() => GameForm.NewsTalk[15] == 1, 5000);
+        Assert.True(GameForm.EventCall[26] >= 5);
+    }
+
     // The month's end shows the coming months; the summer holiday stands over August.
     [Fact]
     public void TheMonthEndCalendarShowsTheSummerHolidayOverAugust()

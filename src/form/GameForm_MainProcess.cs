@@ -1373,19 +1373,19 @@ namespace form
 										csd[14] = dg;
 									}
 
-									if ( TimeDay % 4 + 1 >= 5 ) {
+									if ( EventCall[26] >= 5 ) {
 										bwd[15] = 1;
 									}
-									if ( TimeDay % 4 + 1 >= 8 ) {
+									if ( EventCall[26] >= 8 ) {
 										bwd[16] = 1;
 									}
-									if ( TimeDay % 4 + 1 >= 15 ) {
+									if ( EventCall[26] >= 15 ) {
 										bwd[17] = 1;
 									}
-									if ( TimeDay % 4 + 1 >= 30 ) {
+									if ( EventCall[26] >= 30 ) {
 										bwd[18] = 1;
 									}
-									if ( TimeDay % 4 + 1 >= 50 ) {
+									if ( EventCall[26] >= 50 ) {
 										bwd[19] = 1;
 									}
 

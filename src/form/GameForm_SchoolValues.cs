@@ -27,6 +27,7 @@ internal static void CheckSchool() {
     }
   }
   SchoolHumanMax = new int[SchoolHumanMax.Length];
+  DreamPointMax = new int[DreamPointMax.Length];
   SchoolSeibetu = java.util.JTool.MakeArray<int[][]>(new int[] {
 SchoolSeibetu.Length, SchoolSeibetu[0].Length });
   for (index = 0; index < HumanMax; index++) {
